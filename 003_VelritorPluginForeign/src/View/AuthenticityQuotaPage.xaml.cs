@@ -1,0 +1,44 @@
+using Velritor.Frame.CommonControl;
+using Allemex.Common.UIFrame.View;
+using System.Windows;
+using System.Windows.Controls;
+
+
+using Allemex.Common.UIFrame.Pagination;
+using Allemex.Common.MaintainFramework;
+using Allemex.Common.UIFrame.Validation;
+using Allemex.Common.UIFrame.Flow;
+using Allemex.Common.Log;
+using Newtonsoft.Json;
+using Allemex.MQ.Manager;
+using Allemex.Common.Env;
+using GalaSoft.MvvmLight.Threading;
+using Allemex.Core.Config;
+using Allemex.Common.UIFrame.TabPanel;
+using Allemex.Common.UIFrame.InOutControl;
+
+using Velritor.Frame.CommonControl.InOutControl;
+using Allemex.Communication;
+using MessageBox = Velritor.Frame.CommonControl.MessageBox;
+using System.Timers;
+
+
+namespace Velritor.Plugin.Foreign.View
+{
+    /// <summary>
+    /// AuthenticityQuotaPage.xaml 的交互逻辑
+    /// </summary>
+    public partial class AuthenticityQuotaPage : BasePage
+    {
+        /// <summary>
+        /// Page for the authenticity quota search, apply, delete and detail actions; its controls
+        /// are declared in XAML.
+        /// </summary>
+        public AuthenticityQuotaPage()
+        {
+            InitializeComponent();
+        }
+    }
+
+    
+}

@@ -1,0 +1,26 @@
+using Allemex.Common.UIFrame.View;
+using Allemex.Communication;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Velritor.Plugin.Foreign.View
+{
+    /// <summary>
+    /// CTransForwardSwapDeliveryWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class CTransForwardSwapDeliveryWindow : BaseWindow
+    {
+        public CTransForwardSwapDeliveryWindow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Closes this window through the XAML name "window".
+        /// </summary>
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            window.Close();
+        }
+    }
+}

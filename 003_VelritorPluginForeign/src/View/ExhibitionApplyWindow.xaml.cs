@@ -1,0 +1,26 @@
+using Allemex.Common.UIFrame.View;
+using Allemex.Core.Global;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Velritor.Plugin.Foreign.View
+{
+    /// <summary>
+    /// ExhibitionApplyWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class ExhibitionApplyWindow : BaseWindow
+    {
+        public ExhibitionApplyWindow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Closes this window through its XAML name "window".
+        /// </summary>
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            window.Close();
+        }
+    }
+}

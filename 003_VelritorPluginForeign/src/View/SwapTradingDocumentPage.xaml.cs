@@ -1,0 +1,30 @@
+using Velritor.Plugin.Foreign.ViewModel;
+using Velritor.Plugin.Foreign.Common;
+using GalaSoft.MvvmLight.Messaging;
+using System.Windows.Controls;
+using Velritor.Plugin.Foreign.Messages;
+using Allemex.Common.UIFrame.View;
+using Allemex.Common.UIFrame.TabPanel;
+
+namespace Velritor.Plugin.Foreign.View
+{
+    /// <summary>
+    /// SwapTradingDocumentPage.xaml 的交互逻辑
+    /// </summary>
+    public partial class SwapTradingDocumentPage : BasePage
+    {
+        public SwapTradingDocumentPage()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// The header band appears only after the page scrolls off the top. At offset 0 it
+        /// collapses, so its Auto row takes no space.
+        /// </summary>
+        private void scrollviewer2_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            ScrollViewer scrollViewer = sender as ScrollViewer;
+            border.Visibility = scrollViewer.VerticalOffset == 0 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible; ;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using Velritor.Plugin.Rate.Bll.Service;
+using Velritor.Plugin.Rate.View;
+using Velritor.Plugin.Rate.ViewModel;
+using Allemex.Common.UIFrame.Flow;
+using Allemex.Common.UIFrame.TabPanel;
+using System.ComponentModel.Composition;
+using System.Windows.Controls;
+
+namespace Velritor.Plugin.Rate.FlowFactory
+{
+    /// <summary>
+    /// 本方Todo
+    /// </summary>
+    [Export("RateMyTodo", typeof(IPanelItemComponentFactory))]
+    public class RateAgentListPanelItem : AbstractPanelItemComponentFactory
+    {
+        /// <summary>
+        /// Backs the "RateMyTodo" export with RateFlowType.MyTodo.
+        /// </summary>
+        public RateAgentListPanelItem()
+            : base(RateFlowType.MyTodo)
+        {
+        }
+
+        protected override UserControl CreateContent()
+        {
+            return new RateTodoItemsPage();
+        }
+        protected override IPanelItemViewModel CreateViewModel()
+        {
+            // This service instance is created but never passed on; the view model gets nothing
+            // from it.
+            RateAgentBllService agentBllService = new RateAgentBllService();
+            return new RateTodoItemsViewModel();
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using Velritor.Plugin.Rate.Bll.Service;
+using Velritor.Plugin.Rate.View;
+using Velritor.Plugin.Rate.ViewModel;
+using Allemex.Common.UIFrame.Flow;
+using Allemex.Common.UIFrame.TabPanel;
+using System.ComponentModel.Composition;
+using System.Windows.Controls;
+
+namespace Velritor.Plugin.Rate.FlowFactory
+{
+    /// <summary>
+    /// Shares RateFlowType.MyFollowUp with the follow-up list factory; only the export name
+    /// differs.
+    /// </summary>
+    [Export("RateFollowUpDetail", typeof(IPanelItemComponentFactory))]
+    public class RateFollowUpDetialComponentFactory : AbstractPanelItemComponentFactory
+    {
+        public RateFollowUpDetialComponentFactory()
+            : base(RateFlowType.MyFollowUp)
+        {
+
+        }
+
+        protected override UserControl CreateContent()
+        {
+            return new RateFollowUpDetialPage();
+        }
+
+        protected override IPanelItemViewModel CreateViewModel()
+        {
+            // The detail screen takes the account-inquiry service, not a follow-up-specific one.
+            return new RateFollowUpDetialViewModel(new AccountInquireBllService());
+        }
+    }
+}

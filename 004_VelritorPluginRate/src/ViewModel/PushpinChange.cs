@@ -1,0 +1,7 @@
+namespace Velritor.Plugin.Rate.ViewModel
+{
+    /// <summary>
+    /// Parameterless notification raised when the pushpin state changes.
+    /// </summary>
+    public delegate void PushpinChangeHandler();
+}

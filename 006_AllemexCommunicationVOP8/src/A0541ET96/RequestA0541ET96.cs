@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+
+namespace Allemex.Communication.VO.P8.A0541ET96
+{
+    /// <summary>
+    /// Request body for saving reminder types for a product.
+    /// </summary>
+    public class RequestA0541ET96 : Msg.RequestMsgBodyEntity
+    {
+        /// <summary>
+        ///담당자사번(랜자사번)
+        /// <summary>
+        private string _EMP_EID_LAN_NM;
+        public string EMPEIDLANDNM
+        {
+            get { return _EMP_EID_LAN_NM; }
+            set { _EMP_EID_LAN_NM = value; }
+        }
+
+        /// <summary>
+        ///상품ID
+        /// <summary>
+        private string _PD_ID;
+        public string PDID
+        {
+            get { return _PD_ID; }
+            set { _PD_ID = value; }
+        }
+
+        /// <summary>
+        ///리마인더유형그룹
+        /// <summary>
+        private List<RmndrTpGrp> _RMNDR_TP_GRP;
+        /// <summary>
+        /// Each group may carry its own product ID list besides the single PDID above. The list is
+        /// null until assigned.
+        /// </summary>
+        public List<RmndrTpGrp> RmndrTpGrp
+        {
+            get { return _RMNDR_TP_GRP; }
+            set { _RMNDR_TP_GRP = value; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Allemex.Communication.VO.P8.A0541ET99
+{
+    /// <summary>
+    /// Carries no fields of its own beyond the base response body.
+    /// </summary>
+    public class ResponseA0541ET99 : Msg.ResponseMsgBodyEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Allemex.Communication.VO.P8.A0541ETA1
+{
+    /// <summary>
+    /// Carries no fields of its own beyond the base response body.
+    /// </summary>
+    public class ResponseA0541ETA1 : Msg.ResponseMsgBodyEntity
+    {
+    }
+}

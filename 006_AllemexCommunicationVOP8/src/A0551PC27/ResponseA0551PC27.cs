@@ -1,0 +1,14 @@
+using Allemex.Communication.Msg;
+
+namespace Allemex.Communication.VO.P8.A0551PC27
+{
+    /// <summary>
+    /// ResponseA0551PC27.cs
+    /// 账户盈亏查询
+    /// </summary>
+    public class ResponseA0551PC27 : ResponseMsgBodyEntity
+    {
+
+
+    }
+}

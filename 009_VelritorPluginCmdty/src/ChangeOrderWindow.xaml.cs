@@ -1,0 +1,28 @@
+using Allemex.Common.ViewModels;
+using Allemex.Common.UIFrame.Common;
+using System.Windows;
+using System.Windows.Controls;
+using Allemex.Common.Cache.Data;
+using Allemex.Frame.CommonControl;
+using Allemex.Common.Cache.Model;
+using Allemex.Common.ChartHelper;
+using Velritor.Plugin.Cmdty.Operator;
+using Velritor.Plugin.Cmdty.Common;
+using Allemex.Common.UIFrame.View;
+
+namespace Velritor.Plugin.Cmdty
+{
+    public partial class ChangeOrderWindow : BaseWindow
+    {
+        /// <summary>
+        /// Window for changing an order; its fields and buttons come from the markup and have no
+        /// handlers here.
+        /// </summary>
+        public ChangeOrderWindow()
+        {
+            InitializeComponent();
+
+        }
+
+    }
+}

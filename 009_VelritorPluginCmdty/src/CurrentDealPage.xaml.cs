@@ -1,0 +1,16 @@
+using Allemex.Common.UIFrame.TabPanel;
+using Allemex.Common.UIFrame.TabPanel.Interface;
+
+namespace Velritor.Plugin.Cmdty
+{
+    /// <summary>
+    /// CurrentDealPage.xaml 的交互逻辑
+    /// </summary>
+    public partial class CurrentDealPage : BasePage
+    {
+        public CurrentDealPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

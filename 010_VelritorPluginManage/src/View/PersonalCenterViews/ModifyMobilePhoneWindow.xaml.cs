@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Velritor.Common.Const;
+
+using Allemex.Common;
+using Allemex.Common.Log;
+using Allemex.Common.UIFrame.View;
+
+using Velritor.Frame;
+using Velritor.Frame.Config;
+using Velritor.Frame.Event;
+using Velritor.Frame.Models;
+using Velritor.Frame.ViewModel;
+
+using Velritor.Plugin.Manage.ViewModel.PersonalCenter;
+
+namespace Velritor.Plugin.Manage.View.PersonalCenterViews
+{
+    /// <summary>
+    /// ModifyMobilePhoneWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class ModifyMobilePhoneWindow : BaseWindow
+    {
+        /// <summary>
+        /// Only InitializeComponent runs here, so number entry and code verification depend
+        /// entirely on what the XAML binds.
+        /// </summary>
+        public ModifyMobilePhoneWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
