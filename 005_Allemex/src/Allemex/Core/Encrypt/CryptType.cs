@@ -9,6 +9,12 @@ namespace Allemex.Core.Encrypt
 		SM4Crypt,
 		SM2Crypt,
 		SM3Crypt,
-		DESCrypt
+		DESCrypt,
+		/// <summary>
+		/// 点票、民农、其余交易各自的报文加密方式（CommonService.GetCryptType）
+		/// </summary>
+		NEEC,
+		CATL,
+		GX
 	}
 }

@@ -12,7 +12,7 @@ namespace Allemex.Core.Extension
         /// <param name="money">货币</param>
         /// <param name="AgrmRsrvSnBit">保留小数位数</param>
         /// <param name="NullString">空值替代</param>
-        public static string FormatMoney(string money, int AgrmRsrvSnBit = 2, string NullString = "")
+        public static string FormatMoney(this string money, int AgrmRsrvSnBit = 2, string NullString = "")
         {
             string money_ = NullString;
 

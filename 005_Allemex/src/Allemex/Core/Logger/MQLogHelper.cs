@@ -8,7 +8,7 @@ namespace Allemex.Core.Logger
 {
     /// <summary>
     /// Static helper that routes message-queue log calls to the logger named by _loggerName; every
-    /// entry point resolves that name through LoggerManager.
+    /// entry point goes through ILog, which builds that logger and its MQ.log appender once.
     /// </summary>
     public class MQLogHelper
     {
@@ -99,7 +99,7 @@ namespace Allemex.Core.Logger
         /// <param name="ex"></param>
         public static void Error(Exception ex)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Error(ex);
+            ILog().Error(ex);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Error(string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Error(msg);
+            ILog().Error(msg);
         }
 
         /// <summary>
@@ -118,12 +118,12 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Error(string svcName,string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Error(TransLoggerInfo(svcName, msg));
+            ILog().Error(TransLoggerInfo(svcName, msg));
         }
 
         public static void Error(string msg,Exception ex)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Error(msg, ex);
+            ILog().Error(msg, ex);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Allemex.Core.Logger
         /// <param name="ex"></param>
         public static void Warn(Exception ex)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Warn(ex);
+            ILog().Warn(ex);
         }
 
         /// <summary>
@@ -141,12 +141,12 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Warn(string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Warn(msg);
+            ILog().Warn(msg);
         }
 
         public static void Warn(string msg, Exception ex)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Warn(msg, ex);
+            ILog().Warn(msg, ex);
         }
 
         
@@ -156,17 +156,17 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Debug(string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Debug(msg);
+            ILog().Debug(msg);
         }
 
         public static void Debug(string svcName, string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Debug(TransLoggerInfo(svcName, msg));
+            ILog().Debug(TransLoggerInfo(svcName, msg));
         }
 
         public static void DebugFormat(string format, params object[] args)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).DebugFormat(format, args);
+            ILog().DebugFormat(format, args);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Info(string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Info(msg);
+            ILog().Info(msg);
         }
 
         /// <summary>
@@ -185,12 +185,12 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Info(string svcName,string msg)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).Info(TransLoggerInfo(svcName,msg));
+            ILog().Info(TransLoggerInfo(svcName,msg));
         }
 
         public static void InfoFormat(string format, params object[] args)
         {
-            LoggerManager.Instance().GetLogger(_loggerName).InfoFormat(format, args);
+            ILog().InfoFormat(format, args);
         }
 
         /// <summary>

@@ -198,7 +198,7 @@ namespace Allemex.Core.Resource
                 // ServerManager keeps whatever value it already has.
                 if (!string.IsNullOrEmpty(newsInfoPrefix))
                 {
-                    ServerManager.Instance.NewsInfoPrefix = xmlUtil.GetNodeInnerText("ConfigDoc/" + ResDefine.XmlConfig.ServerInfo.NewsInfoPrefix + newsInfoPrefix);
+                    ServerManager.Instance.NewsInfoPrefix = xmlUtil.GetNodeInnerText("ServerInfoDoc/" + ResDefine.XmlConfig.ServerInfo.NewsInfoPrefix + newsInfoPrefix);
                 }
             }
             catch (Exception ex)

@@ -156,7 +156,7 @@ namespace Allemex.Core.Resource
             LogHelper.Debug("开始载入配置文件--分辨率调整系数配置");
             // The factor is kept as the raw string. SaveResolution writes it scaled by 100, so
             // 1.25 is stored as "125".
-            ResolutionFactor = xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.Local.rootNode+ResDefine.XmlConfig.Local.resolutionFactor);
+            ResolutionFactor = xmlUtil.GetNodeInnerText(XmlUtil.CombineXPath(ResDefine.XmlConfig.Local.rootNode, ResDefine.XmlConfig.Local.LastLoginInfo.parentTag + "/" + ResDefine.XmlConfig.Local.resolutionFactor));
             LogHelper.Debug("载入配置文件--分辨率调整系数信息配置");
 
            LogHelper.Debug("读取配置文件完成");
@@ -235,12 +235,11 @@ namespace Allemex.Core.Resource
         public void WriteProxyInfo(ProxyServerInfo proxyInfo)
         {
             // Unlike the other save methods, this one does not recreate a missing file. Proxy
-            // values are nested under the last-login parent element. A null proxyInfo still saves
-            // the document, with only the parent elements ensured.
+            // values sit directly under the root element, where ReadLocalData reads them. A null
+            // proxyInfo still saves the document unchanged.
             var xmlUtil = new XmlUtil(_localResFileFullPath, true);
             var rootXmlEle = xmlUtil.GetNode(ResDefine.XmlConfig.Local.rootNode) as XmlElement;
-            XmlElement parentEle = xmlUtil.PutElement(rootXmlEle, ResDefine.XmlConfig.Local.LastLoginInfo.parentTag);
-            XmlElement childEle = xmlUtil.PutElement(parentEle, ResDefine.XmlConfig.Local.ProxInfo.parentTag);
+            XmlElement childEle = rootXmlEle;
             if (proxyInfo != null)
             {
                 xmlUtil.PutElement(childEle, ResDefine.XmlConfig.Local.ProxInfo.enable, true, proxyInfo.Enable.ToString());

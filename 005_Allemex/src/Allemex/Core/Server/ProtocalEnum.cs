@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace Allemex.Core.Server
 {
 	public enum ProtocalEnum
@@ -5,7 +7,9 @@ namespace Allemex.Core.Server
 		/// <summary>
 		/// Values are numbered from zero, so a new member should be added only at the end.
 		/// </summary>
+		[Description("http://")]
 		HTTP,
+		[Description("https://")]
 		HTTPS,
 		TCP,
 		WEBSOCKET,

@@ -136,9 +136,9 @@ namespace Allemex.Core.Utils
             string dirSeparator = string.Empty;
             // Adds "/" only when path2 has no leading one, e.g. ("config","item") and
             // ("config","/item") both give "config/item".
-            if (!path2.StartsWith(Path.AltDirectorySeparatorChar.ToString()))
+            if (!path2.StartsWith("/"))
             {
-                dirSeparator = Path.AltDirectorySeparatorChar.ToString();
+                dirSeparator = "/";
             }
             return string.Format("{0}{1}{2}", path1, dirSeparator, path2);
 		}
