@@ -17,7 +17,7 @@ namespace Allemex.MQ.Connection
         {
 
             //TCP只有一种JSON链接
-            if (serverInfo.Protocal.Equals(ProtocalEnum.JSON.ToString()))
+            if (serverInfo.Protocal.Equals(ProtocalEnum.TCP.ToString()))
             {
 
                 return new TCPConnection(serverInfo, context, Core.Server.ServerManager.Instance.ProxyServerInfo);

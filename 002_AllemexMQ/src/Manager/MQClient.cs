@@ -130,9 +130,9 @@ namespace Allemex.MQ.Manager
             //停止MQ
             this.Stop();
 
-            // Only the server named "main" raises the market-quote break notice; other servers
+            // Only the market-quote server raises the market-quote break notice; other servers
             // stop without telling the context.
-            if (this.serverInfo.ServerName.Equals("main"))
+            if (this.serverInfo.ServerName.Equals(ServerTypeEnum.MarketQuoteHost.ToString()))
             {
                 //通知连接断开
                 this.mqContext.MarketQuoteConnBreakNotify();

@@ -7,6 +7,7 @@ namespace Allemex.MQ.Manager
     using System.Xml;
     using Allemex.Core.Ex;
     using Allemex.Core.Logger;
+    using Allemex.Core.Resource;
     using Allemex.Core.Server;
     using Allemex.Core.Utils;
     using Allemex.MQ.Comm;
@@ -78,9 +79,8 @@ namespace Allemex.MQ.Manager
         /// </summary>
         private void ParseTopics()
         {
-            // Format is "file|XPath": the part before '|' is the file and the part after selects
-            // the topic nodes.
-            string pathExpression = "/topic/SvcMap.xml|/Table/StockTopic/Topic";
+            // Format is "assembly|resource": the topic map is embedded in Allemex.MQ.
+            string pathExpression = AppConfig.Topic;
             if (string.IsNullOrWhiteSpace(pathExpression))
             {
                 throw new PlatformException("服务名|XPath不能为空,请检查Fmcli.config配置");
@@ -90,7 +90,7 @@ namespace Allemex.MQ.Manager
 
             XmlUtil xmlU = new XmlUtil(filePathExpression[0], filePathExpression[1]);
 
-            XmlNodeList xmlNodeList = xmlU.GetNodeList("");
+            XmlNodeList xmlNodeList = xmlU.GetNodeList("/Table/StockTopic/Topic");
 
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
@@ -129,7 +129,7 @@ namespace Allemex.MQ.Manager
         ///  客户端订阅
         /// </summary>
         /// <param name="topics"></param>
-        public MsgHandler Subscribe(string[] topics)
+        public MsgHandler Subscribe(params string[] topics)
         {
             string svcName = string.Empty;
             MQClient mqClient = null;

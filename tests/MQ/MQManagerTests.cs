@@ -1,0 +1,101 @@
+using System;
+using System.Threading;
+using Allemex.Core.Ex;
+using Allemex.MQ.Manager;
+using Xunit;
+
+namespace Velritor.Tests.MQ
+{
+    /// <summary>
+    /// Shares the collection of the Core tests that reload ServerManager's settings, so they never run
+    /// while the MQ client is up.
+    /// </summary>
+    [Collection("Core singletons")]
+    public class MQManagerTests : IClassFixture<MqServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(5);
+        private readonly MqServerFixture _mq;
+
+        public MQManagerTests(MqServerFixture mq)
+        {
+            _mq = mq;
+        }
+
+        [Fact]
+        public void SubscribedHandlerReceivesPushedMessage()
+        {
+            MsgHandler handler = MQManager.Instance.Subscribe(new[] { "TradingMessageTopic" });
+            Assert.NotNull(handler);
+            var received = MqServerFixture.Collect(handler);
+
+            _mq.Push("TradingMessageTopic", "{\"msg\":\"成交提醒\"}");
+
+            string msg;
+            Assert.True(received.TryTake(out msg, Wait));
+            Assert.Equal("TradingMessageTopic {\"msg\":\"成交提醒\"}", msg);
+        }
+
+        [Fact]
+        public void UnSubscribedHandlerGetsNoMorePushes()
+        {
+            MsgHandler handler = MQManager.Instance.Subscribe("CcyMkt.Offer", "CcyMkt.Order");
+            var received = MqServerFixture.Collect(handler);
+            _mq.Push("CcyMkt.Order", "1");
+            string msg;
+            Assert.True(received.TryTake(out msg, Wait));
+
+            MQManager.Instance.UnSubscribe(new[] { "CcyMkt.Offer", "CcyMkt.Order" }, handler);
+            _mq.Push("CcyMkt.Offer", "2");
+            Assert.False(received.TryTake(out msg, TimeSpan.FromMilliseconds(500)));
+        }
+
+        [Fact]
+        public void SynRequestReturnsLastBodyOfTopic()
+        {
+            Assert.Equal(string.Empty, MQManager.Instance.MQSynRequest(new[] { "CFT.1.EURUSDFX|" }, "{}"));
+
+            _mq.Push("CFT_INTPLAT", "{\"rate\":\"7.1\"}");
+            string reply = string.Empty;
+            for (DateTime deadline = DateTime.Now + Wait; reply == string.Empty && DateTime.Now < deadline; Thread.Sleep(50))
+            {
+                reply = MQManager.Instance.MQSynRequest(new[] { "CFT_INTPLAT" }, "{\"q\":1}");
+            }
+            Assert.Equal("{\"rate\":\"7.1\"}", reply);
+        }
+
+        [Fact]
+        public void TopicOutsideTheMapIsRejected()
+        {
+            Assert.Throws<PlatformException>(() => MQManager.Instance.Subscribe(new[] { "NoSuch.Topic" }));
+        }
+
+        [Fact]
+        public void LostHeartbeatReconnectsAndResubscribes()
+        {
+            string topic = "EW_TICK_EXCHANGE_LAST_PRICE|1|FX|EURUSD";
+            MsgHandler handler = MQManager.Instance.Subscribe(new[] { topic });
+            var received = MqServerFixture.Collect(handler);
+            _mq.Push(topic, "before");
+            string msg;
+            Assert.True(received.TryTake(out msg, Wait));
+            int connections = _mq.KLineRelay.Connections;
+
+            // 替身不再应答心跳：客户端应断开重连并重新订阅
+            _mq.KLineRelay.Mute();
+            DateTime deadline = DateTime.Now.AddSeconds(15);
+            while (_mq.KLineRelay.Connections == connections && DateTime.Now < deadline)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.Equal(connections + 1, _mq.KLineRelay.Connections);
+            bool got = false;
+            while (!got && DateTime.Now < deadline)
+            {
+                _mq.Push(topic, "after");
+                got = received.TryTake(out msg, TimeSpan.FromMilliseconds(300));
+            }
+            Assert.True(got);
+            Assert.Equal(topic + " after", msg);
+        }
+    }
+}
