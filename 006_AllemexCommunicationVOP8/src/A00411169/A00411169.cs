@@ -153,5 +153,77 @@ namespace Allemex.Communication.VO.P8.A00411169
 
     }
 
+    /// <summary>
+    /// VO-服务器响应信息-客户信息
+    /// </summary>
+    public class CUSTINF
+    {
+        /// <summary>
+        /// VO-服务器响应信息-客户信息-客户号
+        /// </summary>
+        public string CstID { get; set; }
 
+        /// <summary>
+        /// VO-服务器响应信息-客户信息-法人证件
+        /// </summary>
+        public List<LGLNM> LGLNMLIST { get; set; }
+
+        /// <summary>
+        /// VO-服务器响应信息-客户信息-法定名称
+        /// </summary>
+        public List<LEGNM> LEGNMLIST { get; set; }
+
+        /// <summary>
+        /// VO-服务器响应信息-客户信息-登录证件
+        /// </summary>
+        public List<LOGID> LOGIDLIST { get; set; }
+    }
+
+    /// <summary>
+    /// VO-服务器响应信息-法人证件
+    /// </summary>
+    public class LGLNM
+    {
+        /// <summary>
+        /// VO-服务器响应信息-法人证件-证件名称
+        /// </summary>
+        public string IdInfNm { get; set; }
+
+        /// <summary>
+        /// VO-服务器响应信息-法人证件-证件类型代码
+        /// </summary>
+        public string IdInfTpCd { get; set; }
+
+        /// <summary>
+        /// VO-服务器响应信息-法人证件-证件号码
+        /// </summary>
+        public string IdInfNo { get; set; }
+    }
+
+    /// <summary>
+    /// VO-服务器响应信息-法定名称
+    /// </summary>
+    public class LEGNM
+    {
+        /// <summary>
+        /// VO-服务器响应信息-法定名称-名称
+        /// </summary>
+        public string IdInfNm { get; set; }
+    }
+
+    /// <summary>
+    /// VO-服务器响应信息-登录证件
+    /// </summary>
+    public class LOGID
+    {
+        /// <summary>
+        /// VO-服务器响应信息-登录证件-证件类型代码
+        /// </summary>
+        public string IdInfTpCd { get; set; }
+
+        /// <summary>
+        /// VO-服务器响应信息-登录证件-证件号码
+        /// </summary>
+        public string IdInfNo { get; set; }
+    }
 }

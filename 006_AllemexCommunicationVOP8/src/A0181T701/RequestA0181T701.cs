@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using Allemex.Communication.JSON;
 using Allemex.Communication.Msg;
-using Allemex.Communication.Control;
 
 namespace Allemex.Communication.VO.P8.A0181T701
 {

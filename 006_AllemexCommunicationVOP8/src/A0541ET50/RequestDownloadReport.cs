@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Communication.VO.Core;
 
 namespace Allemex.Communication.VO.P8.A0541ET50
 {

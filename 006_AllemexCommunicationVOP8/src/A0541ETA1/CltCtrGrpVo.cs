@@ -1,4 +1,4 @@
-using Allemex.Core.Attributes;
+using Allemex.Communication.Common.Attributes;
 
 namespace Allemex.Communication.VO.P8.A0541ETA1
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Allemex.Core.Attributes;
+using Allemex.Communication.Common.Attributes;
 
 namespace Allemex.Communication.VO.P8.A0541ETA1
 {

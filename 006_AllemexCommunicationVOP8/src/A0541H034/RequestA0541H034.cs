@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Communication.VO.P8.Common;
 using System.Collections.Generic;
 
 namespace Allemex.Communication.VO.P8.A0541H034

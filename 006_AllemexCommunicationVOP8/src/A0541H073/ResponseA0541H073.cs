@@ -1,5 +1,3 @@
-using Allemex.Communication.Msg.P8.A0541H;
-using Allemex.Core.Base.Vo;
 using System.Collections.Generic;
 
 namespace Allemex.Communication.VO.P8.A0541H073

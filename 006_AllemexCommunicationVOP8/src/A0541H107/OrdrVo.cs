@@ -1,4 +1,3 @@
-using Allemex.Communication.VO.P8.A0541H106;
 
 namespace Allemex.Communication.VO.P8.A0541H107
 {

@@ -1,6 +1,5 @@
 using Allemex.Communication.Msg;
 using System.Collections.Generic;
-using Allemex.Core.Log;
 
 namespace Allemex.Communication.VO.P8.A0541H234
 {

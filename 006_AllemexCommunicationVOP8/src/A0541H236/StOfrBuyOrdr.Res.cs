@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Core.Log;
 
 namespace Allemex.Communication.VO.P8.A0541H236
 {

@@ -1,4 +1,3 @@
-using Allemex.Core.ComParse;
 using Newtonsoft.Json;
 
 namespace Allemex.Communication.VO.P8.A0541K635

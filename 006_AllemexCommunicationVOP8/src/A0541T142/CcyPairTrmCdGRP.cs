@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Allemex.Communication;
-using Allemex.Communication.Exceptions;
 
 namespace Allemex.Communication.VO.P8.A0541T142
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Allemex.Communication;
-using Allemex.Communication.Exceptions;
 using Allemex.Communication.Msg;
 
 namespace Allemex.Communication.VO.P8.A0541T142

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Allemex.Communication;
-using Allemex.Communication.Exceptions;
 using Allemex.Communication.Msg;
 
 namespace Allemex.Communication.VO.P8.A0541T142

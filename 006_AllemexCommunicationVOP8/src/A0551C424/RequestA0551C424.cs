@@ -1,6 +1,5 @@
 namespace Allemex.Communication.VO.P8.A0551C424
 {
-    using Model;
     using Msg;
     using System.Collections.Generic;
     using System.Xml.Serialization;

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using GalaSoft.MvvmLight.Messaging;
 using Allemex.Communication.Msg;
-using Allemex.Globals.Utils;
 
 #pragma warning disable
 namespace Allemex.Communication.VO.P8.A0551E225

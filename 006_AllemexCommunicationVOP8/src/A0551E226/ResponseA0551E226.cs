@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using Allemex.Communication.Enums;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using Allemex.Communication.Msg;

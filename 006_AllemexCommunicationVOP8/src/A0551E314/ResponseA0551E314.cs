@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight;
 using Newtonsoft.Json;
-using Allemex.Core.Model.Struct;
 using Allemex.Communication.Msg;
-using Allemex.Core.Utility;
 
 /**************************************
  *

@@ -1,5 +1,3 @@
-using Allemex.Communication.VO.FAS;
-using Allemex.Core.Platforms.VO;
 using Allemex.Communication.Msg;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;

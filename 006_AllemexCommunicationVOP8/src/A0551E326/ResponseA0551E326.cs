@@ -1,5 +1,4 @@
 namespace Allemex.Communication.VO.P8.A0551E326 {
-    using Allemex.Communication.VO.P8.Element;
     using Allemex.Communication.Msg;
     using System.Collections.Generic;
     /**

@@ -1,6 +1,5 @@
 using System; 
 using Allemex.Communication.Msg;
-using Allemex.Communication.Exception;
 using System.Runtime.Serialization;
 
 namespace Allemex.Communication.VO.P8.A0551E430

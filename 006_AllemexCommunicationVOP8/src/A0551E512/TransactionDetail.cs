@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Allemex.Core.Communication;
-using Allemex.Communication.VO.P8.Common;
 
 namespace Allemex.Communication.VO.P8.A0551E512
 {

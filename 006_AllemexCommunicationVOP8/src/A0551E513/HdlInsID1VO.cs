@@ -1,5 +1,4 @@
 using System;
-using Allemex.Communication.Core.utils;
 
 namespace Allemex.Communication.VO.P8.A0551E513 {
     /// <summary>

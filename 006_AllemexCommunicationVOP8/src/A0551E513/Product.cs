@@ -1,4 +1,3 @@
-using Allemex.Communication.VO.Common;
 using System.Collections.Generic;
 
 namespace Allemex.Communication.VO.P8.A0551E513

@@ -1,7 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using Allemex.Communication.Body;
-using Allemex.Communication.Core.utils;
 using Allemex.Communication.Msg;
 
 namespace Allemex.Communication.VO.P8.A0551E556 {

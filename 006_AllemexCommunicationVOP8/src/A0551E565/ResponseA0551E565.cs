@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Allemex.Communication.Body;
-using Allemex.Communication.Core.utils;
 using Allemex.Communication.Msg;
 
 namespace Allemex.Communication.VO.P8.A0551E565 {

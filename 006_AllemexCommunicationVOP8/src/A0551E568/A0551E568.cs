@@ -52,6 +52,12 @@ namespace Allemex.Communication.VO.P8.A0551E568
 		{ get; set; }
 		public string SAFETxnID
 		{ get; set; }
+		/// <summary>
+		/// 交易码(不随报文发送)
+		/// </summary>
+		[Newtonsoft.Json.JsonIgnore]
+		public string TrnsTransactionCode
+		{ get; set; } = "A0551E568";
 	}
 
 	public   class ResponseA0551E568 : ResponseMsgBodyEntity

@@ -1,8 +1,5 @@
 using Allemex.Communication.Msg;
 using Allemex.Core;
-using Allemex.Communication.Msg.CommonVO;
-using Allemex.Communication.VO.Common;
-using Allemex.Communication.VO.SAP;
 
 namespace Allemex.Communication.VO.P8.A0551E661
 {

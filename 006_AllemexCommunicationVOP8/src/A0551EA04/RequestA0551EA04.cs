@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Core.Msg;
 using System;
 
 namespace Allemex.Communication.VO.P8.A0551EA04

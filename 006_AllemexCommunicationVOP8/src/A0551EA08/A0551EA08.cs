@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Core.Msg;
 using System;
 using System.Collections.Generic;
 

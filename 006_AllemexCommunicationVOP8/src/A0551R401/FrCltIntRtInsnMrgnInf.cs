@@ -1,6 +1,5 @@
 using System;
 using Allemex.Core;
-using Allemex.Core.Base;
 using Newtonsoft.Json;
 
 namespace Allemex.Communication.VO.P8.A0551R401

@@ -1,5 +1,4 @@
 using Allemex.Core;
-using Allemex.Core.Base;
 using Newtonsoft.Json;
 
 namespace Allemex.Communication.VO.P8.A0551R401

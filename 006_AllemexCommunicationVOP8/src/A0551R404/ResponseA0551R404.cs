@@ -1,8 +1,6 @@
 using Allemex.Communication.Msg;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
-using Allemex.Communication.IO;
-using Allemex.Communication.Exceptions;
 
 namespace Allemex.Communication.VO.P8.A0551R404
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Allemex.Core.AspectWeaving.Attribute;
 
 namespace Allemex.Communication.VO.P8.A0551Z004
 {

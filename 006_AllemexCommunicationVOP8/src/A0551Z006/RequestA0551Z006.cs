@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Allemex.Communication.Msg;
-using Allemex.Core.AspectWeaving.Attribute;
 
 namespace Allemex.Communication.VO.P8.A0551Z006
 {

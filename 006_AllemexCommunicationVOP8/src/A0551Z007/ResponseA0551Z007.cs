@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Allemex.Communication.Msg;
-using Allemex.Core.AspectWeaving.Attribute;
 
 namespace Allemex.Communication.VO.P8.A0551Z007
 {

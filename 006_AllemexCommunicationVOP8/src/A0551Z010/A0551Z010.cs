@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Allemex.Communication.Msg;
-using Allemex.Core.Util;
 using Allemex.Core.Extension;
 using Allemex.Communication;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Allemex.Communication.Msg;
-using Allemex.Core.Util;
 using Allemex.Core.Extension;
 using Allemex.Communication;
 

@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Core.Util;
 using Allemex.Core.Extension;
 using Allemex.Communication;
 

@@ -163,7 +163,7 @@ namespace Allemex.Common.Cache
             {
                 // Null is stored so that the company counts as loaded and is not requested again
                 // by LoadDataIfNull.
-                this._userEmpowerInfoDic.AddOrUpdate(entpOprId, null, (key, value) => null);
+                this._userEmpowerInfoDic.AddOrUpdate(entpOprId, (UserEmpowerInfo)null, (key, value) => null);
                 return;
             }
 

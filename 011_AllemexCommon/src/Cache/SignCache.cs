@@ -565,7 +565,7 @@ namespace Allemex.Common.Cache
         private ResponseA0541ET04 ReadFromServer(string companyId)
         {
             var request = new RequestA0541ET04() { CstID = companyId };
-            var resp = CommonService.Request<ResponseA0541ET04>(request, "A0541ET_04");
+            var resp = CommonService.Request<ResponseA0541ET04>(request, "A0541ET04");
             return resp;
         }
 

@@ -13,7 +13,7 @@ namespace Allemex.Common.Cache
     /// <summary>
     /// 영업일자(Cache)
     /// </summary>
-    [Export("BusinessDateCache", typeof(ICacheComponent))]
+    [Export("SmbsncdBusinessDateCache", typeof(ICacheComponent))]
     public class SmbsncdBusinessDateCache : ICacheComponent, ISmbsncdBusinessDateCache, ICache
     {
         /// <summary>

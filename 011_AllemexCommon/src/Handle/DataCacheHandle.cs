@@ -1,7 +1,5 @@
 using Allemex.Common.Env;
-using Allemex.Common.Msg;
 using Allemex.Common.Service;
-using Allemex.Core.Constants;
 using Allemex.Core.Logger;
 using Allemex.Core.Utils;
 using Allemex.Communication.Msg;
@@ -25,7 +23,6 @@ using Allemex.Common.StaticData;
 using Allemex.Communication.VO.P8.A0541ET62;
 using Allemex.Communication.VO.P8.A0541ET26;
 using Allemex.Communication.VO.P8.A0541ET04;
-using Allemex.Core.TransferProxy;
 using Allemex.Communication.VO.P8.A0551PD01;
 using Allemex.Communication.VO.P8.A0541ET19;
 using Allemex.Communication.VO.P8.A0551EA27;

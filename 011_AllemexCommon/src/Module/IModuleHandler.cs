@@ -1,6 +1,6 @@
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
-using Allemex.Communication.VO.P1030C004;
+using Allemex.Communication.VO.P1.P1030C012;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Allemex.Core.Orm;
 
 namespace Allemex.Common.Module
 {

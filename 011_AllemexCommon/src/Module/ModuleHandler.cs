@@ -476,7 +476,7 @@ namespace Allemex.Common.Module
             mod.TrdrIdntRlIdGrp = moduleVo.TrdrIdntRlIdGrp;
 
             //获取菜单的功能类型
-            FlowType flowType = Core.Extension.EnumExtension.ParseEnumByName<FlowType>(moduleVo.MdlAttr);
+            FlowType flowType = Core.Extension.Extensions.ParseEnum<FlowType>(moduleVo.MdlAttr);
             mod.FlowType = flowType;
 
             // 需要根据用户的权限验证菜单是否可以显示，如果菜单功能未授权给当前用户

@@ -5,6 +5,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Concurrent;
+using System.Threading.Tasks;
 
 namespace Allemex.Common.Quartz
 {
@@ -17,7 +18,7 @@ namespace Allemex.Common.Quartz
         /// Runs the caches listed for the firing trigger's name; a trigger with no entry in the
         /// config does nothing.
         /// </summary>
-        public void Execute(global::Quartz.IJobExecutionContext context)
+        public Task Execute(global::Quartz.IJobExecutionContext context)
         {
             string triggerName = context.Trigger.Key.Name;
             if (CacheListHelper.GetTriggerCacheNameList().Keys.Contains(triggerName))
@@ -46,6 +47,7 @@ namespace Allemex.Common.Quartz
                     LogHelper.Debug("LoadData:" + cacheName);
                 }
             }
+            return Task.CompletedTask;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Allemex.Common.Quartz
             NameValueCollection props = new NameValueCollection
             {
                 { "quartz.scheduler.instanceName", "ServerScheduler" },
-                {"quartz.threadPool.type", "Quartz.Simpl.SimpleThreadPool, Quartz"},
+                {"quartz.threadPool.type", "Quartz.Simpl.DefaultThreadPool, Quartz"},
                 {"quartz.threadPool.threadCount", "3"}
             };
             // Jobs and triggers are not registered here; this only builds and starts the
@@ -25,7 +25,7 @@ namespace Allemex.Common.Quartz
             ISchedulerFactory factory = new StdSchedulerFactory(props);
             try
             {
-                factory.GetScheduler().Start();
+                factory.GetScheduler().GetAwaiter().GetResult().Start().GetAwaiter().GetResult();
             }
             catch (SchedulerException e)
             {

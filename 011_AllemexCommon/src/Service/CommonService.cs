@@ -50,7 +50,7 @@ namespace Allemex.Common.Service
             var msbBodyCom2 = GetRequestMsgBodyCom2(isThirdParty);
             
             Communication.Http.HttpServiceWrapper.Download(
-                Allemex.Core.Server.ServerTypeEnum.FMC_SERVER,
+                Allemex.Core.Server.ServerTypeEnum.SvcServiceHost,
                 msgBodyEntity,
                 msbBodyCom1,
                 msbBodyCom2,
@@ -74,7 +74,7 @@ namespace Allemex.Common.Service
             var msbBodyCom1 = GetRequestMsgBodyCom1(sysTxCode, isThirdParty);
             var msbBodyCom2 = GetRequestMsgBodyCom2(isThirdParty);
             return Communication.Http.HttpServiceWrapper.Upload(
-                Allemex.Core.Server.ServerTypeEnum.FMC_SERVER,
+                Allemex.Core.Server.ServerTypeEnum.SvcServiceHost,
                 msbBodyCom1,
                 msbBodyCom2,
                 sysTxCode,
@@ -132,8 +132,10 @@ namespace Allemex.Common.Service
             bool isThirdParty = IsThirdParty(sysTxCode);
             var ctyType = GetCryptType(sysTxCode);
             // These two codes use their own crypt types, returned by GetCryptType, so the shared
-            // key is not initialised for them.
-            if ((sysTxCode != "I5.10.0.2.14.9") && (sysTxCode != "P5.01.1.1.24.9"))
+            // key is not initialised for them; nor for the two key-exchange codes that InitKey
+            // itself sends.
+            if ((sysTxCode != "I5.10.0.2.14.9") && (sysTxCode != "P5.01.1.1.24.9")
+                && (sysTxCode != "P1030C013") && (sysTxCode != "P1030C014"))
             {
                 Communication.Helper.CryptInfoHandler.Instance.InitKey();
             }
@@ -151,26 +153,35 @@ namespace Allemex.Common.Service
             }
 
             return Communication.Http.HttpServiceWrapper.Request<T>(
-                Allemex.Core.Server.ServerTypeEnum.FMC_SERVER,
+                Allemex.Core.Server.ServerTypeEnum.SvcServiceHost,
                 msgBodyEntity,
                 msbBodyCom1,
                 msbBodyCom2,
                 msbBodyCom4,
                 sysTxCode: sysTxCode,                
                 sessionId: Environments.Instance.SessionId,
-                userId: Environments.Instance.CurUser.EmpeIdLandNm,
-                msgCryptType: ctyType,
+                empeIdLandNm: Environments.Instance.CurUser.EmpeIdLandNm,
+                cryptType: ctyType,
                 pageParam: ref pageParam
                 );
+        }
+
+        /// <summary>
+        /// 获取前置系统使用的交易码（与交易码相同）
+        /// </summary>
+        /// <param name="sysTxCode">交易码</param>
+        /// <returns>交易码</returns>
+        public static string GetFMFEUseId(string sysTxCode)
+        {
+            return sysTxCode;
         }
 
         private static bool IsThirdParty(string sysTxCode)
         {
             // Compares only the first five characters. For example, "R4032.01" counts as
-            // third-party. A code shorter than five characters makes Substring throw, and a null
-            // code throws as well.
+            // third-party, and a code shorter than five characters does not. A null code throws.
             var flags = new List<string> { "R4032", "R4004", "R1010", "R1012", "R1017", "R1907", "P9001", "C9514", "R5520", "R4070" };
-            return flags.Contains(sysTxCode.Substring(0, 5));
+            return sysTxCode.Length >= 5 && flags.Contains(sysTxCode.Substring(0, 5));
         }
 
         private static Allemex.Core.Encrypt.CryptType GetCryptType(string sysTxCode)

@@ -1,5 +1,4 @@
 using Allemex.Common.Handle;
-using Allemex.Core.CustomCfg;
 using Allemex.Core.Language;
 using System;
 using System.Collections.Concurrent;
@@ -43,7 +42,17 @@ namespace Allemex.Common.StaticData
         /// InitData.
         /// </summary>
         private static volatile ConcurrentDictionary<string, ParamMapper> paramMapperDict = new ConcurrentDictionary<string, ParamMapper>();
+
+        /// <summary>
+        /// 流程本地参数（InitInitDatas/SetInitDatas/GetParams/RewriteParams/Release）
+        /// </summary>
+        public static List<ParamMapper> ParamDictMap;
         #endregion
+
+        /// <summary>
+        /// 商品大类参数实体代码
+        /// </summary>
+        public const string SRC_TONN7128 = "TONN7128";
         /// <summary>
         /// 根据实体代码获取参数列表的名称（显示）集合
         /// </summary>
@@ -60,9 +69,9 @@ namespace Allemex.Common.StaticData
 
             foreach (var item in ParLst)
             {
-                // The Korean name is shown only for KO. Every other language gets the English
-                // name.
-                NameLst.Add((LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.KO ? item.ParmNm : item.ParmEngNm));
+                // The native name (ParmNm) is shown only for Chinese. Every other language gets the
+                // English name.
+                NameLst.Add((LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.Chinese ? item.ParmNm : item.ParmEngNm));
             }
             return NameLst;
         }
@@ -164,7 +173,7 @@ namespace Allemex.Common.StaticData
                 List<Param> ParLst = this.paramDict[srcEntId].Where(m => Regex.IsMatch(m.ParmNm, ParmNm)).ToList();
                 if (ParLst != null && ParLst.Count > 0)
                 {
-                    varStr = LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.KO ? ParLst[0].ParVal : ParLst[0].ParVal;
+                    varStr = LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.Chinese ? ParLst[0].ParVal : ParLst[0].ParVal;
                 }
             }
             return varStr;
@@ -188,7 +197,7 @@ namespace Allemex.Common.StaticData
                 List<Param> ParLst = this.paramDict[srcEntId].Where(m => string.Equals(m.ParVal, parVal)).ToList();
                 if (ParLst != null && ParLst.Count > 0)
                 {
-                    varStr = LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.KO ? ParLst[0].ParmNm : ParLst[0].ParmEngNm;
+                    varStr = LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.Chinese ? ParLst[0].ParmNm : ParLst[0].ParmEngNm;
                 }
             }
             return varStr;
@@ -228,7 +237,7 @@ namespace Allemex.Common.StaticData
             //有直接配置就优先
             InitData();
             Param param = GetParamBySrcEntIdAndVal(srcEntId, parVal);
-            bool isEn = LanguageManager.Instance.CurLanguage != LanguageManager.LanguageEnum.KO;
+            bool isEn = LanguageManager.Instance.CurLanguage != LanguageManager.LanguageEnum.Chinese;
             string paramKey = flowType.ToString() + "_" + srcEntId;
 
             if (paramMapperDict.ContainsKey(paramKey))
@@ -333,19 +342,19 @@ namespace Allemex.Common.StaticData
         {
             try
             {
-                // The path is in the form "file | section". Both pieces go to XmlUtil exactly as
-                // split, including the spaces around the bar.
+                // The path is in the form "file | root element". A missing file gives an empty
+                // root, so no mapper is loaded.
                 string[] paths = pm_XmlPath.Split('|');
-                XmlUtil xmlUtil = new XmlUtil(paths[0], paths[1]);
-                XmlNodeList nodeParamMapperList = xmlUtil.GetNodeList("./ParamMapper");
+                XmlUtil xmlUtil = new XmlUtil(paths[0].Trim(), true, paths[1].Trim());
+                XmlNodeList nodeParamMapperList = xmlUtil.GetNodeList(paths[1].Trim() + "/ParamMapper");
                 if (nodeParamMapperList != null && nodeParamMapperList.Count > 0)
                 {
                     foreach (XmlNode nodeMapper in nodeParamMapperList)
                     {
-                        // Mappers with a missing or unknown FlowType resolve to None and are
+                        // Mappers with a missing or unknown FlowType resolve to UnKnown and are
                         // skipped entirely.
-                        FlowType flowType = EnumExtension.ParseEnumByName<FlowType>(nodeMapper.Attributes["FlowType"]?.Value);
-                        if (nodeMapper.HasChildNodes && flowType != FlowType.None)
+                        FlowType flowType = Extensions.ParseEnum<FlowType>(nodeMapper.Attributes["FlowType"]?.Value);
+                        if (nodeMapper.HasChildNodes && flowType != FlowType.UnKnown)
                         {
                             foreach (XmlNode nodeMap in nodeMapper.ChildNodes)
                             {
@@ -409,6 +418,16 @@ namespace Allemex.Common.StaticData
                 // rest are not loaded.
                 LogHelper.Error(ex);
             }
+        }
+
+        /// <summary>
+        /// 参数数据加载完成事件
+        /// </summary>
+        public event Action ParamDataLoaded;
+
+        private void OnParamDataLoaded()
+        {
+            ParamDataLoaded?.Invoke();
         }
 
         #region 私有方法

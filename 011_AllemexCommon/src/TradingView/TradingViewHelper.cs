@@ -13,7 +13,6 @@ using Allemex.Common.StaticData;
 using Allemex.Common.TradingView.Model;
 using Allemex.Common.UIFrame;
 using Allemex.Communication.VO;
-using Allemex.Communication.VO.Base;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
@@ -21,7 +20,6 @@ using Allemex.Core.Language;
 using Allemex.Core.Logger;
 using Allemex.Core.Skin;
 using Allemex.Core.Utils;
-using Allemex.Core.VO.Response;
 using Allemex.MQ.Manager;
 using Newtonsoft.Json;
 
@@ -198,7 +196,7 @@ namespace Allemex.Common.TradingView
             if (string.IsNullOrEmpty(_language)) countData.language = string.IsNullOrEmpty(GetConfig("Setting")) ? "en" : (GetConfig("Setting").Contains("zh") ? "en" : "zh");
             else if (_language.Contains("zh")) countData.language = "en";
             else countData.language = "zh";
-            countData.theme = _skin == SkinEnum.Light ? "zh" : "en";
+            countData.theme = _skin == SkinEnum.White ? "zh" : "en";
 #endif
             return JsonConvert.SerializeObject(countData);
         }

@@ -1,4 +1,3 @@
-using Allemex.Common.TradingView.Enum;
 using System;
 
 namespace Allemex.Common.TradingView.Model

@@ -19,10 +19,4 @@ namespace Allemex.Common.TradingView.Model
         public List<Symbol> list { get; set; }
 
     }
-    public class Symbol
-    {
-        public string symbol { get; set; }
-        public string description { get; set; }
-
-    }
 }

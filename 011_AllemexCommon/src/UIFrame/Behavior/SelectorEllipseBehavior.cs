@@ -16,7 +16,7 @@ namespace Allemex.Common.UIFrame.Behavior
     /// 选择器文本溢出行为
     /// ComboBox、ListBox、ListView这几个的SelectedItem是ContentPresenter，而TabVontrol的SelectedItem是Border，需要分开处理
     /// </summary>
-    public class SelectorEllipseBehavior : Behavior<DependencyObject>
+    public class SelectorEllipseBehavior : System.Windows.Interactivity.Behavior<DependencyObject>
     {
         private MethodInfo methodInfo = typeof(TextBlock).GetMethod("CalculateIsTextTrimmed", BindingFlags.Instance | BindingFlags.NonPublic);
         private object[] CalculateArgs = new object[] { 0, 0, 0, 0, 0 };
@@ -30,7 +30,7 @@ namespace Allemex.Common.UIFrame.Behavior
         public TextBlock AssociatedObject { get; set; }
 
         public static readonly DependencyProperty AutoShowTooltipWhenEllipsedProperty =
-            DependencyProperty.Register("AutoShowTooltipWhenEllipsed", typeof(bool), typeof(ComboBoxEllipseBehavior), new UIPropertyMetadata(true));
+            DependencyProperty.Register("AutoShowTooltipWhenEllipsed", typeof(bool), typeof(SelectorEllipseBehavior), new UIPropertyMetadata(true));
 
         /// <summary>
         /// 溢出时自动显示TOOLTIP

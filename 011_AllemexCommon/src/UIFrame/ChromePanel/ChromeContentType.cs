@@ -1,7 +1,7 @@
 namespace Allemex.Common.UIFrame.ChromePanel
 {
     /// <summary>
-    /// Browser content is either a URL or a PDF file.
+    /// Browser content is a URL, a PDF file or a local file.
     /// </summary>
     public enum ChromeContentType
     {
@@ -13,6 +13,11 @@ namespace Allemex.Common.UIFrame.ChromePanel
         /// <summary>
         /// PDF文件
         /// </summary>
-        Pdf
+        Pdf,
+
+        /// <summary>
+        /// 本地文件
+        /// </summary>
+        LocalFile
     }
 }

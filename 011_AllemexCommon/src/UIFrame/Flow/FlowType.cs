@@ -484,5 +484,251 @@ namespace Allemex.Common.UIFrame.Flow
         /// </summary>
         [MenuDescription("展期申请查询")]
         ExhibiteApplicationQuery,
+
+        /// <summary>
+        /// 当日成交
+        /// </summary>
+        [MenuDescription("当日成交")]
+        CmdtyCurrentDeal,
+
+        /// <summary>
+        /// 交易信息详情
+        /// </summary>
+        [MenuDescription("交易信息详情")]
+        Exchange33Detail,
+
+        /// <summary>
+        /// 展期申请
+        /// </summary>
+        [MenuDescription("展期申请")]
+        ExhibitionApply,
+
+        /// <summary>
+        /// 询价交割
+        /// </summary>
+        [MenuDescription("询价交割")]
+        FXDelivery,
+
+        /// <summary>
+        /// 快捷锁价回价
+        /// </summary>
+        [MenuDescription("快捷锁价回价")]
+        FlowTypeForeignQuickLockPrice,
+
+        /// <summary>
+        /// 购汇申请
+        /// </summary>
+        [MenuDescription("购汇申请")]
+        ForeignAuthorizationPay,
+
+        /// <summary>
+        /// 复核授权详情
+        /// </summary>
+        [MenuDescription("复核授权详情")]
+        ForeignCheckAuthorize,
+
+        /// <summary>
+        /// 交割业务
+        /// </summary>
+        [MenuDescription("交割业务")]
+        ForeignDeliveryBusiness,
+
+        /// <summary>
+        /// 远期询价
+        /// </summary>
+        [MenuDescription("远期询价")]
+        ForeignExchange,
+
+        /// <summary>
+        /// 远期交割确认
+        /// </summary>
+        [MenuDescription("远期交割确认")]
+        ForwardDelivery,
+
+        /// <summary>
+        /// 大额额度申请
+        /// </summary>
+        [MenuDescription("大额额度申请")]
+        LargeQuatoApplication,
+
+        /// <summary>
+        /// 价格确认
+        /// </summary>
+        [MenuDescription("价格确认")]
+        Level0_Level2_Level1,
+
+        /// <summary>
+        /// 询价详情
+        /// </summary>
+        [MenuDescription("询价详情")]
+        MarketPriceInquiry,
+
+        /// <summary>
+        /// 真实性额度详情
+        /// </summary>
+        [MenuDescription("真实性额度详情")]
+        RealAuthenticityApply,
+
+        /// <summary>
+        /// 快捷锁价录入
+        /// </summary>
+        [MenuDescription("快捷锁价录入")]
+        YC0213,
+
+        /// <summary>
+        /// 客户确认成交价格
+        /// </summary>
+        [MenuDescription("客户确认成交价格")]
+        CustomerConfirmPurchasePrice,
+
+        /// <summary>
+        /// 贷款套保详情
+        /// </summary>
+        [MenuDescription("贷款套保详情")]
+        LoanHedgingDetails,
+
+        /// <summary>
+        /// 新增债券信息
+        /// </summary>
+        [MenuDescription("新增债券信息")]
+        UI_P8_030301_RateDeskPre,
+
+        /// <summary>
+        /// CFETS发起交易
+        /// </summary>
+        [MenuDescription("CFETS发起交易")]
+        RATE_CFETS_CREATE,
+
+        /// <summary>
+        /// 期货发起交易
+        /// </summary>
+        [MenuDescription("期货发起交易")]
+        RATE_FUTURES_CREATE,
+
+        /// <summary>
+        /// 追加投标
+        /// </summary>
+        [MenuDescription("追加投标")]
+        Bond_SecondTender,
+
+        /// <summary>
+        /// 首轮委托详情
+        /// </summary>
+        [MenuDescription("首轮委托详情")]
+        FIRSTENTRUSTDETAIL,
+
+        /// <summary>
+        /// 追加委托详情
+        /// </summary>
+        [MenuDescription("追加委托详情")]
+        SecondDelegate,
+
+        /// <summary>
+        /// 中标结果确认
+        /// </summary>
+        [MenuDescription("中标结果确认")]
+        VM_BidResultConfirm,
+
+        /// <summary>
+        /// 首轮投标
+        /// </summary>
+        [MenuDescription("首轮投标")]
+        OrderBidDocWindow,
+
+        /// <summary>
+        /// 一级半认购详情
+        /// </summary>
+        [MenuDescription("一级半认购详情")]
+        SubFlowDetail,
+
+        /// <summary>
+        /// 一级半认购
+        /// </summary>
+        [MenuDescription("一级半认购")]
+        SubFlowControl,
+
+        /// <summary>
+        /// 结算账户
+        /// </summary>
+        [MenuDescription("结算账户")]
+        Frame,
+
+        /// <summary>
+        /// 品种合约查询
+        /// </summary>
+        [MenuDescription("品种合约查询")]
+        CmdtyQuerySetting,
+
+        /// <summary>
+        /// 交易参数设置
+        /// </summary>
+        [MenuDescription("交易参数设置")]
+        TradeParamSetting,
+
+        /// <summary>
+        /// 流程权限设置
+        /// </summary>
+        [MenuDescription("流程权限设置")]
+        AddAuth,
+
+        /// <summary>
+        /// 修改联系地址
+        /// </summary>
+        [MenuDescription("修改联系地址")]
+        ManageSignAccount,
+
+        /// <summary>
+        /// 交易员授权修改
+        /// </summary>
+        [MenuDescription("交易员授权修改")]
+        TraderAuthOper,
+
+        /// <summary>
+        /// 新增交易员
+        /// </summary>
+        [MenuDescription("新增交易员")]
+        UPAUTHORTRADER,
+
+        /// <summary>
+        /// 修改用户信息
+        /// </summary>
+        [MenuDescription("修改用户信息")]
+        YH_UPDATE_INFO,
+
+        /// <summary>
+        /// 货币提醒设置
+        /// </summary>
+        [MenuDescription("货币提醒设置")]
+        CurrencyAlertSettingFlow,
+
+        /// <summary>
+        /// 外汇提醒设置
+        /// </summary>
+        [MenuDescription("外汇提醒设置")]
+        ForeignAlertSettingFlow,
+
+        /// <summary>
+        /// 利率提醒设置
+        /// </summary>
+        [MenuDescription("利率提醒设置")]
+        RateAlertSettingFlow,
+
+        /// <summary>
+        /// 商品提醒设置
+        /// </summary>
+        [MenuDescription("商品提醒设置")]
+        TpCmdtySettingType,
+
+        /// <summary>
+        /// 存单提醒设置
+        /// </summary>
+        [MenuDescription("存单提醒设置")]
+        TpSmbsncdSettingType,
+
+        /// <summary>
+        /// 资金报价编辑
+        /// </summary>
+        [MenuDescription("资金报价编辑")]
+        NewOfferMain,
     }
 }

@@ -59,7 +59,7 @@ namespace Allemex.Common.UIFrame.Flow
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsMenuVisible(FlowType flowType)
         {
-            // With no attribute found, or for FlowType.None, the menu counts as not validated for
+            // With no attribute found, or for FlowType.UnKnown, the menu counts as not validated for
             // visibility.
             bool isValidateVisible = false;
 
@@ -99,8 +99,8 @@ namespace Allemex.Common.UIFrame.Flow
         {
             MenuDescriptionAttribute menuAttr = null;
 
-            // FlowType.None is never looked up or cached; it always yields null.
-            if (flowType != FlowType.None)
+            // FlowType.UnKnown is never looked up or cached; it always yields null.
+            if (flowType != FlowType.UnKnown)
             {
                 try
                 {

@@ -54,10 +54,10 @@ namespace Allemex.Common.UIFrame.Flow
         {
             bool hasAccess = false;
 
-            // Module info is looked up per company; a null result, or FlowType.None, denies access
+            // Module info is looked up per company; a null result, or FlowType.UnKnown, denies access
             // without touching the cache.
             var moduleInfo = ModuleHandler.Instance.GetModuleInfo(companyId);
-            if (moduleInfo != null && flowType != FlowType.None)
+            if (moduleInfo != null && flowType != FlowType.UnKnown)
             {
                 ModuleItem moduleItem = null;
                 var lstModule = moduleInfo.Item2;
@@ -118,9 +118,9 @@ namespace Allemex.Common.UIFrame.Flow
             else 
             {
                 item = dictMenuTypeModuleItem[flowType];
-                // A cache hit works out access again from ParmAhnInd equal to "1", which may
-                // disagree with what the factory check returned on the first call.
-                access = item == null ? false : item.ParmAhnInd == "1";
+                // A cache hit works out access again from ParmAhnInd, with the same "N" value that
+                // the factory check uses.
+                access = item == null ? false : item.ParmAhnInd == Common.Resources.Instance.FindString("ConstString.N");
             }
 
             return item;

@@ -340,7 +340,7 @@ namespace Allemex.Common.UIFrame.View
             if (string.IsNullOrWhiteSpace(ruleSet))
                 ruleSet = defaultRuleSetName;
 
-            var rule = new ValidationRuleOption(PropertyExpression.GetPropertyName(propertyName));
+            var rule = new PropertyValidationRule(PropertyExpression.GetPropertyName(propertyName));
 
             AddRule(defaultRuleSetName, rule);
 

@@ -14,6 +14,7 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Allemex.Core.Logger;
 using Allemex.Core.Utils;
+using Allemex.Core.Skin;
 
 namespace Allemex.Common.UIFrame.View
 {
@@ -183,6 +184,15 @@ namespace Allemex.Common.UIFrame.View
         {
             get { return window; }
             set { window = value; }
+        }
+
+        /// <summary>
+        /// Gets the current skin.
+        /// </summary>
+        /// <value>The skin in use.</value>
+        public SkinEnum CurrentSkin
+        {
+            get { return ThemeManager.Instance.LastSkin; }
         }
 
         /// <summary>

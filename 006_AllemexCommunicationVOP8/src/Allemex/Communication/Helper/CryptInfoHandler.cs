@@ -211,7 +211,7 @@ namespace Allemex.Communication.Helper
             string publicBase64Key = this.GetPublicBase64Key();
             string sessionSecretKey = this.GetSessionSecretKey(clientId);
 
-            return this.sm4CryptUntil.EncryptCbcPKCS5PaddingBase64Str(sessionSecretKey, plainText, AllemexResManager.DefaultCiperIV);
+            return this.sm4CryptUntil.EncryptCbcPKCS5PaddingBase64Str(sessionSecretKey, plainText, SM4CryptUntil.Iv);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace Allemex.Communication.Helper
             string publicBase64Key = this.GetPublicBase64Key();
             string sessionSecretKey = this.GetSessionSecretKey(clientId);
 
-            return this.sm4CryptUntil.EncryptCbcPKCS5PaddingBase64Arr(sessionSecretKey, plainText, AllemexResManager.DefaultCiperIV);
+            return this.sm4CryptUntil.EncryptCbcPKCS5PaddingBase64Arr(sessionSecretKey, plainText, SM4CryptUntil.Iv);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Allemex.Communication.Helper
             string clientId = this.GetClientId();
             string publicBase64Key = this.GetPublicBase64Key();
             string sessionSecretKey = this.GetSessionSecretKey(clientId);
-            return this.sm4CryptUntil.DecryptCbcPKCS5PaddingBase64Str(sessionSecretKey, ciperText, AllemexResManager.DefaultCiperIV);
+            return this.sm4CryptUntil.DecryptCbcPKCS5PaddingBase64Str(sessionSecretKey, ciperText, SM4CryptUntil.Iv);
         }
 
         /// <summary>

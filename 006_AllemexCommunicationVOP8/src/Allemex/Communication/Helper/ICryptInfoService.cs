@@ -1,6 +1,4 @@
 using Allemex.Communication.VO.P1.P1030C013;
-using Allemex.Core.Entitys;
-using Allemex.Core.VO;
 
 namespace Allemex.Communication.Helper
 {

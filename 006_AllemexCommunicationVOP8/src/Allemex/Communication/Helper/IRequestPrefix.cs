@@ -1,5 +1,3 @@
-using Allemex.Core.Entitys;
-using Allemex.Core.ViewModels;
 
 namespace Allemex.Communication.Helper
 {

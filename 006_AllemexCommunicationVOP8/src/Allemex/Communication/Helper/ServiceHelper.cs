@@ -1,6 +1,7 @@
 using Allemex.Core.Ex;
 using Allemex.Core.Logger;
 using Allemex.Core.Server;
+using Allemex.Core.Extension;
 using Allemex.Communication.Msg;
 using Newtonsoft.Json;
 using System;

@@ -62,7 +62,7 @@ namespace Allemex.Communication.Http
                 byte[] bodys = BuildRequestContent(cryptType, sRequest, out clienId, out secMac);
                 httpWebRequest.Headers.Add(EasyEncryptStringHelper.GetStringFromBytes(Encoding.UTF8.GetBytes("cryptType")), clienId);
 
-                if (cryptType == CryptType.SM4)
+                if (cryptType == CryptType.SM4Crypt)
                 {
                     var cryptBody = JsonConvert.SerializeObject(new RequestCryptMsgBodyEntity()
                     {
@@ -92,7 +92,7 @@ namespace Allemex.Communication.Http
                     StreamReader reader = new StreamReader(httpWebRequest.GetResponse().GetResponseStream(), Encoding.UTF8);
                     var result = reader.ReadToEnd();
                     var r = string.Empty;
-                    if (cryptType == CryptType.SM4)
+                    if (cryptType == CryptType.SM4Crypt)
                     {
                         var byt = JsonConvert.DeserializeObject<ResponseCryptMsgBodyEntity>(result, jsonSettings);
                         if (byt != null && !string.IsNullOrWhiteSpace(byt.SecMac))
@@ -110,7 +110,7 @@ namespace Allemex.Communication.Http
                             r = result;
                         }
                     }
-                    else if (cryptType == CryptType.SM2)
+                    else if (cryptType == CryptType.SM2Crypt)
                     {
                         r = result;
                     }
@@ -159,13 +159,13 @@ namespace Allemex.Communication.Http
         {
             byte[] bodys = null;
 
-            if (cryptType == CryptType.SM4)
+            if (cryptType == CryptType.SM4Crypt)
             {
                 bodys = CryptInfoHandler.Instance.SM4EncryptCbcPKCS5PaddingBase64Arr(xml);
                 clienId = CryptInfoHandler.Instance.GetClientId();
                 secMac = CryptInfoHandler.Instance.SM3GenerateMac(xml);
             }
-            else if (cryptType == CryptType.SM2)
+            else if (cryptType == CryptType.SM2Crypt)
             {
                 bodys = CryptInfoHandler.Instance.SM2EncryptBase64Arr(xml);
                 clienId = EasyEncryptStringHelper.GetStringFromBytes(new byte[] { 12, 231 });
@@ -174,7 +174,7 @@ namespace Allemex.Communication.Http
             else
             {
                 bodys = Encoding.GetEncoding(EasyEncryptStringHelper.GetStringFromBytes(new byte[] { 36, 160, 21, 53, 42 })).GetBytes(xml);
-                clienId = CryptType.NO.ToString();
+                clienId = CryptType.NO_CRYPT.ToString();
                 secMac = null;
             }
             return bodys;
@@ -184,14 +184,14 @@ namespace Allemex.Communication.Http
         private static string ProcessResultContent(CryptType cryptType, string content, JsonSerializerSettings jsonSettings)
         {
             var r = string.Empty;
-            if (cryptType == CryptType.SM4)
+            if (cryptType == CryptType.SM4Crypt)
             {
                 var byt = JsonConvert.DeserializeObject<ResponseCryptMsgBodyEntity>(content, jsonSettings);
                 var sMac = byt.SecMac;
                 var sBody = byt.Body;
                 r = CryptInfoHandler.Instance.SM4DecrypCbcPKCS5PaddingBase64Str(sBody);
             }
-            else if (cryptType == CryptType.SM2)
+            else if (cryptType == CryptType.SM2Crypt)
             {
                 r = content;
             }
@@ -222,7 +222,7 @@ namespace Allemex.Communication.Http
             jsonSettings.NullValueHandling = NullValueHandling.Ignore;
             httpWebRequest.Headers.Add(EasyEncryptStringHelper.GetStringFromBytes(Encoding.UTF8.GetBytes("allemex")).ToUpper(),
                 EasyEncryptStringHelper.GetStringFromBytes(Encoding.UTF8.GetBytes("3.2.9")).ToUpper());
-            httpWebRequest.Headers.Add(EasyEncryptStringHelper.GetStringFromBytes(Encoding.UTF8.GetBytes("cryptType")), CryptType.NO.ToString());
+            httpWebRequest.Headers.Add(EasyEncryptStringHelper.GetStringFromBytes(Encoding.UTF8.GetBytes("cryptType")), CryptType.NO_CRYPT.ToString());
             try
             {
                 var sRequest = ServiceHelper.BuildRequestParam(requestMsg, sessionId, empeIdLandNm, jsonSettings);

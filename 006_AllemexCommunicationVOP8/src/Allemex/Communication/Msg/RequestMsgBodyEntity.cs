@@ -3,7 +3,7 @@ namespace Allemex.Communication.Msg
 	/// <summary>
 	/// 请求交易消息体实体类
 	/// </summary>
-	public class RequestMsgBodyEntity
+	public class RequestMsgBodyEntity : MsgBodyFieldEntity
 	{
 		/// <summary>
 		/// IpAdr and MacAdr are plain strings with no format check; null stays null until the

@@ -6,7 +6,7 @@ namespace Allemex.Communication.Msg
 	/// 响应交易消息体实体类
 	/// </summary>
 	[Serializable]
-	public class ResponseMsgBodyEntity
+	public class ResponseMsgBodyEntity : MsgBodyFieldEntity
 	{
 	}
 }

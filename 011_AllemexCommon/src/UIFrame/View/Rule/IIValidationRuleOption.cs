@@ -1,5 +1,4 @@
 using System;
-using Allemex.Common.Message;
 
 namespace Allemex.Common.UIFrame.View.Rule
 {

@@ -1,4 +1,3 @@
-using Allemex.Common.Message;
 using System;
 
 namespace Allemex.Common.UIFrame.View.Rule

@@ -45,4 +45,131 @@ namespace Microsoft.Office.Interop.Excel
 			get;
 		}
 	}
+
+	/// <summary>
+	/// Excel application (late bound through IDispatch by member name; only the members PrintHelper uses).
+	/// </summary>
+	[ComImport]
+	[Guid("000208D5-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	[CoClass(typeof(ApplicationClass))]
+	public interface Application
+	{
+		Application Application { get; }
+		bool Visible { get; set; }
+		Workbooks Workbooks { get; }
+		Window ActiveWindow { get; }
+		bool AlertBeforeOverwriting { get; set; }
+		bool DisplayAlerts { get; set; }
+		bool DisplayInfoWindow { get; set; }
+		XlWindowState WindowState { get; set; }
+		Dialogs Dialogs { get; }
+		void Quit();
+	}
+
+	/// <summary>
+	/// The Excel.Application coclass; new Application() creates it through COM.
+	/// </summary>
+	[ComImport]
+	[Guid("00024500-0000-0000-C000-000000000046")]
+	public class ApplicationClass
+	{
+	}
+
+	[ComImport]
+	[Guid("000208DB-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface Workbooks
+	{
+		Workbook Open(string Filename);
+	}
+
+	[ComImport]
+	[Guid("000208DA-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface Workbook
+	{
+		Sheets Worksheets { get; }
+		void Close(object SaveChanges, object Filename, object RouteWorkbook);
+	}
+
+	[ComImport]
+	[Guid("000208D7-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface Sheets
+	{
+		[DispId(0)]
+		[IndexerName("_Default")]
+		object this[object Index] { get; }
+	}
+
+	[ComImport]
+	[Guid("000208D8-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface Worksheet
+	{
+		Application Application { get; }
+		PageSetup PageSetup { get; }
+		Range Columns { get; }
+		Range Rows { get; }
+		Range Cells { get; }
+	}
+
+	[ComImport]
+	[Guid("000208B4-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface PageSetup
+	{
+		object Zoom { get; set; }
+		object FitToPagesWide { get; set; }
+		object FitToPagesTall { get; set; }
+		XlPageOrientation Orientation { get; set; }
+		double TopMargin { get; set; }
+		double BottomMargin { get; set; }
+		double LeftMargin { get; set; }
+		double RightMargin { get; set; }
+		bool PrintGridlines { get; set; }
+	}
+
+	[ComImport]
+	[Guid("00020846-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface Range
+	{
+		Font Font { get; }
+		object WrapText { get; set; }
+		object HorizontalAlignment { get; set; }
+		object AutoFit();
+	}
+
+	[ComImport]
+	[Guid("00020893-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[InterfaceType(2)]
+	public interface Window
+	{
+		bool DisplayGridlines { get; set; }
+	}
+
+	public enum XlPageOrientation
+	{
+		xlLandscape = 2
+	}
+
+	public enum XlWindowState
+	{
+		xlNormal = -4143
+	}
+
+	public enum XlBuiltInDialog
+	{
+		xlDialogPrint = 8
+	}
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Allemex.Communication.Msg;
-using Allemex.Communication.VO.P1030C004;
+using Allemex.Communication.VO.P1.P1030C012;
 using Newtonsoft.Json.Linq;
 
 namespace Allemex.Communication.VO.P1.P1030C004

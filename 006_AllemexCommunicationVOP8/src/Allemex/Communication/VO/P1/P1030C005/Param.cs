@@ -7,7 +7,7 @@ namespace Allemex.Communication.VO.P1.P1030C005
     /// One parameter of an entity. Every field, SeqNo included, is a string, so ordering by SeqNo
     /// compares text unless it is parsed first.
     /// </summary>
-    public class Param
+    public class Param : System.ICloneable
     {
         #region Field
         private string seqNo;
@@ -50,5 +50,10 @@ namespace Allemex.Communication.VO.P1.P1030C005
 
 
         #endregion
+
+        public object Clone()
+        {
+            return this.MemberwiseClone();
+        }
     }
 }

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Allemex.Common.Service;
+using Allemex.Common.StaticData;
+using Allemex.Common.UIFrame.Flow;
+using Allemex.Core.Encrypt;
+using Xunit;
+
+namespace Velritor.Tests.Common
+{
+    [Collection("Common singletons")]
+    public class ParamAndCodeTests
+    {
+        [Fact]
+        public void FlowMapperFiltersAndOverridesServerParams()
+        {
+            CommonSeed.Params();
+            string file = Path.Combine(Path.GetTempPath(), "param-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file,
+                "<ParamMapperPaths>" +
+                "<ParamMapper FlowType=\"AlterSetting\"><Map SrcEntId=\"T01\" Condition=\"甲|丙\"><Param ParVal=\"9\" ParmNm=\"丙\" ParmEngNm=\"C-local\"/></Map></ParamMapper>" +
+                "<ParamMapper FlowType=\"NoSuchFlow\"><Map SrcEntId=\"T01\" Condition=\"乙\"/></ParamMapper>" +
+                "</ParamMapperPaths>");
+            try
+            {
+                typeof(ParamHandler).GetField("pm_XmlPath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(ParamHandler.Instance, file + " | ParamMapperPaths");
+                ParamHandler.Instance.InitParamMapper();
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+
+            Assert.Equal(new[] { "甲", "乙", "丙" }, ParamHandler.Instance.GetParamBySrcEntId("T01").Select(p => p.ParmNm));
+            var mapped = ParamHandler.Instance.GetParamBySrcEntId("T01", FlowType.AlterSetting);
+            Assert.Equal(new[] { "01", "9" }, mapped.Select(p => p.ParVal));
+            Assert.Equal(new[] { "1", "3" }, mapped.Select(p => p.SeqNo));
+            Assert.Equal("C-local", mapped[1].ParmEngNm);
+            Assert.Equal(3, ParamHandler.Instance.GetParamBySrcEntId("T01", FlowType.UnKnown).Count);
+            Assert.Equal("乙", ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", "02"));
+            Assert.Equal("99", ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", "99"));
+            Assert.Null(ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", FlowType.UnKnown, "99"));
+        }
+
+        [Fact]
+        public void FlowLocalParamsAreStoredQueriedAndReleased()
+        {
+            ParamHandler.InitInitDatas(FlowType.TpCmdtySettingType, "X1");
+            ParamHandler.SetInitDatas(FlowType.TpCmdtySettingType, "X1", CommonSeed.P("5", "五"));
+            ParamHandler.SetInitDatas(FlowType.TpCmdtySettingType, "X1", CommonSeed.P(" ", "空"));
+            ParamHandler.SetInitDatas(FlowType.TpCmdtySettingType, "X1", CommonSeed.P("A", "甲"));
+
+            Assert.Equal(new[] { "五" }, ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", "^[0-9]$").Select(p => p.ParmNm));
+            var rewritten = ParamHandler.RewriteParams(null, "X1", new List<Allemex.Communication.VO.P1.P1030C005.Param> { CommonSeed.P("7", "七") });
+            Assert.Equal("七", Assert.Single(ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", null)).ParmNm);
+            Assert.Same(rewritten, ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", null));
+            ParamHandler.Release(FlowType.TpCmdtySettingType, "X1");
+            Assert.Null(ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", null));
+        }
+
+        private static object Rule(string name, string code)
+        {
+            return CommonSeed.Call(typeof(CommonService), name, code);
+        }
+
+        [Fact]
+        public void RequestCodesPickInstitutionCryptTypeAndPoeHeaders()
+        {
+            Assert.Equal(true, Rule("IsThirdParty", "R4032.01.1"));
+            Assert.Equal(false, Rule("IsThirdParty", "A0541ET53"));
+            Assert.Equal(false, Rule("IsThirdParty", "2190"));
+            Assert.Equal(CryptType.NEEC, Rule("GetCryptType", "I5.10.0.2.14.9"));
+            Assert.Equal(CryptType.CATL, Rule("GetCryptType", "P5.01.1.1.24.9"));
+            Assert.Equal(CryptType.GX, Rule("GetCryptType", "A0541ET53"));
+            Assert.Equal(true, Rule("IsPoe", "Q5.02.1.8.1.5.2"));
+            Assert.Equal(false, Rule("IsPoe", "Q5.02.1.8.1.5"));
+        }
+    }
+}

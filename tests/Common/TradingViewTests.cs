@@ -1,0 +1,125 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Allemex.Common.TradingView;
+using Allemex.Common.TradingView.Model;
+using Allemex.Communication.VO.P8.A0551EA21;
+using Xunit;
+
+namespace Velritor.Tests.Common
+{
+    public class TradingViewTests
+    {
+        private static decimal Ms(int hour, int minute)
+        {
+            return TimeHelper.DateTimeToUnix(new DateTime(2024, 1, 2, hour, minute, 0));
+        }
+
+        private static decimal[] Row(int hour, int minute, decimal high, decimal open, decimal low, decimal close)
+        {
+            return new[] { Ms(hour, minute), high, open, low, close };
+        }
+
+        [Fact]
+        public void TopicsAndRequestBodiesCarryTermAndResolution()
+        {
+            Assert.Equal("EURUSD-Z-NFX|", TopicHelper.SetUniqueIdentification("IDC|EURUSD", "REAL", "NIGHT"));
+            Assert.Null(TopicHelper.SetUniqueIdentification(" "));
+            Assert.Equal("EW_NOW_BID_ASK|USDCNYFX|", TopicHelper.GetSubscribeTopic(TradingEnum.Symbol, "FX|USDCNY", "K", "SPOT"));
+            Assert.Equal("EW_NOW_BID_ASK|USDCNY-Z-KFX|", TopicHelper.GetSubscribeTopic(TradingEnum.Symbol, "USDCNY", "K", "REAL"));
+            Assert.Equal("", TopicHelper.GetSubscribeTopic(TradingEnum.Cmdty, "USDCNY", "K", "SPOT"));
+            Assert.Equal("EW_TICK_EXCHANGE_LAST_PRICE|1440|FX|USDCNY", TopicHelper.SetRealOHLCTopic("IDC|USDCNY", "D"));
+            Assert.Equal("{\"INR_DATA_IDF\":\"USDCNYFX|\",\"OHLC_TYPE\":\"1\"}", TopicHelper.GetRequestBody(TradingEnum.Symbol, "USDCNY", "5"));
+            Assert.Equal(TopicHelper.HistoryOhlcTopic, TopicHelper.GetRequestTopic(TradingEnum.Symbol));
+
+            string vo = "{\"OPNQTN_PRC\":2,\"HGST_PRC\":4,\"LWST_PRC\":1,\"CLSQT_PRC\":3,\"PRC_SND_DT\":\"20240102\",\"PRC_SND_TM\":\"100500\"}";
+            string reply = Newtonsoft.Json.JsonConvert.SerializeObject(new { pRC_GRP = new[] { vo } });
+            var row = (decimal[])Assert.Single(TopicHelper.ExchangeResponse(reply, TradingEnum.Symbol));
+            Assert.Equal(new decimal[] { TimeHelper.DateTimeToUnixUTC("20240102100500"), 4, 2, 1, 3 }, row);
+            Assert.Equal(3, TopicHelper.ExchangeResponseTemp(reply, TradingEnum.Symbol).Close);
+            Assert.Null(TopicHelper.ExchangeResponse("EW.FCM.FF", TradingEnum.Symbol));
+        }
+
+        [Fact]
+        public void MinuteRowsMergeIntoBarsOnBoundaries()
+        {
+            var rows = new ArrayList
+            {
+                Row(10, 5, 5, 4, 3, 4), Row(10, 6, 7, 4, 4, 6), Row(10, 9, 6, 6, 2, 5),
+                Row(10, 10, 8, 5, 5, 8), Row(10, 11, 9, 8, 7, 7),
+                Row(10, 20, 3, 3, 3, 3)
+            };
+            Ohlc remnant = null;
+
+            var bars = ResolutionAdapter.ExchangeResolution("1", "5", rows, ref remnant).Cast<decimal[]>().ToList();
+
+            Assert.Equal(2, bars.Count);
+            Assert.Equal(new[] { Ms(10, 5), 7m, 4m, 2m, 5m }, bars[0]);
+            Assert.Equal(new[] { Ms(10, 10), 9m, 5m, 5m, 7m }, bars[1]);
+            Assert.Equal(Ms(10, 20), remnant.Time);
+            Assert.Same(rows, ResolutionAdapter.ExchangeResolution("15", "15", rows, ref remnant));
+            Assert.Empty(ResolutionAdapter.ExchangeResolution("1", "3", rows, ref remnant));
+            Assert.Equal(new[] { "1", "15", "60", "1440", "3" }, new[] { "5", "30", "240", "W", "3" }.Select(ResolutionAdapter.ExchangeResolution2));
+        }
+
+        [Fact]
+        public void BarTimesRoundToTheirBucket()
+        {
+            var t = new DateTime(2024, 1, 2, 10, 7, 30);
+            Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), TimeHelper.GetNextResolution(t, "15"));
+            Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), TimeHelper.GetNextResolution(t, "60"));
+            Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), TimeHelper.GetNextResolution(t, "240"));
+            Assert.Equal(new DateTime(2024, 1, 2, 20, 0, 0), TimeHelper.GetNextResolution(new DateTime(2024, 1, 2, 23, 10, 0), "240"));
+            Assert.Equal(new DateTime(2024, 1, 2, 10, 15, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 10, 0, 0), "15"));
+            Assert.Equal(new DateTime(2024, 1, 2, 16, 0, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 12, 30, 0), "240"));
+            Assert.Equal(new DateTime(2024, 1, 3), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 20, 0, 0), "240"));
+            Assert.Equal(t, TimeHelper.UnixToDateTime(TimeHelper.DateTimeToUnix(t)));
+            Assert.Equal(TimeHelper.DateTimeToUnix(new DateTime(2024, 1, 2, 10, 7, 0)), TimeHelper.DateTimeToUnixMinute("20240102100730"));
+            Assert.Equal(0, TimeHelper.DateTimeToUnix("not a time"));
+        }
+
+        [Fact]
+        public void CsvFilesRoundTripAndBadLinesAreSkipped()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "csv-" + Guid.NewGuid().ToString("N"));
+            var config = new CacheConfig { Key = "USDCNY", Resolution = "1", TermCn = "SPOT" };
+            string file = string.Format(@"{0}\{1}_{2}_{3}.csv", dir, config.Key, config.Resolution, config.TermCn);
+            try
+            {
+                CsvHelper.WriteText(new ArrayList { new decimal[] { 1, 2, 3, 4, 5 }, new decimal[] { 6, 7, 8, 9, 10 } }, dir, config);
+                File.AppendAllText(file, "1,2,3\n1,2,3,4,x\n");
+                var rows = CsvHelper.GetOhlcContent(file).Cast<decimal[]>().ToList();
+                Assert.Equal(new[] { new decimal[] { 1, 2, 3, 4, 5 }, new decimal[] { 6, 7, 8, 9, 10 } }, rows);
+
+                File.WriteAllText(file, "prc_snd_dt,Other,OFR_ID\n20240102,x,A1\n20240103\n");
+                var vos = CsvHelper.GetContent<OhlcVo>(file);
+                Assert.Equal(new[] { "20240102", "20240103" }, vos.Select(v => v.PRC_SND_DT));
+                Assert.Equal(new[] { "A1", null }, vos.Select(v => v.OFR_ID));
+                Assert.Empty(CsvHelper.GetContent<OhlcVo>(file + ".missing"));
+            }
+            finally
+            {
+                if (File.Exists(file)) File.Delete(file);
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void CurrencyPairsBecomeDistinctChartSymbols()
+        {
+            var symbols = SymbolConvertHelper.ConverToSymbol(new List<CCYPAIRVo>
+            {
+                new CCYPAIRVo { CcyPairEngShtNm = "USD/CNY", Dsc = "美元/人民币", CmdtyCcyCd = "14", SpotExrtSnbit = "5" },
+                new CCYPAIRVo { CcyPairEngShtNm = "USD/CNY", Dsc = "重复", SpotExrtSnbit = "2" },
+                new CCYPAIRVo { CcyPairEngShtNm = "EUR/USD", Dsc = "欧元/美元" }
+            });
+
+            Assert.Equal(new[] { "USD/CNY", "EUR/USD" }, symbols.Select(s => s.symbol));
+            Assert.Equal(new[] { "美元/人民币", "欧元/美元" }, symbols.Select(s => s.symbolCn));
+            Assert.Equal(new[] { 100000, 10000 }, symbols.Select(s => s.pricescale));
+            Assert.Equal("14", symbols[0].symbolId);
+        }
+    }
+}
