@@ -1,4 +1,3 @@
-using Allemex.Common.Log;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Extension;
 using Allemex.Communication;

@@ -1,8 +1,6 @@
 using Velritor.Frame.Model.CommonControl;
-using Allemex.Communication.VO.P1.P1002C001;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0551C470;
-using Allemex.Communication.VO.Q5.Q5001C202;
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.Env;
@@ -1153,7 +1151,7 @@ namespace Velritor.Plugin.Cmdty
         /// <summary>
         /// 初始化默认值
         /// </summary>
-        protected void InitDefaultData(bool directionBool, bool offsetFlagBool, bool rvsClPstTpCdBool)
+        protected void InitDefaultData(bool directionBool = false, bool offsetFlagBool = true, bool rvsClPstTpCdBool = true)
         {
             DefaultPrice = 0;
             DirectionBool = directionBool;
@@ -2036,7 +2034,7 @@ namespace Velritor.Plugin.Cmdty
         /// 设置交易状态码
         /// </summary>
         /// <param name="code"></param>
-        protected void SetPriceTypeStatusCode(string code)
+        protected void SetPriceTypeStatusCode(string code = null)
         {
             // Turns off the command for code-driven changes so only user clicks run
             // OnPriceTypeStatusAction.
@@ -2173,7 +2171,7 @@ namespace Velritor.Plugin.Cmdty
         /// 设置交易量状态码
         /// </summary>
         /// <param name="statusCode"></param>
-        protected void SetTradeVolumeStatusCode(string statusCode)
+        protected void SetTradeVolumeStatusCode(string statusCode = null)
         {
             // Turns off the command so setting the code from code does not resize lots.
             canTradeVolumeCodeExecute = false;

@@ -5,7 +5,6 @@ using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Ex;
-using Allemex.Log;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;

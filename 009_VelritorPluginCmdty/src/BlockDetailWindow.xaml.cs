@@ -1,4 +1,3 @@
-using Allemex.Common.UIFrame.Common;
 using Allemex.Common.UIFrame.View;
 using System.Windows;
 using System.Windows.Controls;

@@ -6,7 +6,6 @@ using Allemex.Common.Cache.Model;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.Utils;
-using Allemex.Communication.Service.Trade;
 using Allemex.Communication.VO.P1;
 using Allemex.Communication.VO.P8.A0551C402;
 using Allemex.Communication.VO.P8.A0551C404;

@@ -1,5 +1,3 @@
-using Allemex.Communication.VO.P8.A0551C431;
-using Allemex.Communication.VO.P8.A0551C432;
 using GalaSoft.MvvmLight;
 
 namespace Velritor.Plugin.Cmdty

@@ -3,7 +3,6 @@ using Velritor.Frame.Model.CommonControl;
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.Env;
-using Allemex.Common.Env.Model;
 using Allemex.Communication.VO.P8.A0551C406;
 using Allemex.Communication.VO.P8.A0551C471;
 using Allemex.Communication.VO.P8.A0551C523;
@@ -18,7 +17,6 @@ using System.Windows;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 using Allemex.Core.Extension;
-using Allemex.Core.DataBind;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -1,13 +1,6 @@
-using Allemex.Common.ViewModels;
-using Allemex.Common.UIFrame.Common;
 using System.Windows;
 using System.Windows.Controls;
-using Allemex.Common.Cache.Data;
-using Allemex.Frame.CommonControl;
 using Allemex.Common.Cache.Model;
-using Allemex.Common.ChartHelper;
-using Velritor.Plugin.Cmdty.Operator;
-using Velritor.Plugin.Cmdty.Common;
 using Allemex.Common.UIFrame.View;
 
 namespace Velritor.Plugin.Cmdty

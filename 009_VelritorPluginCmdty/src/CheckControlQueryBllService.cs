@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Velritor.Plugin.Cmdty.Service;
 using Allemex.Common.Service;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8;

@@ -5,17 +5,10 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Allemex.Common.Alert;
-using Allemex.Common.Component;
-using Allemex.Communication.Framework;
 using Allemex.Communication.Msg;
-using Allemex.Core.Util;
-using Allemex.Communication.VO.P8.A0551C489;
 using Allemex.Common.Env;
 using Allemex.Communication.VO.P8.A0551C402;
 using Allemex.Common.StaticData;
-using Velritor.Common.TermTrade.Util;
-using Allemex.Common.UIFrame.TabPanel.Helper;
 using Velritor.Frame.CommonControl;
 using Allemex.Common.UIFrame.TabPanel;
 using Velritor.Frame;
@@ -30,6 +23,18 @@ namespace Velritor.Plugin.Cmdty
         public CheckControlQueryPage()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// 选中行变化时刷新右侧明细
+        /// </summary>
+        private void BondDataGird_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var vm = this.DataContext as CheckControlQueryViewMedel;
+            if (vm != null)
+            {
+                vm.SelectionChangeCommond.Execute(BondDataGird.SelectedItem);
+            }
         }
     }
 }

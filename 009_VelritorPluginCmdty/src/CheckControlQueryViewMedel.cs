@@ -265,7 +265,7 @@ namespace Velritor.Plugin.Cmdty
 
                 // Page number and page size go to the service; the paging info comes back through
                 // comb, which may be null.
-                var result = mService.GetCheckControlQueryList(request, this.CurrentPageSize, this.perPageSize, out comb);
+                var result = mService.GetCheckControlQueryList(request, this.CurrentPageSize, this.perPageSize, ref comb);
 
                 var list = BindingCheckControlInfo(result);
                 //实际当前为几页

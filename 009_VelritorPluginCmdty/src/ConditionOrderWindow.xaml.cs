@@ -5,17 +5,11 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Velritor.Common.TermTrade.Util;
 using Allemex.Communication.Msg;
-using Allemex.Communication.Framework;
 using Allemex.Common.Service;
-using Allemex.Communication.VO.P8.A0551C476;
-using Allemex.Common.Component;
-using Allemex.Common.Download;
 using Allemex.Common.Env;
 using Allemex.Communication.VO.P8.A0551C402;
 using Allemex.Common.StaticData;
-using Allemex.Communication.VO.P8.A0551C477;
 using Velritor.Frame.CommonControl;
 using Allemex.Common.Cache;
 

@@ -17,7 +17,7 @@ namespace Velritor.Plugin.Cmdty
         /// Ties this factory to the current deals flow type.
         /// </summary>
         public CurrentDealComponentFactory()
-            : base(FlowType.Cmdty_CurrentDeal)
+            : base(FlowType.CmdtyCurrentDeal)
         {
         }
 

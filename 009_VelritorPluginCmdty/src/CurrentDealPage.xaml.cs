@@ -1,5 +1,4 @@
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.TabPanel.Interface;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -14,8 +14,6 @@ using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Cmdty.Model;
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
-using Allemex.Common.ClientService;
-using Allemex.Common.Constant;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Velritor.Plugin.Cmdty.Service;
 using Allemex.Common.Service;
 using Allemex.Communication.VO.P8;
-using Allemex.Core.Service;
 using Allemex.Communication.VO.P8.A0551C418;
 using Allemex.Communication.Msg;
 

@@ -6,7 +6,6 @@ using Allemex.Common.Service;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.Widget;
 using Allemex.Common.Utils;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0551C419;

@@ -1,4 +1,3 @@
-using Velritor.Plugin.Cmdty.Service;
 using Allemex.Common.Service;
 using Allemex.Communication.VO.P8.A0551C428;
 

@@ -2,30 +2,20 @@ using Velritor.Frame;
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.Helper;
 using Velritor.Plugin.Cmdty;
-using Velritor.Plugin.Cmdty.Helper;
-using Velritor.Plugin.Cmdty.Views;
-using Velritor.Plugin.Cmdty.Views.Page;
-using Velritor.Plugin.Cmdty.Windows;
 using Allemex.Common.Cache;
 using Allemex.Common.Constants;
-using Allemex.Common.Enums;
 using Allemex.Common.Env;
-using Allemex.Common.Services;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.Utils;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0551C428;
 using Allemex.Communication.VO.P8.A0551C508;
 using Allemex.Core;
-using Allemex.Core.Config;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
-using Allemex.Core.Groups;
 using Allemex.Core.Logger;
 using Allemex.Core.Utils;
-using Allemex.Modules;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using System;
@@ -40,7 +30,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml;
 using System.Xml.Serialization;
-using WPFShowAnimal.ExtendedControls;
 
 namespace Velritor.Plugin.Cmdty
 {
@@ -946,9 +935,9 @@ namespace Velritor.Plugin.Cmdty
                     //1)读取报价块配置信息("0"表示普通报价块，"1"表示快捷报价块)
                     string entrustBlockType = ConfigureService.Get("EntrustBlockType", "0");
                     //2)报价方式("1"为双击快捷报单，"2"为单击寻价)
-                    CommonOperator.EntrustClickType = ConfigureService.Get("EntrustClickType", "1").ParseEnumByName<EnumEntrustClickType>();
+                    CommonOperator.EntrustClickType = ConfigureService.Get("EntrustClickType", "1").ParseEnum<EnumEntrustClickType>();
                     //报价块方式
-                    CommonOperator.BookOrderType = entrustBlockType.ParseEnumByName<EnumEntrustBlockType>();
+                    CommonOperator.BookOrderType = entrustBlockType.ParseEnum<EnumEntrustBlockType>();
                     BtnBlockTypeIsChecked = CommonOperator.BookOrderType == EnumEntrustBlockType.Quick;
                     ShowClickTypeToUI(CommonOperator.EntrustClickType);
 
@@ -1399,9 +1388,7 @@ namespace Velritor.Plugin.Cmdty
                 }
                 if (CommonOperator.BookOrderType == EnumEntrustBlockType.Common)
                 {
-                    // The single-argument Get has no default; bool.Parse then throws on anything
-                    // but "true" or "false", and the catch reports it.
-                    bool isFirstUserQuickBlock = bool.Parse(ConfigureService.Get("IsFirstUseQuickBlock"));
+                    bool isFirstUserQuickBlock = bool.Parse(ConfigureService.Get("IsFirstUseQuickBlock", "true"));
                     if (isFirstUserQuickBlock)
                     {
                         //增加：首次使用快捷报价块配置默认提示界面
@@ -1446,7 +1433,7 @@ namespace Velritor.Plugin.Cmdty
                 ConfigureService.Save();
 
                 //1)读取本地记录的点击方式，默认为双击挂单
-                CommonOperator.EntrustClickType = ConfigureService.Get("EntrustClickType", "1").ParseEnumByName<EnumEntrustClickType>();
+                CommonOperator.EntrustClickType = ConfigureService.Get("EntrustClickType", "1").ParseEnum<EnumEntrustClickType>();
                 ShowClickTypeToUI(CommonOperator.EntrustClickType);
 
                 // Tells existing blocks to switch style to the new type.

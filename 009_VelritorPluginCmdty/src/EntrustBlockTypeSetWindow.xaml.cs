@@ -31,8 +31,8 @@ namespace Velritor.Plugin.Cmdty
 
         private void ChangeImage()
         {
-            // Only SkinOne shows the blue images. Every other skin shows the white set.
-            if (ThemeManager.Instance.CurrentSkin == SkinEnum.SkinOne.ToString())
+            // Only DarkBlue shows the blue images. Every other skin shows the white set.
+            if (ThemeManager.Instance.CurrentSkin == SkinEnum.DarkBlue.ToString())
             {
                 this.blueNormalOrderSet.Visibility = Visibility.Visible;
                 this.blueQuickOrderSet.Visibility = Visibility.Visible;

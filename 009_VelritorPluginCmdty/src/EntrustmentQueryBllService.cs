@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using Velritor.Plugin.Cmdty.Service;
 using Allemex.Common.Service;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8;
 using Allemex.Communication.VO.P8.A0551C424;
-using Allemex.Core.Service;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -1,7 +1,5 @@
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.MqStruct;
 using System.Windows.Controls;
-using Velritor.Plugin.General;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Velritor.Plugin.Cmdty;
 using System.Windows;
 using Allemex.Common;
-using Allemex.Common.DataModel.GeneralDataGrid;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -1,6 +1,4 @@
 using Velritor.Plugin.Cmdty.Model;
-using Allemex.Communication.Event;
-using Allemex.Communication.MQ.EventProcessor;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Velritor.Plugin.Cmdty

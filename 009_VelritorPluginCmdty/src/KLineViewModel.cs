@@ -1,5 +1,4 @@
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UISetting.ConfigureViewModel;
 
 
 namespace Velritor.Plugin.Cmdty

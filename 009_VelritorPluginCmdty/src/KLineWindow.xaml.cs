@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Allemex.Common.UIFrame.Common;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Core.Ex;
 using Allemex.Core.Skin;
@@ -10,12 +9,7 @@ using Allemex.Common.TradingView.Model;
 using Newtonsoft.Json;
 using Allemex.Common.TradingView;
 using Velritor.Frame.CommonControl.TradingView;
-using Allemex.Common.Env.Auth;
 using Allemex.Core.Logger;
-using Allemex.Common.Env.Model;
-using Allemex.Common.Env.Util;
-using Allemex.Frame.CommonControl;
-using Allemex.Common.Env.Env;
 using System.Windows.Controls.Primitives;
 
 namespace Velritor.Plugin.Cmdty

@@ -1,7 +1,6 @@
 using Velritor.Frame.CommonControl;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.Service;
-using Allemex.Communication.VO.P7.A0251C406;
 using Allemex.Core.Ex;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;

@@ -1,7 +1,6 @@
 using Velritor.Frame;
 using Velritor.Plugin.Cmdty.Model;
 using Allemex.Common;
-using Allemex.Common.Cache.CachePool;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,8 +1,6 @@
-using Velritor.Plugin.Cmdty.Service;
 using  Allemex.Common.Service;
 using Allemex.Communication.VO.P8.A0551C406;
 using Allemex.Communication.VO.P8.A0551C523;
-using Allemex.Core.DTO;
 
 namespace Velritor.Plugin.Cmdty
 {

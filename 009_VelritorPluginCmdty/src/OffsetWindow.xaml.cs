@@ -1,4 +1,3 @@
-using Velritor.Frame.Dto;
 using System.Windows;
 
 namespace Velritor.Plugin.Cmdty

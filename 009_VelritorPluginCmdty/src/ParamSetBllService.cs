@@ -1,6 +1,5 @@
 using Allemex.Communication.VO.P8.A0551C459;
 using Allemex.Communication.VO.P8.A0551C460;
-using Allemex.Communication.VO.P9.A0563C541;
 using Allemex.Common.Service;
 
 namespace Velritor.Plugin.Cmdty

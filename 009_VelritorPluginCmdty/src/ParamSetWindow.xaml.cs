@@ -4,10 +4,8 @@
 //-----------------------------------------------------------------------
 using System.Windows;
 using System.Windows.Controls;
-using Allemex.Communication.Framework;
 using Allemex.Communication.Msg;
 using Allemex.Common.StaticData;
-using Velritor.Frame.Debugging;
 using Allemex.Common.UIFrame.View;
 
 namespace Velritor.Plugin.Cmdty

@@ -1,12 +1,9 @@
 using Velritor.Frame.CommonControl;
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
-using Allemex.Common.Software;
 using Allemex.Common.UIFrame.View;
-using Allemex.Communication.VO.P1.P1030C848;
 using Allemex.Communication.VO.P8.A0551C459;
 using Allemex.Communication.VO.P8.A0551C460;
-using Allemex.Communication.VO.P9.A0563C541;
 using GalaSoft.MvvmLight.Command;
 using System;
 using System.Collections.Generic;
@@ -15,7 +12,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Core.Extensions;
 using Allemex.Core.Ex;
 
 namespace Velritor.Plugin.Cmdty

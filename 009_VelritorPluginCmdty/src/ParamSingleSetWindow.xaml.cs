@@ -1,5 +1,4 @@
 using Velritor.Frame;
-using Allemex.Common.Software;
 using Allemex.Common.UIFrame.View;
 using System.Windows;
 using System.Windows.Controls;

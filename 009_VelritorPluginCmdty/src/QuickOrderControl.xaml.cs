@@ -1,21 +1,12 @@
 using Velritor.Frame.CommonControl;
 using Allemex.Communication;
-using Allemex.Const;
 using Allemex.MQ;
-using Allemex.MQ.NetMQ;
-using Allemex.MQ.NetMQ.ConcreteSubcribe;
-using Allemex.Common.Events;
-using Allemex.MQ.NetMQ.ConcreteRequest;
-using Allemex.Transaction;
-using Allemex.Window;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Allemex.Common.Utils;
-using Allemex.MQ.NetMQ.Message;
 using Newtonsoft.Json;
 using GalaSoft.MvvmLight.Messaging;
-using Allemex.Module.EntityObjectModel;
 
 namespace Velritor.Plugin.Cmdty
 {

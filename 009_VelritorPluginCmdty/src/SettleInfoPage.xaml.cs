@@ -1,4 +1,3 @@
-using Allemex.Common.Collection;
 using GalaSoft.MvvmLight.Command;
 
 namespace Velritor.Plugin.Cmdty

@@ -12,9 +12,7 @@ namespace Velritor.Plugin.Cmdty
     using System.Windows.Input;
 
     // 核心
-    using Allemex.Core.Service;
     using Allemex.Common.UIFrame.TabPanel;
-    using Allemex.Common.Enums;
     using Allemex.Core.Extension;
     using Velritor.Frame.CommonControl;
     using Allemex.Common.UIFrame;
@@ -22,15 +20,12 @@ namespace Velritor.Plugin.Cmdty
     using GalaSoft.MvvmLight.Threading;
     using Allemex.Core.Logger;
     using Allemex.Common.Service;
-    using Allemex.Common.CommDic;
     using Allemex.Common.Utils;
     using Allemex.Common.StaticData;
     using GalaSoft.MvvmLight.Command;
-    using Allemex.Common.UIFrame.Control;
     using Allemex.Communication.VO.P8.A0551C429;
     using Allemex.Core;
     using Allemex.Communication.VO.P8.A0551C471;
-    using Allemex.Common.VO;
     using Allemex.Communication.VO.P8.A0551C445;
     using Newtonsoft.Json;
 

@@ -1,12 +1,9 @@
 using Velritor.Frame.CommonControl;
 using Allemex.Common;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.DataModel.GeneralDataGrid;
-using Allemex.Communication.VO.P8.A0551C421;
 using System.Windows.Controls;
 using Velritor.Plugin.Cmdty.Model;
 using Velritor.Frame;
-using Allemex.Common.Tools;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -11,7 +11,6 @@ using Velritor.Frame.Helper;
 
 namespace Velritor.Plugin.Cmdty
 {   
-    public delegate void ParamChangeHandler(List<ParamSetModel> contractParams);
 
     /// <summary>
     /// Process-wide cache of trading defaults and sound-alert settings. InitContract must run

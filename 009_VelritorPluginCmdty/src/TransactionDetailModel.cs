@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows;
-using Allemex.Communication.Facade;
 using Allemex.Communication.VO.P8.A0551C426;
-using Allemex.Communication.VO.P8.A3CC004C1;
 using GalaSoft.MvvmLight;
 
 namespace Velritor.Plugin.Cmdty

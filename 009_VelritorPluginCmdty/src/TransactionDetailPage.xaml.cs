@@ -2,14 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication;
-using Allemex.Const;
 using Allemex.Common.UIFrame;
 using Allemex.Common;
 using Newtonsoft.Json;
-using Allemex.Http;
-using velritor.Common;
-using Allemex.Const.ApiAdr;
-using Allemex.Models;
 
 namespace Velritor.Plugin.Cmdty
 {

@@ -1,8 +1,6 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.Helper;
 using Allemex.Communication.Msg;
-using Allemex.Communication.VO.P1.P1040C012;
-using Allemex.Communication.VO.P1.P1070C027;
 using Allemex.Communication.VO.P8.A0551C445;
 using Allemex.Communication.VO.P8.A0551C502;
 using Allemex.Core.Ex;

@@ -1,12 +1,7 @@
 using Velritor.Plugin.Cmdty.Model;
 using Allemex.Common;
 using Allemex.Common.Cache.Model;
-using Allemex.Common.DataModel.GeneralDataGrid;
-using Allemex.Common.Tools;
-using Allemex.Common.Tools.Logger;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.VO.P8.A0551C421;
-using Allemex.Communication.VO.P8.A0551C469;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Controls;
 using System.Windows.Resources;

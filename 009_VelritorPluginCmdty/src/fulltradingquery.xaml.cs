@@ -5,9 +5,7 @@ using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Communication.Msg;
 using GalaSoft.MvvmLight.Messaging;
-using Allemex.Communication.VO.B0.A01805444;
 using Velritor.Frame.CommonControl;
-using Allemex.Common.Window;
 using Allemex.Core.Ex;
 using Allemex.Common.UIFrame.TabPanel;
 

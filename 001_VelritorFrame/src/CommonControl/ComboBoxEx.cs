@@ -181,7 +181,7 @@ namespace Velritor.Frame.CommonControl
         /// </summary>
         static ComboBoxEx()
         {
-            
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ComboBoxEx), new FrameworkPropertyMetadata(typeof(ComboBoxEx)));
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Velritor.Frame.CommonControl.Styles;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,4 +1,3 @@
-using Velritor.Frame.CommonControl.Styles;
 using Allemex.Core.Ex;
 using Allemex.Core.Logger;
 using Allemex.Core.Skin;
@@ -63,7 +62,7 @@ namespace Velritor.Frame.CommonControl
             // opens with its default resources.
             try
             {
-                string skinName = (theme == SkinEnum.Light ? "Light" : "Dark");
+                string skinName = (theme == SkinEnum.White ? "Light" : "Dark");
                 this.Resources.MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("Skins/Themes/" + skinName + ".xaml", UriKind.RelativeOrAbsolute) });
             }
             catch (Exception e)

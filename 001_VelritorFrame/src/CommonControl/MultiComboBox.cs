@@ -223,7 +223,7 @@ namespace Velritor.Frame.CommonControl
                 SelectedAllListboxItem.IsSelected = false;
             }
 
-            var result = PartListBox.SelectedItems.ListToObservableCollection<object>(false);
+            var result = PartListBox.SelectedItems.ToObservableCollection<object>();
 
             // The ListBox already shows this selection. IsUpdating stops the callback from walking
             // the containers again.

@@ -17,7 +17,7 @@ namespace Velritor.Frame.FlowFactory
 	public class ChromeBrowserComponentFactory : AbstractChromeComponentFactory
 	{
 		public ChromeBrowserComponentFactory()
-			: base(FlowType.ChromeBrower)
+			: base(FlowType.ChromeBrowser)
 		{
 		}
 

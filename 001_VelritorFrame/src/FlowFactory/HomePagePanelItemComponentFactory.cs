@@ -16,7 +16,7 @@ namespace Velritor.Frame.FlowFactory
 	public class HomePagePanelItemComponentFactory : AbstractPanelItemComponentFactory
 	{
 		public HomePagePanelItemComponentFactory()
-			: base(FlowType.HomePage)
+			: base(FlowType.Homepage)
 		{
 		}
 

@@ -57,7 +57,7 @@ namespace Velritor.Frame.Helper
             {
                 // File path and root element name, split on the pipe.
                 string[] config = "Config/AlertMsgMapping.xml|AlertMsgMapping".Split('|');
-                XmlNodeList nodes = new XmlUtil(config[0], config[1]).GetNodeList("Mapping/Item");
+                XmlNodeList nodes = new XmlUtil(config[0], true, config[1]).GetNodeList("Mapping/Item");
                 int count = nodes.Count;
                 for (int i = 0; i < count; i++)
                 {
@@ -73,7 +73,7 @@ namespace Velritor.Frame.Helper
                     };
                     // A mapping with a later duplicate RmndrTpId replaces the earlier one. Any bad
                     // node aborts the rest of the load, and the error is only logged.
-                    model.FlowType = EnumExtension.ParseEnumByName<FlowType>(flowTypeStr);
+                    model.FlowType = flowTypeStr.ParseEnum<FlowType>();
                     msgMappers.AddOrUpdate(rmndrTpId, model, (key, oldValue) => model);
                 }
             }

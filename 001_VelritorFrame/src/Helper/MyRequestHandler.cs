@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Media.Effects;
 using CefSharp;
-using Allemex.Communication.Configurator;
-using Allemex.Core.Const;
 using Allemex.Core.Extension;
 using Allemex.Core.Server;
 using Allemex.MQ;
@@ -18,14 +16,14 @@ namespace Velritor.Frame.Helper
 
         public bool GetAuthCredentials(IWebBrowser browserControl, IBrowser browser, IFrame frame, bool isProxy, string host, int port, string realm, string scheme, IAuthCallback callback)
         {
-            // When the proxy is disabled no Continue is called, yet true is still returned, so the
-            // request waits on the callback.
+            // With a proxy the configured login answers the challenge; without one false lets CEF
+            // cancel it instead of waiting on a callback that never comes.
             if (ServerManager.Instance.ProxyServerInfo.IsEnable())
             {
                 callback.Continue(ServerManager.Instance.ProxyServerInfo.UserId, ServerManager.Instance.ProxyServerInfo.Password);
+                return true;
             }
-            // Returning true tells CEF the callback will handle the challenge.
-            return true;
+            return false;
         }
 
         public IResponseFilter GetResourceResponseFilter(IWebBrowser browserControl, IBrowser browser, IFrame frame, IRequest request, IResponse response)

@@ -1,5 +1,4 @@
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Core.Const;
 using Allemex.Core.Extension;
 using Allemex.MQ;
 using Newtonsoft.Json;

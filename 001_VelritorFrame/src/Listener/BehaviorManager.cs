@@ -118,7 +118,7 @@ namespace Velritor.Frame.Listener
         {
             // 非目录菜单，并且是需要统计的数据项方可保存数据。  
             bool isStatistic = MenuDescriptionCache.Instance.IsMenuStatistic(flowType);
-            if ((flowType != FlowType.None) && isStatistic)
+            if ((flowType != FlowType.UnKnown) && isStatistic)
             {
                 // 记录当前时间。  
                 DateTime curTime = GetCurrentTime();
@@ -154,7 +154,7 @@ namespace Velritor.Frame.Listener
         /// <param name="ctrType">组件类型。</param>
         public void PutCtrl(IPageDefinition pageDefinition, string ctrGrpId, string ctrDsc, string ctrType)
         {
-            if (pageDefinition != null && (pageDefinition.FlowType != FlowType.None))
+            if (pageDefinition != null && (pageDefinition.FlowType != FlowType.UnKnown))
             {
                 // 记录当前时间。  
                 DateTime curTime = GetCurrentTime();

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Velritor.Frame.Common.Manager;
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.CommonControl.Date;
 using Velritor.Frame.CommonControl.DateRangePlus;

@@ -1,5 +1,4 @@
 using System;
-using Allemex.Communication.Model;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Automation.Peers;

@@ -9,7 +9,7 @@ namespace Velritor.Frame.View
     public partial class ChromeBrowserPage : BasePage
     {
         /// <summary>
-        /// The XAML holds only an empty grid named BrowserGrid, so any browser control must be
+        /// The XAML holds only an empty grid named grdBrowser, so any browser control must be
         /// added to it in code.
         /// </summary>
         public ChromeBrowserPage()

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.AllMarketsPage;
 
 namespace Velritor.Frame.View
 {

@@ -1,10 +1,8 @@
 using Velritor.Frame.Helper;
-using Velritor.Frame.Utils;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Ex;
 using Allemex.Core.Logger;
-using Allemex.Core.Setting;
 using GalaSoft.MvvmLight.Messaging;
 using System;
 using System.Timers;
@@ -48,6 +46,7 @@ namespace Velritor.Frame.View
             {
                 this.IsCanRestore = true;
             }
+            SystemConfigHandler.Instance.FactorChangeEvent += DoVisualZoom;
         }
 
         private void CaptionControlBar_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -82,6 +81,19 @@ namespace Velritor.Frame.View
         }
        #endregion
 
+        /// <summary>
+        /// 页签控件加载与尺寸变化交给VM计算可显示的页签数
+        /// </summary>
+        private void MainTabControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            (DataContext as ViewModel.MainViewModel)?.MainTabcontrol_Loaded(sender, e);
+        }
+
+        private void MainTabControl_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            (DataContext as ViewModel.MainViewModel)?.MainTabcontrol_SizeChanged(sender, e);
+        }
+
         void NotifyCtl_NotifyMsgClick(double boardW)
         {
             DoVisualZoom(boardW);
@@ -100,6 +112,8 @@ namespace Velritor.Frame.View
                 // not an exception, and the catch is not reached.
                 double w = (this.ActualWidth / visualFactor);
                 double h = (this.ActualHeight / visualFactor);
+                //按系数缩放窗体内容
+                (this.Content as FrameworkElement).LayoutTransform = new System.Windows.Media.ScaleTransform(visualFactor, visualFactor);
 
             }
             catch (Exception err)

@@ -1,7 +1,5 @@
-using Velritor.Frame.Utils;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.View;
-using Allemex.MQ.Msg;
 using Newtonsoft.Json;
 using System.Windows;
 using System.Windows.Controls;

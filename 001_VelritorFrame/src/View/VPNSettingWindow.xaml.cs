@@ -1,8 +1,6 @@
 using System.Windows;
-using Velritor.Frame.Utils;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.View;
-using Allemex.Communication.Protocols;
 
 namespace Velritor.Frame.View
 {
@@ -17,6 +15,18 @@ namespace Velritor.Frame.View
         public VPNSettingWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// PasswordBox不能绑定：输入的密码写到VM
+        /// </summary>
+        private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VPNSettingViewModel vm = DataContext as ViewModel.VPNSettingViewModel;
+            if (vm != null)
+            {
+                vm.VPNPassword = ((System.Windows.Controls.PasswordBox)sender).Password;
+            }
         }
     }
 }

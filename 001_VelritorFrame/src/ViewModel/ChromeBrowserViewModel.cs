@@ -192,9 +192,9 @@ namespace Velritor.Frame.ViewModel
 
                     this.Browser = new ChromiumWebBrowser(url);
                     this.Browser.RequestHandler = new Velritor.Frame.Helper.MyRequestHandler();
-                    // The back colour matches the skin, white for Theme1 and black otherwise, so
+                    // The back colour matches the skin, white for White and black otherwise, so
                     // the area shown before the page paints blends with the theme.
-                    this.Browser.BackColor = ThemeManager.Instance.CurrentSkin == SkinEnum.Theme1.ToString() ? System.Drawing.Color.White : System.Drawing.Color.Black;
+                    this.Browser.BackColor = ThemeManager.Instance.CurrentSkin == SkinEnum.White.ToString() ? System.Drawing.Color.White : System.Drawing.Color.Black;
 
                     // Paired with the removal in FreshChromiumWebBrowser.
                     this.Browser.TitleChanged += Browser_TitleChanged;

@@ -1,4 +1,3 @@
-using Allemex.Common.UIFrame.Prism;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,9 +7,8 @@ using System.Windows;
 using System.Windows.Input;
 using Allemex.Common.UIFrame.View;
 using GalaSoft.MvvmLight.Command;
-using Allemex.Common.LogContext;
 using Allemex.Core.Ex;
-using Velritor.Frame.Bll.Service;
+using Velritor.Frame.Bll.Services;
 using Allemex.Core.Extension;
 using Allemex.Common.Module;
 using Allemex.Core.Utils;

@@ -1194,7 +1194,7 @@ namespace Velritor.Frame.ViewModel
 
         private void OnOpenBondInfodMore()
         {
-            ModuleItem moduleItem2 = ModuleItemHandler.Instance.GetModuleItem(CurrentCompanyInfo?.CompanyId, FlowType.BondNewIssue);
+            ModuleItem moduleItem2 = ModuleItemHandler.Instance.GetModuleItem(CurrentCompanyInfo?.CompanyId, FlowType.BondIssue);
             if (moduleItem2 != null)
             {
                 OnAddNavigation(moduleItem2);
@@ -1203,13 +1203,13 @@ namespace Velritor.Frame.ViewModel
 
         private void SetBondInfoMoreVisible(string companyId)
         {
-            bool isVisible = ModuleItemHandler.Instance.HasModuleItemAccess(companyId, FlowType.BondNewIssue);
+            bool isVisible = ModuleItemHandler.Instance.HasModuleItemAccess(companyId, FlowType.BondIssue);
             this.BondInfoMoreVisible = isVisible ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void SetNewsAndAnnMoreVisible(string companyId)
         {
-            bool isVisible = ModuleItemHandler.Instance.HasModuleItemAccess(companyId, FlowType.NewsAndAnnouncementInfo);
+            bool isVisible = ModuleItemHandler.Instance.HasModuleItemAccess(companyId, FlowType.NewsInfo);
             this.NewsInfoMoreVisible = isVisible ? Visibility.Visible : Visibility.Collapsed;
         }
 
@@ -1694,7 +1694,7 @@ namespace Velritor.Frame.ViewModel
                                 var vm = panelItem.DataContext as IViewViewModel;
                                 // Panels closed by a switch are told the close came from HomePage
                                 // before ViewUnLoaded runs.
-                                vm.OrignFlowType = FlowType.HomePage;
+                                vm.OrignFlowType = FlowType.Homepage;
                                 vm.ViewUnLoaded();
                             }
                         }
@@ -1793,8 +1793,8 @@ namespace Velritor.Frame.ViewModel
                 IsMouduleGrop = true,
                 ChnNm = "首页",
                 EngNm = "首页",
-                ParmAhnInd = "FX0454",
-                FlowType = FlowType.HomePage,
+                ParmAhnInd = Allemex.Common.Resources.Instance.FindString("ConstString.N"),
+                FlowType = FlowType.Homepage,
                 MdlAttr = "链接",
             };
             this.HomePageParameter = moduleItem;
@@ -1832,7 +1832,7 @@ namespace Velritor.Frame.ViewModel
                 };
                 BitmapImage image = new BitmapImage();
                 image.BeginInit();
-                image.UriSource = new Uri(path);
+                image.UriSource = new Uri(path, UriKind.Relative);
                 image.EndInit();
                 img.Source = image;
                 return img;
@@ -1851,7 +1851,7 @@ namespace Velritor.Frame.ViewModel
         private void OnOpenNewsInfoMore(int v)
         {
             ModuleItem moduleItem;
-            FlowType flowType = v == 1 ? FlowType.NewsAndAnnouncementInfo : FlowType.NewsInfo;
+            FlowType flowType = v == 1 ? FlowType.NewsInfo : FlowType.NewsInfo;
             moduleItem = ModuleItemHandler.Instance.GetModuleItem(CurrentCompanyInfo?.CompanyId, flowType);
             if (moduleItem != null)
             {
@@ -1978,7 +1978,7 @@ namespace Velritor.Frame.ViewModel
                     strReader.Close();
                 }
 
-                var skin = Allemex.Core.Skin.ThemeManager.Instance.CurrentSkin == Allemex.Core.Skin.SkinEnum.Blue.ToString() ? "animate" : "animate blue";
+                var skin = Allemex.Core.Skin.ThemeManager.Instance.CurrentSkin == Allemex.Core.Skin.SkinEnum.DarkBlue.ToString() ? "animate" : "animate blue";
                 contentHtml = contentHtml.Replace("#skin", skin);
                 contentHtml = contentHtml.Replace("#title", etfFundTradeDataModel.Content);
                 // Time must be at least 12 characters: year at 0–3, month at 4–5, day at 6–7, hour
@@ -2015,7 +2015,7 @@ namespace Velritor.Frame.ViewModel
                 return;
             }
             //检测是否启用.
-            if (par.ParmAhnInd != "FX0454")
+            if (par.ParmAhnInd != Allemex.Common.Resources.Instance.FindString("ConstString.N"))
             {
                 ConfirmMessageBox.Show("该功能暂不开放!");
                 return;
@@ -2037,7 +2037,7 @@ namespace Velritor.Frame.ViewModel
             {
                 var flowType = par.FlowType;
                 //埋点：记录左侧导航栏点击次数
-                BehaviorManager.Instance.PutMenu(flowType);
+                BehaviorManager.Instance.PutMenu(flowType, par.ChnNm);
 
                 // Only one panel per flow type: if one is already open it is selected and given
                 // the new parameter instead of a new one being built.
@@ -2058,7 +2058,7 @@ namespace Velritor.Frame.ViewModel
                             factory.SetParameter(par);
                         }
                         // Only the home page panel is built with this view model as its argument.
-                        panelItem = flowType == FlowType.HomePage ? factory.BuildPanelItem(this) : factory.BuildPanelItem(null);
+                        panelItem = flowType == FlowType.Homepage ? factory.BuildPanelItem(this) : factory.BuildPanelItem(null);
                         OpenPanel(panelItem);
                     }
                     else
@@ -2098,7 +2098,7 @@ namespace Velritor.Frame.ViewModel
             try
             {
                 bool isLock = false;
-                IPanelItemComponentFactory factory = getPanelItemCompentFactory(FlowType.Chrome, out isLock);
+                IPanelItemComponentFactory factory = getPanelItemCompentFactory(FlowType.ChromeBrowser, out isLock);
                 if (factory != null)
                 {
                     PanelItem chromePanel = factory.BuildPanelItem(null);
@@ -2179,7 +2179,7 @@ namespace Velritor.Frame.ViewModel
                     {
                         // HomePage and None are never closed by message, so the home tab always
                         // stays.
-                        if (flowType != FlowType.None && flowType != FlowType.HomePage)
+                        if (flowType != FlowType.UnKnown && flowType != FlowType.Homepage)
                         {
                             var filterPanelItem = PanelItemDataSource.FirstOrDefault(p =>
                             {
@@ -2349,7 +2349,7 @@ namespace Velritor.Frame.ViewModel
                 var flowType = par.FlowType;
 
                 //埋点：记录左侧导航栏点击次数
-                BehaviorManager.Instance.PutMenu(flowType);
+                BehaviorManager.Instance.PutMenu(flowType, par.ChnNm);
 
                 if (!componentFactoryDict.ContainsKey(flowType))
                 {
@@ -2403,7 +2403,7 @@ namespace Velritor.Frame.ViewModel
                 if (par != null)
                 {
                     AlertMsgMapingModel popUp = MsgPopupController.Instance.GetMsgMappperByMTpId(par.RmndrTpId);
-                    if (popUp != null && popUp.FlowType != FlowType.None)
+                    if (popUp != null && popUp.FlowType != FlowType.UnKnown)
                     {
                         var companyId = this.CurrentCompanyInfo.CompanyId;
                         var result = ModuleItemHandler.Instance.HasModuleItemAccess(companyId, popUp.FlowType);
@@ -2446,7 +2446,7 @@ namespace Velritor.Frame.ViewModel
             }
             else if (obj != null && obj is PanelItem)
             {
-                isLock = (obj as PanelItem).FlowType == FlowType.HomePage;
+                isLock = (obj as PanelItem).FlowType == FlowType.Homepage;
             }
 
             return isLock;
@@ -2464,7 +2464,7 @@ namespace Velritor.Frame.ViewModel
             }
             var flowType = par.FlowType;
             // Home and None panels cannot be closed from their tab.
-            if (flowType == FlowType.HomePage || flowType == FlowType.None)
+            if (flowType == FlowType.Homepage || flowType == FlowType.UnKnown)
             {
                 return;
             }
@@ -2518,8 +2518,8 @@ namespace Velritor.Frame.ViewModel
         {
             // Goes through OnAddNavigation, so the fake item passes the same ParmAhnInd and
             // MdlList checks as menu clicks.
-            ModuleItem item = ModuleItemHandler.Instance.FakeModuleItem(FlowType.ClientAdminMyInfo,
-                FlowType.ClientAdminMyInfo.ToString(), "个人中心", "FX0454");
+            ModuleItem item = ModuleItemHandler.Instance.FakeModuleItem(FlowType.PersonalCenterSetting,
+                FlowType.PersonalCenterSetting.ToString(), "个人中心", "FX0454");
             if (null != item)
             {
                 this.OnAddNavigation(item);
@@ -2837,9 +2837,9 @@ namespace Velritor.Frame.ViewModel
         private void OpenSkinCommand()
         {
             SkinEnum curSkin = ThemeManager.Instance.LastSkin;
-            // The dropdown tag reflects the current skin: Blue shows "淡蓝色", anything else shows
+            // The dropdown tag reflects the current skin: DarkBlue shows "淡蓝色", anything else shows
             // "天蓝色".
-            this.SkinParam = curSkin == SkinEnum.Blue ? "淡蓝色" : "天蓝色";
+            this.SkinParam = curSkin == SkinEnum.DarkBlue ? "淡蓝色" : "天蓝色";
             this.IsSkinDropDownOpen = true;
         }
 
@@ -2847,9 +2847,9 @@ namespace Velritor.Frame.ViewModel
         private void OpenSwitchSkinCommand(String param)
         {
             this.IsSkinDropDownOpen = false;
-            // Any value other than "淡蓝色" selects Silver. The theme is only switched when it
+            // Any value other than "淡蓝色" selects White. The theme is only switched when it
             // differs from the last one.
-            SkinEnum skin = param == "淡蓝色" ? SkinEnum.Blue : SkinEnum.Silver;
+            SkinEnum skin = param == "淡蓝色" ? SkinEnum.DarkBlue : SkinEnum.White;
             if (skin != ThemeManager.Instance.LastSkin)
             {
                 ThemeManager.Instance.SwitchTheme(skin);

@@ -14,10 +14,9 @@ namespace Velritor.Frame.ViewModel
 
         private ProxyServerInfo _proxyInfo;
         /// <summary>
-        /// The \b anchors let a match occur inside longer text, so the pattern also finds an
-        /// address that is embedded in other characters.
+        /// A port is 1 to 65535, digits only.
         /// </summary>
-        private Regex _ipRegex = new Regex(@"\b(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\b");
+        private Regex _portRegex = new Regex(@"^(?:[1-9][0-9]{0,3}|[1-5][0-9]{4}|6[0-4][0-9]{3}|65[0-4][0-9]{2}|655[0-2][0-9]|6553[0-5])$");
         private bool _vpnDisable;
         private bool _vpnEnable;
         private bool _vpnTypeSocks4;
@@ -220,7 +219,7 @@ namespace Velritor.Frame.ViewModel
             {
                 return false;
             }
-            return !_ipRegex.IsMatch(port);
+            return !_portRegex.IsMatch(port);
         }
     }
 }

@@ -1,24 +1,11 @@
 using Allemex.Common.UIFrame.Flow;
 using Velritor.Plugin.Foreign.View;
 using Velritor.Plugin.Foreign.ViewModel;
-using Allemex.Common.Component;
-using Allemex.Common.Component.MessageHandler;
-using Allemex.Common.Constant.Type;
 using Allemex.Common.Env;
-using Allemex.Common.Exceptions;
-using Allemex.Common.Session;
-using Allemex.Common.UIFrame.MDIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.CommonRequestUtil;
 using Allemex.Communication.VO.P8.A0551E568;
 using Allemex.Communication.VO.P8.A0551EA21;
 using Allemex.Communication.VO.P8.A0551Z003;
-using Allemex.Communication.VO.P8.A0551Z017;
-using Allemex.Communication.VO.P8.A0551Z033;
-using Allemex.Communication.VO.P8.A2048V012;
-using Allemex.Communication.VO.P8.A2048VZ13;
-using Allemex.Communication.VO.PubA.A0552F001;
-using Allemex.Communication.VO.PubA.A0552V005;
 using GalaSoft.MvvmLight;
 using System.ComponentModel.Composition;
 using System.Runtime.CompilerServices;
@@ -36,7 +23,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public AuthenticityQuotaComponentFactory()
-            : base(FlowType.AUTHENTICITYQUOTAMANAGEMENT)
+            : base(FlowType.AuthenticityQuotaManagement)
         {
         }
 
@@ -72,7 +59,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public CheckAuthorizeQueryComponentFactory()
-            : base(FlowType.REVIEWANDAUTHORIZATIONTRANSACTION)
+            : base(FlowType.ReviewAndAuthorization)
         {
         }
         /// <summary>
@@ -81,8 +68,6 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// <returns></returns>
         protected override System.Windows.Controls.UserControl CreateContent()
         {
-            // The export name "ReviewAndAuthorization" differs from the flow type constant, so
-            // menu lookups must use the export name and not the FlowType value.
             return new CheckAuthorizeQueryPage();
         }
         /// <summary>
@@ -107,7 +92,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public COrderInfoQueryComponentFactory()
-            : base(FlowType.ORDERINFOQUERY)
+            : base(FlowType.OrderManage)
         {
         }
         /// <summary>
@@ -140,7 +125,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public CTransactionInfoQueryComponentFactory()
-            : base(FlowType.TRANSACTIONSELECTINTERFACE)
+            : base(FlowType.TransactionInfoQuery)
         {
         }
         /// <summary>
@@ -174,7 +159,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public ExhibitionApplyQueryComponent()
-            : base(FlowType.EXHIBITIONAPPLYQUERYINPUT)
+            : base(FlowType.ExhibiteApplicationQuery)
         {
         }
         /// <summary>
@@ -208,7 +193,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// the screen names do not match.
         /// </summary>
         public ForeginCashInputComponentFactory()
-            : base(FlowType.FOREGINCASHINPUT)
+            : base(FlowType.ForeignHedgeInput)
         {
         }
         protected override System.Windows.Controls.UserControl CreateContent()
@@ -230,7 +215,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class ForeginHedgeEvaluateComponentFactory : AbstractPanelItemComponentFactory
     {
         public ForeginHedgeEvaluateComponentFactory()
-            : base(FlowType.FOREGINHEDGEEVALUATE)
+            : base(FlowType.ForeignHedgeEvaluate)
         {
         }
         protected override System.Windows.Controls.UserControl CreateContent()
@@ -252,7 +237,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class ForeginInvestReportComponentFactory : AbstractPanelItemComponentFactory
     {
         public ForeginInvestReportComponentFactory()
-            : base(FlowType.FOREGININVESTREPORT)
+            : base(FlowType.ForeignInvestReport)
         {
         }
         protected override System.Windows.Controls.UserControl CreateContent()
@@ -277,7 +262,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public ForeignExChangeDocumentComponentFactory()
-            : base(FlowType.FOREIGNEXCHANGEDOCUMENT)
+            : base(FlowType.ForeignExChangeTrading)
         {
         }
 
@@ -307,7 +292,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class ForeignOverViewComponentFactory : AbstractPanelItemComponentFactory
     {
         public ForeignOverViewComponentFactory()
-            : base(FlowType.FOREIGNOVERVIEW)
+            : base(FlowType.ForeignOverView)
         {
         }
         protected override System.Windows.Controls.UserControl CreateContent()
@@ -329,7 +314,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class ForwardForeignExChangeDocumentComponentFactory : AbstractPanelItemComponentFactory
     {
         public ForwardForeignExChangeDocumentComponentFactory()
-            : base(FlowType.FORWARDFOREIGNEXCHANGEDOCUMENT)
+            : base(FlowType.ForWardForeignExChangeTrading)
         {
         }
 
@@ -354,7 +339,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class ForwardPriceViewComponentFactory : AbstractPanelItemComponentFactory
     {
         public ForwardPriceViewComponentFactory()
-            : base(FlowType.FOREIGNPRCFORWARDCALCULATE)
+            : base(FlowType.ForeignPrcCalculate)
         {
         }
         protected override System.Windows.Controls.UserControl CreateContent()
@@ -379,7 +364,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public InquirySheetComponentFactory()
-            : base(FlowType.INQURIESHEET)
+            : base(FlowType.InquirySheet)
         {
         }
         /// <summary>
@@ -412,7 +397,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public LargeQuotaApplicationComponentFactory()
-            : base(FlowType.LARGETRANSACTIONQUOTAAPPLICATION)
+            : base(FlowType.LargeTransactionQuotaM)
         {
         }
         /// <summary>
@@ -442,7 +427,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class SettlementForWardExChangeDocumentFactory : AbstractPanelItemComponentFactory
     {
         public SettlementForWardExChangeDocumentFactory()
-            : base(FlowType.ForWardSETTLEMENTEXCHANGEDOCUMENT)
+            : base(FlowType.ForWardSettlementAndSale)
         {
         }
 
@@ -466,7 +451,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class SettlementExChangeDocumentFactory : AbstractPanelItemComponentFactory
     {
         public SettlementExChangeDocumentFactory()
-            : base(FlowType.SETTLEMENTEXCHANGEDOCUMENT)
+            : base(FlowType.SettlementAndSale)
         {
         }
 
@@ -489,7 +474,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class SwapTradingApplicationComponentFactory : AbstractPanelItemComponentFactory
     {
         public SwapTradingApplicationComponentFactory()
-            : base(FlowType.SWAPTRADINGAPPLICATION)
+            : base(FlowType.SwapApplicationQuery)
         {
         }
 
@@ -512,7 +497,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
     public class SwapTradingDocumentComponentFactory : AbstractPanelItemComponentFactory
     {
         public SwapTradingDocumentComponentFactory()
-            : base(FlowType.SWAPTRADINGDOCUMENT)
+            : base(FlowType.SwapTradingDocument)
         {
         }
         protected override System.Windows.Controls.UserControl CreateContent()
@@ -536,7 +521,7 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// 构造函数
         /// </summary>
         public QuickLockPriceQueryComponentFactory()
-            : base(FlowType.QUICKLOCKPRICEQUERY)
+            : base(FlowType.QuickLockPriceQuery)
         {
         }
 

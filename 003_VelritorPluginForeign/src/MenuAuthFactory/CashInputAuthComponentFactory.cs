@@ -3,10 +3,8 @@ using System.ComponentModel.Composition;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.Cache;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Communication.VO.P8.A0551FC01;
 using Allemex.Common.UIFrame;
 using Allemex.Core.Logger;
-using Allemex.Core.CustomException;
 using Allemex.Common;
 
 namespace Velritor.Plugin.Foreign.MenuAuthFactory
@@ -19,7 +17,7 @@ namespace Velritor.Plugin.Foreign.MenuAuthFactory
     public class CashInputAuthComponentFactory : AbstractAuthComponentFactory
     {
         public CashInputAuthComponentFactory()
-            : base(FlowType.FX132_OUT_CASH_INPUT)
+            : base(FlowType.ForeignHedgeInput)
         {
         }
 

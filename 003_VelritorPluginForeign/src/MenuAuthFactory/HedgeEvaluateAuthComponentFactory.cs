@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel.Composition;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Communication.VO.P8.A0551FC01;
 using Allemex.Common.Cache;
 using Allemex.Common.UIFrame;
-using Allemex.Core.CustomException;
 using Allemex.Common;
 using Allemex.Core.Logger;
 
@@ -19,7 +17,7 @@ namespace Velritor.Plugin.Foreign.MenuAuthFactory
     public class HedgeEvaluateAuthComponentFactory : AbstractAuthComponentFactory
     {
         public HedgeEvaluateAuthComponentFactory()
-            : base(FlowType.FX133_OUT_HEDGE_EVALUATION)
+            : base(FlowType.ForeignHedgeEvaluate)
         {
         }
 

@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel.Composition;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Communication.VO.P8.A0551FC01;
 using Allemex.Common.Cache;
 using Allemex.Common.UIFrame;
-using Allemex.Core.CustomException;
 using Allemex.Common;
 using Allemex.Core.Logger;
 using Allemex.Communication.VO.P8.A0551Z021;
@@ -20,7 +18,7 @@ namespace Velritor.Plugin.Foreign.MenuAuthFactory
     public class InvestReportAuthComponentFactory : AbstractAuthComponentFactory
     {
         public InvestReportAuthComponentFactory()
-            : base(FlowType.FX131_OUT_INSEER_FINACE_REPORT)
+            : base(FlowType.ForeignInvestReport)
         {
         }
 

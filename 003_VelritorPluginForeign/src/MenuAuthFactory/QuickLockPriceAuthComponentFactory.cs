@@ -5,7 +5,6 @@ using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.Cache;
 using Allemex.Common.UIFrame;
 using Allemex.Core.Logger;
-using Allemex.Core.CustomException;
 using Allemex.Common;
 using Allemex.Communication.VO.P8.A0551EA01;
 
@@ -19,7 +18,7 @@ namespace Velritor.Plugin.Foreign.MenuAuthFactory
     public class QuickLockPriceAuthComponentFactory : AbstractAuthComponentFactory
     {
         public QuickLockPriceAuthComponentFactory()
-            : base(FlowType.FX128_SHLP_BRANCH_INQ_LOCK_PRICE)
+            : base(FlowType.QuickLockPriceQuery)
         {
         }
 

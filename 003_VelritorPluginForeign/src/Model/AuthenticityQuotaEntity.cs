@@ -5,7 +5,6 @@ namespace Velritor.Plugin.Foreign.Model
     using Velritor.Plugin.Foreign.ForeignHelper;
     using Allemex.Communication.VO.P8.A0551E568;
     using Allemex.Core.Extension;
-    using Allemex.Core.MQExtension;
     using GalaSoft.MvvmLight;
     using Newtonsoft.Json;
 

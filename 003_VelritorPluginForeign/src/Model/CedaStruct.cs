@@ -1,6 +1,5 @@
 namespace Velritor.Plugin.Foreign.Model
 {
-    using Allemex.Communication.VO.P1.P1030C241;
     /// <summary>
     /// Key of one quote stream: the quoting group, the currency pair short name and the term code
     /// together.

@@ -4,8 +4,6 @@ namespace Velritor.Plugin.Foreign.Model
     #region using others
     using Allemex.Common.StaticData;
     using Allemex.Communication.VO.P1.P1030C014;
-    using Allemex.Communication.VO.P1.P1030C024;
-    using Allemex.Communication.VO.P8.A0181T705;
     #endregion
     /// <summary>
     /// 单证信息

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using Allemex.Common.UIFrame.View;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Core.Command;
 using System;
 using Allemex.Core.Extension;
 

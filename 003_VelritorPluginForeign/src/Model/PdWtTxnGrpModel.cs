@@ -1,4 +1,3 @@
-using Velritor.Plugin.Foreign.CustomRule;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Extension;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using Allemex.Core.Extension;
 using Allemex.Common.StaticData;
-using Allemex.Core.PrintCtrl;
 using System.Globalization;
 using GalaSoft.MvvmLight;
 

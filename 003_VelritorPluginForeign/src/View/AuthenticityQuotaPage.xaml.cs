@@ -4,22 +4,14 @@ using System.Windows;
 using System.Windows.Controls;
 
 
-using Allemex.Common.UIFrame.Pagination;
-using Allemex.Common.MaintainFramework;
-using Allemex.Common.UIFrame.Validation;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Common.Log;
 using Newtonsoft.Json;
 using Allemex.MQ.Manager;
 using Allemex.Common.Env;
 using GalaSoft.MvvmLight.Threading;
-using Allemex.Core.Config;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.InOutControl;
 
-using Velritor.Frame.CommonControl.InOutControl;
 using Allemex.Communication;
-using MessageBox = Velritor.Frame.CommonControl.MessageBox;
 using System.Timers;
 
 

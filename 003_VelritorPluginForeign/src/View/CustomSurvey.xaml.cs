@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Velritor.Plugin.Foreign.ViewModel.SmartTrade;
-using Allemex.Common.UIFrame.Manager;
 using Allemex.Common.UIFrame.View;
-using Velritor.Frame.CommonControl.Helper;
 
 namespace Velritor.Plugin.Foreign.View
 {

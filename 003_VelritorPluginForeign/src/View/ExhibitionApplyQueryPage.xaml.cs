@@ -1,16 +1,10 @@
 using Velritor.Frame.CommonControl;
 using Allemex.Common.Env;
-using Allemex.Common.MaintainFramework;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Common.UIFrame.Pagination;
-using Allemex.Common.UIFrame.Query;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.Validation;
-using Allemex.Core.Context;
 using GalaSoft.MvvmLight.Command;
 using System.Windows;
 using System.Windows.Controls;
-using TextBox = Velritor.Frame.CommonControl.TextBox;
 
 namespace Velritor.Plugin.Foreign.View
 {

@@ -2,7 +2,6 @@ using Allemex.Common.UIFrame.View;
 using Allemex.Core.Global;
 using System.Windows;
 using System.Windows.Controls;
-using DataGrid = Velritor.Frame.CommonControl.DataGrid;
 
 namespace Velritor.Plugin.Foreign.View
 {

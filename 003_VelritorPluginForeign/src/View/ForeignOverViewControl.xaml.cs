@@ -1,4 +1,3 @@
-using Allemex.Core.UI.Message;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

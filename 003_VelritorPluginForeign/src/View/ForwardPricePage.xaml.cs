@@ -1,5 +1,4 @@
 using System.Windows;
-using Velritor.Frame.CommonControl.Helper;
 using Velritor.Plugin.Foreign.ViewModel.SmartTrade;
 using Allemex.Common.UIFrame.TabPanel;
 

@@ -4,8 +4,6 @@ using LiveCharts;
 using LiveCharts.Wpf;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Velritor.Frame.CommonControl.Helper;
-using Velritor.Plugin.Foreign.Model.SmartTrade;
 
 namespace Velritor.Plugin.Foreign.View
 {

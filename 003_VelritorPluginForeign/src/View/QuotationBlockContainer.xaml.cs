@@ -1,18 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using FreeMarketLibrary;
-using Allemex.Core.Service;
-using Allemex.Core.Service.BaseParameter;
 using Allemex.Communication;
-using Allemex.Communication.ServiceProxy;
 using GalaSoft.MvvmLight.Messaging;
 using Velritor.Frame;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using Velritor.Plugin.Foreign.View.SpecialPage;
-using Velritor.Plugin.Foreign.Common;
-using Allemex.Common.Bean.Enum;
 
 namespace Velritor.Plugin.Foreign.View
 {

@@ -2,7 +2,6 @@ using Velritor.Plugin.Foreign.ViewModel.SmartTrade;
 using Allemex.Common.UIFrame.View;
 using System.Windows;
 using System.Windows.Controls;
-using Velritor.Frame.CommonControl.Helper;
 
 namespace Velritor.Plugin.Foreign.View
 {

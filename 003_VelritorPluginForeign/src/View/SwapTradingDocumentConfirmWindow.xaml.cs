@@ -1,13 +1,9 @@
 using Allemex.Common.UIFrame.View;
-using Velritor.Plugin.Foreign.Data;
 using Allemex.Common.Env;
-using Velritor.Plugin.Foreign.Common;
 using Allemex.Common;
 
-using Allemex.UIFrame.DialogEx;
 using System.Windows;
 using GalaSoft.MvvmLight.Messaging;
-using Velritor.Plugin.Foreign.Messages;
 using System.Windows.Controls;
 
 namespace Velritor.Plugin.Foreign.View

@@ -1,4 +1,3 @@
-using Velritor.Plugin.Foreign.Common;
 using Velritor.Plugin.Foreign.ViewModel;
 using Allemex.Common.UIFrame.View;
 using GalaSoft.MvvmLight.Messaging;

@@ -1,8 +1,6 @@
 using Velritor.Plugin.Foreign.ViewModel;
-using Velritor.Plugin.Foreign.Common;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Controls;
-using Velritor.Plugin.Foreign.Messages;
 using Allemex.Common.UIFrame.View;
 using Allemex.Common.UIFrame.TabPanel;
 

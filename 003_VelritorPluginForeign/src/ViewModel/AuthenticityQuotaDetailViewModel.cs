@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Velritor.Plugin.Foreign.Bll.Service;
-using Velritor.Plugin.Foreign.Common;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
 using Velritor.Plugin.Foreign.View.AuthenticityQuota;
@@ -230,7 +229,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 try
                 {
-                    A0551E564Response response = authenticityQuotaBllService.AuthenticityApply(reqData);
+                    ResponseA0551E564 response = authenticityQuotaBllService.AuthenticityApply(reqData);
                     // Success is shown only when the response carries a business ID; a null ID
                     // shows nothing.
                     if (response.FxTnRsrvtnBsnID != null)
@@ -352,7 +351,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                         try
                         {
-                            A0551E564Response response = authenticityQuotaBllService.AuthenticityApply(reqData);
+                            ResponseA0551E564 response = authenticityQuotaBllService.AuthenticityApply(reqData);
                             if (response.FxTnRsrvtnBsnID != null)
                             {
                                 ConfirmMessageBox.Show("提示", "附件上传成功");

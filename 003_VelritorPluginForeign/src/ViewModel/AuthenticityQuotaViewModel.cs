@@ -1,6 +1,3 @@
-using Velritor.Frame.Extension.EntityExtension;
-using Velritor.Frame.FlexDataGrid;
-using Velritor.Frame.Model.Interface;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
@@ -12,14 +9,8 @@ using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P7.A0526602A;
 using Allemex.Communication.VO.P8.A0551E564;
 using Allemex.Communication.VO.P8.A0551E568;
-using Allemex.Communication.VO.P8.A0551E579;
-using Allemex.Communication.VO.P8.A0551E588;
-using Allemex.Communication.VO.P8.A0551E599;
-using Allemex.Communication.VO.P8.A0551E618;
-using Allemex.Communication.VO.P8.A0551E628;
 using Allemex.Communication.VO.P8.A0551E668;
 using Allemex.Communication.VO.P8.A0551EA21;
 using Allemex.Core.Ex;
@@ -35,7 +26,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using AuthenticityQuotaEntity = Velritor.Plugin.Foreign.Model.AuthenticityQuotaEntity;
-using FrContactEntity = Velritor.Plugin.Foreign.Model.FrContactEntity;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -383,7 +373,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     ResponseMsgBodyComb pageParam = null;
                     // The service call runs on the query task thread. The results are moved into
                     // bound properties only inside the UI dispatcher callback below.
-                    fxtnAthLmtMgtDataSourceCache = authenticityQuotaBllService.RetriveAuthenticityQupta(request, CurrentPageSize, perPageSize, out pageParam);
+                    fxtnAthLmtMgtDataSourceCache = authenticityQuotaBllService.RetriveAuthenticityQupta(request, CurrentPageSize, perPageSize, ref pageParam);
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         SetPageInfo(pageParam);
@@ -455,7 +445,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 request = CreateSpecialRequest();
 
                 ResponseMsgBodyComb pageParam = null;
-                fxtnAthLmtMgtDataSourceCache = authenticityQuotaBllService.RetriveAuthenticityQupta(request, CurrentPageSize, perPageSize, out pageParam);
+                fxtnAthLmtMgtDataSourceCache = authenticityQuotaBllService.RetriveAuthenticityQupta(request, CurrentPageSize, perPageSize, ref pageParam);
                 SetPageInfo(pageParam);
                 if (fxtnAthLmtMgtDataSourceCache != null && fxtnAthLmtMgtDataSourceCache.Count > 0)
                 {
@@ -804,7 +794,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // expects.
             var applyNo=SelectedAuthenticityQuota.ApplyNo+ ",1"; // 1 直接引入
             PanelMsgDefinition msgDefinition = new PanelMsgDefinition();
-            msgDefinition.FlowType = FlowType.SettlementAndSale_FlowType; // 额度引入
+            msgDefinition.FlowType = FlowType.SettlementAndSale; // 额度引入
             msgDefinition.ChnNm = "即期结售汇";
             msgDefinition.EngNm = "SettlementAndSale";
             msgDefinition.OriginalData = applyNo;

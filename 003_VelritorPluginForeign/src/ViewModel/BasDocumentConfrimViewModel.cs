@@ -13,14 +13,12 @@ using Velritor.Frame.CommonControl;
 using Allemex.Core.Ex;
 using Allemex.Communication.VO.P8.A0551R419;
 using Allemex.Common.Env;
-using Allemex.Communication.VO.P7.A0551A020;
 
 using System.Windows;
 using Allemex.Communication.VO.P8.A0551EA21;
 using Allemex.Common.Cache;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
-using Allemex.Common.Const;
 
 
 namespace Velritor.Plugin.Foreign.ViewModel

@@ -11,15 +11,11 @@ using Allemex.Common.TradingView.Model;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P8.A0551E489;
-using Allemex.Communication.VO.P8.A0551E494;
 using Allemex.Communication.VO.P8.A0551E497;
 using Allemex.Communication.VO.P8.A0551E556;
 using Allemex.Communication.VO.P8.A0551E568;
-using Allemex.Communication.VO.P8.A0551E577;
 using Allemex.Communication.VO.P8.A0551E653;
 using Allemex.Communication.VO.P8.A0551EA21;
-using Allemex.Core.CommBusiness.Restriction;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using Allemex.Core.Logger;
@@ -1182,7 +1178,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 return;
             }
 
-            tVControl = new TradingViewControl(curpair, symbolList1, TradingEnum.EXCHANGE);
+            tVControl = new TradingViewControl(curpair, symbolList1, TradingEnum.Symbol);
             tVControl.enabled += TVControl_Enabled;
 
             Grid.SetRow(tVControl, 0);

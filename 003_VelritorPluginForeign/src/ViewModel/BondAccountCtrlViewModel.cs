@@ -1,5 +1,4 @@
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.Util;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.ForeignHelper;
 using Velritor.Plugin.Foreign.Model;

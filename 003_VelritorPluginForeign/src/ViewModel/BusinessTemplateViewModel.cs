@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Velritor.Frame.WindowManager;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.Model;
 using System.Windows;

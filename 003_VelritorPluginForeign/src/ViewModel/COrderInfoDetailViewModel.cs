@@ -12,7 +12,6 @@ using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.BaseEntity;
 using GalaSoft.MvvmLight.Command;
 
 namespace Velritor.Plugin.Foreign.ViewModel

@@ -8,7 +8,6 @@ using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
 using Allemex.Common.Env;
-using Allemex.Common.Models;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.Utils;
@@ -214,7 +213,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // Only products 01 and 02 are offered. The items are cloned, so edits to them
                     // leave the shared parameter list untouched.
                     IEnumerable<Param> query = p.Where(item => item.ParVal == "01" || item.ParVal == "02");
-                    ProductTypeList = query.ToObservableCollectionWithClone(true);
+                    ProductTypeList = ParamHelper.ToObservableCollectionWithClone(query, true);
                 }
                 #endregion
 
@@ -483,10 +482,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             request.FrCltFxTnPDTpCd = this.SelectProductType;//产品类型
             request.FnMkTnDrcCd = this.SelectCurrency1Direction;//订单方向
             request.CcyPairEngShtNm = this.CurrencyPair;//货币对
-            // Empty start and end dates are sent through ToStringForNullDateTime. Set dates are
+            // Empty start and end dates are sent through ToStringEx. Set dates are
             // sent as yyyyMMdd.
-            request.TxnDtStrt = this.OrderMakeST.ToStringForNullDateTime("yyyyMMdd");//交易开始日期
-            request.TxnDtEnd = this.OrderMakeET.ToStringForNullDateTime("yyyyMMdd");//交易结束日期
+            request.TxnDtStrt = this.OrderMakeST.ToStringEx("yyyyMMdd");//交易开始日期
+            request.TxnDtEnd = this.OrderMakeET.ToStringEx("yyyyMMdd");//交易结束日期
             request.PdOrdTpCd = this.SelectOrderType;//订单类型
             request.RqsMsgIDNo = "2";//查询
             // The query is always scoped to the current company of the logged-in environment.

@@ -1,9 +1,7 @@
 using Velritor.Plugin.Foreign.Bll;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.BaseEntity;
 using Allemex.Common.Constants;
 using Allemex.Common.Cache;
-using Allemex.Communication.Biz.P8;
 using GalaSoft.MvvmLight.Command;
 
 namespace Velritor.Plugin.Foreign.ViewModel

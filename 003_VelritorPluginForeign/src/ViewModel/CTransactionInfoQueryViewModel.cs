@@ -1,7 +1,5 @@
 using Velritor.Frame;
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.Dialog;
-using Velritor.Frame.ModuleIntegration;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.ForeignHelper;
 using Velritor.Plugin.Foreign.Model;
@@ -13,16 +11,12 @@ using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.Utils;
-using Allemex.Communication.BLL.FwdExTra;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO;
-using Allemex.Communication.VO.P1.A10043;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0551E513;
-using Allemex.Communication.VO.P8.BE351531;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
-using Allemex.Src.Views.AcctInterMapping;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
@@ -380,11 +374,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
                        reqParam.FnMkTnDrcCd = this.SelectCurrency1Direction;//币种1方向
                        reqParam.CcyPairEngShtNm = this.CurrencyPair;// 币种１
                        reqParam.TxnPpsCd = this.SelectTransDestion;//交易目的
-                       reqParam.TxnDtStrt = OrderMakeST.ToStringForNullDateTime("yyyyMMdd");
-                       reqParam.TxnDtEnd = OrderMakeET.ToStringForNullDateTime("yyyyMMdd");
-                       reqParam.DstlDlvDt = DstlDlvDtST.ToStringForNullDateTime("yyyyMMdd");
+                       reqParam.TxnDtStrt = OrderMakeST.ToStringEx("yyyyMMdd");
+                       reqParam.TxnDtEnd = OrderMakeET.ToStringEx("yyyyMMdd");
+                       reqParam.DstlDlvDt = DstlDlvDtST.ToStringEx("yyyyMMdd");
                        // The end of the delivery-date range travels in the DstlSDCODt field.
-                       reqParam.DstlSDCODt = DstlDlvDtEd.ToStringForNullDateTime("yyyyMMdd");
+                       reqParam.DstlSDCODt = DstlDlvDtEd.ToStringEx("yyyyMMdd");
                        reqParam.FrCltFxTnPcsgStCd = this.SelectFrCltFxTnPcsgStCd;
                        reqParam.FxTnARID = this.FxTnARID;
                        reqParam.ChnlLrgClssCd = this.SelectDstlSDCODt;   //平仓渠道  

@@ -5,19 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Velritor.Plugin.Foreign.Bll;
 using Velritor.Plugin.Foreign.Model;
-using Allemex.Common.Entity;
-using Allemex.Common.Excel;
-using Allemex.Common.Functions;
-using Allemex.Common.SystemFramework;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.Adapter;
-using Allemex.Communication.BizService.P8.A0551;
-using Allemex.Communication.NetWork;
 using Allemex.Communication.VO;
-using Allemex.Communication.VO.P8.A0562Q001;
 using Allemex.Core.Extension;
-using Allemex.Core.IoCContainer;
 using GalaSoft.MvvmLight.Command;
 
 namespace Velritor.Plugin.Foreign.ViewModel

@@ -1,5 +1,4 @@
 using Allemex.Common;
-using Allemex.Common.Awareness;
 using Allemex.Common.StaticData;
 using Allemex.Common.Utils;
 using Allemex.Common.UIFrame.TabPanel;
@@ -19,30 +18,12 @@ using Allemex.Communication.VO.P8.A0551Z003;
 using Allemex.Communication.VO.P8.A0551Z005;
 using Allemex.Communication.VO.P8.A0551Z008;
 using Allemex.Communication.VO.P8.A0551Z010;
-using Allemex.Communication.VO.P8.A0551Z022;
 using Allemex.Communication.VO.P8.A0551Z006;
 using Allemex.Communication.VO.P8.A0551Z011;
 using Velritor.Plugin.Foreign.ForeignHelper;
 using Velritor.Frame.CommonControl;
 using System.Windows;
-using Velritor.Plugin.Foreign.Common.Handler;
-using Velritor.Plugin.Foreign.Common;
-using Velritor.Plugin.Foreign.View.Entry;
-using Velritor.Plugin.Foreign.Helper;
-using Allemex.Common.Command;
-using Velritor.Plugin.Foreign.View.Details;
-using Allemex.Communication.VO.P8.A0551R001;
-using Velritor.Frame.PageSystem.MDIPage;
-using Velritor.Frame.MainSupportModule;
-using Velritor.Plugin.Foreign.Bll.DataFacade;
-using Velritor.Plugin.Blotter;
-using Velritor.Plugin.Blotter.MenuFuncUI;
-using static Velritor.Plugin.Foreign.Common.Enums;
-using Allemex.Common.SysFramework;
-using Allemex.Communication.VO.P8.A0551R006;
-using Velritor.Plugin.Foreign.Helper.MenuFuncUI;
 using Velritor.Plugin.Foreign.View;
-using Velritor.Frame.PluginSystem;
 namespace Velritor.Plugin.Foreign.ViewModel
 {    
     /// <summary>

@@ -1,25 +1,11 @@
 using System.Collections.Generic;
 
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.MQ.QueueOperator;
-using Allemex.Common.UIFrame.Event;
 using Allemex.Communication.VO.P8;
-using Allemex.Communication.VO.P8.A0007Z012;
 using Allemex.Communication.VO.P8.A0551Z004;
 using Allemex.Common.Utils;
-using Allemex.Communication.VO.P8.A0522Z080;
-using Allemex.Common.UI.Dialog;
 using Velritor.Plugin.Foreign.View;
-using Velritor.Frame.UI.Effect.LiveCharts.Helper;
-using Velritor.Plugin.Foreign.VO;
-using Velritor.Frame.Communication;
 using Allemex.Common;
-using Allemex.Communication.VO.P8.A0530Z016;
-using Velritor.Frame.Communication.Vov8;
-using Allemex.Communication.VO.P8.A0530Z017;
-using Allemex.Communication.VO.P8.A0530Z018;
-using Allemex.Communication.VO.P8.A0077Z004;
-using Allemex.Communication.VO.P8.A0530Z019;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {

@@ -1,6 +1,5 @@
 namespace Velritor.Plugin.Foreign.ViewModel
 {
-    using Allemex.Communication.Socket;
     using System;
     using System.Linq;
     using System.Windows.Input;
@@ -15,8 +14,6 @@ namespace Velritor.Plugin.Foreign.ViewModel
     using System.Collections.ObjectModel;
     using System.Linq.Expressions;
     using GalaSoft.MvvmLight.Command;
-    using Allemex.Communication.VO.P8.A9140Z007;
-    using Allemex.Communication.VO.P8.A05E0Z002;
 
     /// <summary>
     /// 现金流页面

@@ -1,4 +1,3 @@
-using Velritor.Common;
 using Velritor.Frame;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Foreign.ViewModel;
@@ -6,17 +5,11 @@ using Velritor.Plugin.Foreign.Model;
 
 using Velritor.Plugin.Foreign.View;
 
-using Allemex.Common.ServiceProxy;
-using Allemex.Common.UIFrame.Services;
-using Allemex.Common.Util;
 using Allemex.Common.Utils;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
-using Allemex.Communication.Manager.Parameter;
-using Allemex.Communication.Request;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.Util;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -27,9 +20,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Allemex.Communication.VO.P1.P0412C904;
-using Allemex.Communication.Manager;
-using Velritor.Plugin.Foreign.DataVerification;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {

@@ -1,10 +1,5 @@
-using Allemex.Common.ModelBase;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.ModelBase;
-using Allemex.Communication.VO.Common.FmccommTransferObject;
-using Allemex.Communication.VO.P1._00043.P100430001;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P1.P1102C005;
 using Allemex.Core.Extension;
 using Velritor.Plugin.Foreign.Model;
 using GalaSoft.MvvmLight.Command;
@@ -14,8 +9,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Data;
-using Velritor.Plugin.Foreign.Config;
-using Velritor.Plugin.Foreign.Helper;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {

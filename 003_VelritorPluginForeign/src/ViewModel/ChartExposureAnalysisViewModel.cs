@@ -1,9 +1,6 @@
 using Velritor.Plugin.Foreign.Model;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
-using Allemex.Communication.RequestVO;
-using Allemex.Communication.ResponseVOHandler;
-using Allemex.Communication.VO.P8.A0551Z017;
 using Allemex.Communication.VO.P8.A0551Z024;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight;

@@ -1,5 +1,4 @@
 using Allemex.Common.StaticData;
-using Allemex.Communication.RequestVO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +7,6 @@ using LiveCharts.Wpf;
 using LiveCharts;
 using Allemex.Communication.VO.P8.A0551Z024;
 using Allemex.Common.Env;
-using Allemex.Communication.ResponseVOHandler;
 using Allemex.Core.Extension;
 
 namespace Velritor.Plugin.Foreign.ViewModel

@@ -3,7 +3,6 @@ using Allemex.Common.Env;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight;
 using LiveCharts;
-using LiveCharts.Defaults;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

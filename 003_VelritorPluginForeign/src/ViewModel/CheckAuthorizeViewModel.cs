@@ -1,9 +1,7 @@
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.Function;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
-using Allemex.Common.DataVerify;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.Flow;

@@ -9,7 +9,6 @@ using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.Enums;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0551E565;
@@ -364,7 +363,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 			try
 			{
 				RequestA0551E565 requestVo = new RequestA0551E565();
-				Company curCompany = Environments.Instance.CurCompany;
+				CompanyInfo curCompany = Environments.Instance.CurCompany;
 				// With no current company the request goes out with a null customer ID.
 				requestVo.CstID = ((curCompany != null) ? curCompany.CompanyId : null);
 				// An empty date picker leaves that end of the range unset. A set date goes as

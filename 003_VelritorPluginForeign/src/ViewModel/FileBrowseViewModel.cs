@@ -17,7 +17,6 @@ using Allemex.Communication.VO.P8.A0551E564;
 using Allemex.Core.Extension;
 using Allemex.Common.Env;
 using System.IO;
-using Allemex.Common.Base;
 using GalaSoft.MvvmLight.Command;
 
 namespace Velritor.Plugin.Foreign.ViewModel

@@ -1,11 +1,6 @@
 using Allemex.Common;
-using Allemex.Common.Const;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Communication;
-using Allemex.Communication.CommClass;
-using Allemex.Communication.VO.OT.A0002;
-using Allemex.Communication.VO.OT.A0003;
-using Allemex.Communication.VO.P3.P370C172;
 using Allemex.Communication.VO.P8.A0541ET04;
 using System.Collections.Generic;
 
@@ -59,7 +54,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // relies on this order.
             ForeignTransactionCtrVMList = new List<ForeignExchangTransactionCtrViewModel>();
             ForeignExchangTransactionCtrViewModel marketPriceVM = new ForeignExchangTransactionCtrViewModel();
-            marketPriceVM.SetTabDefinition(FlowType.ForeignExChangeDocument, "MarketPriceTrading");
+            marketPriceVM.SetTabDefinition(FlowType.ForeignExChangeTrading, "MarketPriceTrading");
             marketPriceVM.UnitType = "01";
             // Each tab is loaded before its events are wired up, so anything raised while loading
             // does not reach the handlers.
@@ -69,7 +64,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             ForeignTransactionCtrVMList.Add(marketPriceVM);
 
             ForeignExchangTransactionCtrViewModel entrustVM = new ForeignExchangTransactionCtrViewModel();
-            entrustVM.SetTabDefinition(FlowType.ForeignExChangeDocument, "OrderTrading");
+            entrustVM.SetTabDefinition(FlowType.ForeignExChangeTrading, "OrderTrading");
             entrustVM.UnitType = "10";
             entrustVM.ViewLoaded();
             entrustVM.CurrencyPairChangeEvent += BaseExParaTranfer;
@@ -77,7 +72,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             ForeignTransactionCtrVMList.Add(entrustVM);
 
             ForeignExchangTransactionCtrViewModel lockVM = new ForeignExchangTransactionCtrViewModel();
-            lockVM.SetTabDefinition(FlowType.ForeignExChangeDocument, "LockPriceTrading");
+            lockVM.SetTabDefinition(FlowType.ForeignExChangeTrading, "LockPriceTrading");
             lockVM.UnitType = "06";
             lockVM.ViewLoaded();
             lockVM.CurrencyPairChangeEvent += BaseExParaTranfer;

@@ -3,7 +3,6 @@ using Velritor.Frame.CommonControl;
 using Velritor.Frame.CommonControl.TradingView;
 using Velritor.Frame.Helper;
 using Velritor.Plugin.Foreign.Bll.Service;
-using Velritor.Plugin.Foreign.Dal.Service;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
 using Allemex.Common.Cache;
@@ -11,16 +10,12 @@ using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.TradingView;
 using Allemex.Common.TradingView.Model;
-using Allemex.Common.TradingView.WebDriver;
-using Allemex.Common.UIFrame.DataPermission.Helper.JavaScript;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.View;
-using Allemex.Communication.MQ.SaveCache;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0551EA19;
 using Allemex.Communication.VO.P8.A0551EA21;
-using Allemex.Communication.VO.P8.A0551EA24;
 using Allemex.Communication.VO.P8.A0551EA25;
 using Allemex.Core.Ex;
 using Allemex.Core.Logger;
@@ -212,7 +207,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 try
                 {
-                    DstlTxnDdlnCdListObj = CcyPairTermCache.Instance.GetStantardTerm(currencyPair).ToObservableCollectionWithClone(true);
+                    DstlTxnDdlnCdListObj = ParamHelper.ToObservableCollectionWithClone(CcyPairTermCache.Instance.GetStantardTerm(currencyPair), true);
                 }
                 catch (Exception ex)
                 {
@@ -336,7 +331,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     ccyPair = CurrencyPairList[0].CcyPairEngShtNm;
             }
             var symbols = SymbolConvertHelper.ConverToSymbol(CurrencyPairList.ToList());
-            overview = new OverviewControl(ccyPair, termDes, symbols);
+            overview = new OverviewControl(ccyPair, termDes, symbols, TradingEnum.Symbol);
             overview.tradingview.enabled += Tradingview_Enabled;
             godkTradingView.Children.Add(overview);
             InitTradingView = true;
@@ -845,7 +840,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 #region 切换Panel,新开即期结售汇请求
                 PanelMsgDefinition msg = new PanelMsgDefinition()
                 {
-                    FlowType = FlowType.QuickLockPeriodSFWindow,
+                    FlowType = FlowType.SettlementAndSale,
                     ChnNm = "即期结售汇",
                     EngNm = "SettlementAndSale",
                     OriginalData = TmpUniqueId
@@ -859,7 +854,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
               
                 PanelMsgDefinition msg = new PanelMsgDefinition()
                 {
-                    FlowType = FlowType.MarketForeignExChangeWindow,
+                    FlowType = FlowType.ForeignExChangeTrading,
                     ChnNm = "即期外汇买卖",
                     EngNm = "ForeignExChangeTrading",
                     OriginalData = TmpUniqueId

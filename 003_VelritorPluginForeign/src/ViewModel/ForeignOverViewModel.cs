@@ -353,7 +353,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     {
                         PanelMsgDefinition definition = new PanelMsgDefinition
                         {
-                            FlowType = Allemex.Common.UIFrame.Flow.FlowType.InquirySheetList,
+                            FlowType = Allemex.Common.UIFrame.Flow.FlowType.InquirySheet,
                             ChnNm = "待询价交易",
                             EngNm = "InquirySheet",
                             OriginalData = null

@@ -1,6 +1,5 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Foreign.Bll.Service;
-using Allemex.Common.SysFoundation.ToolKit;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.View;
 using Allemex.Communication.VO.P8.A0541K356;

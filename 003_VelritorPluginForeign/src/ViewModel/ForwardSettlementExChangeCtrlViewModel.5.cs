@@ -10,9 +10,6 @@ using Velritor.Plugin.Foreign.View;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.View;
-using Allemex.Communication.VO.P8.A0551E555;
-using Allemex.Communication.VO.P8.A0551E586;
-using Allemex.Communication.VO.P8.A0551E634;
 using Allemex.Communication.VO.P8.A0551E656;
 using Allemex.Communication.VO.P8.A0551E657;
 using Allemex.Communication.VO.P8.A0551EA10;
@@ -20,14 +17,8 @@ using Allemex.Communication.VO.P8.A0551EA21;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight.CommandWpf;
-using Allemex.Communication.VO.P8.A0551E553;
-using Allemex.Communication.VO.P8.A0551E619;
-using Allemex.Communication.VO.P8.A0551E636;
-using Allemex.Communication.VO.P8.A0551E637;
 using Allemex.Communication.VO.P8.A0551EA01;
-using Allemex.Communication.VO.P8.A0551EA28;
 using Allemex.Communication.VO.P8.A0551EA19;
-using Allemex.Communication.VO.P8.A0551E647;
 
 
 namespace Velritor.Plugin.Foreign.ViewModel

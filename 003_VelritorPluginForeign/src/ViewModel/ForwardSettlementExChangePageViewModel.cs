@@ -1,7 +1,6 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.CommonControl.TradingView;
 using Velritor.Plugin.Foreign.Bll.Service;
-using Velritor.Plugin.Foreign.Common;
 using Velritor.Plugin.Foreign.Model;
 using Velritor.Plugin.Foreign.View;
 using Allemex.Common;
@@ -12,7 +11,6 @@ using Allemex.Common.TradingView;
 using Allemex.Common.TradingView.Model;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Common.UIFrame.Groups;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0541ET04;
@@ -143,7 +141,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             SettlementOrderCtrVMList = new List<ForwardSettlementExChangeCtrlViewModel>();
             var viewModel_1 = new ForwardSettlementExChangeCtrlViewModel()
             {
-                FlowType = FlowType.LockPriceTrading,
+                FlowType = FlowType.ForWardSettlementAndSale,
                 SubFlowType = "LockPriceTrading",
                 UnitType = "01"
             };
@@ -153,7 +151,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
             var viewModel_0 = new ForwardSettlementExChangeCtrlViewModel()
             {
-                FlowType = FlowType.LockPriceTrading,
+                FlowType = FlowType.ForWardSettlementAndSale,
                 SubFlowType = "LockPriceTrading",
                 UnitType = "10"
             };
@@ -163,7 +161,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
             var viewModel_2 = new ForwardSettlementExChangeCtrlViewModel()
             {
-                FlowType = FlowType.LockPriceTrading,
+                FlowType = FlowType.ForWardSettlementAndSale,
                 SubFlowType = "LockPriceTrading",
                 UnitType = "06"
             };
@@ -648,7 +646,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 ConfirmMessageBox.Show("提示", "货币对数据加载异常。请等待。");
                 return;
             }
-            tVControl = new Frame.CommonControl.TradingView.TradingViewControl(pair, term, temp, TradingEnum.Layout_One);
+            tVControl = new Frame.CommonControl.TradingView.TradingViewControl(pair, term, temp, TradingEnum.Symbol);
             tVControl.enabled += TVControl_Enabled;
             Grid.SetRow(tVControl, 0);
             tVControl.Name = "TradingView";

@@ -7,33 +7,21 @@ using System.Windows;
 using LiveCharts;
 
 using Allemex.Common.Cache;
-using Allemex.Common.UIFrame.Ref;
 using Allemex.Core.Ex;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Foreign.Model;
 using Allemex.Core.Extension;
-using Allemex.Communication.Err;
-using Allemex.Communication.VO.P1.P1030B30;
 using Allemex.Communication.VO.P8.A0181T701;
 using Allemex.Communication.VO.P8.A0551E666;
 using Allemex.Communication.VO.P8.A0551PW02;
 using Allemex.Communication.VO.P8.A0551PW03;
-using Allemex.Communication.VO.P8.A0551S258;
-using Allemex.Communication.VO.P8.E0181S412;
 using Allemex.Communication.VO.P8.E0181S421;
-using Allemex.Communication.VO.P8.A0551e556;
 using Allemex.Communication.VO.P8.A0551EA21;
 using Velritor.Plugin.Foreign.View;
-using Allemex.Communication.VO.P8.A0551K131;
 using Velritor.Plugin.Foreign.ForeignHelper;
-using Velritor.Frame.CommonControl.ComStep;
-using Allemex.Communication.VO.P8.A0551Q552;
 using Allemex.Communication.VO.P8.A0551E556;
-using Allemex.Common.TypeConvert;
 using Newtonsoft.Json;
 using Allemex.Common.UIFrame.View;
-using Velritor.Plugin.Foreign.Enum;
-using Allemex.Core.Enum;
 namespace Velritor.Plugin.Foreign.ViewModel
 {
     /// <summary>

@@ -1,10 +1,7 @@
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.Handler;
 using Velritor.Plugin.Foreign.Bll.Service;
-using Velritor.Plugin.Foreign.DepoProx;
 using Velritor.Plugin.Foreign.ForeignHelper;
 using Velritor.Plugin.Foreign.Model;
-using Velritor.Plugin.Foreign.TradeHelper;
 using Velritor.Plugin.Foreign.View;
 using Allemex.Common.Cache;
 using Allemex.Common.Env;
@@ -13,16 +10,11 @@ using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using Allemex.Core.Logger;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P8.A0551E021;
 using Allemex.Communication.VO.P8.A0551E556;
 using Allemex.Communication.VO.P8.A0551E667;
 using Allemex.Communication.VO.P8.A0551EA21;
-using Allemex.Communication.VO.P8.A0551PF17;
 using Allemex.Communication.VO.P8.A0551PF18;
 using Allemex.Common.StaticData;
-using Allemex.MQ.MAP;
-using Allemex.MQ.Handler;
-using Allemex.Common.MQ;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -30,8 +22,6 @@ using System.Linq;
 using System.Windows;
 using System.Timers;
 using Allemex.Communication;
-using Allemex.Communication.DTO;
-using Allemex.Core.SpAbstract;
 using GalaSoft.MvvmLight.Command;
 
 namespace Velritor.Plugin.Foreign.ViewModel

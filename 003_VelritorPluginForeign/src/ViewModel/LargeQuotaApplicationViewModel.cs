@@ -800,7 +800,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     PanelMsgDefinition orderflow = new PanelMsgDefinition
                     {
-                        FlowType = FlowType.SpotForeignChange,
+                        FlowType = FlowType.ForeignExChangeTrading,
                         ChnNm = "即期外汇买卖",
                         EngNm = "ForeignExChangeTrading",
                         OriginalData = oriDatastr
@@ -813,7 +813,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     PanelMsgDefinition orderflow = new PanelMsgDefinition
                     {
-                        FlowType = FlowType.SpotSettlementandsSale,
+                        FlowType = FlowType.SettlementAndSale,
                         ChnNm = "即期结售汇",
                         EngNm = "SettlementAndSale",
                         OriginalData = oriDatastr
@@ -828,7 +828,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     PanelMsgDefinition orderflow = new PanelMsgDefinition
                     {
-                        FlowType = FlowType.ForeignChange,
+                        FlowType = FlowType.ForWardForeignExChangeTrading,
                         ChnNm = "远期外汇买卖",
                         EngNm = "ForWardForeignExChangeTrading",
                         OriginalData = oriDatastr
@@ -840,7 +840,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     PanelMsgDefinition orderflow = new PanelMsgDefinition
                     {
-                        FlowType = FlowType.SettlementAndSale,
+                        FlowType = FlowType.ForWardSettlementAndSale,
                         ChnNm = "远期结售汇",
                         EngNm = "ForWardSettlementAndSale",
                         OriginalData = oriDatastr

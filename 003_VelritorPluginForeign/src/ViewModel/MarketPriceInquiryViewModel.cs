@@ -179,10 +179,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
                            QueryConditionGroup = new List<QueryCondition> { new QueryCondition() }
                        };
                        ResponseA0551E513 response = new ResponseA0551E513();
-                       Allemex.Communication.Msg.ResponseMsgBodyComb pageParam;
+                       Allemex.Communication.Msg.ResponseMsgBodyComb pageParam = null;
                        // This uses the service field, not the Service property, so it relies on
                        // ViewLoaded having assigned the field before any search runs.
-                       response = service.SeachInquirySheet(request, CurrentPageSize, perPageSize,out pageParam);
+                       response = service.SeachInquirySheet(request, CurrentPageSize, perPageSize,ref pageParam);
                        // 通过 CheckBeginInvokeOnUI 访问 UI 线程
                        DispatcherHelper.CheckBeginInvokeOnUI(() =>
                        {

@@ -11,8 +11,6 @@ using Allemex.Communication.VO.P8.A0541K356;
 using Allemex.Communication.VO.P8.A0551E222;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
-using Allemex.Core.Log;
-using Allemex.Core.Prompt;
 using Allemex.MQ.Manager;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;

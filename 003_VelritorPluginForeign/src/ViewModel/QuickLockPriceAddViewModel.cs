@@ -262,7 +262,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         var standardTerm = CcyPairTermCache.Instance.GetStantardTerm(CurrencyPair);
                         // The cached standard terms are cloned into the dropdown, so edits to the
                         // bound list do not reach the cache entry.
-                        DstlTxnDdlnCdList = standardTerm.ToObservableCollectionWithClone(true);
+                        DstlTxnDdlnCdList = ParamHelper.ToObservableCollectionWithClone(standardTerm, true);
                     }
 
                     // Preselects the first tenor so the required-tenor rule passes without user

@@ -21,13 +21,10 @@ using System.Windows.Input;
 using Allemex.Core.Extension;
 using Allemex.Core.Ex;
 using Velritor.Plugin.Foreign.Model;
-using Allemex.Common.RestUrl;
 using Allemex.Communication;
 using GalaSoft.MvvmLight.Command;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Foreign.Bll.Service;
-using Allemex.Communication.MQ;
-using Allemex.MQ.Express;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {

@@ -24,7 +24,6 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using System.Threading.Tasks;
 using Velritor.Frame.CommonControl;
-using Allemex.Common.Cache.GlobalType;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -580,7 +579,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 ResponseMsgBodyComb pageinfo = null;
                 // CurrentPageSize is passed as the page argument, with a fixed page length of
                 // perPageSize (25).
-                var rlTmOfrGroupInfos = iQuickLockPriceBllService.QueryRealTimeQuotation(CodePbyRequest, this.CurrentPageSize, perPageSize, out pageinfo);
+                var rlTmOfrGroupInfos = iQuickLockPriceBllService.QueryRealTimeQuotation(CodePbyRequest, this.CurrentPageSize, perPageSize, ref pageinfo);
                 // A null result becomes an empty list so the caller can read Count without a null
                 // check.
                 if (rlTmOfrGroupInfos == null)
@@ -643,7 +642,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     var request = CreateSearchRequest();
                     // 报文头分页信息
                     ResponseMsgBodyComb pageinfo = null;
-                    ResponseA0551E496 responsegrp = iQuickLockPriceBllService.QuickLockPriceQuery(request, this.CurrentPageSize, perPageSize, out pageinfo);
+                    ResponseA0551E496 responsegrp = iQuickLockPriceBllService.QuickLockPriceQuery(request, this.CurrentPageSize, perPageSize, ref pageinfo);
 
 
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
@@ -941,9 +940,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     {
                         PanelMsgDefinition msgData = new PanelMsgDefinition()
                         {
-                            FlowType = FlowType.ForwardForeignExchangeTrading,
+                            FlowType = FlowType.ForWardForeignExChangeTrading,
                             ChnNm = "远期外汇买卖",
-                            EngNm = "ForeignExChangeTrading",
+                            EngNm = "ForWardForeignExChangeTrading",
                             OriginalData = operData
 
                         };
@@ -953,9 +952,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     {
                         PanelMsgDefinition msgData = new PanelMsgDefinition()
                         {
-                            FlowType = FlowType.FiowardSettlementAndSale,
+                            FlowType = FlowType.ForWardSettlementAndSale,
                             ChnNm = "远期结售汇",
-                            EngNm = "SettlementAndSale",
+                            EngNm = "ForWardSettlementAndSale",
                             OriginalData = operData
 
                         };

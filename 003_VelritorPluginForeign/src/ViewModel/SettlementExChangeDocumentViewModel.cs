@@ -1,25 +1,14 @@
 using Velritor.Plugin.Foreign.Bll.Service;
-using Velritor.Plugin.Foreign.Dal;
 using Allemex.Common;
 using Allemex.Common.Cache;
-using Allemex.Common.Const;
 using Allemex.Common.Env;
-using Allemex.Common.MessageTip;
 using Allemex.Common.StaticData;
-using Allemex.Common.Tools.CachePool;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Communication;
-using Allemex.Communication.CommClass;
-using Allemex.Communication.VO.OT.A0002;
-using Allemex.Communication.VO.OT.A0003;
-using Allemex.Communication.VO.OT.A0005;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P3.P370C157;
-using Allemex.Communication.VO.P3.P370C172;
 using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Communication.VO.P8.A0551E667;
 using Allemex.Core.Logger;
-using Allemex.Core.Utils.Math;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -71,7 +60,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
             SettlementOrderCtrVMList = new List<SettlementExchangeOrderCtrViewModel>();
             SettlementExchangeOrderCtrViewModel marketPriceVM = new SettlementExchangeOrderCtrViewModel();
-            marketPriceVM.SetTabDefinition(FlowType.SettlementExChangeDocument, "MarketPriceTrading");
+            marketPriceVM.SetTabDefinition(FlowType.SettlementAndSale, "MarketPriceTrading");
             marketPriceVM.UnitType = "01";
             marketPriceVM.ViewLoaded();
             marketPriceVM.SetStatisticalCode(statisticalCodeDefault, statisticalCodeDataUse);
@@ -80,7 +69,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             SettlementOrderCtrVMList.Add(marketPriceVM);
 
             SettlementExchangeOrderCtrViewModel entrustVM = new SettlementExchangeOrderCtrViewModel();
-            entrustVM.SetTabDefinition(FlowType.SettlementExChangeDocument, "OrderTrading");
+            entrustVM.SetTabDefinition(FlowType.SettlementAndSale, "OrderTrading");
             entrustVM.UnitType = "10";
             entrustVM.ViewLoaded();
             entrustVM.SetStatisticalCode(statisticalCodeDefault, statisticalCodeDataUse);
@@ -89,7 +78,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             SettlementOrderCtrVMList.Add(entrustVM);
 
             SettlementExchangeOrderCtrViewModel lockVM = new SettlementExchangeOrderCtrViewModel();
-            lockVM.SetTabDefinition(FlowType.SettlementExChangeDocument, "LockPriceTrading");
+            lockVM.SetTabDefinition(FlowType.SettlementAndSale, "LockPriceTrading");
             lockVM.UnitType = "06";
             lockVM.ViewLoaded();
             lockVM.SetStatisticalCode(statisticalCodeDefault, statisticalCodeDataUse);

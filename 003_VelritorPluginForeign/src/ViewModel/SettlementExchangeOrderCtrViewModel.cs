@@ -21,7 +21,6 @@ using Allemex.Communication.VO.P8.A0551E568;
 using GalaSoft.MvvmLight.Command;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using Allemex.Common.Env.Entity;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Input;
-using Allemex.Common.Logging;
 using Allemex.Common.Env;
-using Allemex.Common.UI.Dialog;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Ex;
-using Allemex.Core.Security;
 using Allemex.Core.Extension;
-using Allemex.Communication.Base;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Allemex.Communication.VO;

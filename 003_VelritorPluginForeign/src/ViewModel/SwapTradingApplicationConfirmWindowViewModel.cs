@@ -1,9 +1,6 @@
-using Velritor.Frame.Auth.Attribute;
 using Velritor.Frame.CommonControl;
-using Allemex.Communication.BLL.Services.SwapTrading;
 using Allemex.Communication.VO.P8.A0551E621;
 using Allemex.Core.Ex;
-using Allemex.Core.Log;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using System;

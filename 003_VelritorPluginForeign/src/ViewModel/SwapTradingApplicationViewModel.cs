@@ -499,7 +499,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     PanelMsgDefinition msg = new PanelMsgDefinition()
                     {
-                        FlowType = FlowType.SwapTradingSalesOrder,
+                        FlowType = FlowType.SwapTradingDocument,
                         ChnNm = "掉期制单",
                         EngNm = "SwapTradingDocument",
                         OriginalData = list[0]

@@ -639,7 +639,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // 手机号码校验
                 this.RuleFor(() => PhoneNumber).When(() =>
                 {
-                    return !string.IsNullOrWhiteSpace(PhoneNumber) && !PhoneNumber.IsHandset();
+                    return !string.IsNullOrWhiteSpace(PhoneNumber) && !VerificationUtils.IsHandset(PhoneNumber);
                 }).WithMessge("手机号码格式不正确");
             });
         }

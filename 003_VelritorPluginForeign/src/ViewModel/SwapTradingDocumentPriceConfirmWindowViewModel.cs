@@ -6,8 +6,6 @@ namespace Velritor.Plugin.Foreign.ViewModel
     using System.Windows.Input;
     using System.Windows.Threading;
     using Velritor.Frame.CommonControl;
-    using Velritor.Frame.Extensions;
-    using Velritor.Frame.MVVM;
     using Velritor.Plugin.Foreign.ForeignHelper;
     using Velritor.Plugin.Foreign.Model;
     using Allemex.Communication.VO.P8.A0541K356;

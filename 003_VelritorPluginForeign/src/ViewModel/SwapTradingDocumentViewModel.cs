@@ -89,7 +89,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 ConfirmMessageBox.Show("提示", "货币对数据加载异常。请等待。");
                 return;
             }
-            tVControl = new TradingViewControl(pair, termCn, symbols, TradingEnum.CHSRT);
+            tVControl = new TradingViewControl(pair, termCn, symbols, TradingEnum.Symbol);
             tVControl.enabled += TVControl_Enabled;
             Grid.SetRow(tVControl, 0);
             tVControl.Name = "TradingView";

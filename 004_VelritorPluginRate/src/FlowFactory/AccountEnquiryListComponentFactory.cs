@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
-using Velritor.Plugin.Rate.Business;
 using Velritor.Plugin.Rate.Bll.Service;
 using Velritor.Plugin.Rate.View;
 using Velritor.Plugin.Rate.ViewModel;
@@ -18,7 +17,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class AccountEnquiryListComponentFactory : AbstractPanelItemComponentFactory
     {
         public AccountEnquiryListComponentFactory()
-            : base(RateFlowType.TradeManage)
+            : base(FlowType.RateTradeManage)
         {
             
         }

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
-using Velritor.Plugin.Rate.Business;
 using Velritor.Plugin.Rate.Bll.Service;
 using Velritor.Plugin.Rate.View;
 using Velritor.Plugin.Rate.ViewModel;
@@ -17,7 +16,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class AccountInquireDetialComponentFactory : AbstractPanelItemComponentFactory
     {
         public AccountInquireDetialComponentFactory()
-            : base(RateFlowType.TradeManageDetail)
+            : base(FlowType.RateTradeDetial)
         {
 
         }

@@ -16,7 +16,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class ApprovalPanelItem : AbstractPanelItemComponentFactory
     {
         public ApprovalPanelItem()
-            : base(RateFlowType.RateTradeApproval)
+            : base(FlowType.RateBondDetail)
         {
         }
 

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
-using Velritor.Plugin.Rate.Business;
 using Velritor.Plugin.Rate.Bll.Service;
 using Velritor.Plugin.Rate.View;
 using Velritor.Plugin.Rate.ViewModel;
@@ -11,14 +10,14 @@ using Allemex.Common.UIFrame.View;
 namespace Velritor.Plugin.Rate.FlowFactory
 {
     /// <summary>
-    /// Registered under RateFlowType.CustomerEntrustedDialog; the flow type and the export name
+    /// Registered under FlowType.RateEntrustDetial; the flow type and the export name
     /// must stay paired for the host to route here.
     /// </summary>
     [Export("RateEntrustDetial", typeof(IPanelItemComponentFactory))]
     public class CustomerEntrustedDetialComponentFactory : AbstractPanelItemComponentFactory
     {
         public CustomerEntrustedDetialComponentFactory()
-            : base(RateFlowType.CustomerEntrustedDialog)
+            : base(FlowType.RateEntrustDetial)
         {
 
         }

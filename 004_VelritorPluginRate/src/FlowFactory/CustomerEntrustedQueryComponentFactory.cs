@@ -8,14 +8,14 @@ using System.Windows.Controls;
 namespace Velritor.Plugin.Rate.FlowFactory
 {
     /// <summary>
-    /// Opens the follow-up list; RateFollowUpDetialComponentFactory also uses
-    /// RateFlowType.MyFollowUp, so the flow type alone does not tell the two apart.
+    /// Opens the follow-up list under FlowType.RateMyFollowUp; the detail screen has its own
+    /// FlowType.RateFollowUpDetail.
     /// </summary>
     [Export("RateMyFollowUp", typeof(IPanelItemComponentFactory))]
     public class CustomerEntrustedQueryComponentFactory : AbstractPanelItemComponentFactory
     {
         public CustomerEntrustedQueryComponentFactory()
-            : base(RateFlowType.MyFollowUp)
+            : base(FlowType.RateMyFollowUp)
         {
         }
 

@@ -15,10 +15,10 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class RateAgentListPanelItem : AbstractPanelItemComponentFactory
     {
         /// <summary>
-        /// Backs the "RateMyTodo" export with RateFlowType.MyTodo.
+        /// Backs the "RateMyTodo" export with FlowType.RateMyTodo.
         /// </summary>
         public RateAgentListPanelItem()
-            : base(RateFlowType.MyTodo)
+            : base(FlowType.RateMyTodo)
         {
         }
 

@@ -4,9 +4,6 @@ using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
-using Allemex.Common.UIFrame.Services;
-using Allemex.Common.UIFrame.Service;
-using Allemex.Common.UIFrame.Business;
 
 namespace Velritor.Plugin.Rate.FlowFactory
 {
@@ -17,7 +14,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class RateCreatNewRateTradePanelItem : AbstractPanelItemComponentFactory
     {
         public RateCreatNewRateTradePanelItem()
-            : base(RateFlowType.CreatNewRateTrade)
+            : base(FlowType.RateNewTrade)
         {
         }
 

@@ -9,14 +9,13 @@ using System.Windows.Controls;
 namespace Velritor.Plugin.Rate.FlowFactory
 {
     /// <summary>
-    /// Shares RateFlowType.MyFollowUp with the follow-up list factory; only the export name
-    /// differs.
+    /// Opens the follow-up detail under FlowType.RateFollowUpDetail, apart from the follow-up list.
     /// </summary>
     [Export("RateFollowUpDetail", typeof(IPanelItemComponentFactory))]
     public class RateFollowUpDetialComponentFactory : AbstractPanelItemComponentFactory
     {
         public RateFollowUpDetialComponentFactory()
-            : base(RateFlowType.MyFollowUp)
+            : base(FlowType.RateFollowUpDetail)
         {
 
         }

@@ -1,7 +1,6 @@
 using Velritor.Plugin.Rate.View;
 using Velritor.Plugin.Rate.ViewModel;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.Common.UIFrame.Services;
 using Allemex.Common.UIFrame.TabPanel;
 using System.ComponentModel.Composition;
 using System.Windows.Controls;
@@ -12,7 +11,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class RateHedgingQueryEnterpriseComponentFactory : AbstractPanelItemComponentFactory
     {
         public RateHedgingQueryEnterpriseComponentFactory()
-            : base(RateFlowType.RateHedgingQueryEnterprise)
+            : base(FlowType.RateHedgingQueryEnterprise)
         {
         }
 

@@ -14,7 +14,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
     public class RateHedgingQueryInterbankComponentFactory : AbstractPanelItemComponentFactory
     {
         public RateHedgingQueryInterbankComponentFactory()
-            : base(RateFlowType.RateHedgingQueryInterbank)
+            : base(FlowType.RateHedgingQueryInterbank)
         {
         }
 

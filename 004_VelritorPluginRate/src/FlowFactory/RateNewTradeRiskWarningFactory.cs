@@ -15,7 +15,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
         /// </summary>
         private UserControl WarningPage;
         public RateNewTradeRiskWarningFactory()
-            : base(RateFlowType.LogonRiskWarning)
+            : base(FlowType.RateRiskWarning)
         { 
         }
 

@@ -8,13 +8,13 @@ using System.Windows.Controls;
 namespace Velritor.Plugin.Rate.FlowFactory
 {
      /// <summary>
-     /// Exported as "RateExchangeQuote" under RateFlowType.ExchangeQuote for the quote screen.
+     /// Exported as "RateExchangeQuote" under FlowType.RateExchangeQuote for the quote screen.
      /// </summary>
      [Export("RateExchangeQuote", typeof(IPanelItemComponentFactory))]
     public class RateQuotationPanelItem : AbstractPanelItemComponentFactory
     {
         public RateQuotationPanelItem()
-            : base(RateFlowType.ExchangeQuote)
+            : base(FlowType.RateExchangeQuote)
         {
         }
 

@@ -17,7 +17,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
         /// Full-reversal screen; the partial reversal has its own factory and flow type.
         /// </summary>
         public RateTradeFullReversePanelItem()
-            : base(RateFlowType.TradeFullReverse)
+            : base(FlowType.RateTradeFullReverse)
         {
         }
 

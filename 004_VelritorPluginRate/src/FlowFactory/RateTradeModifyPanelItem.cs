@@ -8,13 +8,13 @@ using System.Windows.Controls;
 namespace Velritor.Plugin.Rate.FlowFactory
 {
     /// <summary>
-    /// Opens the price-change screen through RateFlowType.TradeModifyPrice.
+    /// Opens the price-change screen through FlowType.RateTradeModify.
     /// </summary>
     [Export("RateTradeModify", typeof(IPanelItemComponentFactory))]
     public class RateTradeModifyPanelItem : AbstractPanelItemComponentFactory
     {
         public RateTradeModifyPanelItem()
-            : base(RateFlowType.TradeModifyPrice)
+            : base(FlowType.RateTradeModify)
         { 
         }
 

@@ -17,7 +17,7 @@ namespace Velritor.Plugin.Rate.FlowFactory
         /// Partial-reversal screen, kept apart from the full reversal by flow type and export name.
         /// </summary>
         public RateTradePartReversePanelItem()
-            : base(RateFlowType.TradePartReverse)
+            : base(FlowType.RateTradePartReverse)
         {
         }
 

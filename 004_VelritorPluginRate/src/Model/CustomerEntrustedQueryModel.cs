@@ -1,7 +1,6 @@
 using Allemex.Common.StaticData;
 using GalaSoft.MvvmLight;
 using System.Windows;
-using Allemex.Common.Utility;
 using Newtonsoft.Json;
 
 namespace Velritor.Plugin.Rate.Model

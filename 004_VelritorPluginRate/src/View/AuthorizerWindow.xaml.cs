@@ -2,8 +2,6 @@ using System.Windows;
 using Velritor.Frame.CommonControl;
 using Allemex.Common.UIFrame.View;
 using Allemex.Communication.VO.P8.A0551R419;
-using Allemex.Core.ObjectModel;
-using Allemex.Core.Utility;
 using ComboBoxEx = Velritor.Frame.CommonControl.ComboBoxEx;
 
 namespace Velritor.Plugin.Rate.View

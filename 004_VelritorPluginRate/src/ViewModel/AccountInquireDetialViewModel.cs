@@ -11,6 +11,7 @@ using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Bll.Service;
 using Velritor.Plugin.Rate.Enums;
 using Velritor.Plugin.Rate.Model;
+using EpsInsnGRP = Velritor.Plugin.Rate.Model.EpsInsnGRP;
 using Allemex.Common.Cache;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
@@ -400,8 +401,8 @@ namespace Velritor.Plugin.Rate.ViewModel
         {
             base.ViewLoaded();
 
-            base.FlowType = FlowType.AccountInquireDetialView;
-            base.SubFlowType = FlowType.AccountInquireDetialView.ToString();
+            base.FlowType = FlowType.RateTradeDetial;
+            base.SubFlowType = FlowType.RateTradeDetial.ToString();
 
         }
         /// <summary>
@@ -756,7 +757,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             // the receiving panel shares the object rather than getting a copy made here.
             PanelMsgDefinition msg = new PanelMsgDefinition()
             {
-                FlowType = FlowType.FullReverse,
+                FlowType = FlowType.RateTradeFullReverse,
                 ChnNm = "全部反平",
                 EngNm = "RateTradeFullReverse",
                 OriginalData = CurTradeInfo
@@ -782,7 +783,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             }
             PanelMsgDefinition msg = new PanelMsgDefinition()
             {
-                FlowType = FlowType.ParttialReverse,
+                FlowType = FlowType.RateTradePartReverse,
                 ChnNm = "部分反平",
                 EngNm = "RateTradePartReverse",
                 OriginalData = CurTradeInfo

@@ -1,7 +1,6 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Bll.Service;
-using Velritor.Plugin.Rate.Common.Enums;
 using Velritor.Plugin.Rate.Model;
 using Allemex.Common.Cache;
 using Allemex.Common.Env;
@@ -483,7 +482,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             // same model instance.
             PanelMsgDefinition panelMsg = new PanelMsgDefinition()
             {
-                FlowType = FNMktFlowType.RateTradeDetial,
+                FlowType = FlowType.RateTradeDetial,
                 ChnNm = "台账查询详情",
                 EngNm = "RateTradeDetial",
                 OriginalData = SelectItem

@@ -24,16 +24,12 @@ namespace Velritor.Plugin.Rate.ViewModel
     using System.Windows;
     using Allemex.Communication.VO.P1.P1030C005;
     using System.Collections.ObjectModel;
-    using Velritor.Plugin.Rate.View.CommonControl;
     using Allemex.Communication.VO.P8.A0541K635;
     using Allemex.Communication.VO.P8.A0541K636;
-    using Velritor.Frame.CommonControl.Detail;
     using System.Text.RegularExpressions;
     using Allemex.Communication.VO.P8.A0541K643;
     using Allemex.Communication.VO.P8.A0551R408;
-    using Allemex.Common.UIFrame.ViewModel;
     using Allemex.Common.Utils;
-    using Allemex.Common.UIFrame.TipMessage;
     using Allemex.Common.StaticData;
 
     /// <summary>

@@ -6,7 +6,6 @@ using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.Utils;
-using Allemex.Communication.RequestMessage;
 using Allemex.Communication.VO.P8.A0551R015;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
@@ -394,8 +393,8 @@ namespace Velritor.Plugin.Rate.ViewModel
         public override void ViewLoaded()
         {
             base.ViewLoaded();
-            FlowType = FlowType.RiskRateQuery;
-            SubFlowType = FlowType.RateSelectSwitchDetial.ToString();
+            FlowType = FlowType.RateEntrustDetial;
+            SubFlowType = "RateSelectSwitchDetial";
         }
         /// <summary>
         /// Builds the screen from SmBsnInd: "0" loads the customer order, "1" loads the interbank

@@ -2,13 +2,13 @@ using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Bll.Service;
 using Velritor.Plugin.Rate.Model;
+using FrCltIntRtAprvInfGRP = Velritor.Plugin.Rate.Model.FrCltIntRtAprvInfGRP;
 using Velritor.Plugin.Rate.View;
 using Allemex.Communication.VO.P8.A0551R015;
 using Allemex.Communication.VO.P8.A0551R404;
 using Allemex.Communication.VO.P8.A0551R419;
 using Allemex.Core.Extension;
 using Allemex.Core.Ex;
-using Allemex.Core.Report;
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.Env;
@@ -827,8 +827,8 @@ namespace Velritor.Plugin.Rate.ViewModel
 
             // The flow type is set when the view loads, after the base class has done its own
             // loading.
-            this.FlowType = FlowType.FX_FRAME_ENT_APPROVAL;
-            this.SubFlowType = FlowType.FX_FRAME_ENT_APPROVAL.ToString();
+            this.FlowType = FlowType.RateBondDetail;
+            this.SubFlowType = FlowType.RateBondDetail.ToString();
         }
 
         /// <summary>

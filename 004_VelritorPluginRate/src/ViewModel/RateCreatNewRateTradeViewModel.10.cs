@@ -7,62 +7,25 @@ using Velritor.Plugin.Rate.Model;
 using Allemex.Common.UIFrame.TabPanel;
 using GalaSoft.MvvmLight.Command;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P1.P1032C035;
 using Allemex.Core.Extension;
 using System.Windows.Input;
 using Velritor.Frame.CommonControl;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame;
 using Allemex.Common.Cache;
-using Allemex.Core.Collection;
 using Allemex.Core.Ex;
 using Allemex.Core.Global;
 using Allemex.Common.Utils;
-using Velritor.Plugin.View;
 using System.Windows.Controls;
 using System.Windows;
-using Allemex.Common.PluginSDK.ContractInterface;
-using Allemex.Common.PluginSDK.ModelInterface;
 using Allemex.Common.Service;
-using Allemex.Common.Service.Constants;
-using Allemex.Common.Service.Datum;
-using Allemex.Common.Service.Model;
-using Allemex.Common.SystemConfig;
-using Allemex.Common.SystemType;
-using Allemex.Common.UICustom.BusinessMessageBox;
-using Allemex.Common.UIFrame.Attributes;
-using Allemex.Communication.Util;
 using Allemex.Communication.VO;
-using Allemex.Communication.VO.P1.P1006C080;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P1.P1032C035;
-using Allemex.Communication.VO.P8.A0541MR01;
-using Allemex.Communication.VO.P8.A0541MR02;
-using Allemex.Communication.VO.P8.A0541MR03;
-using Allemex.Communication.VO.P8.A0541MR04;
-using Allemex.Communication.VO.P8.A0541MR06;
-using Allemex.Communication.VO.P8.A0541MR07;
-using Allemex.Communication.VO.P8.A0541MR08;
-using Allemex.Communication.VO.P8.A0541MR11;
 using Allemex.Communication.VO.P8.A0541MR22;
-using Allemex.Communication.VO.P8.A0541MR23;
-using Allemex.Communication.VO.P8.A0541MR24;
-using Allemex.Communication.VO.P8.A0541MR25;
-using Allemex.Communication.VO.P8.A0541MR29;
-using Allemex.Communication.VO.P8.A0541MR38;
 using Allemex.Communication.VO.P8.A0551R427;
-using Allemex.Communication.VO.P8.A0551R431;
-using Allemex.Communication.VO.P8.A0551R433;
-using Allemex.Communication.VO.P8.A0551R435;
-using Allemex.Communication.VO.P8.A0551R446;
-using Allemex.Communication.VO.P8.A0551R449;
-using Allemex.Communication.VO.P8.A0551R471;
-using Allemex.Core.Collection;
 using Allemex.Communication.VO.P8.A0541ET04;
 using System.Xml.Serialization;
-using Allemex.Common.Service.Utils;
 using Velritor.Plugin.Rate.View;
-using Velritor.Plugin.Rate.BLL;
 using Microsoft.Win32;
 
 namespace Velritor.Plugin.Rate.ViewModel
@@ -76,38 +39,32 @@ namespace Velritor.Plugin.Rate.ViewModel
 
         #region 属性
 
-        private bool isRiskBtnClicked;
         public bool IsRiskBtnClicked
         {
             get { return isRiskBtnClicked; }
             set { Set(() => IsRiskBtnClicked, ref isRiskBtnClicked, value); }
         }
-        private string calculateFixIR;
         public string CalculateFixIR
         {
             get { return calculateFixIR; }
             set { Set(() => CalculateFixIR, ref calculateFixIR, value); }
         }
-        private string calculateFtIRNm;
         public string CalculateFtIRNm
         {
             get { return calculateFtIRNm; }
             set { Set(() => CalculateFtIRNm, ref calculateFtIRNm, value); }
         }
-        private string calculateAcMns;
         public string CalculateAcMns
         {
             get { return calculateAcMns; }
             set { Set(() => CalculateAcMns, ref calculateAcMns, value); }
         }
-        private string calculateDateTime;
         public string CalculateDateTime
         {
             get { return calculateDateTime; }
             set { Set(() => CalculateDateTime, ref calculateDateTime, value); }
         }
 
-        private string feeShowTip;
         public string FeeShowTip
         {
             get { return feeShowTip; }
@@ -118,7 +75,6 @@ namespace Velritor.Plugin.Rate.ViewModel
 
         #region 命令
 
-        private ICommand riskExposureCommand;
         /// <summary>
         /// 试算命令
         /// </summary>
@@ -420,7 +376,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                         FtIRFctrFctr = "1",
                         FtIRNm = this.FtIRNm.ParmNm,
                         FtIRInMrg = DataConvert.Convert2String((DataConvert.Object2Decimal(this.AcMns, 0) / 10000), ""),
-                        InRtRstDt = item.IntDate.ParseTimeToDisplayString("yyyyMMdd"),
+                        InRtRstDt = item.IntDate.ToStringEx("yyyyMMdd"),
                         FixIR = ""
                     };
                     // The two rows per period mirror each other: the pay-date row gets "04" when
@@ -670,14 +626,14 @@ namespace Velritor.Plugin.Rate.ViewModel
             // Only screens opened from a flow other than these two ask related panels to close.
             // The list starts with the futures create flow and drops the origin flow, so a futures
             // origin sends nothing.
-            if (this.OrignFlowType != FlowType.RATE_CFETS_CREATE && this.OrignFlowType != FlowType.RATE_CreateNewRateTrade)
+            if (this.OrignFlowType != FlowType.RATE_CFETS_CREATE && this.OrignFlowType != FlowType.RateNewTrade)
             {
                 List<FlowType> FlowTypeList = new List<FlowType>() { FlowType.RATE_FUTURES_CREATE };
                 FlowTypeList.Remove(this.OrignFlowType);
                 if (FlowTypeList.Count > 0)
                 {
                     ClosePanelMsgDefinition msg = new ClosePanelMsgDefinition();
-                    msg.OrignFlowType = FlowType.RATE_CreateNewRateTrade;
+                    msg.OrignFlowType = FlowType.RateNewTrade;
                     msg.FlowTypeList = FlowTypeList;
                     this.MessengerInstance.Send<ClosePanelMsgDefinition>(msg, ApplicationContext.Instance.ClosePanelMsgToken);
                 }
@@ -685,7 +641,7 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
         #endregion
 
-        private void cn()
+        private void SetFreqMthd()
         {
             #region 定盘价 ，需要设置滞后天数和假日处理  数据来源：新基准利率设置管理界面
             // Both settings are cleared first so that a non-benchmark index never keeps settings

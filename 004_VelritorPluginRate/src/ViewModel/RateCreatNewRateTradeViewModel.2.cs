@@ -5,20 +5,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Velritor.Frame.CommonControl;
-using Velritor.Plugin.Rate.Biz;
-using Velritor.Plugin.Rate.Controller;
 using Velritor.Plugin.Rate.Model;
-using Velritor.Plugin.Rate.Model.P5;
-using Velritor.Plugin.Rate.Util;
-using Allemex.Common.ContextSession;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Core.CommonInfo.ThreadPool;
 using Allemex.Core.Extension;
 using Allemex.Core.Global;
-using Allemex.Core.Locale;
 using GalaSoft.MvvmLight.Command;
 
 
@@ -27,28 +20,24 @@ namespace Velritor.Plugin.Rate.ViewModel
     public partial class RateCreatNewRateTradeViewModel : BasePanelItemViewModel
     {
 
-        private ObservableCollection<Param> pyFrqCdLst;
         public ObservableCollection<Param> PyFrqCdLst
         {
             get { return pyFrqCdLst; }
             set { Set(() => PyFrqCdLst, ref pyFrqCdLst, value); }
         }
 
-        private Param pyFrqCdLeft;
         public Param PyFrqCdLeft
         {
             get { return pyFrqCdLeft; }
             set { Set(() => PyFrqCdLeft, ref pyFrqCdLeft, value); }
         }
 
-        private ObservableCollection<Param> pyFrqCdRightLst;
         public ObservableCollection<Param> PyFrqCdRightLst
         {
             get { return pyFrqCdRightLst; }
             set { Set(() => PyFrqCdRightLst, ref pyFrqCdRightLst, value); }
         }
 
-        private Param pyFrqCdRight;
         public Param PyFrqCdRight
         {
             get { return pyFrqCdRight; }
@@ -56,28 +45,24 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private ObservableCollection<Param> drvtWkCldIDLst;
         public ObservableCollection<Param> DrvtWkCldIDLst
         {
             get { return drvtWkCldIDLst; }
             set { Set(() => DrvtWkCldIDLst, ref drvtWkCldIDLst, value); }
         }
 
-        private Param drvtWkCldID;
         public Param DrvtWkCldID
         {
             get { return drvtWkCldID; }
             set { Set(() => DrvtWkCldID, ref drvtWkCldID, value); }
         }
 
-        private ObservableCollection<object> selectedDrvtWkCldIDLst;
         public ObservableCollection<object> SelectedDrvtWkCldIDLst
         {
             get { return selectedDrvtWkCldIDLst; }
             set { Set(() => SelectedDrvtWkCldIDLst, ref selectedDrvtWkCldIDLst, value); }
         }
 
-        private string selectedDrvtWkCldIDLstStr;
         public string SelectedDrvtWkCldIDLstStr
         {
             get { return selectedDrvtWkCldIDLstStr; }
@@ -85,42 +70,36 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private ObservableCollection<Param> pyHolRlCdLst;
         public ObservableCollection<Param> PyHolRlCdLst
         {
             get { return pyHolRlCdLst; }
             set { Set(() => PyHolRlCdLst, ref pyHolRlCdLst, value); }
         }
 
-        private Param pyHolRlCd;
         public Param PyHolRlCd
         {
             get { return pyHolRlCd; }
             set { Set(() => PyHolRlCd, ref pyHolRlCd, value); }
         }
 
-        private ObservableCollection<Param> costDrcCdLst;
         public ObservableCollection<Param> CostDrcCdLst
         {
             get { return costDrcCdLst; }
             set { Set(() => CostDrcCdLst, ref costDrcCdLst, value); }
         }
 
-        private Param costDrcCd;
         public Param CostDrcCd
         {
             get { return costDrcCd; }
             set { Set(() => CostDrcCd, ref costDrcCd, value); }
         }
 
-        private string epnsAmt;
         public string EpnsAmt
         {
             get { return epnsAmt; }
             set { Set(() => EpnsAmt, ref epnsAmt, value); }
         }
 
-        private string dlayDys;
         public string DlayDys
         {
             get { return dlayDys; }
@@ -128,28 +107,24 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private ObservableCollection<CurrencyAccountModel> accInfInsnLst;
         public ObservableCollection<CurrencyAccountModel> AccInfInsnLst
         {
             get { return accInfInsnLst; }
             set { Set(() => AccInfInsnLst, ref accInfInsnLst, value); }
         }
 
-        private CurrencyAccountModel selectedAccInfInsn;
         public CurrencyAccountModel SelectedAccInfInsn
         {
             get { return selectedAccInfInsn; }
             set { Set(() => SelectedAccInfInsn, ref selectedAccInfInsn, value); }
         }
 
-        private bool isAutoCFGenMtd;
         public bool IsAutoCFGenMtd
         {
             get { return isAutoCFGenMtd; }
             set { Set(() => IsAutoCFGenMtd, ref isAutoCFGenMtd, value); }
         }
 
-        private ObservableCollection<CashFlowModel> cashFlowLst;
         public ObservableCollection<CashFlowModel> CashFlowLst
         {
             get
@@ -175,14 +150,12 @@ namespace Velritor.Plugin.Rate.ViewModel
             }
         }
 
-        private bool isShowExposure;
         public bool IsShowExposure
         {
             get { return isShowExposure; }
             set { Set(() => IsShowExposure, ref isShowExposure, value); }
         }
 
-        private bool isExposureCalculated;
         public bool IsExposureCalculated
         {
             get { return isExposureCalculated; }
@@ -190,7 +163,6 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private string frCltIntRtTnInlRskEsr;
         public string FrCltIntRtTnInlRskEsr
         {
             get
@@ -203,7 +175,6 @@ namespace Velritor.Plugin.Rate.ViewModel
             }
         }
 
-        private string frCltIntRtTnInlRskEsrCcyStr;
         public string FrCltIntRtTnInlRskEsrCcyStr
         {
             get
@@ -217,49 +188,42 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private bool isMrgn;
         public bool IsMrgn
         {
             get { return isMrgn; }
             set { Set(() => IsMrgn, ref isMrgn, value); }
         }
 
-        private bool isLmt;
         public bool IsLmt
         {
             get { return isLmt; }
             set { Set(() => IsLmt, ref isLmt, value); }
         }
 
-        private ObservableCollection<Param> mrgnTypeLst;
         public ObservableCollection<Param> MrgnTypeLst
         {
             get { return mrgnTypeLst; }
             set { Set(() => MrgnTypeLst, ref mrgnTypeLst, value); }
         }
 
-        private Param selectedMrgnType;
         public Param SelectedMrgnType
         {
             get { return selectedMrgnType; }
             set { Set(() => SelectedMrgnType, ref selectedMrgnType, value); }
         }
 
-        private ObservableCollection<CurrencyAccountModel> cstAccNoLst;
         public ObservableCollection<CurrencyAccountModel> CstAccNoLst
         {
             get { return cstAccNoLst; }
             set { Set(() => CstAccNoLst, ref cstAccNoLst, value); }
         }
 
-        private CurrencyAccountModel selCstAccNo;
         public CurrencyAccountModel SelCstAccNo
         {
             get { return selCstAccNo; }
             set { Set(() => SelCstAccNo, ref selCstAccNo, value); }
         }
 
-        private bool isFixed;
         public bool IsFixed
         {
             get { return isFixed; }
@@ -267,35 +231,30 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private ObservableCollection<Param> trmDepSeqNoLst;
         public ObservableCollection<Param> TrmDepSeqNoLst
         {
             get { return trmDepSeqNoLst; }
             set { Set(() => TrmDepSeqNoLst, ref trmDepSeqNoLst, value); }
         }
 
-        private Param selTrmDepSeqNo;
         public Param SelTrmDepSeqNo
         {
             get { return selTrmDepSeqNo; }
             set { Set(() => SelTrmDepSeqNo, ref selTrmDepSeqNo, value); }
         }
 
-        private string avlBal;
         public string AvlBal
         {
             get { return avlBal; }
             set { Set(() => AvlBal, ref avlBal, value); }
         }
 
-        private string fnMktFrzAmt;
         public string FnMktFrzAmt
         {
             get { return fnMktFrzAmt; }
             set { Set(() => FnMktFrzAmt, ref fnMktFrzAmt, value); }
         }
 
-        private string fnMktFrzCcy;
         public string FnMktFrzCcy
         {
             get { return fnMktFrzCcy; }
@@ -303,14 +262,12 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
 
 
-        private string avlLmtAmt;
         public string AvlLmtAmt
         {
             get { return avlLmtAmt; }
             set { Set(() => AvlLmtAmt, ref avlLmtAmt, value); }
         }
 
-        private string lmtCcyCd;
         public string LmtCcyCd
         {
             get { return lmtCcyCd; }
@@ -628,8 +585,8 @@ namespace Velritor.Plugin.Rate.ViewModel
 
                 //关闭页面
                 ClosePanelMsgDefinition msgDefinition = new ClosePanelMsgDefinition();
-                msgDefinition.OrignFlowType = FlowType.Rate_CreatNewRateTrade;
-                msgDefinition.FlowTypeList = new List<FlowType>() { FlowType.Rate_CreatNewRateTrade };
+                msgDefinition.OrignFlowType = FlowType.RateNewTrade;
+                msgDefinition.FlowTypeList = new List<FlowType>() { FlowType.RateNewTrade };
                 MessengerInstance.Send<ClosePanelMsgDefinition>(msgDefinition, ApplicationContext.Instance.ClosePanelMsgToken);
             }
         }
@@ -664,7 +621,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             if (!Validate(ValidationRateCreateNewTradeRule))
                 return;
 
-            var tradeInfo = CreateNewTradeInfo(isSendService: true);
+            var tradeInfo = CreateNewTradeInfo(IsCreateSubmitData: true);
 
             // A null result from CreateNewTradeInfo means the trade could not be assembled. The
             // action stops silently here; any message is left to CreateNewTradeInfo.
@@ -677,7 +634,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             // submission still goes ahead once the user confirms the message.
             if (Constants.NewIndexRateList.Contains(FtIRNm.ParmNm) && FloatRateSettingMdl == null)
             {
-                ConfirmMessageBox.ShowAttach("发起委托提示", $"未发现新基准利率 {FtIRNm.ParmNm} 的相关设置", isConfirmBtn: System.Windows.MessageBoxButton.OK);
+                ConfirmMessageBox.ShowAttach("发起委托提示", $"未发现新基准利率 {FtIRNm.ParmNm} 的相关设置", button: System.Windows.MessageBoxButton.OK);
             }
 
 
@@ -700,8 +657,8 @@ namespace Velritor.Plugin.Rate.ViewModel
 
                     //关闭页面
                     ClosePanelMsgDefinition msgDefinition = new ClosePanelMsgDefinition();
-                    msgDefinition.OrignFlowType = FlowType.Rate_CreatNewRateTrade;
-                    msgDefinition.FlowTypeList = new List<FlowType>() { FlowType.Rate_CreatNewRateTrade };
+                    msgDefinition.OrignFlowType = FlowType.RateNewTrade;
+                    msgDefinition.FlowTypeList = new List<FlowType>() { FlowType.RateNewTrade };
                     MessengerInstance.Send<ClosePanelMsgDefinition>(msgDefinition, ApplicationContext.Instance.ClosePanelMsgToken);
                 }
             }
@@ -710,7 +667,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 //显示风险揭示
                 PanelMsgDefinition panelMsg = new PanelMsgDefinition
                 {
-                    FlowType = FlowType.Rate_RateRiskWarning,
+                    FlowType = FlowType.RateRiskWarning,
                     ChnNm = "企业客户风险揭示",
                     EngNm = "RateRiskWarning",
                     OriginalData = tradeInfo

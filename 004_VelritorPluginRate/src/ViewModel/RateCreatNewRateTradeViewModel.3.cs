@@ -1,4 +1,3 @@
-using Velritor.Frame.Messenger;
 using System.Linq;
 using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Model;
@@ -15,7 +14,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
-using Velritor.Plugin.Rate.Bll.Utils;
 using Velritor.Frame.CommonControl;
 
 namespace Velritor.Plugin.Rate.ViewModel
@@ -24,193 +22,7 @@ namespace Velritor.Plugin.Rate.ViewModel
     {
         #region  字段
 
-        private RateTradeBiz RateTradeBiz;
-        private CurrencyInfoModel CurCurrencyInfo; //当前币种的信息code
-        private string FileName;
-        private DateTime CurBusinessDate;
         private bool IsNeedPropertyChange = true;
-        private List<CurrencyAccountModel> CurrencyAccountLst;//账户信息列表
-        private List<CurrencyAccountModel> SettlementAccountLst;//账户信息列表
-        private RateTradeInfoModel CurTradeInfo;//详情信息
-        private Dictionary<string, string> CcyDic;
-
-        private Dictionary<string, string> CcyNewRateDic;
-
-        private List<Param> FtIRNmAllLst;//所有浮点利率列表
-        #endregion
-
-        #region 属性
-        /// <summary>
-        /// 是否社内交易
-        /// </summary>
-        public bool IsSmBsn { get; set; }
-
-        /// <summary>
-        /// 交易方向集合
-        /// </summary>
-        public ObservableCollection<Param> TradeDirectLst { get; set; }
-
-        /// <summary>
-        /// 交易方向 左(收入人民币/收入外汇）
-        /// </summary>
-        public Param TradeDirectLeft { get; set; }
-
-        /// <summary>
-        /// 交易方向 右(付出人民币/付出外汇）
-        /// </summary>
-        public Param TradeDirectRight { get; set; }
-
-        /// <summary>
-        /// 主名金额
-        /// </summary>
-        public string BOPNmlPnAmt { get; set; }
-
-        /// <summary>
-        /// 主名币种
-        /// </summary>
-        public Param NmlPnpCcyCd { get; set; }
-
-        /// <summary>
-        /// 是否摊销集合
-        /// </summary>
-        public ObservableCollection<Param> AmrzIndLst { get; set; }
-
-        /// <summary>
-        /// 是否摊销选项选择
-        /// </summary>
-        public Param AmrzInd { get; set; }
-
-        /// <summary>
-        /// 是否显示摊销
-        /// </summary>
-        public bool IsShowAmrz { get; set; }
-
-        /// <summary>
-        /// 摊销方式集合
-        /// </summary>
-        public ObservableCollection<Param> AmrzTpCdLst { get; set; }
-
-        /// <summary>
-        /// 摊销方式选择
-        /// </summary>
-        public Param AmrzTpCd { get; set; }
-
-        /// <summary>
-        /// 摊销金额
-        /// </summary>
-        public string AmrzPnAmt { get; set; }
-
-        /// <summary>
-        /// 是否显示摊销金额
-        /// </summary>
-        public bool IsShowAmrzPnAmt { get; set; }
-
-        /// <summary>
-        /// 摊销比例
-        /// </summary>
-        public string AmrzPnpPctg { get; set; }
-
-        /// <summary>
-        /// 是否显示摊销比例
-        /// </summary>
-        public bool IsShowAmrzPnpPctg { get; set; }
-
-        /// <summary>
-        /// 名义起始日 x
-        /// </summary>
-        public string ValDtX { get; set; }
-
-        /// <summary>
-        /// 名义起始日单位
-        /// </summary>
-        public Param ValDtXUnit { get; set; }
-
-        /// <summary>
-        /// 名义起始日
-        /// </summary>
-        public DateTime ValDt { get; set; }
-
-        /// <summary>
-        /// 名义到期日 x
-        /// </summary>
-        public string ExDatX { get; set; }
-
-        /// <summary>
-        /// 名义到期日单位
-        /// </summary>
-        public Param ExDatXUnit { get; set; }
-
-        /// <summary>
-        /// 名义到期日
-        /// </summary>
-        public DateTime ExDat { get; set; }
-
-        /// <summary>
-        /// 非常规到期日推算方式
-        /// </summary>
-        public Param FnMktClntEndTxnModCd { get; set; }
-
-        /// <summary>
-        /// 是否启用非常规到期日推算方式
-        /// </summary>
-        public bool IsEnableFnMktClntEdEBADtMtdCd { get; set; }
-
-        /// <summary>
-        /// 浮点利率码
-        /// </summary>
-        public ObservableCollection<Param> FtIRNmLst { get; set; }
-
-        /// <summary>
-        /// 浮点利率码选择
-        /// </summary>
-        public Param FtIRNm { get; set; }
-
-        /// <summary>
-        /// 交易工作日集合
-        /// </summary>
-        public ObservableCollection<Param> DrvtWkCldIDLst { get; set; }
-
-        /// <summary>
-        /// 交易工作日选择
-        /// </summary>
-        public ObservableCollection<object> SelectedDrvtWkCldIDLst { get; set; }
-
-        /// <summary>
-        /// 交易工作日选择拼接
-        /// </summary>
-        public string SelectedDrvtWkCldIDLstStr { get; set; }
-
-        /// <summary>
-        /// 发生额
-        /// </summary>
-        public string EpnsAmt { get; set; }
-
-        /// <summary>
-        /// 账户信息 付款人/收款人账户信息
-        /// </summary>
-        public ObservableCollection<CurrencyAccountModel> AccInfInsnLst { get; set; }
-
-        /// <summary>
-        /// 是否自动生成现金流
-        /// </summary>
-        public bool IsAutoCFGenMtd { get; set; }
-
-        /// <summary>
-        /// 现金流列表
-        /// </summary>
-        public ObservableCollection<CashFlowModel> CashFlowLst { get; set; }
-
-        /// <summary>
-        /// 前端展示汇率计算历史记录
-        /// </summary>
-        public string CalculateFixIR { set; get; }
-
-        /// <summary>
-        /// 前端展示试算汇率的价格日期
-        /// </summary>
-        public string CalculateDateTime { set; get; }
-
-        private List<string> RateTypeListForNewRate;
         #endregion
 
         #region 动作
@@ -284,8 +96,6 @@ namespace Velritor.Plugin.Rate.ViewModel
         #endregion
 
         #region 导出现金流计算模版icommond  ExportExeclTemplateCommand
-
-        private ICommand exportExeclTemplateCommand;
 
         public ICommand ExportExeclTemplateCommand
         {
@@ -486,8 +296,6 @@ namespace Velritor.Plugin.Rate.ViewModel
             OnReLoadCashFlowLstAction();
         }
 
-        private ICommand amrzTpCdChangeCommond;
-
         public ICommand AmrzTpCdChangeCommond
         {
             get { return amrzTpCdChangeCommond ?? (amrzTpCdChangeCommond = new RelayCommand(OnAmrzTpCdChangeAction)); }
@@ -610,11 +418,6 @@ namespace Velritor.Plugin.Rate.ViewModel
                 }
             }
         }
-
-        /// <summary>
-        /// 人民币交易的利率计划码与浮点利率码的特殊映射
-        /// </summary>
-        private Dictionary<string, string> SpecialMappingForCny;
        
         #endregion
     }

@@ -1,21 +1,14 @@
-using Allemex.Core.UIControls;
 using System;
 using System.Linq;
 using System.Windows.Input;
 using Velritor.Plugin.Rate.Model;
 using Velritor.Plugin.Rate.Enums;
-using Allemex.Common.Authority;
-using Allemex.Common.SecurityReIn;
-using Allemex.Common.Shell;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication;
-using Allemex.Communication.Entity;
-using Allemex.Communication.Entity.Common;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight.Command;
 using Allemex.Core.Utils;
-using Allemex.Communication.VO.Common;
 using Velritor.Plugin.Rate.Bll.Business;
 
 namespace Velritor.Plugin.Rate.ViewModel

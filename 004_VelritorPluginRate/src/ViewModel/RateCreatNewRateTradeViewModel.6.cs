@@ -5,7 +5,6 @@ using Velritor.Plugin.Rate.Model;
 using Velritor.Plugin.Rate.View;
 using Allemex.Common.Cache;
 using Allemex.Common.StaticData;
-using Allemex.Common.UIFrame.FrameModel;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0551R427;

@@ -5,23 +5,15 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Allemex.Common.UIFrame.TabPanel;
 using GalaSoft.MvvmLight.Command;
-using Allemex.Communication.VO.P4.T4030C017;
-using Velritor.Plugin.Rate.DataSource;
 using Velritor.Plugin.Rate.Bll.Business;
 using Allemex.Communication.VO.P1;
-using Allemex.Communication.VO.P8.A0510H012;
 using Allemex.Communication.VO.P8.A0541MR47;
-using Allemex.CommonBusiness.ViewModels;
-using Velritor.Plugin.Rate.Property;
 using Velritor.Plugin.Rate.Model;
 using Allemex.Core.Extension;
-using Allemex.Common.Util;
 using Velritor.Plugin.Rate.View;
 using Velritor.Plugin.Rate.Enums;
 using System.Windows.Controls;
-using Allemex.Common.Behaviours.Attached;
 using System.Windows;
-using Allemex.UISkin;
 
 namespace Velritor.Plugin.Rate.ViewModel
 {

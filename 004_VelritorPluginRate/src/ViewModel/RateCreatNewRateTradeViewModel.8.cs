@@ -1,22 +1,12 @@
- using Velritor.Plugin.Rate.Biz;
-using Velritor.Plugin.Rate.Common;
 using Velritor.Plugin.Rate.Model;
-using Allemex.Business.Framework.UIFramework.Biz;
 using Allemex.Communication;
-using Allemex.Communication.Extension;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P1.P1030C006;
-using Allemex.Communication.VO.P1.P1030C006.RespModel;
 using Allemex.Communication.VO.P1.P1030C007;
-using Allemex.Communication.VO.P1.P1030C007.ReqModel;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.ViewModel;
-using Allemex.Core.Exceptions;
 using Allemex.Core.Extension;
-using Allemex.Core.ParamKey;
 using Allemex.Common.StaticData;
 using Allemex.Core;
-using Allemex.Core.Interface;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using Newtonsoft.Json;
@@ -25,12 +15,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.Remoting;
 using System.Windows;
-using Allemex.Communication.VO.P1.P1053C006.RespModel;
-using Velritor.Plugin.Rate.Common.Helper;
-using Allemex.Communication.VO.P1.P1030C005.RespModel;
-using Velritor.Plugin.Rate.Biz.Service;
-using Velritor.Frame.Common.ModularCommunicationService;
-using Allemex.Frame.LogInfo;
 namespace Velritor.Plugin.Rate.ViewModel
 {
     /// <summary>

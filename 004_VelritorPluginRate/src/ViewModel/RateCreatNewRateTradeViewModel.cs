@@ -1,37 +1,12 @@
-using Allemex.Common.FmClient;
 namespace Velritor.Plugin.Rate.ViewModel
 {
-    using Teltevan.Eis.Sys.Common;
-    using Teltevan.Eis.Sys.Common.FmAuth;
-    using Teltevan.Eis.Sys.Logger;
-    using Prilatec.Pub.Configer;
-    using Prilatec.Pub.ExcelHelper;
     using Velritor.Plugin.Rate.Bll.Business;
-    using Velritor.Plugin.Rate.Common;
     using Velritor.Plugin.Rate.Model;
     using Allemex.Common;
-    using Allemex.Common.UIFrame.NavPanel;
     using Allemex.Common.UIFrame.TabPanel;
-    using Allemex.Common.Util;
     using Allemex.Communication;
-    using Allemex.Communication.Consts;
-    using Allemex.Communication.VO.DEV.AP10140007;
-    using Allemex.Communication.VO.DEV.AP10160003;
-    using Allemex.Communication.VO.DEV.CCL.AP10100002;
     using Allemex.Communication.VO.P1.P1030C005;
-    using Allemex.Communication.VO.P8.A00162002;
     using Allemex.Communication.VO.P8.A09462003;
-    using Allemex.Communication.VO.PUB42.A09172008;
-    using Allemex.Communication.VO.PUB42.A09462000;
-    using Allemex.Communication.VO.PUB42.A09462001;
-    using Allemex.Communication.VO.PUB42.A09462002;
-    using Allemex.Communication.VO.PUB42.A09462005;
-    using Allemex.Communication.VO.PUB42.A09462006;
-    using Allemex.Communication.VO.PUB42.A09462007;
-    using Allemex.Communication.VO.PUB42.A09462008;
-    using Allemex.Communication.VO.PUB42.A09462010;
-    using Allemex.Communication.VO.PUB42.A09462011;
-    using Allemex.Core.Business;
     using GalaSoft.MvvmLight.Command;
     using Microsoft.Win32;
     using Newtonsoft.Json;
@@ -100,11 +75,6 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private CurrencyInfoModel SelAccountCurrencyInfo;
 
-        /// <summary>
-        /// 是否需要属性改变
-        /// </summary>
-        /// 远期不用属性
-        bool IsNeedPropertyChange;
 
         /// <summary>
         /// 是否保存交易
@@ -487,12 +457,6 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private ObservableCollection<CashFlowModel> cashFlowLst = new ObservableCollection<CashFlowModel>();
 
-        /// <summary>
-        /// 是否可以提交
-        /// 验证交易详情和交易录入是否通过
-        /// 验证风控敞口是否通过
-        /// </summary>
-        private bool isCanSubmit;
 
         /// <summary>
         /// 头寸敞口是否显示
@@ -580,11 +544,6 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private string lmtCcyCd = "";//额度冻结币种
 
-        /// <summary>
-        /// This has no initialiser, so it holds the enum default, which is Visibility.Visible. The
-        /// button bound to it shows until this is set to something else.
-        /// </summary>
-        private Visibility rateSetBtnVisibility;
         #region 命令
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using Velritor.Plugin.Rate.Helper;
 using System;
 using Allemex.Core.Extension;
 using System.Collections.ObjectModel;
@@ -19,66 +18,66 @@ namespace Velritor.Plugin.Rate.ViewModel
             // required-field messages.
             RuleSet(defaultRuleSetName, () =>
             {
-                RuleFor(() => BOPNmlPnAmt).When(_ => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnAmt).When(_ => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => EpnsAmt).When(_ => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnpPctg).When(_ => LFValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例 整数位最多只可输入3位，小数位最多只可输入3位");
-                RuleFor(() => FixIR).When(_ => LFValidateFixIR(FixIR)).WithMessge("固定利率 整数位最多只可输入6位，小数位最多只可输入8位");
-                RuleFor(() => AcMns).When(_ => LFValidateAcMns(AcMns)).WithMessge("息差 整数位最多只可输入6位，小数位最多只可输入6位");
-                RuleFor(() => ValDtX).When(_ => LFValidateValDtX(ValDtX)).WithMessge("最多只可输入2位整数");
+                RuleFor(() => BOPNmlPnAmt).When(() => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnAmt).When(() => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => EpnsAmt).When(() => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnpPctg).When(() => LFValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例 整数位最多只可输入3位，小数位最多只可输入3位");
+                RuleFor(() => FixIR).When(() => LFValidateFixIR(FixIR)).WithMessge("固定利率 整数位最多只可输入6位，小数位最多只可输入8位");
+                RuleFor(() => AcMns).When(() => LFValidateAcMns(AcMns)).WithMessge("息差 整数位最多只可输入6位，小数位最多只可输入6位");
+                RuleFor(() => ValDtX).When(() => LFValidateValDtX(ValDtX)).WithMessge("最多只可输入2位整数");
                 // The maturity day count is matched with the value-date validator, so it is held
                 // to ValDtXRegex.
-                RuleFor(() => ExDatX).When(_ => LFValidateValDtX(ExDatX)).WithMessge("最多只可输入2位整数");
+                RuleFor(() => ExDatX).When(() => LFValidateValDtX(ExDatX)).WithMessge("最多只可输入2位整数");
             });
             // This set covers only the amount formats, for the three money fields.
             RuleSet(ValidationAmtRule, () =>
             {
-                RuleFor(() => BOPNmlPnAmt).When(_ => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnAmt).When(_ => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => EpnsAmt).When(_ => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => BOPNmlPnAmt).When(() => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnAmt).When(() => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => EpnsAmt).When(() => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
             });
             // The full set used before a new trade is submitted. Format rules come first; the same
             // property can then carry a second rule for range or presence, for example the
             // principal checked both for format and for being greater than zero.
             RuleSet(ValidationRateCreateNewTradeRule, () =>
             {
-                RuleFor(() => BOPNmlPnAmt).When(_ => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnAmt).When(_ => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => EpnsAmt).When(_ => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnpPctg).When(_ => LFValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例 整数位最多只可输入3位，小数位最多只可输入3位");
-                RuleFor(() => FixIR).When(_ => LFValidateFixIR(FixIR)).WithMessge("固定利率 整数位最多只可输入6位，小数位最多只可输入8位");
-                RuleFor(() => AcMns).When(_ => LFValidateAcMns(AcMns)).WithMessge("息差 整数位最多只可输入6位，小数位最多只可输入6位");
-                RuleFor(() => ValDtX).When(_ => LFValidateValDtX(ValDtX)).WithMessge("最多只可输入2位整数");
-                RuleFor(() => ExDatX).When(_ => LFValidateValDtX(ExDatX)).WithMessge("最多只可输入2位整数");
+                RuleFor(() => BOPNmlPnAmt).When(() => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnAmt).When(() => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => EpnsAmt).When(() => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnpPctg).When(() => LFValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例 整数位最多只可输入3位，小数位最多只可输入3位");
+                RuleFor(() => FixIR).When(() => LFValidateFixIR(FixIR)).WithMessge("固定利率 整数位最多只可输入6位，小数位最多只可输入8位");
+                RuleFor(() => AcMns).When(() => LFValidateAcMns(AcMns)).WithMessge("息差 整数位最多只可输入6位，小数位最多只可输入6位");
+                RuleFor(() => ValDtX).When(() => LFValidateValDtX(ValDtX)).WithMessge("最多只可输入2位整数");
+                RuleFor(() => ExDatX).When(() => LFValidateValDtX(ExDatX)).WithMessge("最多只可输入2位整数");
                 // This second rule on the principal adds the positivity check on top of the format
                 // check above.
-                RuleFor(() => BOPNmlPnAmt).When(_ => ValidateBOPNmlPnAmt(BOPNmlPnAmt)).WithMessge("期初名义本金必须大于0");
-                RuleFor(() => ExDat).When(_ => ValidateExDat(ExDat)).WithMessge("到期日必须大于等于当前营业日，且到期日大于等于起息日");
-                RuleFor(() => FtIRNm).When(_ => FtIRNm == null).WithMessge("请选择浮动利率类型");
-                RuleFor(() => FixIR).When(_ => ValidateFixIRNull(FixIR)).WithMessge("非固定利率询价委托，固定利率不能为空");
-                RuleFor(() => AcMns).When(_ => ValidateAcMns(AcMns)).WithMessge("非浮动利率询价委托，息差不能为空");
-                RuleFor(() => EpnsAmt).When(_ => ValidateEpnsAmt(EpnsAmt)).WithMessge("非费用询价委托，前端费金额必须大于0");
-                RuleFor(() => DlayDys).When(_ => ValidateDlayDys(DlayDys)).WithMessge("前端费金额非空时，必须是大于等于0的整数");
-                RuleFor(() => AmrzPnAmt).When(_ => ValidateAmrzPnAmt(AmrzPnAmt)).WithMessge("摊销金额必须大于等于0");
-                RuleFor(() => AmrzPnpPctg).When(_ => ValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例必须大于等于0");
+                RuleFor(() => BOPNmlPnAmt).When(() => ValidateBOPNmlPnAmt(BOPNmlPnAmt)).WithMessge("期初名义本金必须大于0");
+                RuleFor(() => ExDat).When(() => ValidateExDat(ExDat)).WithMessge("到期日必须大于等于当前营业日，且到期日大于等于起息日");
+                RuleFor(() => FtIRNm).When(() => FtIRNm == null).WithMessge("请选择浮动利率类型");
+                RuleFor(() => FixIR).When(() => ValidateFixIRNull(FixIR)).WithMessge("非固定利率询价委托，固定利率不能为空");
+                RuleFor(() => AcMns).When(() => ValidateAcMns(AcMns)).WithMessge("非浮动利率询价委托，息差不能为空");
+                RuleFor(() => EpnsAmt).When(() => ValidateEpnsAmt(EpnsAmt)).WithMessge("非费用询价委托，前端费金额必须大于0");
+                RuleFor(() => DlayDys).When(() => ValidateDlayDys(DlayDys)).WithMessge("前端费金额非空时，必须是大于等于0的整数");
+                RuleFor(() => AmrzPnAmt).When(() => ValidateAmrzPnAmt(AmrzPnAmt)).WithMessge("摊销金额必须大于等于0");
+                RuleFor(() => AmrzPnpPctg).When(() => ValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例必须大于等于0");
                 // The reset delay is checked only once a floating index is chosen and that index
                 // is not in NewIndexRateList. In that case it must match RsetDlayDysRegex.
-                RuleFor(() => RsetDlayDys).When(_ => FtIRNm != null && !Model.Constants.NewIndexRateList.Contains(FtIRNm.ParmNm) && !RsetDlayDysRegex.IsMatch(RsetDlayDys)).WithMessge("必须是0到99整数");
-                RuleFor(() => SelFtIRDrvtWkCldIDLst).When(_ => ValidateSelFtIRDrvtWkCldIDLst(SelFtIRDrvtWkCldIDLst)).WithMessge("请选择浮动利率工作日地区(1至3个)");
-                RuleFor(() => IntArRlCdLeft).When(_ => ValidateIntArRlCd(IntArRlCdLeft)).WithMessge("请选择计息惯例");
-                RuleFor(() => IntArRlCdRight).When(_ => ValidateIntArRlCd(IntArRlCdRight)).WithMessge("请选择计息惯例");
-                RuleFor(() => IntArDyExDyAdjInLeft).When(_ => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInLeft)).WithMessge("请选择计息期调整");
-                RuleFor(() => IntArDyExDyAdjInRight).When(_ => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInRight)).WithMessge("请选择计息期调整");
-                RuleFor(() => IntClMtdCdLeft).When(_ => ValidateIntClMtdCd(IntClMtdCdLeft)).WithMessge("请选择计息方式");
-                RuleFor(() => IntClMtdCdRight).When(_ => ValidateIntClMtdCd(IntClMtdCdRight)).WithMessge("请选择计息方式");
-                RuleFor(() => RsetFrqCd).When(_ => ValidateRsetFrqCd(RsetFrqCd)).WithMessge("请选择重置频率");
-                RuleFor(() => PyFrqCdLeft).When(_ => ValidatePyFrqCd(PyFrqCdLeft)).WithMessge("请选择固定利率支付频率");
-                RuleFor(() => PyFrqCdRight).When(_ => ValidatePyFrqCd(PyFrqCdRight)).WithMessge("请选择浮动利率支付频率");
-                RuleFor(() => SelectedDrvtWkCldIDLst).When(_ => ValidateSelectedDrvtWkCldIDLst(SelectedDrvtWkCldIDLst)).WithMessge("请选择节假日");
-                RuleFor(() => PyHolRlCd).When(_ => ValidatePyHolRlCd(PyHolRlCd)).WithMessge("请选择调整规则");
+                RuleFor(() => RsetDlayDys).When(() => FtIRNm != null && !Model.Constants.NewIndexRateList.Contains(FtIRNm.ParmNm) && !RsetDlayDysRegex.IsMatch(RsetDlayDys)).WithMessge("必须是0到99整数");
+                RuleFor(() => SelFtIRDrvtWkCldIDLst).When(() => ValidateSelFtIRDrvtWkCldIDLst(SelFtIRDrvtWkCldIDLst)).WithMessge("请选择浮动利率工作日地区(1至3个)");
+                RuleFor(() => IntArRlCdLeft).When(() => ValidateIntArRlCd(IntArRlCdLeft)).WithMessge("请选择计息惯例");
+                RuleFor(() => IntArRlCdRight).When(() => ValidateIntArRlCd(IntArRlCdRight)).WithMessge("请选择计息惯例");
+                RuleFor(() => IntArDyExDyAdjInLeft).When(() => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInLeft)).WithMessge("请选择计息期调整");
+                RuleFor(() => IntArDyExDyAdjInRight).When(() => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInRight)).WithMessge("请选择计息期调整");
+                RuleFor(() => IntClMtdCdLeft).When(() => ValidateIntClMtdCd(IntClMtdCdLeft)).WithMessge("请选择计息方式");
+                RuleFor(() => IntClMtdCdRight).When(() => ValidateIntClMtdCd(IntClMtdCdRight)).WithMessge("请选择计息方式");
+                RuleFor(() => RsetFrqCd).When(() => ValidateRsetFrqCd(RsetFrqCd)).WithMessge("请选择重置频率");
+                RuleFor(() => PyFrqCdLeft).When(() => ValidatePyFrqCd(PyFrqCdLeft)).WithMessge("请选择固定利率支付频率");
+                RuleFor(() => PyFrqCdRight).When(() => ValidatePyFrqCd(PyFrqCdRight)).WithMessge("请选择浮动利率支付频率");
+                RuleFor(() => SelectedDrvtWkCldIDLst).When(() => ValidateSelectedDrvtWkCldIDLst(SelectedDrvtWkCldIDLst)).WithMessge("请选择节假日");
+                RuleFor(() => PyHolRlCd).When(() => ValidatePyHolRlCd(PyHolRlCd)).WithMessge("请选择调整规则");
                 // The settlement account is required only in this set. The price-trial set below
                 // does not check it.
-                RuleFor(() => SelectedAccInfInsn).When(_ => ValidateAccInfInsn(SelectedAccInfInsn)).WithMessge("请选择结算账号");
+                RuleFor(() => SelectedAccInfInsn).When(() => ValidateAccInfInsn(SelectedAccInfInsn)).WithMessge("请选择结算账号");
             });
 
             // The price-trial set uses the same checks as trade creation. It differs in using the
@@ -86,36 +85,36 @@ namespace Velritor.Plugin.Rate.ViewModel
             // account.
             RuleSet(ValidationRateRiskExposureRule, () =>
             {
-                RuleFor(() => BOPNmlPnAmt).When(_ => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnAmt).When(_ => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => EpnsAmt).When(_ => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
-                RuleFor(() => AmrzPnpPctg).When(_ => LFValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例 整数位最多只可输入3位，小数位最多只可输入3位");
-                RuleFor(() => FixIR).When(_ => LFValidateFixIR(FixIR)).WithMessge("固定利率 整数位最多只可输入6位，小数位最多只可输入8位");
-                RuleFor(() => AcMns).When(_ => LFValidateAcMns(AcMns)).WithMessge("息差 整数位最多只可输入6位，小数位最多只可输入6位");
-                RuleFor(() => ValDtX).When(_ => LFValidateValDtX(ValDtX)).WithMessge("最多只可输入2位整数");
-                RuleFor(() => ExDatX).When(_ => LFValidateValDtX(ExDatX)).WithMessge("最多只可输入2位整数");
-                RuleFor(() => BOPNmlPnAmt).When(_ => ValidateBOPNmlPnAmt(BOPNmlPnAmt)).WithMessge("期初名义本金必须大于0");
-                RuleFor(() => ExDat).When(_ => ValidateExDat(ExDat)).WithMessge("到期日必须大于等于当前营业日，且到期日大于等于起息日");
-                RuleFor(() => FtIRNm).When(_ => FtIRNm == null).WithMessge("请选择浮动利率类型");
-                RuleFor(() => FixIR).When(_ => ValidateFixIRRisk(FixIR)).WithMessge("价格试算，询价方式不是固定利率，固定利率不能为空");
-                RuleFor(() => AcMns).When(_ => ValidateAcMnsRisk(AcMns)).WithMessge("非浮动利率询价委托，息差不能为空");
-                RuleFor(() => EpnsAmt).When(_ => ValidateEpnsAmtRisk(EpnsAmt)).WithMessge("非费用询价委托，前端费金额必须大于0");
-                RuleFor(() => DlayDys).When(_ => ValidateDlayDys(DlayDys)).WithMessge("前端费金额非空时，必须是大于等于0的整数");
-                RuleFor(() => AmrzPnAmt).When(_ => ValidateAmrzPnAmt(AmrzPnAmt)).WithMessge("摊销金额必须大于等于0");
-                RuleFor(() => AmrzPnpPctg).When(_ => ValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例必须大于等于0");
-                RuleFor(() => RsetDlayDys).When(_ => FtIRNm != null && !Model.Constants.NewIndexRateList.Contains(FtIRNm.ParmNm) && !RsetDlayDysRegex.IsMatch(RsetDlayDys)).WithMessge("必须是0到99整数");
-                RuleFor(() => SelFtIRDrvtWkCldIDLst).When(_ => ValidateSelFtIRDrvtWkCldIDLst(SelFtIRDrvtWkCldIDLst)).WithMessge("请选择浮动利率工作日地区(1至3个)");
-                RuleFor(() => IntArRlCdLeft).When(_ => ValidateIntArRlCd(IntArRlCdLeft)).WithMessge("请选择计息惯例");
-                RuleFor(() => IntArRlCdRight).When(_ => ValidateIntArRlCd(IntArRlCdRight)).WithMessge("请选择计息惯例");
-                RuleFor(() => IntArDyExDyAdjInLeft).When(_ => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInLeft)).WithMessge("请选择计息期调整");
-                RuleFor(() => IntArDyExDyAdjInRight).When(_ => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInRight)).WithMessge("请选择计息期调整");
-                RuleFor(() => IntClMtdCdLeft).When(_ => ValidateIntClMtdCd(IntClMtdCdLeft)).WithMessge("请选择计息方式");
-                RuleFor(() => IntClMtdCdRight).When(_ => ValidateIntClMtdCd(IntClMtdCdRight)).WithMessge("请选择计息方式");
-                RuleFor(() => RsetFrqCd).When(_ => ValidateRsetFrqCd(RsetFrqCd)).WithMessge("请选择重置频率");
-                RuleFor(() => PyFrqCdLeft).When(_ => ValidatePyFrqCd(PyFrqCdLeft)).WithMessge("请选择固定利率支付频率");
-                RuleFor(() => PyFrqCdRight).When(_ => ValidatePyFrqCd(PyFrqCdRight)).WithMessge("请选择浮动利率支付频率");
-                RuleFor(() => SelectedDrvtWkCldIDLst).When(_ => ValidateSelectedDrvtWkCldIDLst(SelectedDrvtWkCldIDLst)).WithMessge("请选择节假日");
-                RuleFor(() => PyHolRlCd).When(_ => ValidatePyHolRlCd(PyHolRlCd)).WithMessge("请选择调整规则");
+                RuleFor(() => BOPNmlPnAmt).When(() => LFValidateAmt(BOPNmlPnAmt)).WithMessge("期初名义本金 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnAmt).When(() => LFValidateAmt(AmrzPnAmt)).WithMessge("摊销金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => EpnsAmt).When(() => LFValidateAmt(EpnsAmt)).WithMessge("前端费金额 整数位最多只可输入13位，小数位最多只可输入两位(日元不可输入小数位)");
+                RuleFor(() => AmrzPnpPctg).When(() => LFValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例 整数位最多只可输入3位，小数位最多只可输入3位");
+                RuleFor(() => FixIR).When(() => LFValidateFixIR(FixIR)).WithMessge("固定利率 整数位最多只可输入6位，小数位最多只可输入8位");
+                RuleFor(() => AcMns).When(() => LFValidateAcMns(AcMns)).WithMessge("息差 整数位最多只可输入6位，小数位最多只可输入6位");
+                RuleFor(() => ValDtX).When(() => LFValidateValDtX(ValDtX)).WithMessge("最多只可输入2位整数");
+                RuleFor(() => ExDatX).When(() => LFValidateValDtX(ExDatX)).WithMessge("最多只可输入2位整数");
+                RuleFor(() => BOPNmlPnAmt).When(() => ValidateBOPNmlPnAmt(BOPNmlPnAmt)).WithMessge("期初名义本金必须大于0");
+                RuleFor(() => ExDat).When(() => ValidateExDat(ExDat)).WithMessge("到期日必须大于等于当前营业日，且到期日大于等于起息日");
+                RuleFor(() => FtIRNm).When(() => FtIRNm == null).WithMessge("请选择浮动利率类型");
+                RuleFor(() => FixIR).When(() => ValidateFixIRRisk(FixIR)).WithMessge("价格试算，询价方式不是固定利率，固定利率不能为空");
+                RuleFor(() => AcMns).When(() => ValidateAcMnsRisk(AcMns)).WithMessge("非浮动利率询价委托，息差不能为空");
+                RuleFor(() => EpnsAmt).When(() => ValidateEpnsAmtRisk(EpnsAmt)).WithMessge("非费用询价委托，前端费金额必须大于0");
+                RuleFor(() => DlayDys).When(() => ValidateDlayDys(DlayDys)).WithMessge("前端费金额非空时，必须是大于等于0的整数");
+                RuleFor(() => AmrzPnAmt).When(() => ValidateAmrzPnAmt(AmrzPnAmt)).WithMessge("摊销金额必须大于等于0");
+                RuleFor(() => AmrzPnpPctg).When(() => ValidateAmrzPnpPctg(AmrzPnpPctg)).WithMessge("摊销比例必须大于等于0");
+                RuleFor(() => RsetDlayDys).When(() => FtIRNm != null && !Model.Constants.NewIndexRateList.Contains(FtIRNm.ParmNm) && !RsetDlayDysRegex.IsMatch(RsetDlayDys)).WithMessge("必须是0到99整数");
+                RuleFor(() => SelFtIRDrvtWkCldIDLst).When(() => ValidateSelFtIRDrvtWkCldIDLst(SelFtIRDrvtWkCldIDLst)).WithMessge("请选择浮动利率工作日地区(1至3个)");
+                RuleFor(() => IntArRlCdLeft).When(() => ValidateIntArRlCd(IntArRlCdLeft)).WithMessge("请选择计息惯例");
+                RuleFor(() => IntArRlCdRight).When(() => ValidateIntArRlCd(IntArRlCdRight)).WithMessge("请选择计息惯例");
+                RuleFor(() => IntArDyExDyAdjInLeft).When(() => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInLeft)).WithMessge("请选择计息期调整");
+                RuleFor(() => IntArDyExDyAdjInRight).When(() => ValidateIntArDyExDyAdjIn(IntArDyExDyAdjInRight)).WithMessge("请选择计息期调整");
+                RuleFor(() => IntClMtdCdLeft).When(() => ValidateIntClMtdCd(IntClMtdCdLeft)).WithMessge("请选择计息方式");
+                RuleFor(() => IntClMtdCdRight).When(() => ValidateIntClMtdCd(IntClMtdCdRight)).WithMessge("请选择计息方式");
+                RuleFor(() => RsetFrqCd).When(() => ValidateRsetFrqCd(RsetFrqCd)).WithMessge("请选择重置频率");
+                RuleFor(() => PyFrqCdLeft).When(() => ValidatePyFrqCd(PyFrqCdLeft)).WithMessge("请选择固定利率支付频率");
+                RuleFor(() => PyFrqCdRight).When(() => ValidatePyFrqCd(PyFrqCdRight)).WithMessge("请选择浮动利率支付频率");
+                RuleFor(() => SelectedDrvtWkCldIDLst).When(() => ValidateSelectedDrvtWkCldIDLst(SelectedDrvtWkCldIDLst)).WithMessge("请选择节假日");
+                RuleFor(() => PyHolRlCd).When(() => ValidatePyHolRlCd(PyHolRlCd)).WithMessge("请选择调整规则");
             });
         }
 
@@ -152,7 +151,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 if (RsrvSnBit > 0)
                 {
                     //根据小数位数设置金额有效性规则
-                    rex = AmtRegex.Replace("RsrvSnBit", CurCurrencyInfo.RsrvSnBit);
+                    rex = AmtRegex.Replace("RsrvSnBit", RsrvSnBit.ToString());
                 }
                 else
                 {

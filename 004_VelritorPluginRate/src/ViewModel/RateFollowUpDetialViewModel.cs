@@ -444,8 +444,8 @@ namespace Velritor.Plugin.Rate.ViewModel
         public override void ViewLoaded()
         {
             base.ViewLoaded();
-            FlowType = FlowType.RateMain;
-            SubFlowType = FlowType.RateFollowUpDetialView.ToString();
+            FlowType = FlowType.RateFollowUpDetail;
+            SubFlowType = "RateFollowUpDetialView";
         }
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 // The built request is discarded; the detail query below is driven only by
                 // fnMktInsnID and the transaction code.
                 this.SetQueryConditionR015();
-                this.CurTradeInfo = rateTradeBiz.GetRateDetailInfo(this.fnMktInsnID, FlowTxnCode.A0551R015.ToString(), "");
+                this.CurTradeInfo = rateTradeBiz.GetRateDetailInfo(this.fnMktInsnID, "A0551R015", "");
 
                 if (this.CurTradeInfo != null)
                 {
@@ -609,7 +609,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 this.CancelControlEnable = rateFollowUpBiz.IsControl2Enable(fnMktClntECEntrstStCd).ToString();
                 this.EruEnable = rateFollowUpBiz.IsControl2Enable(fnMktClntECEntrstStCd).ToString();
 
-                this.CurTradeInfo = rateTradeBiz.GetRateDetailInfo(this.fnMktInsnID, FlowTxnCode.A2871II1.ToString(), "");
+                this.CurTradeInfo = rateTradeBiz.GetRateDetailInfo(this.fnMktInsnID, "A0541K636", "");
 
                 if (this.CurTradeInfo != null)
                 {
@@ -881,7 +881,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 tradeModel.TxnPpsCd = "29";
                 PanelMsgDefinition msg = new PanelMsgDefinition
                 {
-                    FlowType = FlowType.RateNewTradeView,
+                    FlowType = FlowType.RateNewTrade,
                     ChnNm = "发起交易",
                     EngNm = "RateNewTrade",
                     OriginalData = tradeModel

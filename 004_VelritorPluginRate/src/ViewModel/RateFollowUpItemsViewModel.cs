@@ -11,7 +11,6 @@ using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
-using Allemex.Common.UIFrame.Common;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Core.Ex;
@@ -579,13 +578,13 @@ namespace Velritor.Plugin.Rate.ViewModel
         if (SmBsnInd == "0")
         {
             //企业跟踪查询画面
-            PanelMsgDefinition panelDefnEn = new PanelMsgDefinition { FlowType = FlowType.RateFollowUpDetails, ChnNm = @"委托详情", EngNm = @"RateFollowUpDetail", OriginalData = SelectItem };
+            PanelMsgDefinition panelDefnEn = new PanelMsgDefinition { FlowType = FlowType.RateFollowUpDetail, ChnNm = @"委托详情", EngNm = @"RateFollowUpDetail", OriginalData = SelectItem };
             MessengerInstance.Send<PanelMsgDefinition>(panelDefnEn, ApplicationContext.Instance.PanelMsgToken);
         }
         else if (SmBsnInd == "1")
         {
             //同业跟踪查询画面
-            PanelMsgDefinition panelDefn = new PanelMsgDefinition { FlowType = FlowType.RateFollowUpDetails, ChnNm = @"委托详情", EngNm = @"RateFollowUpDetail", OriginalData = SelectItem };
+            PanelMsgDefinition panelDefn = new PanelMsgDefinition { FlowType = FlowType.RateFollowUpDetail, ChnNm = @"委托详情", EngNm = @"RateFollowUpDetail", OriginalData = SelectItem };
             MessengerInstance.Send<PanelMsgDefinition>(panelDefn, ApplicationContext.Instance.PanelMsgToken);
         }
     }

@@ -18,7 +18,6 @@ using System.Windows;
 using Allemex.Common.Env;
 using Allemex.Core.Global;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.Toolbar;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Core.Extension;
 

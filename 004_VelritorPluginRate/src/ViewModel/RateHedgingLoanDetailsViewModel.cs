@@ -7,7 +7,6 @@ using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.VO.P8.A0212D067;
 using Allemex.Communication.VO.P8.A0541K641;
-using Allemex.Communication.VO.P8.A0541K644;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using Allemex.Core.Global;
@@ -576,7 +575,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 newTradeInfo.EnterpriseHedgeAcMns = this.AcMns;
                 Allemex.Common.UIFrame.TabPanel.PanelMsgDefinition model = new Allemex.Common.UIFrame.TabPanel.PanelMsgDefinition
                 {
-                    FlowType = Allemex.Common.UIFrame.Flow.FlowType.NewDeal,
+                    FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateNewTrade,
                     ChnNm = "发起交易",
                     EngNm = "RateNewTrade",
                     OriginalData = newTradeInfo

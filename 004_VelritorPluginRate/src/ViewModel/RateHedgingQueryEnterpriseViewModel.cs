@@ -5,7 +5,6 @@ using Velritor.Plugin.Rate.View;
 using Allemex.Common.Cache;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.Toolbar;
 using Allemex.Common.Env;
 using Allemex.Communication.Msg;
 using Allemex.Core.Ex;
@@ -18,7 +17,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using Allemex.Common.Utils;
-using Allemex.Communication.VO.P8.A0541K603;
 using System.Windows;
 using System.Windows.Controls;
 using Allemex.Common.StaticData;
@@ -298,7 +296,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 return;
             }
 
-            PanelMsgDefinition msgDefinition = new PanelMsgDefinition() { FlowType = FlowType.UI_P8_050501ET01_RateQueryEnterprise_CreateTrade, ChnNm = "发起交易", EngNm = "RateNewTrade", OriginalData = CurTradeInfo };
+            PanelMsgDefinition msgDefinition = new PanelMsgDefinition() { FlowType = FlowType.RateNewTrade, ChnNm = "发起交易", EngNm = "RateNewTrade", OriginalData = CurTradeInfo };
             // Opening the trade panel is left to the panel host, which receives this message on
             // the shared panel token; the loan's trade info travels as OriginalData.
             MessengerInstance.Send<PanelMsgDefinition>(msgDefinition, ApplicationContext.Instance.PanelMsgToken);

@@ -7,7 +7,6 @@ using Allemex.Common.Env;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.Exceptions;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541K640;
 using Allemex.Communication.VO.P8.A0541K641;
@@ -94,7 +93,7 @@ namespace Velritor.Plugin.Rate.ViewModel
         }
         public override void ViewLoaded()
         {
-            FlowType = FlowType.AbholderBlotterBondTradeStatisticsInquiry;
+            FlowType = FlowType.RateHedgingQueryInterbank;
             base.ViewLoaded();
             SafeLoadOperation
                 (() =>
@@ -242,7 +241,7 @@ namespace Velritor.Plugin.Rate.ViewModel
 
             PanelMsgDefinition interbankEt09Msg = new PanelMsgDefinition()
             {
-                FlowType = FlowType.AbholderBondTradeNew,
+                FlowType = FlowType.RateNewTrade,
                 ChnNm = "发起交易",
                 EngNm = "RateNewTrade",
                 OriginalData = CurTradeInfo

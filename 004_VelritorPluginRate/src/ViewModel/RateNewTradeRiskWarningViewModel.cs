@@ -415,10 +415,10 @@ namespace Velritor.Plugin.Rate.ViewModel
                         IsCanSubmit = false;
                         IsCheckReadedWarning = false;
                         ClosePanelMsgDefinition closePanelMsg = new ClosePanelMsgDefinition();
-                        closePanelMsg.OrignFlowType = FlowType.TXN06;
+                        closePanelMsg.OrignFlowType = FlowType.RateRiskWarning;
                         // Closes this step and the first new-trade step together, so the user
                         // returns to the flow's starting point.
-                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.TXN06, FlowType.RATE_NEWTRADE_STEP1 };
+                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.RateRiskWarning, FlowType.RateNewTrade };
                         MessengerInstance.Send<ClosePanelMsgDefinition>(closePanelMsg, ApplicationContext.Instance.ClosePanelMsgToken);
                     }
                     else
@@ -481,8 +481,8 @@ namespace Velritor.Plugin.Rate.ViewModel
                         IsCanSubmit = false;
                         IsCheckReadedWarning = false;
                         ClosePanelMsgDefinition closePanelMsg = new ClosePanelMsgDefinition();
-                        closePanelMsg.OrignFlowType = FlowType.TXN06;
-                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.TXN06, FlowType.RATE_NEWTRADE_STEP1 };
+                        closePanelMsg.OrignFlowType = FlowType.RateRiskWarning;
+                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.RateRiskWarning, FlowType.RateNewTrade };
                         MessengerInstance.Send<ClosePanelMsgDefinition>(closePanelMsg, ApplicationContext.Instance.ClosePanelMsgToken);
                     }
                     else
@@ -543,8 +543,8 @@ namespace Velritor.Plugin.Rate.ViewModel
                         IsCanSubmit = false;
                         IsCheckReadedWarning = false;
                         ClosePanelMsgDefinition closePanelMsg = new ClosePanelMsgDefinition();
-                        closePanelMsg.OrignFlowType = FlowType.TXN06;
-                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.TXN06, FlowType.RATE_NEWTRADE_STEP1 };
+                        closePanelMsg.OrignFlowType = FlowType.RateRiskWarning;
+                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.RateRiskWarning, FlowType.RateNewTrade };
                         MessengerInstance.Send<ClosePanelMsgDefinition>(closePanelMsg, ApplicationContext.Instance.ClosePanelMsgToken);
                     }
                     else
@@ -605,8 +605,8 @@ namespace Velritor.Plugin.Rate.ViewModel
                         IsCanSubmit = false;
                         IsCheckReadedWarning = false;
                         ClosePanelMsgDefinition closePanelMsg = new ClosePanelMsgDefinition();
-                        closePanelMsg.OrignFlowType = FlowType.TXN06;
-                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.TXN06, FlowType.RATE_NEWTRADE_STEP1 };
+                        closePanelMsg.OrignFlowType = FlowType.RateRiskWarning;
+                        closePanelMsg.FlowTypeList = new List<FlowType>() { FlowType.RateRiskWarning, FlowType.RateNewTrade };
                         MessengerInstance.Send<ClosePanelMsgDefinition>(closePanelMsg, ApplicationContext.Instance.ClosePanelMsgToken);
                     }
                     else
@@ -633,19 +633,19 @@ namespace Velritor.Plugin.Rate.ViewModel
         {
             base.ViewUnLoaded();
             ThemeManager.Instance.ThemeChangeEvent -= ThemeChangeEventHander;
-            // When this screen was opened from a flow other than RATE or TXN06, unloading it also
+            // When this screen was opened from a flow other than Rate or RateRiskWarning, unloading it also
             // asks for the first new-trade step to be closed, unless that step is itself the
             // origin.
-            if (OrignFlowType != Allemex.Common.UIFrame.Flow.FlowType.RATE && OrignFlowType != FlowType.TXN06)
+            if (OrignFlowType != Allemex.Common.UIFrame.Flow.FlowType.Rate && OrignFlowType != FlowType.RateRiskWarning)
             {
-                List<FlowType> lstType = new List<FlowType>() { FlowType.RATE_NEWTRADE_STEP1 };
-                // Removing the origin empties the list when OrignFlowType is RATE_NEWTRADE_STEP1,
+                List<FlowType> lstType = new List<FlowType>() { FlowType.RateNewTrade };
+                // Removing the origin empties the list when OrignFlowType is RateNewTrade,
                 // and then no close message is sent.
                 lstType.Remove(OrignFlowType);
                 if (lstType.Count > 0)
                 {
                     ClosePanelMsgDefinition closePanelMsg = new ClosePanelMsgDefinition();
-                    closePanelMsg.OrignFlowType = FlowType.TXN06;
+                    closePanelMsg.OrignFlowType = FlowType.RateRiskWarning;
                     closePanelMsg.FlowTypeList = lstType;
                     MessengerInstance.Send<ClosePanelMsgDefinition>(closePanelMsg, ApplicationContext.Instance.ClosePanelMsgToken);
                 }

@@ -265,7 +265,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             if (model != null)
             {
                 PanelMsgDefinition msg = new PanelMsgDefinition();
-                msg.FlowType = Allemex.Common.UIFrame.Flow.FlowType.TradeX;
+                msg.FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateNewTrade;
                 msg.ChnNm = "发起交易";
                 msg.EngNm = "RateNewTrade";
                 msg.OriginalData = model;
@@ -289,7 +289,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             if (model != null)
             {
                 PanelMsgDefinition msg = new PanelMsgDefinition();
-                msg.FlowType = Allemex.Common.UIFrame.Flow.FlowType.TradeX;
+                msg.FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateNewTrade;
                 msg.ChnNm = "发起交易";
                 msg.EngNm = "RateNewTrade";
                 msg.OriginalData = model;

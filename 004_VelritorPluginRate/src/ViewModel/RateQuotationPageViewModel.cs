@@ -10,12 +10,10 @@ using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Communication.VO.P8.A0541MR47;
-using Allemex.Communication.VO.P8.A0546R363;
 using Allemex.Communication.VO.P8.A0551R427;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using Allemex.Core.Logger;
-using Allemex.Core.Service;
 using Allemex.MQ.Manager;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -713,7 +711,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 if (this.msgHandlerPointRmndr != null)
                 {
                     msgHandlerPointRmndr.OnMsg -= new MsgHandler.OnMsgDel(msgHandlerPointRmndr_OnMsg);
-                    MQManager.Instance.UnSubscribe(new string[] { this.topicPointRmndr }, msgHandlerPointRmndr);
+                    MQManager.Instance.UnSubscribe(new string[] { this.topicPointRmndr + Allemex.Common.Env.Environments.Instance.CurCompany.CompanyId }, msgHandlerPointRmndr);
                 }
             }
             catch (Exception ex)

@@ -1,11 +1,8 @@
 using Velritor.Frame;
-using Velritor.Frame.MessageHandlers;
 using Velritor.Plugin.Rate.Model;
 using Allemex.Common;
 using Allemex.Common.StaticData;
-using Allemex.Common.Utils.Serialize.Json;
 using Allemex.Common.UIFrame.View;
-using Allemex.Core.Common;
 using GalaSoft.MvvmLight.CommandWpf;
 using System.Windows;
 using System.Windows.Input;

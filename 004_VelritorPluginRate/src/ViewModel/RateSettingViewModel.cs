@@ -603,22 +603,22 @@ namespace Velritor.Plugin.Rate.ViewModel
         {
             // 是否复合利息
             List<Param> isCompoundIntDataSourceList = ParamHandler.Instance.GetParamBySrcEntId("117000");
-            IsCompoundIntDataSource = isCompoundIntDataSourceList.ToObservableCollectionWithClone(true);
+            IsCompoundIntDataSource = ParamHelper.ToObservableCollectionWithClone(isCompoundIntDataSourceList, true);
             // 计算频率
             List<Param> rateCalcFrqDataSourceList = ParamHandler.Instance.GetParamBySrcEntId("116906");
-            RateCalcFrqDataSource = rateCalcFrqDataSourceList.ToObservableCollectionWithClone(true);
+            RateCalcFrqDataSource = ParamHelper.ToObservableCollectionWithClone(rateCalcFrqDataSourceList, true);
             // 利率计算方式
             List<Param> rateCalcModeDataSourceList = ParamHandler.Instance.GetParamBySrcEntId("114331");
-            RateCalcModeDataSource = rateCalcModeDataSourceList.ToObservableCollectionWithClone(true);
+            RateCalcModeDataSource = ParamHelper.ToObservableCollectionWithClone(rateCalcModeDataSourceList, true);
             // 知晓时点
             List<Param> resetPositionDataSourceList = ParamHandler.Instance.GetParamBySrcEntId("158735");
-            ResetPositionDataSource = resetPositionDataSourceList.ToObservableCollectionWithClone(true);
+            ResetPositionDataSource = ParamHelper.ToObservableCollectionWithClone(resetPositionDataSourceList, true);
             // 回溯计算方式
             List<Param> recallCalcuModeDataSourceList = ParamHandler.Instance.GetParamBySrcEntId("157716");
-            RecallCalcuModeDataSource = recallCalcuModeDataSourceList.ToObservableCollectionWithClone(true);
+            RecallCalcuModeDataSource = ParamHelper.ToObservableCollectionWithClone(recallCalcuModeDataSourceList, true);
             // 利率计算付息方式
             List<Param> rateCalcIntModeDataSourceList = ParamHandler.Instance.GetParamBySrcEntId("125837");
-            RateCalcIntModeDataSource = rateCalcIntModeDataSourceList.ToObservableCollectionWithClone(true);
+            RateCalcIntModeDataSource = ParamHelper.ToObservableCollectionWithClone(rateCalcIntModeDataSourceList, true);
         }
 
         /// <summary>

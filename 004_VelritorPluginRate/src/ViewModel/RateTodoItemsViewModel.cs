@@ -13,7 +13,6 @@ using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Communication.VO.P8.A0541K638;
 using Allemex.Communication.VO.P8.A0551R402;
-using Allemex.Common.SensitiveInfo;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.Env;
@@ -774,7 +773,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                             }
                             PanelMsgDefinition objMsgDef = new PanelMsgDefinition()
                             {
-                                FlowType = FlowType.CompanyFloat,
+                                FlowType = FlowType.RateNewTrade,
                                 ChnNm = "发起交易",
                                 EngNm = "RateNewTrade",
                                 OriginalData = CurTradeInfo
@@ -787,7 +786,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                             // Review states pass the list row itself rather than loaded details.
                             PanelMsgDefinition objMsgDef = new PanelMsgDefinition()
                             {
-                                FlowType = FlowType.CompanyRateDetail,
+                                FlowType = FlowType.RateBondDetail,
                                 ChnNm = "待审批委托详情",
                                 EngNm = "RateBondDetail",
                                 OriginalData = SelectItem
@@ -799,7 +798,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                         {
                             PanelMsgDefinition objMsgDef = new PanelMsgDefinition()
                             {
-                                FlowType = FlowType.CompanyRateDetail,
+                                FlowType = FlowType.RateBondDetail,
                                 ChnNm = "待复核委托详情",
                                 EngNm = "RateBondDetail",
                                 OriginalData = SelectItem
@@ -816,7 +815,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                             }
                             PanelMsgDefinition objMsgDef = new PanelMsgDefinition()
                             {
-                                FlowType = FlowType.CompanyFloat,
+                                FlowType = FlowType.RateNewTrade,
                                 ChnNm = "退回待处理",
                                 EngNm = "RateNewTrade",
                                 OriginalData = CurTradeInfo
@@ -871,7 +870,7 @@ namespace Velritor.Plugin.Rate.ViewModel
 
                             PanelMsgDefinition objMsgDef = new PanelMsgDefinition()
                             {
-                                FlowType = FlowType.CompanyFloat,
+                                FlowType = FlowType.RateNewTrade,
                                 ChnNm = chnNm,
                                 EngNm = "RateNewTrade",
                                 OriginalData = CurTradeInfo
@@ -895,7 +894,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                             //进入交易详情界面
                             PanelMsgDefinition objMsgDef = new PanelMsgDefinition()
                             {
-                                FlowType = FlowType.CompanyFloat,
+                                FlowType = FlowType.RateNewTrade,
                                 ChnNm = chnNm,
                                 EngNm = "RateNewTrade",
                                 OriginalData = CurTradeInfo

@@ -11,20 +11,16 @@ using Allemex.Core.Ex;
 using Allemex.Core.Global;
 using System.Windows.Input;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.P8.A0531AR09;
 using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Communication.VO.P8.A0541K638;
 using Allemex.Communication.VO.P8.A0551R403;
 using Allemex.Common.Env;
 using Allemex.Common.StaticData;
-using Allemex.Common.Rendering;
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.ConditionItem.ViewModel;
 using Allemex.Common.Cache;
 using Velritor.Plugin.Rate.Model;
 using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Bll.Service;
-using LOG = Allemex.Core.Log.LogHandler;
 using Allemex.Common.Cache.Model;
 using Newtonsoft.Json;
 
@@ -452,7 +448,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 PanelMsgDefinition panelMsgDef = new PanelMsgDefinition
                 {
-                    FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateTrackingDetail,
+                    FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateFollowUpDetail,
                     ChnNm = "委托详情",
                     EngNm = "RateFollowUpDetail",
                     OriginalData = this.SelectedRateTrackingEntrust

@@ -1,15 +1,10 @@
 using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Enums;
-using Velritor.Plugin.Rate.IBll;
 using Velritor.Plugin.Rate.Model;
 using Velritor.Plugin.Rate.View;
-using Allemex.Common.ApiFactory;
-using Allemex.Common.Model.User;
 using Allemex.Common.StaticData;
-using Allemex.Common.StaticsLibrary;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Extension;
-using Allemex.Core.Tools;
 using GalaSoft.MvvmLight.CommandWpf;
 using System;
 using System.Linq;

@@ -1,7 +1,6 @@
 namespace Velritor.Plugin.Rate.ViewModel
 {
     using Velritor.Frame.CommonControl;
-    using Velritor.Frame.CommonControl.services;
     using Velritor.Plugin.Rate.Bll.Business;
     using Velritor.Plugin.Rate.Model;
     using Allemex.Common.StaticData;
@@ -177,8 +176,8 @@ namespace Velritor.Plugin.Rate.ViewModel
         public override void ViewLoaded()
         {
             base.ViewLoaded();
-            FlowType = FlowType.RATE_TRADEFULLREVERSE;
-            SubFlowType = FlowType.RATE_TRADEFULLREVERSE.ToString();
+            FlowType = FlowType.RateTradeFullReverse;
+            SubFlowType = FlowType.RateTradeFullReverse.ToString();
 
             // The panel is rebuilt on load as well as in SetItemParam. SetInitValue depends on
             // CcyFormat and CurCurrencyInfo set here, so the two calls must stay in this order.
@@ -371,7 +370,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 //非大法人报风险揭示工作流
                 PanelMsgDefinition echoMsg = new PanelMsgDefinition()
                 {
-                    FlowType = FlowType.RATE_RISKWARNING,
+                    FlowType = FlowType.RateRiskWarning,
                     ChnNm = "企业客户风险揭示",
                     EngNm = "RateRiskWarning",
                     OriginalData = req,

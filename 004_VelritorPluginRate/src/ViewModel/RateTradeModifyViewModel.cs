@@ -457,8 +457,8 @@ namespace Velritor.Plugin.Rate.ViewModel
         public override void ViewLoaded()
         {
             base.ViewLoaded();
-            base.FlowType = Allemex.Common.UIFrame.Flow.FlowType.外汇;
-            base.SubFlowType = Allemex.Common.UIFrame.Flow.FlowType.交易变更.ToString();
+            base.FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateTradeModify;
+            base.SubFlowType = "交易变更";
 
             // ShowCurTradeInfoData must run first: SetInitValue uses CcyFormat and
             // CurCurrencyInfo, and both are set only there.
@@ -985,7 +985,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 PanelMsgDefinition closeMsgDef = new PanelMsgDefinition()
                 {
-                    FlowType = Allemex.Common.UIFrame.Flow.FlowType.其他,
+                    FlowType = Allemex.Common.UIFrame.Flow.FlowType.RateRiskWarning,
                     ChnNm = "企业客户风险揭示",
                     EngNm = "RateRiskWarning",
                     OriginalData = tradeInfo,

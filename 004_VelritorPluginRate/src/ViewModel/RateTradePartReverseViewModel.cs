@@ -241,7 +241,7 @@ namespace Velritor.Plugin.Rate.ViewModel
         {
             base.ViewLoaded();
             FlowType = FlowType.RateTradePartReverse;
-            SubFlowType = FlowType.RateTradeRisk.ToString();//进入风险揭示流程
+            SubFlowType = "RateTradeRisk";//进入风险揭示流程
             ShowCurTradeInfoData();
             SetInitValue();
         }
@@ -794,7 +794,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 //切换到风险提示
                 PanelMsgDefinition panelMsgDefinition = new PanelMsgDefinition();
-                panelMsgDefinition.FlowType = FlowType.RateTradePartReverse;
+                panelMsgDefinition.FlowType = FlowType.RateRiskWarning;
                 panelMsgDefinition.ChnNm = "企业客户风险揭示";
                 panelMsgDefinition.EngNm = "RateRiskWarning";
                 panelMsgDefinition.OriginalData = tradeInfo;

@@ -1,11 +1,8 @@
 using System.Windows;
 using Allemex.Common.UIFrame.View;
 using System.Windows.Controls;
-using Allemex.Common.UITools.VirtualScreen;
-using Allemex.Core.Security;
 using Velritor.Frame.CommonControl;
 
-using Velritor.Plugin.Info.Bll.Impl;
 using Allemex.Common.UIFrame.TabPanel;
 
 namespace Velritor.Plugin.Info.View

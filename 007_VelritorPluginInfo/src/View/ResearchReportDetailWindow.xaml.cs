@@ -1,12 +1,9 @@
 using System.Windows;
 using Allemex.Common.UIFrame.View;
 using System.Windows.Controls;
-using Allemex.Common.UITools.VirtualScreen;
 using System.Windows.Input;
-using Allemex.Core.Security;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Info.ViewModel;
-using Velritor.Plugin.Info.Bll.Impl;
 
 namespace Velritor.Plugin.Info.View
 {

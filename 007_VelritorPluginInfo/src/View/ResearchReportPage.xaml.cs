@@ -1,10 +1,7 @@
 using Velritor.Plugin.Info.ViewModel;
-using Velritor.Plugin.Info.Bll.Impl;
 using System.Windows;
 using Allemex.Common.UIFrame.View;
 using System.Windows.Controls;
-using Allemex.Common.UITools.VirtualScreen;
-using Allemex.Core.Security;
 using Velritor.Frame.CommonControl;
 using Allemex.Common.UIFrame.TabPanel;
 

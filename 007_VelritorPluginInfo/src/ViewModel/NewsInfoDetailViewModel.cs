@@ -1,19 +1,13 @@
 using GalaSoft.MvvmLight.Threading;
 using Allemex.Common.UIFrame.View;
 using System.Windows;
-using Allemex.Common.UIComponent;
 using Allemex.Common.UIFrame;
 using Allemex.Core.Skin;
-using Allemex.Core.Config;
 using Allemex.Core.Logger;
 using Allemex.Core.Ex;
-using Allemex.Core.Security;
-using Allemex.Communication.VO.P3.U2406;
 using Allemex.Communication.Msg;
-using Allemex.Common.UITools.VirtualScreen;
 
 using Allemex.Core.Extension;
-using Velritor.Plugin.Info.Bll.Impl;
 using Velritor.Plugin.Info.Model;
 using Velritor.Plugin.Info.Bll.Interface;
 
@@ -21,7 +15,6 @@ using Velritor.Frame;
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.Model;
 using Allemex.Core.Server;
-using Velritor.Frame.Service;
 using Allemex.Common.UIFrame.TabPanel;
 
 namespace Velritor.Plugin.Info.ViewModel

@@ -5,21 +5,15 @@ using Allemex.Common.UIFrame.View;
 using System;
 using System.Windows;
 using System.Windows.Input;
-using Allemex.Common.UIComponent;
 using Allemex.Core.Skin;
-using Allemex.Core.Config;
 using Allemex.Core.Logger;
 using Allemex.Core.Ex;
 using System.Collections.ObjectModel;
-using Allemex.Core.Security;
-using Allemex.Communication.VO.P3.U2406;
 using Allemex.Communication.Msg;
 using System.Collections.Generic;
 using System.Linq;
-using Allemex.Common.UITools.VirtualScreen;
 
 using Allemex.Core.Extension;
-using Velritor.Plugin.Info.Bll.Impl;
 using Velritor.Plugin.Info.Model;
 using Velritor.Plugin.Info.Bll.Interface;
 
@@ -199,7 +193,7 @@ namespace Velritor.Plugin.Info.ViewModel
                     }
 
                     ResponseMsgBodyComb param = null;
-                    ResponseA0591U308 response = service.SearchDetail(request, CurrentPageSize, pageSize, out param);
+                    ResponseA0591U308 response = service.SearchDetail(request, CurrentPageSize, pageSize, ref param);
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         SetPageInfo(param);
@@ -426,7 +420,7 @@ namespace Velritor.Plugin.Info.ViewModel
                     sr.Close();
                 }
 
-                string skin = ThemeManager.Instance.CurrentSkin == SkinEnum.蓝色.ToString() ? "common_white" : "common_darkblue";
+                string skin = ThemeManager.Instance.CurrentSkin == SkinEnum.DarkBlue.ToString() ? "common_white" : "common_darkblue";
                 template = template.Replace("@DefaultCss", skin);
                 template = template.Replace("@TITLE", System.Net.WebUtility.HtmlEncode(info.Content));
                 template = template.Replace("@DATE", System.Net.WebUtility.HtmlEncode(info.Date.Substring(0, 4) + "-" + info.Date.Substring(4, 2) + "-" + info.Date.Substring(6, 2)));

@@ -18,7 +18,7 @@ namespace Velritor.Plugin.Bond.FlowFactory
         /// Exported under the contract name "TenderRetrive"; the host resolves the factory by this
         /// name.
         /// </summary>
-        public BidConFirmPanelItem() : base(FlowType.BondBidResultQuery)
+        public BidConFirmPanelItem() : base(FlowType.TenderRetrive)
         {
 
         }

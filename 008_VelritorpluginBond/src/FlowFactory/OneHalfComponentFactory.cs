@@ -19,7 +19,7 @@ namespace Velritor.Plugin.Bond.FlowFactory
         /// 一手申购交易列表构造器
         /// </summary>
         public OneHalfComponentFactory()
-            : base(FlowType.OneHalfPurchase)
+            : base(FlowType.BondFirstHalf)
         {
         }
         /// <summary>

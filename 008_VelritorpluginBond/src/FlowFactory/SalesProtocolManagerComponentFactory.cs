@@ -18,7 +18,7 @@ namespace Velritor.Plugin.Bond.FlowFactory
         /// <summary>
         /// The contract name "DistributionRetrive" must match the name the host requests.
         /// </summary>
-        public SalesProtocolManagerComponentFactory() : base(FlowType.BondDistributionRetrive)
+        public SalesProtocolManagerComponentFactory() : base(FlowType.DistributionRetrive)
         {
 
         }

@@ -1,5 +1,5 @@
 using Velritor.Plugin.Bond.Model;
-using Allemex.Communication.VO.P8.A0541H017.ResponseA0541H017;
+using static Allemex.Communication.VO.P8.A0541H017.ResponseA0541H017;
 using Allemex.Communication.VO.P8.A0541H022;
 using Allemex.Core.Extension;
 using System;

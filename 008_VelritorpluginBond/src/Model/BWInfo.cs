@@ -1,4 +1,3 @@
-using Allemex.Common.UIFrame.UIModel;
 using Allemex.Common.UIFrame.View;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight;

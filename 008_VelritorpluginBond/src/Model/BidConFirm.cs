@@ -1,7 +1,4 @@
-using Allemex.Common.Dict;
 using System;
-using Allemex.Core.Contract;
-using Allemex.Common.MarketTrans;
 using GalaSoft.MvvmLight;
 using System.Windows.Media;
 using Allemex.Common.StaticData;

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Velritor.Plugin.Bond.ViewMode;
-using Allemex.Common.BaseException;
-using Allemex.Common.Tools;
-using Allemex.Common.UIFrame.Communication.RequestAndResponse;
 using Allemex.Common.UIFrame.View;
 using System.Windows.Input;
 

@@ -1,5 +1,4 @@
 using System.Windows;
-using Allemex.Common.UIFrame.Communication.RequestAndResponse;
 using Allemex.Common.UIFrame.View;
 
 namespace Velritor.Plugin.Bond.View

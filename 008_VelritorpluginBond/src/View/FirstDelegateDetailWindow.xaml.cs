@@ -1,8 +1,5 @@
 using System.Windows;
 using Velritor.Plugin.Bond.ViewMode;
-using Allemex.Common.BaseException;
-using Allemex.Common.Tools;
-using Allemex.Common.UIFrame.Communication.RequestAndResponse;
 using Allemex.Common.UIFrame.View;
 using System.Windows.Controls;
 

@@ -1,11 +1,8 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.CommonControl.DateRange;
-using Velritor.Plugin.Bond.View.MarketPrice;
-using Allemex.Common.Plugin;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.View.FeatureWindow;
 using System.ComponentModel.Composition;
 
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using Allemex.Common.UIFrame.View;
-using Allemex.Common.UIFrame.Communication.RequestAndResponse;
 
 namespace Velritor.Plugin.Bond.View
 {

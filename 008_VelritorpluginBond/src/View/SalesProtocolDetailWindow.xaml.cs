@@ -1,16 +1,11 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Model;
-using Allemex.Common.Business;
-using Allemex.Common.CallbackHandler;
-using Allemex.Common.Plugin;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.TabPanel;
 using GalaSoft.MvvmLight.Messaging;
 using System.Security.Cryptography;
 using System.Windows;
 using Allemex.Common.UIFrame.View;
-using Velritor.Frame.Ctp;
-using Allemex.Common.Util;
 
 namespace Velritor.Plugin.Bond.View
 {

@@ -1,18 +1,9 @@
 using Velritor.Frame;
-using Velritor.Frame.Auth;
-using Velritor.Frame.Ctp;
 using Velritor.Plugin.Bond.Model;
-using Allemex.Common.Business;
-using Allemex.Common.CallbackHandler;
-using Allemex.Common.Message;
-using Allemex.Common.Plugin;
-using Allemex.Common.Print.Excel;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.Util;
 using Allemex.Core;
-using Allemex.Core.Contract;
 using GalaSoft.MvvmLight.Messaging;
 using System.ComponentModel.Composition;
 using System.Windows;
@@ -20,7 +11,6 @@ using System.Windows.Controls;
 using Allemex.Common.UIFrame.View;
 using Velritor.Frame.CommonControl;
 using Velritor.Frame.CommonControl.DateRange;
-using Allemex.Common.UIFrame.View.FeatureWindow;
 
 namespace Velritor.Plugin.Bond.View
 {

@@ -1,6 +1,4 @@
 using Velritor.Frame.CommonControl;
-using Allemex.Common.CallbackHandler;
-using Allemex.Common.Message;
 using Allemex.Common.UIFrame.View;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows;
@@ -8,16 +6,9 @@ using System.Windows.Controls;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight;
 using Velritor.Plugin.Bond.Model;
-using Velritor.Plugin.Bond.Provider;
 using Allemex.Common.StaticData;
-using Allemex.Common.Util;
 using Allemex.Common.UIFrame;
-using Velritor.Frame.Plugin;
-using Allemex.Common.Business;
-using Allemex.Common.Dict;
-using Allemex.Common.Message.MqMessage;
 using Allemex.Core;
-using Allemex.Core.CltConfig;
 using Allemex.MQ;
 using System.Windows.Media.TextFormatting;
 

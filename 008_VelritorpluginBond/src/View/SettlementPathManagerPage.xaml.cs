@@ -1,9 +1,5 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Model;
-using Allemex.Common.CallbackHandler;
-using Allemex.Common.Dict;
-using Allemex.Common.Message;
-using Allemex.Common.Plugin;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
@@ -12,7 +8,6 @@ using GalaSoft.MvvmLight.Messaging;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
-using Allemex.Common.UIFrame.View.FeatureWindow;
 using Velritor.Frame;
 using Allemex.Common.UIFrame.View;
 

@@ -1,17 +1,12 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Model;
-using Allemex.Common.CallbackHandler;
-using Allemex.Common.Dict;
-using Allemex.Common.Message;
 using Allemex.Common.UIFrame.View;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows;
 using System.Windows.Controls;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight;
-using Velritor.Plugin.Bond.Provider;
 using Allemex.Common.StaticData;
-using Allemex.Common.Util;
 using Allemex.Common.UIFrame;
 using System.Windows.Media.TextFormatting;
 

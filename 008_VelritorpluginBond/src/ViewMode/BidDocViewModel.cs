@@ -106,28 +106,28 @@ namespace Velritor.Plugin.Bond.ViewMode
         public List<SaleMode> SaleModes
         {
             get { return saleModes; }
-            set { Set(() => saleModes, ref saleModes, value); }
+            set { Set(() => SaleModes, ref saleModes, value); }
         }
         private List<MMarket> mMarkets;
 
         public List<MMarket> MMarkets
         {
             get { return mMarkets; }
-            set { Set(() => mMarkets, ref mMarkets, value); }
+            set { Set(() => MMarkets, ref mMarkets, value); }
         }
         private List<ComboxBing> assets;
 
         public List<ComboxBing> Assets
         {
             get { return assets; }
-            set { Set(() => assets, ref assets, value); }
+            set { Set(() => Assets, ref assets, value); }
         }
         private List<ComboxBing> returnFeeModes;
 
         public List<ComboxBing> ReturnFeeModes
         {
             get { return returnFeeModes; }
-            set { Set(() => returnFeeModes, ref returnFeeModes, value); }
+            set { Set(() => ReturnFeeModes, ref returnFeeModes, value); }
         }
 
         private string total = "0";

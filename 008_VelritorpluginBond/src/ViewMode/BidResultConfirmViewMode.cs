@@ -558,7 +558,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             {
                 foreach (Param param in listTsInstCdList)
                 {
-                    foreach (TsInstCdVo obj in this.responseA0541H003.TsInstCdGrp)
+                    foreach (Allemex.Communication.VO.P8.A0541H003.TsInstCdVo obj in this.responseA0541H003.TsInstCdGrp)
                     {
                         if (param.ParVal == obj.TsInstCd)
                         {

@@ -13,7 +13,6 @@ using Allemex.Communication.VO.P8.A0541H003;
 using Allemex.Communication.VO.P8.A0541H017;
 using Allemex.Communication.VO.P8.A0541H022;
 using Allemex.Communication.VO.P8.A0541H023;
-using Allemex.Communication.VO.P8.A0541H029;
 using Allemex.Communication.VO.P8.A0541H053;
 using Allemex.Common.Env;
 using Allemex.Common.Service;

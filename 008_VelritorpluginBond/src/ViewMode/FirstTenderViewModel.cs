@@ -21,10 +21,8 @@ using Velritor.Plugin.Bond.View;
 using Allemex.Communication.VO.P8.A0541H023;
 using Velritor.Plugin.Bond.Model;
 using Allemex.Communication.VO.P8.A0541H022;
-using Allemex.Communication.VO.P8.A0541H002;
 using Allemex.Common.Utils;
 using Velritor.Plugin.Bond.Helper;
-using Allemex.Communication.VO.P8.A0541;
 using Allemex.Core.Extension;
 using Allemex.Communication.VO.P8.A0541H017;
 
@@ -532,7 +530,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 #region 查询招标信息
                 // A failed query leaves responseA0541H003 null, so the code below takes its
                 // fallback branch.
-                responseA0541H003 = trenderService.GetBoodTrender(bondBidInvIssuInfID);
+                responseA0541H003 = trenderService.GetBoodTrender(bondBidInvIssuInfID, null, null);
                 #endregion
             }
             catch (Exception ex)
@@ -1189,9 +1187,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                 //如果为点击提交委托则关闭界面
                 if (str != "0")
                 {
-                    // The Add and Detail paths were opened as modal dialogs and expect a
+                    // The MyDelegate and Detail paths were opened as modal dialogs and expect a
                     // DialogResult. Other paths just close the window.
-                    if (from== From.Add|| from== From.Detail)
+                    if (from== From.MyDelegate|| from== From.Detail)
                     {
                         this.Window.DialogResult = true;
                     }

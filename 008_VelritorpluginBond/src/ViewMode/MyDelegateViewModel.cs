@@ -1,5 +1,4 @@
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.CommonModel;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.View;
 using Allemex.Common.StaticData;

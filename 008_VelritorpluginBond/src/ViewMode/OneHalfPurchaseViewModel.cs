@@ -2,14 +2,12 @@ using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
 using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
-using Velritor.FrameWork;
 using Velritor.Frame.CommonControl;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using Allemex.MQ.Manager;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Common.Env;
-using Allemex.Common.Model;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.View;
 using Allemex.Common.UIFrame.Flow;
@@ -24,7 +22,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Allemex.Core.Queue;
 using Allemex.Common.Utils;
 using Allemex.Communication.VO.P8.A0541H073;
 using System.Diagnostics;
@@ -37,7 +34,6 @@ using Allemex.Communication.VO.P8.A0541H050;
 using Allemex.Communication.VO.P8.A0541H072;
 using Allemex.Communication.VO.P8.A0541H071;
 using Allemex.Communication.VO.P8.A0541H074;
-using Allemex.Core.UIFrame.Flow;
 
 namespace Velritor.Plugin.Bond.ViewMode
 {

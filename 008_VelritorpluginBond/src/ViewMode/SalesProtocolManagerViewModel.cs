@@ -3,20 +3,15 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
-using Velritor.Frame.Utils;
 using Velritor.Plugin.Bond.Bll.Interface;
-using Velritor.Plugin.Bond.Service.BondProcess;
 using Velritor.Plugin.Bond.View;
 using Velritor.Plugin.Bond.ViewModel;
 using Allemex.Common.Env;
 using Allemex.Common.FnmktParam;
-using Allemex.Common.StaticData.Alone;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common.UIFrame.Utils;
-using Allemex.Common.UIFrame.Validation;
 using Allemex.Common.Utils;
 using Allemex.Communication.Msg;
-using Allemex.Communication.VO.FN;
 using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0541H036;
 using Allemex.Communication.VO.P8.A0541H037;
@@ -25,7 +20,6 @@ using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using MvvmTest1.Model;
 using Allemex.Common.StaticData;
 using GalaSoft.MvvmLight.Threading;
 using Allemex.Common.UIFrame;
@@ -280,7 +274,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         private void LoadBondType()
         {
             List<Param> bondTypes = ParamHandler.Instance.GetParamBySrcEntId("103120");
-            BondTypeDataSource = bondTypes.ToObservableCollectionWithClone(true);
+            BondTypeDataSource = ParamHelper.ToObservableCollectionWithClone(bondTypes, true);
         }
 
         /// <summary>
@@ -308,7 +302,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         private void LoadTrusteeMarket()
         {
             List<Param> trusteeMarket = ParamHandler.Instance.GetParamBySrcEntId("117230");
-            TrusteeMarketDataSource = trusteeMarket.ToObservableCollectionWithClone(true);
+            TrusteeMarketDataSource = ParamHelper.ToObservableCollectionWithClone(trusteeMarket, true);
         }
 
 

@@ -1,7 +1,6 @@
 using Allemex.Common.UIFrame.View;
 using Allemex.Communication.Msg;
 using Allemex.Core.Ex;
-using Microsoft.Practices.ServiceLocation;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System;

@@ -19,7 +19,6 @@ using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Common.StaticData;
 using GalaSoft.MvvmLight.Command;
 using System.Linq;
-using Velritor.Plugin.Bond.ViewMode.SubVM;
 using Allemex.Core.Extension;
 using Velritor.Plugin.Bond.Helper;
 using Allemex.Communication.VO.P8.A0541H023;
@@ -1110,11 +1109,11 @@ namespace Velritor.Plugin.Bond.ViewMode
             {
                 trenderService.SubmitOrSaveOrder(request);
                 ConfirmMessageBox.Show(str == "0" ? "保存成功" : "提交委托成功");
-                // Only a submit closes the window. When it was opened from the back or detail
+                // Only a submit closes the window. When it was opened from the my-delegate or detail
                 // view, DialogResult is set so the caller can tell it succeeded.
                 if (str != "0")
                 {
-                    if (from == From.Back || from == From.Detail)
+                    if (from == From.MyDelegate || from == From.Detail)
                     {
                         Window.DialogResult = true;
                     }

@@ -406,9 +406,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                          try
                          {
                              // The page number is read when the task runs, not when RefreshSettle
-                             // is called. The out parameter carries the page counts from the
+                             // is called. The ref parameter carries the page counts from the
                              // response.
-                             ObservableCollection<SetlGroupVO> obcList = iSettlementPathBllService.SearchSettleData(reqVO, base.CurrentPageSize, this.perPageSize, out pageParam);
+                             ObservableCollection<SetlGroupVO> obcList = iSettlementPathBllService.SearchSettleData(reqVO, base.CurrentPageSize, this.perPageSize, ref pageParam);
                              DispatcherHelper.CheckBeginInvokeOnUI(() =>
                              {
                                  SetPageInfo(pageParam);
@@ -583,7 +583,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                          {
                              // This uses the custody page number CurrentPageSize2, not the base
                              // class page.
-                             ObservableCollection<TsGroupVO> obcList = iSettlementPathBllService.SearchTrusteeData(reqVO, CurrentPageSize2, perPageSize, out pageParam);
+                             ObservableCollection<TsGroupVO> obcList = iSettlementPathBllService.SearchTrusteeData(reqVO, CurrentPageSize2, perPageSize, ref pageParam);
                              DispatcherHelper.CheckBeginInvokeOnUI(() =>
                              {
                                  SetPageInfo2(pageParam);

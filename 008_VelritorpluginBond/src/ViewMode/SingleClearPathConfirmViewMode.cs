@@ -10,7 +10,6 @@ using System.ComponentModel.Composition;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using Allemex.Common.UIFrame.Model;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Frame.CommonControl;
 using Allemex.Core.Ex;

@@ -25,7 +25,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public TrusteeAccountViewModel(TypeEnum type)
         {
             FlowType = (FlowType)FlowTypeEx.AddTrusteeAccount;
-            if (type == TypeEnum.Add)
+            if (type == TypeEnum.Create)
             {
                 Title = "新增";
                 SubFlowType = "AddTrusteeAccount";

@@ -19,7 +19,7 @@ namespace Velritor.Plugin.Manage.FlowFactory
         /// The MEF export name "SystemAbout" is what the host resolves. Changing it unlinks the
         /// factory from its menu entry.
         /// </summary>
-        public AboutComponentFactory() : base(FlowType.AboutFlow) { }
+        public AboutComponentFactory() : base(FlowType.SystemAbout) { }
 
         /// <summary>
         /// A new window is created on each call.

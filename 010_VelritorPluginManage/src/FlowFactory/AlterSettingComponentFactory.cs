@@ -20,7 +20,7 @@ namespace Velritor.Plugin.Manage.FlowFactory
         /// Registered under "AlterSetting", but it opens the AlertSetting window and view model.
         /// The export name must stay as written.
         /// </summary>
-        public AlterSettingComponentFactory() : base(FlowType.AlterSettingFlow) { }
+        public AlterSettingComponentFactory() : base(FlowType.AlterSetting) { }
 
         protected override Window CreateWindow()
         {

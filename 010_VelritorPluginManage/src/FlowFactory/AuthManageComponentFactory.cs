@@ -15,9 +15,9 @@ namespace Velritor.Plugin.Manage.FlowFactory
     public class AuthManageComponentFactory : AbstractPanelItemComponentFactory
     {
         /// <summary>
-        /// Exported as a panel item under "TraderAuthManage" and bound to TraderAuthManageFlow.
+        /// Exported as a panel item under "TraderAuthManage" and bound to FlowType.TraderAuthManage.
         /// </summary>
-        public AuthManageComponentFactory() : base(FlowType.TraderAuthManageFlow) { }
+        public AuthManageComponentFactory() : base(FlowType.TraderAuthManage) { }
 
         protected override UserControl CreateContent()
         {

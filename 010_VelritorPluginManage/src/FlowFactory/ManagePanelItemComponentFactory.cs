@@ -14,10 +14,10 @@ namespace Velritor.Plugin.Manage.FlowFactory
     public class ManagePanelItemComponentFactory : AbstractPanelItemComponentFactory
     {
         /// <summary>
-        /// Exported as "TraderManage" and tied to ProcessTraderManageFlow. The view types come from
+        /// Exported as "TraderManage" and tied to FlowType.TraderManage. The view types come from
         /// the Management namespace.
         /// </summary>
-        public ManagePanelItemComponentFactory() : base(FlowType.ProcessTraderManageFlow) { }
+        public ManagePanelItemComponentFactory() : base(FlowType.TraderManage) { }
 
         protected override UserControl CreateContent()
         {

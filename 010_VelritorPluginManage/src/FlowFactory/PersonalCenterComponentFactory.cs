@@ -19,7 +19,7 @@ namespace Velritor.Plugin.Manage.FlowFactory
         /// Registered as "PersonalCenterSetting". The export name, not the class name, is the
         /// lookup key.
         /// </summary>
-        public PersonalCenterComponentFactory() : base(FlowType.PersonalCenterFlow) { }
+        public PersonalCenterComponentFactory() : base(FlowType.PersonalCenterSetting) { }
 
         protected override IViewViewModel CreateViewModel()
         {

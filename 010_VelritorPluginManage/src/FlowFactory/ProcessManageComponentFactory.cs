@@ -13,7 +13,7 @@ namespace Velritor.Plugin.Manage.FlowFactory
     [Export("ProcessManage", typeof(IPanelItemComponentFactory))]
     public class ProcessManageComponentFactory : AbstractPanelItemComponentFactory
     {
-        public ProcessManageComponentFactory() : base(FlowType.ProcessManageFlow)
+        public ProcessManageComponentFactory() : base(FlowType.ProcessManage)
         {
         }
 

@@ -12,7 +12,7 @@ namespace Velritor.Plugin.Manage.FlowFactory {
     /// </summary>
     [Export("SignAccountRetrive", typeof(IPanelItemComponentFactory))]
     public class SignAccSearchComponentFactory : AbstractPanelItemComponentFactory {
-        public SignAccSearchComponentFactory() : base(FlowType.SignAccRetrive) { }
+        public SignAccSearchComponentFactory() : base(FlowType.SignAccountRetrive) { }
 
         /// <summary>
         /// Each call builds a new page, so the page and its view model are never shared between

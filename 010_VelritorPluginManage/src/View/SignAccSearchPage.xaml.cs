@@ -1,14 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Velritor.Common.Models;
 
 using Allemex.Common.UIFrame;
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common;
 
 using Velritor.Frame;
-using Velritor.Frame.Models;
 using Velritor.Frame.ViewModel;
 
 namespace Velritor.Plugin.Manage.View

@@ -1,13 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Velritor.Common.Models;
 
 using Allemex.Common.UIFrame.View;
 using Allemex.Common;
 
 using Velritor.Frame;
-using Velritor.Frame.Models;
 using Velritor.Frame.ViewModel;
 
 namespace Velritor.Plugin.Manage.View

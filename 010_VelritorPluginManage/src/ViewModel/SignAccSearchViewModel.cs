@@ -285,7 +285,7 @@ namespace Velritor.Plugin.Manage.ViewModel
         {
             try
             {
-                var products = ProductCache.Instance.GetProductByHire(ProductHierEnum.Level1);
+                var products = ProductCache.Instance.GetProductByHire(ProductHierEnum.First);
                 if (products != null && products.Count > 0)
                 {
                     foreach (var product in products)
@@ -434,7 +434,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                     for (int i = 0; i < count; i++)
                     {
                         var signInfo = signInfos[i];
-                        var product = ProductCache.Instance.GetProductByPdId(ProductHierEnum.Level2, signInfo.PDID);
+                        var product = ProductCache.Instance.GetProductByPdId(ProductHierEnum.Second, signInfo.PDID);
                         string productName = product == null ? signInfo.PDID : product.PdNm;
                         if (i < count - 1)
                         {
@@ -512,7 +512,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                         // The id, product and currency fields each end with " / " so the columns
                         // read as one joined line, e.g. "F01 / Product / CNY / 1,000.00".
                         model.FrCltFnMkTnARId = frzAmt.FrCltFnMkTnARID + splitStr;
-                        var product = ProductCache.Instance.GetProductByPdId(ProductHierEnum.Level2, frzAmt.FnMkTnTpCd);
+                        var product = ProductCache.Instance.GetProductByPdId(ProductHierEnum.Second, frzAmt.FnMkTnTpCd);
                         string productName = product == null ? frzAmt.FnMkTnTpCd : product.PdNm;
                         model.FnMkTnVal = productName + splitStr;
                         string ccyName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103891", frzAmt.CcyCd);

@@ -75,7 +75,7 @@ namespace Velritor.Plugin.Manage.ViewModel
         {
             // The arguments are passed as shown and ask for the first-level product hierarchy;
             // ChildPdGrp is then walked for the nested levels.
-            var list = ProductCache.Instance.GetProductByPdId(ProductHierEnum.PRO_HIERAR_1_LV, null, true);
+            var list = ProductCache.Instance.GetProductByPdId(ProductHierEnum.First, null, true);
             if (list != null)
             {
                 foreach (var item in list)

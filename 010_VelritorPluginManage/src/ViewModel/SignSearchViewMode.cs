@@ -193,7 +193,7 @@ namespace Velritor.Plugin.Manage.ViewModel
             SignProductDataSource.Clear();
             try
             {
-                List<ProductInfo> productFirstGrp = ProductCache.Instance.GetProductByPdId(ProductHierEnum.Type, null, true);
+                List<ProductInfo> productFirstGrp = ProductCache.Instance.GetProductByPdId(ProductHierEnum.First, null, true);
                 if (productFirstGrp != null && productFirstGrp.Count > 0)
                 {
                     foreach (ProductInfo item in productFirstGrp)

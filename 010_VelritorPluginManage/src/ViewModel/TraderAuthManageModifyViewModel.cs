@@ -734,7 +734,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 {
                     try
                     {
-                        CmdtyARDataSource = NodeItemCache.Instance.GetNodeItems(ref leafContractChildNodeItems);
+                        CmdtyARDataSource = NodeItemCache.Instance.GetNodeItems(out leafContractChildNodeItems);
                     }
                     catch (Exception ex)
                     {

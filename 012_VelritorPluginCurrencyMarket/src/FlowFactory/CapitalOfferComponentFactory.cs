@@ -19,7 +19,7 @@ namespace Velritor.Plugin.CurrencyMarket.FlowFactory
 		/// </summary>
 		
         public CapitalOfferComponentFactory()
-			: base(FlowType.PAGE_CAPITAL_OFFER)
+			: base(FlowType.CcyMarketCapitalOffer)
 		{
             
 		}        

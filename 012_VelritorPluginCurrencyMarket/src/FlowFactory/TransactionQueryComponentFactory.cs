@@ -19,7 +19,7 @@ namespace Velritor.Plugin.CurrencyMarket.FlowFactory
 		/// </summary>
 		
 		public TransactionQueryComponentFactory()
-			: base(FlowType.PAGE_TRANSACTION_QUERY)
+			: base(FlowType.CcyMarketHistoryOrder)
 		{
             
 		}        

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Allemex.Common.Enums;
 using Allemex.Common.UIFrame.View;
 using Allemex.Common.Utils;
 using GalaSoft.MvvmLight;

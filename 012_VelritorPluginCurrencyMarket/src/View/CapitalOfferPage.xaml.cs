@@ -1,17 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using Velritor.Frame.BusinessData;
 using Velritor.Frame.Common;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Common.UIFrame.Util.Serialize;
 using Allemex.Communication;
 using Newtonsoft.Json.Linq;
-using Allemex.ClientFrame;
 using Velritor.Frame.CommonControl;
-using Allemex.Common.UIFrame.Util.ValidationRules;
 using System.Windows.Controls.Primitives;
-using Allemex.Communication.Limits;
-using Velritor.Frame.AOP;
 using Allemex.MQ;
 using Newtonsoft.Json;
 

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Velritor.Frame.BusinessData;
 using Velritor.Frame.Common;
-using Velritor.Frame.AOP;
 using Velritor.Frame.CommonControl.DateRangePlus;
 
 namespace Velritor.Plugin.CurrencyMarket.View

@@ -169,14 +169,14 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
                 base.SubFlowType = "AddCapitalOffer";
             }
             this.mnpltInd = mnpltInd;
-            // The private list holds mapped copies, but OrderListItems is built from the caller's
-            // list, so the bound rows are not the copies until a later rebuild replaces them.
+            // The private list holds mapped copies, and the bound rows are those same copies, so
+            // delete, copy and submit results act on the rows the grid shows.
             this.orderList = orderList.Map<OrderListModel, OrderListModel>();
             // The batch needs at least one row. An empty list makes FirstOrDefault return null and
             // this line throws.
             fndsTxnOfrRcrdID = this.orderList.FirstOrDefault().FndsTxnOfrRcrdID;
             iCapitalOfferBusiness = new CapitalOfferBusiness();
-            OrderListItems = new ObservableCollection<OrderListModel>(orderList);
+            OrderListItems = new ObservableCollection<OrderListModel>(this.orderList);
             // Adding stays enabled only while there are fewer than ten rows, so nine rows allow
             // one more and ten block it.
             EnabledAdd = orderList.Count < 10;

@@ -8,7 +8,6 @@ using Allemex.Communication.VO.P8.A0541H107;
 using Allemex.Communication.VO.P8.A0541H108;
 using Allemex.Communication.VO.P8.A0541H110;
 using Allemex.Communication.VO.P8.A0541R008;
-using Allemex.Core.Debug;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using System;

@@ -15,10 +15,10 @@ namespace Velritor.plugin.Smbsncd.FlowFactory
     public class NdcComponentFactory : AbstractPanelItemComponentFactory
     {
         /// <summary>
-        /// Ties the tab to the SmbsncdClnt flow type.
+        /// Ties the tab to the InterBackDepostitReceipt flow type.
         /// </summary>
         public NdcComponentFactory()
-            : base(FlowType.SmbsncdClnt)
+            : base(FlowType.InterBackDepostitReceipt)
         {
         }
         /// <summary>
@@ -47,7 +47,7 @@ namespace Velritor.plugin.Smbsncd.FlowFactory
     public class OrderComponentFactory : AbstractPanelItemComponentFactory
     {
         public OrderComponentFactory()
-            : base(FlowType.OrderQueryClnt)
+            : base(FlowType.OrderHistoryQuery)
         {
         }
         /// <summary>

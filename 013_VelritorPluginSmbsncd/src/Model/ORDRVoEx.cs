@@ -1,9 +1,6 @@
 using GalaSoft.MvvmLight;
-using Velritor.MB.EIF.Common.VO;
-using Velritor.plugin.Smbsncd.Message;
 using Allemex.Common.Cache;
 using Allemex.Common.Env;
-using Velritor.MB.EIF.Common.VO.Reference;
 using Allemex.Common.StaticData;
 
 namespace Velritor.plugin.Smbsncd.Model

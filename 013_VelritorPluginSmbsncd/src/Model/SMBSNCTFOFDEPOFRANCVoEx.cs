@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight;
 using Allemex.Core.Extension;
 using Allemex.Common.StaticData;
 using Allemex.Common.Cache;
-using Velritor.MB.EIF.Common.VO.Reference;
 
 namespace Velritor.plugin.Smbsncd.Model
 {

@@ -1,6 +1,4 @@
 using System.Windows;
-using Velritor.plugin.Smbsncd.Entity;
-using Velritor.plugin.Smbsncd.Service;
 using Allemex.Common.UIFrame.TabPanel;
 
 

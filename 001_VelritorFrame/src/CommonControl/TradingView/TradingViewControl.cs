@@ -149,7 +149,7 @@ namespace Velritor.Frame.CommonControl.TradingView
         {
             if (this._cwb.IsBrowserInitialized)
             {
-                this._cwb.ExecuteScriptAsync(XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(1056), theme == SkinEnum.Blue ? XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(1724) : XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(1614));//TV定义的方法 用于切换主题
+                this._cwb.ExecuteScriptAsync(XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(1056), theme == SkinEnum.DarkBlue ? XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(1724) : XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(1614));//TV定义的方法 用于切换主题
             }
         }
 

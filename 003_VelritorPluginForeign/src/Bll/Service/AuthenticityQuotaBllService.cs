@@ -1,10 +1,8 @@
 using Allemex.Common.Service;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0551E564;
-using Allemex.Communication.VO.P8.A0551E567;
 using Allemex.Communication.VO.P8.A0551E568;
 using Allemex.Communication.VO.P8.A0551E662;
-using Allemex.Communication.VO.P8.A0551E664;
 using Allemex.Communication.VO.P8.A0551E668;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Allemex.Common.Service;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0551E226;
-using Allemex.Communication.VO.P8.A0551E226.Group;
 using Allemex.Communication.VO.P8.A0551E322;
 using Allemex.Communication.VO.P8.A0551E326;
 using Allemex.Communication.VO.P8.A0551E565;

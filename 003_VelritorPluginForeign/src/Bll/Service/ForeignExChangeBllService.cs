@@ -1,5 +1,4 @@
 using Allemex.Common.Service;
-using Allemex.Communication.VO.P8.A0551E039;
 using Allemex.Communication.VO.P8.A0551E117;
 using Allemex.Communication.VO.P8.A0551E222;
 using Allemex.Communication.VO.P8.A0551E223;
@@ -12,7 +11,6 @@ using Allemex.Communication.VO.P8.A0551E539;
 using Allemex.Communication.VO.P8.A0551E656;
 using Allemex.Communication.VO.P8.A0551E779;
 using Allemex.Communication.VO.P8.A09462003;
-using Allemex.Communication.VO.P8.A0551E783;
 using Allemex.Communication.VO.P8.A0551E786;
 using Allemex.Communication.VO.P8.A0551EA10;
 using Allemex.Communication.VO.P8.A0551EA14;

@@ -1,5 +1,4 @@
 using Allemex.Communication.Msg;
-using Allemex.Communication.Util;
 using Allemex.Communication.VO.P8.A0052IQ01;
 using Allemex.Communication.VO.P8.A0052IQ02;
 using Allemex.Communication.VO.P8.A0551EA21;

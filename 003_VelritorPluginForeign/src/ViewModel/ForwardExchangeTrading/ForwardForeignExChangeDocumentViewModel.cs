@@ -223,21 +223,21 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
             //交易控件
             ForeignTransactionCtrVMList = new List<ForwardForeignExchangTransactionCtrViewModel>();
             ForwardForeignExchangTransactionCtrViewModel marketPricetModel = new ForwardForeignExchangTransactionCtrViewModel();
-            marketPricetModel.SetTabDefinition(FlowType.FxTrade, "MarketPriceTrading");
+            marketPricetModel.SetTabDefinition(FlowType.ForWardForeignExChangeTrading, "MarketPriceTrading");
             marketPricetModel.UnitType = "01";
             marketPricetModel.ViewLoaded();
             marketPricetModel.CtrlModel2PageEvent += new ForwardForeignExchangTransactionCtrViewModel.CtrlModel2PageDelegate(CtrlModel2Page);
             ForeignTransactionCtrVMList.Add(marketPricetModel);
 
             ForwardForeignExchangTransactionCtrViewModel orderModel = new ForwardForeignExchangTransactionCtrViewModel();
-            orderModel.SetTabDefinition(FlowType.FxTrade, "OrderTrading");
+            orderModel.SetTabDefinition(FlowType.ForWardForeignExChangeTrading, "OrderTrading");
             orderModel.UnitType = "10";
             orderModel.ViewLoaded();
             orderModel.CtrlModel2PageEvent += new ForwardForeignExchangTransactionCtrViewModel.CtrlModel2PageDelegate(CtrlModel2Page);
             ForeignTransactionCtrVMList.Add(orderModel);
 
             ForwardForeignExchangTransactionCtrViewModel lockPriceModel = new ForwardForeignExchangTransactionCtrViewModel();
-            lockPriceModel.SetTabDefinition(FlowType.FxTrade, "LockPriceTrading");
+            lockPriceModel.SetTabDefinition(FlowType.ForWardForeignExChangeTrading, "LockPriceTrading");
             lockPriceModel.UnitType = "06";
             lockPriceModel.ViewLoaded();
             lockPriceModel.CtrlModel2PageEvent += new ForwardForeignExchangTransactionCtrViewModel.CtrlModel2PageDelegate(CtrlModel2Page);
@@ -671,7 +671,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
             }
             // The chart control raises enabled after a reconnect, and TVControl_Enabled then
             // re-enables the chart-type and study panels.
-            tVControl = new TradingViewControl(pair, dstlTxnDdDes, listPair, TradingEnum.F2);
+            tVControl = new TradingViewControl(pair, dstlTxnDdDes, listPair, TradingEnum.Symbol);
             tVControl.enabled += TVControl_Enabled;
             Grid.SetRow(tVControl, 0);
             tVControl.Name = "TradingView";

@@ -1,5 +1,4 @@
 using Velritor.Frame.CommonControl;
-using Velritor.Frame.ExceptionHandler;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.ForeignHelper;
 using Velritor.Plugin.Foreign.Model;
@@ -15,16 +14,13 @@ using Allemex.Communication.VO.P8.A0551E493;
 using Allemex.Communication.VO.P8.A0551E497;
 using Allemex.Communication.VO.P8.A0551E556;
 using Allemex.Communication.VO.P8.A0551E568;
-using Allemex.Communication.VO.P8.A0551E649;
 using Allemex.Communication.VO.P8.A0551E653;
 using Allemex.Communication.VO.P8.A0551E656;
 using Allemex.Communication.VO.P8.A0551E657;
-using Allemex.Communication.VO.P8.A0551E770;
 using Allemex.Communication.VO.P8.A0551E779;
 using Allemex.Communication.VO.P8.A0551EA10;
 using Allemex.Communication.VO.P8.A0551EA14;
 using Allemex.Communication.VO.P8.A0551EA21;
-using Allemex.Communication.VO.P8.A0551EA58;
 using Allemex.Communication.VO.P8.A0551PF18;
 using Allemex.Communication.VO.P8.A0551PW02;
 using Allemex.Communication.VO.P8.A0551PW03;
@@ -623,7 +619,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                         decimal out2;
                         if (decimal.TryParse(value, out out2))
                         {
-                            value = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(out2, 2, floatNum: 2);
+                            value = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(out2, 2, 2);
                         }
                     }
                     riskExposure = value;
@@ -3063,10 +3059,10 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                     wrnt.wrntCstPDInf = new List<WrntCstPDInf>();
                     wrnt.plgDtlInf = new List<PlgDtlInf>();
 
-                    WrntCstPDInf vo = new WrntCstPDInf();
-                    vo.CstMGrpTpCd = fnMktCstCLCd;
-                    vo.PDCLCd = _pDCLCd;
-                    wrnt.wrntCstPDInf.Add(vo);
+                    WrntCstPDInf cstPDInf = new WrntCstPDInf();
+                    cstPDInf.CstMGrpTpCd = fnMktCstCLCd;
+                    cstPDInf.PDCLCd = _pDCLCd;
+                    wrnt.wrntCstPDInf.Add(cstPDInf);
 
                     foreach (var item in BondAccountCtrlList)
                     {

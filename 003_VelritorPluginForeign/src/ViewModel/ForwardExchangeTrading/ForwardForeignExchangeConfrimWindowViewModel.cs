@@ -8,7 +8,6 @@ using System.Windows.Input;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Foreign.Bll.Service;
 using Velritor.Plugin.Foreign.Model;
-using Velritor.Plugin.Foreign.Services;
 using Velritor.Plugin.Foreign.View;
 using Allemex.Common.Cache;
 using Allemex.Common.Env;

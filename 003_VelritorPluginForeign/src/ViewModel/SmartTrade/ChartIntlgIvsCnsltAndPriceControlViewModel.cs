@@ -1,6 +1,5 @@
 using Velritor.Plugin.Foreign.ForeignHelper;
 using Velritor.Plugin.Foreign.Model;
-using Velritor.Plugin.Foreign.Service;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight;
 using LiveCharts;

@@ -1044,7 +1044,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                         // Slot 0 becomes the notional with the currency name, and slot 1 becomes
                         // the date range. The "<H>" markers wrap each value for highlighting.
                         contentModelTemp.Text = string.Format(contentModelTemp.Text, "<H>" + newTradeInfo?.BOPNmlPnAmt.SafeToString().FormatMoney() + " (" + newTradeInfo.NmlPnpCcyName + ") " + "<H>",
-                            "<H>" + newTradeInfo?.ValDt.ParseTimeToDisplayString("yyyy-MM-dd") + "至" + newTradeInfo?.CptlTxnExDat.ParseTimeToDisplayString("yyyy-MM-dd") + "<H>");
+                            "<H>" + newTradeInfo?.ValDt.ToStringEx("yyyy-MM-dd") + "至" + newTradeInfo?.CptlTxnExDat.ToStringEx("yyyy-MM-dd") + "<H>");
                     }
                 }
                 else
@@ -1449,7 +1449,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                         item.AmountStr = item.Amount + "";
                         item.DwDateStr = item.DwDate.ToString("yyyyMMdd");
                         item.PyDateStr = item.PyDate.ToString("yyyyMMdd");
-                        item.IntDateStr = item.IntDate.ParseTimeToDisplayString("yyyyMMdd");
+                        item.IntDateStr = item.IntDate.ToStringEx("yyyyMMdd");
                     }
                 }
 

@@ -1,6 +1,5 @@
 using Velritor.Plugin.Bond.Bll.Interface;
 using Allemex.Common.Env;
-using Allemex.Common.Params;
 using Allemex.Common.Service;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541H001;

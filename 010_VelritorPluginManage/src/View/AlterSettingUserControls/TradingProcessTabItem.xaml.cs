@@ -42,6 +42,17 @@ namespace Velritor.Plugin.Manage.View.AlterSettingUserControls
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// 产品页签切换：把页签的Tag交给交易流程VM的页签选中命令（内层控件的选择事件不处理）
+        /// </summary>
+        private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.OriginalSource == sender && TradingProcessVM != null)
+            {
+                TradingProcessVM.SubTabSelectedCommand.Execute(((TabControl)sender).SelectedValue);
+            }
+        }
                 
     }
 }

@@ -1,16 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Velritor.Common.Const;
 
 using Allemex.Common;
-using Allemex.Common.Log;
 using Allemex.Common.UIFrame.View;
 
 using Velritor.Frame;
-using Velritor.Frame.Config;
-using Velritor.Frame.Event;
-using Velritor.Frame.Models;
 using Velritor.Frame.ViewModel;
 
 using Velritor.Plugin.Manage.ViewModel.PersonalCenter;

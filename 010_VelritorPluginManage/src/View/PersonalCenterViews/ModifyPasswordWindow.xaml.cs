@@ -1,16 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Velritor.Common.Const;
 
 using Allemex.Common;
-using Allemex.Common.Log;
 using Allemex.Common.UIFrame.View;
 
 
 using Velritor.Frame;
-using Velritor.Frame.Event;
-using Velritor.Frame.Models;
 using Velritor.Frame.ViewModel;
 
 using Velritor.Plugin.Manage.ViewModel.PersonalCenter;
@@ -29,6 +25,15 @@ namespace Velritor.Plugin.Manage.View.PersonalCenterViews
         public ModifyPasswordWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// PasswordBox不能绑定：把输入的密码写到Tag所指的VM属性
+        /// </summary>
+        private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            PasswordBox box = (PasswordBox)sender;
+            DataContext?.GetType().GetProperty((string)box.Tag)?.SetValue(DataContext, box.Password);
         }
     }
 }

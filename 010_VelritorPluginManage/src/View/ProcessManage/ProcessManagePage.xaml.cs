@@ -1,15 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Velritor.Common.Models;
-using Velritor.Common.Models.Enums;
 
 using Allemex.Common.UIFrame.TabPanel;
 using Allemex.Common;
 using Allemex.Common.UIFrame;
 
 using Velritor.Frame;
-using Velritor.Frame.Models;
 using Velritor.Frame.ViewModel;
 
 using Velritor.Plugin.Manage.ViewModel.ProcessManage;

@@ -1,6 +1,4 @@
 using Allemex.Common.UIFrame.View;
-using Allemex.Communication.VO.Base;
-using Allemex.Core.Comunication.Communication;
 using Allemex.Core.Ex;
 
 namespace Velritor.Plugin.Manage.ViewModel.AlterSetting

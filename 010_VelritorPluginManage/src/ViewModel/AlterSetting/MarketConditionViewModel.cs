@@ -1,5 +1,4 @@
 using Allemex.Common.UIFrame.View;
-using Allemex.Core.Comunication.Communication;
 
 namespace Velritor.Plugin.Manage.ViewModel.AlterSetting
 {

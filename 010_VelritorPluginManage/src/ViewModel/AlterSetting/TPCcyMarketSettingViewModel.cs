@@ -183,7 +183,7 @@ namespace Velritor.Plugin.Manage.ViewModel.AlterSetting
         private ObservableCollection<ProductInfo> GetProductInfo()
         {
             return new ObservableCollection<ProductInfo>
-                (ProductCache.Instance.GetChildByPdId(ProductHierEnum.WTYPE, ccyMarketPdId));
+                (ProductCache.Instance.GetChildByPdId(ProductHierEnum.First, ccyMarketPdId));
         }
 
 

@@ -177,7 +177,7 @@ namespace Velritor.Plugin.Manage.ViewModel.AlterSetting
         private ObservableCollection<ProductInfo> GetProductInfo()
         {
             return new ObservableCollection<ProductInfo>
-                (ProductCache.Instance.GetChildByPdId(ProductHierEnum.WTYPE, foreignPdId));
+                (ProductCache.Instance.GetChildByPdId(ProductHierEnum.First, foreignPdId));
         }
 
 

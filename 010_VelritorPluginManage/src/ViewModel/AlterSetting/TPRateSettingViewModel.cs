@@ -168,7 +168,7 @@ namespace Velritor.Plugin.Manage.ViewModel.AlterSetting
         private ObservableCollection<ProductInfo> GetProductInfo()
         {
             return new ObservableCollection<ProductInfo>
-                (ProductCache.Instance.GetChildByPdId(ProductHierEnum.WTYPE, ratePdId));
+                (ProductCache.Instance.GetChildByPdId(ProductHierEnum.First, ratePdId));
         }
 
         /// <summary>

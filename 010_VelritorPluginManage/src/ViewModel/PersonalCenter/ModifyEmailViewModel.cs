@@ -36,7 +36,7 @@ namespace Velritor.Plugin.Manage.ViewModel.PersonalCenter
         /// </summary>
         public ModifyEmailViewModel(ResponseA0541ET12 personalInfoCache)
         {
-            FlowType = FlowType.PersonalCenter;
+            FlowType = FlowType.PersonalCenterSetting;
             this.SubFlowType = nameof(Constant.OperateType.UpdateMail);
             this.personalInfoCache = personalInfoCache;
             personalCenterBllService = new PersonalCenterBllService();

@@ -3,7 +3,6 @@ using Velritor.Plugin.Manage.Bll.Services;
 using Velritor.Plugin.Manage.Model;
 using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
-using Allemex.Common.Resource;
 using Allemex.Common.UIFrame.View;
 using Allemex.Communication.VO.P8.A0541ET14;
 using Allemex.Communication.VO.P8.A0541ET17;
@@ -719,9 +718,9 @@ namespace Velritor.Plugin.Manage.ViewModel.ProcessManage
                 {
                     try
                     {
-                        // The ref argument also fills the flat leaf list that select-all relies
+                        // The out argument also fills the flat leaf list that select-all relies
                         // on. If this load never runs, select-all adds nothing.
-                        CmdtyARDataSource = NodeItemCache.Instance.GetNodeItems(ref leafContractChildNodeItems);
+                        CmdtyARDataSource = NodeItemCache.Instance.GetNodeItems(out leafContractChildNodeItems);
                     }
                     catch (Exception ex)
                     {

@@ -4,7 +4,6 @@ namespace Velritor.Plugin.Manage.ViewModel.ProcessManage
     using Velritor.Plugin.Manage.Bll.Interface;
     using Velritor.Plugin.Manage.Bll.Services;
     using Velritor.Plugin.Manage.View.ProcessManage;
-    using Allemex.Common.Auth;
     using System;
     using System.Linq;
     using GalaSoft.MvvmLight.Command;

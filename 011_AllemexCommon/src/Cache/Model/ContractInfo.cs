@@ -202,5 +202,13 @@ namespace Allemex.Common.Cache.Model
         /// 允许报价的截止时间
         /// </summary>
         public string ClsQtDt { get; set; }
+
+        /// <summary>
+        /// 深拷贝：字段均为字符串，逐字段复制即得独立副本
+        /// </summary>
+        public ContractInfo DeepClone()
+        {
+            return (ContractInfo)this.MemberwiseClone();
+        }
     }
 }

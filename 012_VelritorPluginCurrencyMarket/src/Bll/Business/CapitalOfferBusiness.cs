@@ -21,7 +21,6 @@ using Allemex.Communication.VO.P8.A0541H242;
 using Allemex.Communication.VO.P8.A0541PD01;
 using Allemex.Common.Env;
 using Allemex.Communication.VO.P8.A0551PD01;
-using Allemex.Common.Files;
 using Allemex.Communication.VO.P1.P1030C009;
 
 namespace Velritor.Plugin.CurrencyMarket.Bll.Business

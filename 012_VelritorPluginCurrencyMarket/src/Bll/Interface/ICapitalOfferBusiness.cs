@@ -3,8 +3,6 @@ using Velritor.Plugin.CurrencyMarket.Model;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO;
 using Allemex.Communication.VO.P1.P1030C005;
-using Allemex.Communication.VO.ResponseVO;
-using Allemex.Model;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Velritor.Plugin.CurrencyMarket.Bll.Interface

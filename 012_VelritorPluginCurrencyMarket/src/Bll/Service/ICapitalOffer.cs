@@ -1,7 +1,5 @@
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541H236;
-using Allemex.Communication.VO.ResponseVO;
-using Allemex.Model;
 
 namespace Velritor.Plugin.CurrencyMarket.Bll.Service
 {

@@ -2,7 +2,6 @@ using Allemex.Communication.Msg;
 using Allemex.Communication.VO;
 using Allemex.Communication.VO.P8.A0541H214;
 using Allemex.Communication.VO.P8.A0541H237;
-using Allemex.Communication.VO.ResponseVO;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Velritor.Plugin.CurrencyMarket.Bll.Service

@@ -2,7 +2,6 @@ using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541H234;
 using Allemex.Communication.VO.P8.A0541H239;
 using Allemex.Communication.VO.P8.A0541H200;
-using Allemex.Communication.VO.ResponseVO;
 using Allemex.Communication.VO.P8.A0541ET13;
 using Allemex.Communication.VO.P8.A0551R421;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Allemex.Common.UIFrame.Flow;
-using Allemex.MQ.EDA;
 
 
 namespace Velritor.Plugin.Smbsncd.Model.TopicModel

@@ -5,9 +5,7 @@ using GalaSoft.MvvmLight;
 using System;
 using System.Collections.Generic;
 using Allemex.Common.Env;
-using Allemex.Communication.VO.A0200;
 using System.Xml.Serialization;
-using Allemex.Common.Journal;
 using Allemex.Communication.VO.P8.A0541ET13;
 
 namespace Velritor.Plugin.Management.Model

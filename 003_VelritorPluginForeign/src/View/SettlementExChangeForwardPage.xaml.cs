@@ -1,10 +1,8 @@
 using GalaSoft.MvvmLight.Messaging;
 using Allemex.Common.UIFrame.TabPanel;
 using Velritor.Plugin.Foreign.ViewModel;
-using Velritor.Plugin.Foreign.Common;
 using Allemex.Common.UIFrame.View;
 using System.Windows.Controls;
-using Velritor.Plugin.Foreign.Messages;
 
 namespace Velritor.Plugin.Foreign.View
 {
