@@ -488,7 +488,7 @@ namespace Allemex.Common.Handle
                 return respP1030C005;
             }
             List<EntIdGrp> entIds = new List<EntIdGrp>();
-            XmlUtil changeData = new XmlUtil(data, true, "");
+            XmlUtil changeData = new XmlUtil(data, false, "");
             // The fixed XML has no cit nodes, so entIds is always empty here.
             XmlNodeList datas = changeData.GetNodeList("/toaBody/cir/cit");
             for (int i = 0; i < datas.Count; i++)
