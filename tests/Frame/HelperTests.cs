@@ -26,6 +26,7 @@ namespace Velritor.Tests.Frame
         }
     }
 
+    [Collection("Core singletons")]
     public class SystemConfigHandlerTests
     {
         [Fact]

@@ -15,6 +15,7 @@ using Xunit;
 
 namespace Velritor.Tests.Rate
 {
+    [Collection("Common singletons")]
     public class RateTests
     {
         /// <summary>
