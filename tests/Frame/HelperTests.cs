@@ -26,7 +26,6 @@ namespace Velritor.Tests.Frame
         }
     }
 
-    [Collection("Core singletons")]
     public class SystemConfigHandlerTests
     {
         [Fact]

@@ -15,7 +15,6 @@ using Xunit;
 
 namespace Velritor.Tests.Rate
 {
-    [Collection("Common singletons")]
     public class RateTests
     {
         /// <summary>
