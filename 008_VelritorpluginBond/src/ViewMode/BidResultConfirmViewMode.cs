@@ -345,7 +345,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             get { return _clearpathcmd ?? (_clearpathcmd = new DelegateCommand<object[]>(x =>
              {
                  int index = Convert.ToInt32(x[0]);
-                 DstrInfoEx obj = x[1] as DstrInfoEx;
+                 ConfirmInfo obj = x[1] as ConfirmInfo;
                  OnClearPathAction(index, obj);
              })); }
         }
@@ -963,19 +963,17 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// 托管配订单单路径
         /// </summary>
         /// <param name="index"></param>
-        private void OnClearPathAction(int index, DstrInfoEx obj)
+        private void OnClearPathAction(int index, ConfirmInfo obj)
         {
-            // Index 0 is the single path (ClearPath "1", MtSlReHpnInd "0"); any other index is
+            // Index 0 is the single path (MtSlReHpnInd "0"); any other index is
             // multiple paths. MtSlReHpnInd "0" is what makes Check and Save require counterparty
             // accounts.
             if (index == 0)
             {
-                obj.ClearPath = "1";
                 obj.MtSlReHpnInd = "0";
             }
             else
             {
-                obj.ClearPath = "2";
                 obj.MtSlReHpnInd = "1";
             }
         }

@@ -374,6 +374,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void OnSeachcommand(Types type)
         {
+            BondCode = SearchControlDataSource?.SearchText;
             if (Validate(searchRule))
             {
                 IsNodata = false;

@@ -1216,15 +1216,18 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
         public override void ViewUnLoaded()
         {
             base.ViewUnLoaded();
+            string topic = "CcyMkt.Offer";
             try
             {
-                // The handler that SubscribeMqMsg got for both topics is released. The timer is
-                // not stopped here.
+                // Here Subscribe is called with the offer topic only, and only that topic is
+                // unsubscribed. The timer is not stopped here.
+                msgHandlerQP = MQManager.Instance.Subscribe(topic);
                 if (msgHandlerQP != null)
                 {
                     msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
-                    MQManager.Instance.UnSubscribe(new string[] { "CcyMkt.Offer", "CcyMkt.Order" }, msgHandlerQP);
                 }
+
+                MQManager.Instance.UnSubscribe(new string[] { topic }, msgHandlerQP);
             }
             catch (Exception ex)
             {

@@ -237,7 +237,7 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
         /// <summary>
         /// 查询条件
         /// </summary>
-        internal QueryHistoryOrdConditions GetConditions()
+        private QueryHistoryOrdConditions GetConditions()
         {
             QueryHistoryOrdConditions conditions = new QueryHistoryOrdConditions()
             {
@@ -246,8 +246,7 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
                 StrtExDat = StrtExDat?.ToString("yyyyMMdd"),
                 EndExDat = EndExDat?.ToString("yyyyMMdd"),
                 RmanDysLwrLmtVal = RmanDysLwrLmtVal,
-                RmanDysUpLmVal = RmanDysUpLmVal,
-                PDID = BaseSetting.PDID
+                RmanDysUpLmVal = RmanDysUpLmVal
             };
             if (SelectedTrader != null)
             {
