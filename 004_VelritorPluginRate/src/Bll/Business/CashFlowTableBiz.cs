@@ -104,8 +104,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                 else//等比摊销
                 {
                     // Percent case: amt 1,000,000 at 2.5% with 2 digits gives PnAmt 25000.00; code
-                    // 01 rounds down, 02 rounds up, 03 rounds half away from zero, others round to
-                    // nearest even.
+                    // 01 rounds down, 02 rounds up, others round to nearest even.
                     decimal b = (decimal)Math.Pow(10.0, (double)RsrvSnBit);
                     decimal pn = (amt * amrzPnpPctg) / 100;
                     switch (CrBtModCd)
@@ -117,7 +116,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                             PnAmt = Math.Ceiling(pn * b) / b;
                             break;
                         case "03":
-                            PnAmt = Math.Round(pn * b, MidpointRounding.AwayFromZero) / b;
+                            PnAmt = Math.Round(pn * b) / b;
                             break;
                         case "04":
                             PnAmt = Math.Round(pn * b) / b;
