@@ -28,25 +28,23 @@ namespace Velritor.Tests.MQ
             Assert.NotNull(handler);
             var received = MqServerFixture.Collect(handler);
 
-            _mq.Push("TradingMessageTopic", "{\"msg\":\"成交提醒\"}");
-
-            string msg;
-            Assert.True(received.TryTake(out msg, Wait));
-            Assert.Equal("TradingMessageTopic {\"msg\":\"成交提醒\"}", msg);
+            Assert.True(_mq.PushUntilTaken("TradingMessageTopic", "{\"msg\":\"成交提醒\"}", received));
         }
 
         [Fact]
-        public void UnSubscribedHandlerGetsNoMorePushes()
+        public void UnSubscribedHandlerGetsNoMorePushesOnAnyOfItsTopics()
         {
             MsgHandler handler = MQManager.Instance.Subscribe("CcyMkt.Offer", "CcyMkt.Order");
             var received = MqServerFixture.Collect(handler);
-            _mq.Push("CcyMkt.Order", "1");
-            string msg;
-            Assert.True(received.TryTake(out msg, Wait));
+            Assert.True(_mq.PushUntilTaken("CcyMkt.Order", "1", received));
 
             MQManager.Instance.UnSubscribe(new[] { "CcyMkt.Offer", "CcyMkt.Order" }, handler);
-            _mq.Push("CcyMkt.Offer", "2");
-            Assert.False(received.TryTake(out msg, TimeSpan.FromMilliseconds(500)));
+
+            // 另一处重新订阅其中的第二个主题：服务器又推送它，已取消的处理器不应再收到
+            MsgHandler other = MQManager.Instance.Subscribe("CcyMkt.Order");
+            Assert.True(_mq.PushUntilTaken("CcyMkt.Order", "2", MqServerFixture.Collect(other)));
+            MQManager.Instance.UnSubscribe(new[] { "CcyMkt.Order" }, other);
+            Assert.DoesNotContain("CcyMkt.Order 2", received);
         }
 
         [Fact]
@@ -75,9 +73,7 @@ namespace Velritor.Tests.MQ
             string topic = "EW_TICK_EXCHANGE_LAST_PRICE|1|FX|EURUSD";
             MsgHandler handler = MQManager.Instance.Subscribe(new[] { topic });
             var received = MqServerFixture.Collect(handler);
-            _mq.Push(topic, "before");
-            string msg;
-            Assert.True(received.TryTake(out msg, Wait));
+            Assert.True(_mq.PushUntilTaken(topic, "before", received));
             int connections = _mq.KLineRelay.Connections;
 
             // 替身不再应答心跳：客户端应断开重连并重新订阅
@@ -88,14 +84,7 @@ namespace Velritor.Tests.MQ
                 Thread.Sleep(100);
             }
             Assert.Equal(connections + 1, _mq.KLineRelay.Connections);
-            bool got = false;
-            while (!got && DateTime.Now < deadline)
-            {
-                _mq.Push(topic, "after");
-                got = received.TryTake(out msg, TimeSpan.FromMilliseconds(300));
-            }
-            Assert.True(got);
-            Assert.Equal(topic + " after", msg);
+            Assert.True(_mq.PushUntilTaken(topic, "after", received));
         }
     }
 }

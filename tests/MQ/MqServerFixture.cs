@@ -72,6 +72,24 @@ namespace Velritor.Tests.MQ
             _server.StandardInput.Flush();
         }
 
+        /// <summary>
+        /// Pushes until the handler takes that message: the server passes it on only once the client's
+        /// (re)subscription has reached it. False when it did not come within 15 s.
+        /// </summary>
+        public bool PushUntilTaken(string topic, string body, BlockingCollection<string> received)
+        {
+            string msg;
+            for (DateTime deadline = DateTime.Now.AddSeconds(15); DateTime.Now < deadline; )
+            {
+                Push(topic, body);
+                if (received.TryTake(out msg, TimeSpan.FromMilliseconds(300)) && msg == topic + " " + body)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public void Dispose()
         {
             MQManager.Instance.Stop();

@@ -206,23 +206,22 @@ namespace Allemex.MQ.Manager
         /// <param name="msgHandler"></param>
         internal static void RemoveMsgHandler(Allemex.MQ.Topic.MQTopic mqTopic, MsgHandler msgHandler)
         {
-            List<MsgHandler> msgHandlerList = new List<MsgHandler>();
-
             foreach (string topicName in mqTopic.TopicRealName)
             {
+                List<MsgHandler> msgHandlerList = new List<MsgHandler>();
+
                 //得到对应的MsgHandlers
                 if (topicDispatcherMap.ContainsKey(topicName))
                 {
                     msgHandlerList = (List<MsgHandler>)topicDispatcherMap[topicName];
                 }
 
-                // A freshly made list starts out non-null. On a topic not found, the list left
-                // over from the previous topic is reused.
+                // Each topic starts with a fresh list, so a topic not found removes nothing.
                 if (msgHandlerList == null)
                 {
                     topicDispatcherMap.Remove(topicName);
                     dispatcherKeys.Remove(topicName);
-                    return;
+                    continue;
                 }
 
                 //从MsgHandlerList移除
@@ -232,12 +231,12 @@ namespace Allemex.MQ.Manager
                 }
 
                 // Once the last handler is gone, the topic is forgotten, so ReSubscribe will not
-                // restore it. The return skips any remaining topics in mqTopic.
+                // restore it. The remaining topics in mqTopic are handled too.
                 if (msgHandlerList.Count == 0)
                 {
                     topicDispatcherMap.Remove(topicName);
                     dispatcherKeys.Remove(topicName);
-                    return;
+                    continue;
                 }
             }
         }

@@ -70,7 +70,7 @@ namespace Allemex.Common.UIFrame
                         LogHelper.Error(ex);
                         if (isPopupException)
                         {
-                            DispatcherHelper.CheckBeginInvokeOnUI(() => Allemex.Core.Ex.ExManager.ProcessException(ex, excepTitle));
+                            DispatcherHelper.CheckBeginInvokeOnUI(() => Allemex.Core.Ex.ExManager.ProcessException(ex, excepTitle, true));
                         }
                     }
                 }, token);

@@ -8,7 +8,7 @@ namespace Allemex.Core.Logger
 {
     /// <summary>
     /// Static helper that routes message-queue log calls to the logger named by _loggerName; every
-    /// entry point goes through ILog, which builds that logger and its MQ.log appender once.
+    /// entry point resolves that name through LoggerManager.
     /// </summary>
     public class MQLogHelper
     {
@@ -99,7 +99,7 @@ namespace Allemex.Core.Logger
         /// <param name="ex"></param>
         public static void Error(Exception ex)
         {
-            ILog().Error(ex);
+            LoggerManager.Instance().GetLogger(_loggerName).Error(ex);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Error(string msg)
         {
-            ILog().Error(msg);
+            LoggerManager.Instance().GetLogger(_loggerName).Error(msg);
         }
 
         /// <summary>
@@ -118,12 +118,12 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Error(string svcName,string msg)
         {
-            ILog().Error(TransLoggerInfo(svcName, msg));
+            LoggerManager.Instance().GetLogger(_loggerName).Error(TransLoggerInfo(svcName, msg));
         }
 
         public static void Error(string msg,Exception ex)
         {
-            ILog().Error(msg, ex);
+            LoggerManager.Instance().GetLogger(_loggerName).Error(msg, ex);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Allemex.Core.Logger
         /// <param name="ex"></param>
         public static void Warn(Exception ex)
         {
-            ILog().Warn(ex);
+            LoggerManager.Instance().GetLogger(_loggerName).Warn(ex);
         }
 
         /// <summary>
@@ -141,12 +141,12 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Warn(string msg)
         {
-            ILog().Warn(msg);
+            LoggerManager.Instance().GetLogger(_loggerName).Warn(msg);
         }
 
         public static void Warn(string msg, Exception ex)
         {
-            ILog().Warn(msg, ex);
+            LoggerManager.Instance().GetLogger(_loggerName).Warn(msg, ex);
         }
 
         
@@ -156,17 +156,17 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Debug(string msg)
         {
-            ILog().Debug(msg);
+            LoggerManager.Instance().GetLogger(_loggerName).Debug(msg);
         }
 
         public static void Debug(string svcName, string msg)
         {
-            ILog().Debug(TransLoggerInfo(svcName, msg));
+            LoggerManager.Instance().GetLogger(_loggerName).Debug(TransLoggerInfo(svcName, msg));
         }
 
         public static void DebugFormat(string format, params object[] args)
         {
-            ILog().DebugFormat(format, args);
+            LoggerManager.Instance().GetLogger(_loggerName).DebugFormat(format, args);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Info(string msg)
         {
-            ILog().Info(msg);
+            LoggerManager.Instance().GetLogger(_loggerName).Info(msg);
         }
 
         /// <summary>
@@ -185,12 +185,12 @@ namespace Allemex.Core.Logger
         /// <param name="msg"></param>
         public static void Info(string svcName,string msg)
         {
-            ILog().Info(TransLoggerInfo(svcName,msg));
+            LoggerManager.Instance().GetLogger(_loggerName).Info(TransLoggerInfo(svcName,msg));
         }
 
         public static void InfoFormat(string format, params object[] args)
         {
-            ILog().InfoFormat(format, args);
+            LoggerManager.Instance().GetLogger(_loggerName).InfoFormat(format, args);
         }
 
         /// <summary>
