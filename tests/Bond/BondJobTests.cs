@@ -29,14 +29,35 @@ namespace Velritor.Tests.Bond
             foreach (var name in new[] { "InterbankSalesProtocolTemplate.txt", "ExchangeSalesProtocolTemplate.txt" })
             {
                 string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resouce", name));
-                // 详情页按顺序逐个截取占位符，缺一个即加载失败
+                // 详情页(SalesProtocolDetailViewModel.ChangedMsg)按此顺序逐个截去占位符，缺一个即加载失败
                 int at = 0;
-                foreach (var key in new[] { "CstNm", "BidInvDt", "BondFullNm", "PyMAmt", "Commission", "Normal1", "PtTsInstCd", "Normal5" })
+                foreach (var key in new[]
+                {
+                    "CstNm", "BidInvDt", "BondFullNm", "TrmYr", "FnMktIntRtTpCd", "BondCd", "BondShrtNm", "YrIntPymtCnt", "BidInvDt",
+                    "PyMnyDt", "ValDt", "ExDat", "FullPrcAmt", "DstrNum", "PyMAmt", "BondStlMeCd", "PyMnyDt", "PyMnyDt", "PyMAmt",
+                    "Commission", "PrimUwrtAgrmNm", "PyMnyDt", "PyMnyDt", "CstNm", "BondFullNm", "Normal1", "PtFndsAccNm", "PtFndsAccNo",
+                    "PtSetlDpBkNm", "PtSetlDepBnkNo", "Normal2", "PtTsAccNm", "PtTsAccID", "PtTsInstCd", "PtCstRgstLnd", "PtZipECD",
+                    "PtEntpOprNm", "PtWrkTelNo", "PtTelCtcModFaxNo", "Normal3", "Normal4", "Normal5"
+                })
                 {
                     at = text.IndexOf(key, at, StringComparison.Ordinal);
                     Assert.True(at >= 0, name + ": " + key);
+                    at += key.Length;
                 }
             }
+        }
+
+        [Theory]
+        [InlineData("BondIssuePanelItem", "BondIssue")]
+        [InlineData("BidConFirmPanelItem", "TenderRetrive")]
+        [InlineData("BondMrktPriceComponentFactory", "BondMrktPrice")]
+        [InlineData("MyBondEntrustComponentFactory", "MyBondEntrust")]
+        [InlineData("OneHalfComponentFactory", "BondFirstHalf")]
+        [InlineData("SalesProtocolManagerComponentFactory", "DistributionRetrive")]
+        [InlineData("SettlementPathManagerComponentFactory", "BondParamMaintain")]
+        public void ScreenIsExportedAndBuiltUnderItsMenuFlowName(string factory, string flowName)
+        {
+            FactoryExport.AssertExportedAndBuiltUnder(typeof(BondNewIssue).Assembly.GetType("Velritor.Plugin.Bond.FlowFactory." + factory, true), flowName, "IPanelItemComponentFactory");
         }
     }
 }

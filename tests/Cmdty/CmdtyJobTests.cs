@@ -91,5 +91,20 @@ namespace Velritor.Tests.Cmdty
             Assert.Equal(1, deal.SubscribeCount);
             PageSubscribeHelper.Clear();
         }
+
+        [Theory]
+        [InlineData("DefaultPageComponentFactory", "CmdtyDefault")]
+        [InlineData("CurrentHoldPositionComponentFactory", "CmdtyHoldPositionQuery")]
+        [InlineData("CheckControlQueryComponentFactory", "CmdtyQueryCheckInfo")]
+        [InlineData("CurrentDealComponentFactory", "CmdtyCurrentDeal")]
+        [InlineData("TransactionDetailComponentFactory", "CmdtyTransactionQuery")]
+        [InlineData("MoneyIOComponentFactory", "CmdtyMoneyIOManage")]
+        [InlineData("EntrustmentQueryComponentFactory", "CmdtyEntrustmentQuery")]
+        [InlineData("SettleInfoComponentFactory", "CmdtySettleInfo")]
+        [InlineData("CapitalDetailComponentFactory", "CmdtyFinancialPosition")]
+        public void ScreenIsExportedAndBuiltUnderItsMenuFlowName(string factory, string flowName)
+        {
+            FactoryExport.AssertExportedAndBuiltUnder(typeof(ConfigureService).Assembly.GetType("Velritor.Plugin.Cmdty." + factory, true), flowName, "IPanelItemComponentFactory");
+        }
     }
 }

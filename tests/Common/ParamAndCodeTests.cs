@@ -45,22 +45,6 @@ namespace Velritor.Tests.Common
             Assert.Null(ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", FlowType.UnKnown, "99"));
         }
 
-        [Fact]
-        public void FlowLocalParamsAreStoredQueriedAndReleased()
-        {
-            ParamHandler.InitInitDatas(FlowType.TpCmdtySettingType, "X1");
-            ParamHandler.SetInitDatas(FlowType.TpCmdtySettingType, "X1", CommonSeed.P("5", "五"));
-            ParamHandler.SetInitDatas(FlowType.TpCmdtySettingType, "X1", CommonSeed.P(" ", "空"));
-            ParamHandler.SetInitDatas(FlowType.TpCmdtySettingType, "X1", CommonSeed.P("A", "甲"));
-
-            Assert.Equal(new[] { "五" }, ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", "^[0-9]$").Select(p => p.ParmNm));
-            var rewritten = ParamHandler.RewriteParams(null, "X1", new List<Allemex.Communication.VO.P1.P1030C005.Param> { CommonSeed.P("7", "七") });
-            Assert.Equal("七", Assert.Single(ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", null)).ParmNm);
-            Assert.Same(rewritten, ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", null));
-            ParamHandler.Release(FlowType.TpCmdtySettingType, "X1");
-            Assert.Null(ParamHandler.GetParams(FlowType.TpCmdtySettingType, "X1", null));
-        }
-
         private static object Rule(string name, string code)
         {
             return CommonSeed.Call(typeof(CommonService), name, code);

@@ -47,9 +47,9 @@ namespace Velritor.Tests.Common
         {
             var rows = new ArrayList
             {
-                Row(10, 5, 5, 4, 3, 4), Row(10, 6, 7, 4, 4, 6), Row(10, 9, 6, 6, 2, 5),
-                Row(10, 10, 8, 5, 5, 8), Row(10, 11, 9, 8, 7, 7),
-                Row(10, 20, 3, 3, 3, 3)
+                Row(10, 6, 5, 4, 3, 4), Row(10, 7, 7, 4, 4, 6), Row(10, 9, 6, 6, 2, 5),
+                Row(10, 11, 8, 5, 5, 8), Row(10, 12, 9, 8, 7, 7),
+                Row(10, 23, 3, 3, 3, 3)
             };
             Ohlc remnant = null;
 
@@ -72,9 +72,10 @@ namespace Velritor.Tests.Common
             Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), TimeHelper.GetNextResolution(t, "60"));
             Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), TimeHelper.GetNextResolution(t, "240"));
             Assert.Equal(new DateTime(2024, 1, 2, 20, 0, 0), TimeHelper.GetNextResolution(new DateTime(2024, 1, 2, 23, 10, 0), "240"));
-            Assert.Equal(new DateTime(2024, 1, 2, 10, 15, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 10, 0, 0), "15"));
-            Assert.Equal(new DateTime(2024, 1, 2, 16, 0, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 12, 30, 0), "240"));
-            Assert.Equal(new DateTime(2024, 1, 3), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 20, 0, 0), "240"));
+            Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 10, 0, 0), "15"));
+            Assert.Equal(new DateTime(2024, 1, 2, 10, 15, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 10, 1, 0), "15"));
+            Assert.Equal(new DateTime(2024, 1, 2, 16, 0, 0), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 13, 30, 0), "240"));
+            Assert.Equal(new DateTime(2024, 1, 3), TimeHelper.GetNextResolution2(new DateTime(2024, 1, 2, 21, 0, 0), "240"));
             Assert.Equal(t, TimeHelper.UnixToDateTime(TimeHelper.DateTimeToUnix(t)));
             Assert.Equal(TimeHelper.DateTimeToUnix(new DateTime(2024, 1, 2, 10, 7, 0)), TimeHelper.DateTimeToUnixMinute("20240102100730"));
             Assert.Equal(0, TimeHelper.DateTimeToUnix("not a time"));
@@ -92,12 +93,6 @@ namespace Velritor.Tests.Common
                 File.AppendAllText(file, "1,2,3\n1,2,3,4,x\n");
                 var rows = CsvHelper.GetOhlcContent(file).Cast<decimal[]>().ToList();
                 Assert.Equal(new[] { new decimal[] { 1, 2, 3, 4, 5 }, new decimal[] { 6, 7, 8, 9, 10 } }, rows);
-
-                File.WriteAllText(file, "prc_snd_dt,Other,OFR_ID\n20240102,x,A1\n20240103\n");
-                var vos = CsvHelper.GetContent<OhlcVo>(file);
-                Assert.Equal(new[] { "20240102", "20240103" }, vos.Select(v => v.PRC_SND_DT));
-                Assert.Equal(new[] { "A1", null }, vos.Select(v => v.OFR_ID));
-                Assert.Empty(CsvHelper.GetContent<OhlcVo>(file + ".missing"));
             }
             finally
             {

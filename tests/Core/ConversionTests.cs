@@ -9,8 +9,10 @@ using Xunit;
 
 namespace Velritor.Tests.Core
 {
-    public class ConversionTests
+    public class ConversionTests : IDisposable
     {
+        private readonly CultureInfo _culture = Thread.CurrentThread.CurrentCulture;
+
         private class Source
         {
             public string Name { get; set; }
@@ -27,6 +29,11 @@ namespace Velritor.Tests.Core
         public ConversionTests()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = _culture;
         }
 
         [Fact]

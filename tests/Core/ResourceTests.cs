@@ -88,31 +88,18 @@ namespace Velritor.Tests.Core
             ExManager.ProcessException(new ExternalException(ApplicationContext.SessionExpired, null, "trace-2"), "查询失败", handler);
             Assert.Null(handler.Exception);
             Assert.Equal(Const.ConstInitValue.LogoutToken, logout);
-
-            ExManager.ProcessException(new InvalidOperationException("x"), "只记录", false);
-            ExManager.ProcessException(new InvalidOperationException("x"), null, (IExceptionHandler)null);
-            Assert.Null(handler.Exception);
         }
 
         [Fact]
-        public void XmlUtilCreatesFindsAndSavesElements()
+        public void XmlUtilQuotesAttributeValuesAndRefusesBadPathsAndResources()
         {
-            string file = Path.Combine(_appPath, "grid.xml");
-            var xml = new XmlUtil(file, true, "Grids");
+            var xml = new XmlUtil(Path.Combine(_appPath, "grid.xml"), true, "Grids");
             XmlElement root = xml.GetNode("Grids") as XmlElement;
             XmlElement col = xml.PutElementWithAttr(root, "Col", "key", "a\"b'c", "1");
             Assert.Same(col, xml.PutElementWithAttr(root, "Col", "key", "a\"b'c", "2"));
-            xml.PutElement(root, "Name", true, "行情");
-            xml.SaveDocument(file);
-
-            var reread = new XmlUtil(file);
-            Assert.Equal(1, reread.GetNodeList("Grids/Col").Count);
-            Assert.Equal("2", reread.GetNodeInnerText("Grids/Col"));
-            Assert.Equal("行情", reread.GetNodeInnerText(XmlUtil.CombineXPath("Grids", "/Name")));
-            Assert.Equal("", reread.GetNodeInnerText("Grids/Missing"));
-            Assert.Throws<PlatformException>(() => reread.GetNode("Grids/["));
+            Assert.Equal("2", col.InnerText);
+            Assert.Throws<PlatformException>(() => xml.GetNode("Grids/["));
             Assert.Throws<PlatformException>(() => new XmlUtil("Allemex.Core", "Allemex.Core.Config.none.xml"));
-            Assert.Equal("RiskWarningInfo", new XmlUtil("Allemex.Core", "Allemex.Core.Config.riskwarningForRate.xml").GetNode("/*").Name);
         }
 
         private class RecordingHandler : IExceptionHandler

@@ -74,14 +74,12 @@ namespace Velritor.Tests.CurrencyMarket
         /// The main window parses the menu name into a FlowType and asks MEF for the panel factory
         /// exported under it. (The factories derive from a WPF-typed base that Mono cannot load.)
         /// </summary>
-        [Fact]
-        public void EachScreenIsExportedUnderItsMenuFlowName()
+        [Theory]
+        [InlineData("CapitalOfferComponentFactory", "CcyMarketCapitalOffer")]
+        [InlineData("TransactionQueryComponentFactory", "CcyMarketHistoryOrder")]
+        public void EachScreenIsExportedAndBuiltUnderItsMenuFlowName(string factory, string flowName)
         {
-            var exports = new[] { "CapitalOfferComponentFactory", "TransactionQueryComponentFactory" }
-                .Select(n => CustomAttributeData.GetCustomAttributes(Plugin.GetType("Velritor.Plugin.CurrencyMarket.FlowFactory." + n, true)).Single(a => a.AttributeType == typeof(ExportAttribute)).ConstructorArguments).ToList();
-            Assert.All(exports, e => Assert.Equal(typeof(IPanelItemComponentFactory), e[1].Value));
-            Assert.Equal(new[] { "CcyMarketCapitalOffer", "CcyMarketHistoryOrder" },
-                exports.Select(e => Enum.Parse(typeof(FlowType), (string)e[0].Value).ToString()));
+            FactoryExport.AssertExportedAndBuiltUnder(Plugin.GetType("Velritor.Plugin.CurrencyMarket.FlowFactory." + factory, true), flowName, "IPanelItemComponentFactory");
         }
 
         [Fact]

@@ -55,6 +55,9 @@ namespace Velritor.Tests.Foreign
             row.ExgSetlFrnCyAmt = "1000";
             row.DstlDlvDt = DateTime.Today;
             Assert.False(row.ValidtionData());
+            row.TXNDT = DateTime.Today.AddDays(10);
+            row.DstlDlvDt = DateTime.Today.AddDays(10);
+            Assert.False(row.ValidtionData());
             row.CcyPairEngShtNm = "EUR/USD";
             row.DstlDlvDt = DateTime.Today.AddDays(30);
             Assert.False(row.ValidtionData());
@@ -79,6 +82,9 @@ namespace Velritor.Tests.Foreign
         {
             var row = new HedgingEvaluationModel { Symbol = "USD/JPY", TrgtPrc = "110.123456" };
             Assert.True(row.ValidtionData());
+            row.TrgtPrc = "110.1234567";
+            Assert.False(row.ValidtionData());
+            row.TrgtPrc = "110.123456";
             row.Symbol = "EUR/USD";
             Assert.False(row.ValidtionData());
             row.TrgtPrc = "1.1234";

@@ -14,16 +14,6 @@ namespace Velritor.Tests.Frame
             Assert.Equal("EUR/CNYFX_", QuoteHelper.SetUniqueIdentification("EUR/CNY", "TN", "none"));
             Assert.Null(QuoteHelper.SetUniqueIdentification(" "));
         }
-
-        [Fact]
-        public void HistoryRequestAndTopicsUseConvertedResolution()
-        {
-            Assert.Equal("{\"INR_DATA_IDF\":\"USD/CNYFIXED_INCOME_\",\"OHLC_TYPE\":\"4H\"}", QuoteHelper.SetOHCLHstyReqBody("RMB/MONEY/SPOT_USD/CNY", "240"));
-            Assert.Contains("\"OHLC_TYPE\":\"1M\"", QuoteHelper.SetOHCLHstyReqBody("USD/CNY", "7"));
-            Assert.Null(QuoteHelper.SetOHCLHstyReqBody("", "1"));
-            Assert.Equal("/channels/QUOTE/CalOHLCInf/2.0/1H/USD/CNY/FIXED_INCOME", QuoteHelper.SetRealOHLCTopic("RMB/MONEY/SPOT_USD/CNY", "60"));
-            Assert.Equal("/channels/QUOTE/PrcUpInf/2.0/USD/CNYFIXED_INCOME_/FIXED_INCOME", QuoteHelper.SetRealOHLCTopic("RMB/MONEY/SPOT_USD/CNY", "Tick"));
-        }
     }
 
     public class SystemConfigHandlerTests

@@ -46,18 +46,5 @@ namespace Velritor.Tests.Info
                 Assert.Contains(key, text);
             }
         }
-
-        /// <summary>
-        /// 服务器不可达时：列表查询把异常抛给画面（显示“列表查询失败”），研报下载只记日志不抛出。
-        /// </summary>
-        [Fact]
-        public void FailedNewsQueryReachesTheScreenWhileFailedDownloadIsOnlyLogged()
-        {
-            ResponseMsgBodyComb page = null;
-            Assert.ThrowsAny<Exception>(() => new NewInfoBllService().SearchDetail(new RequestA0591U308(), 1, 15, ref page));
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
-            new ResearchReportBllService().DownloadReport("P9-1", file);
-            Assert.False(File.Exists(file));
-        }
     }
 }

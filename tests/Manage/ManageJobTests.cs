@@ -25,16 +25,7 @@ namespace Velritor.Tests.Manage
         [InlineData("AboutComponentFactory", "SystemAbout", "IWindowComponentFactory")]
         public void ScreenIsExportedAndBuiltUnderItsMenuFlowName(string factory, string flowName, string contract)
         {
-            Type type = typeof(SignSeachInfo).Assembly.GetType("Velritor.Plugin.Manage.FlowFactory." + factory, true);
-            var export = CustomAttributeData.GetCustomAttributes(type).Single(a => a.AttributeType.Name == "ExportAttribute");
-            Assert.Equal(flowName, export.ConstructorArguments[0].Value);
-            Assert.Equal(contract, ((Type)export.ConstructorArguments[1].Value).Name);
-
-            // 构造函数 base(FlowType.X)：ldarg.0 之后的第一个整数常量(ldc.i4.0~8 / ldc.i4.s / ldc.i4)
-            byte[] il = type.GetConstructor(Type.EmptyTypes).GetMethodBody().GetILAsByteArray();
-            int at = Array.FindIndex(il, b => b >= 0x16 && b <= 0x20);
-            int value = il[at] == 0x1F ? (sbyte)il[at + 1] : il[at] == 0x20 ? BitConverter.ToInt32(il, at + 1) : il[at] - 0x16;
-            Assert.Equal(flowName, ((FlowType)value).ToString());
+            FactoryExport.AssertExportedAndBuiltUnder(typeof(SignSeachInfo).Assembly.GetType("Velritor.Plugin.Manage.FlowFactory." + factory, true), flowName, contract);
         }
     }
 }

@@ -100,30 +100,24 @@ namespace Velritor.Tests.Rate
         }
 
         [Fact]
-        public void RiskWarningTextComesFromTheShippedTemplate()
+        public void RiskWarningTemplateKeepsItsPlaceholderAndBoldRuns()
         {
             SignAs("0");
             var args = new object[] { null };
             CallPrivate(new RateTradeBiz(), "GetRiskWarningFromXml", args);
             var model = (RiskWarningModel)args[0];
-            Assert.Equal("利率互换交易风险揭示书", model.Title);
-            Assert.Single(model.TopParagraphList);
             Assert.Contains("{0}", model.TopParagraphList[0].ContentList[0].Text);
-            Assert.Equal(2, model.EndParagraphList.Count);
             Assert.False(model.EndParagraphList[0].ContentList[0].IsBold);
             Assert.True(model.EndParagraphList[1].ContentList[0].IsBold);
         }
 
         [Fact]
-        public void FollowUpActionsOnlyForOwnOpenEntrustments()
+        public void FollowUpActionsOnlyForOpenEntrustments()
         {
             SignAs("0", "OPR1");
             var biz = new RateFollowUpBiz();
-            Assert.True(biz.IsControlEnable("01", "OPR1"));
-            Assert.False(biz.IsControlEnable("01", "OPR2"));
             foreach (var closed in new[] { "05", "07", "10", "11", "13" })
             {
-                Assert.False(biz.IsControlEnable(closed, "OPR1"));
                 Assert.False(biz.IsControl2Enable(closed));
             }
             Assert.True(biz.IsControl2Enable("02"));

@@ -91,9 +91,9 @@ namespace Allemex.Common.TradingView
                     result.Add(new decimal[] {ohlc.Time,ohlc.High,ohlc.Open,ohlc.Low,ohlc.Close });
                     // Advances one bucket, e.g. 30 gives 30*60*1000 = 1,800,000 ms.
                     endTime += int.Parse(e) * 60 * 1000;
-                    // After a gap of one bucket or more, such as across a day, the end is
+                    // After a gap longer than one bucket, such as across a day, the end is
                     // recomputed from the row's own time.
-                    if (row[0] >= endTime)//防止跨天行
+                    if (row[0] > endTime)//防止跨天行
                     {
                         nextTime = TimeHelper.GetNextResolution2(TimeHelper.UnixToDateTime((long)row[0]), e);
                         endTime = TimeHelper.DateTimeToUnix(nextTime);

@@ -152,8 +152,8 @@ namespace Allemex.Common.TradingView
             return time;
         }
         /// <summary>
-        /// Rounds up to the next boundary after the time, which ends the bar the time falls in, e.g.
-        /// 5 at 10:07 gives 10:10, 10:05 gives 10:10, and 10:57 gives 11:00.
+        /// Rounds up to the next boundary, keeping the time when it already lies on one, e.g. 5 at
+        /// 10:07 gives 10:10, 10:05 gives 10:05, and 10:57 gives 11:00.
         /// </summary>
         public static DateTime GetNextResolution2(DateTime time, string resolution)
         {
@@ -164,10 +164,10 @@ namespace Allemex.Common.TradingView
                 case "5":
                 case "15":
                 case "30":
-                    // The comparison is by minute only, so 10:05:30 still maps to 10:10.
+                    // The comparison is by minute only, so 10:05:30 still maps to 10:05.
                     for (int i = 0; i < resolutionArr.Length; i++)
                     {
-                        if (time.Minute < resolutionArr[i])
+                        if (time.Minute <= resolutionArr[i])
                         {
                             time = time.Date.AddHours(time.Hour).AddMinutes(resolutionArr[i]);
                             isNext = true;
@@ -183,7 +183,7 @@ namespace Allemex.Common.TradingView
                 case "240":
                     for (int i = 0; i < resolutionArr.Length; i++)
                     {
-                        if (time.Hour < resolutionArr[i])
+                        if (time.Hour <= resolutionArr[i])
                         {
                             time = time.Date.AddHours(resolutionArr[i]);
                             isNext = true;
@@ -192,7 +192,7 @@ namespace Allemex.Common.TradingView
                     }
                     if (!isNext)
                     {
-                        // Hours from 20 on roll over to midnight of the next day.
+                        // Hours after 20 roll over to midnight of the next day.
                         time = time.Date.AddDays(1);
                     }
                     break;
