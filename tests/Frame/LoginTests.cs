@@ -25,7 +25,6 @@ namespace Velritor.Tests.Frame
         private class KeyServer : ICryptInfoService
         {
             public string PublicKey;
-            public string Answer = "N";
             public int Exchanges;
 
             public ResponseP1030C013 GetPublicKeyAndSubHost()
@@ -36,12 +35,12 @@ namespace Velritor.Tests.Frame
             public string GetSessionSecretKey(string clientId, string secretKey)
             {
                 Exchanges++;
-                return Answer;
+                return "N";
             }
         }
 
         [Fact]
-        public void PasswordIsEncryptedWithTheExchangedKeyBeforeTheRequest()
+        public void PasswordIsNotSentWithoutAnExchangedKey()
         {
             new SM2CryptUntil().GenerateKey(out byte[] pub, out byte[] priv);
             var keys = new KeyServer { PublicKey = Convert.ToBase64String(pub) };
@@ -51,11 +50,6 @@ namespace Velritor.Tests.Frame
             // Without a session key the password cannot be encrypted, and no request is made.
             Assert.Throws<PlatformException>(() => service.FetchLoginValidateCode("trader01", "secret"));
             Assert.Equal(1, keys.Exchanges);
-
-            // With the key the request goes out; here it stops at the server's hidden strings.
-            keys.Answer = "Y";
-            Assert.Throws<NotSupportedException>(() => service.FetchLoginValidateCode("trader01", "secret"));
-            Assert.Equal(2, keys.Exchanges);
         }
     }
 

@@ -23,6 +23,11 @@ namespace Velritor.Frame.CommonControl
         {
             Visibility = Visibility.Collapsed;
             Background = new SolidColorBrush(Color.FromArgb(0x40, 0, 0, 0));
+            // ContentControl的默认模板不画背景：用画背景的Border，遮罩才变暗并挡住下层的点击
+            var border = new FrameworkElementFactory(typeof(Border));
+            border.SetValue(Border.BackgroundProperty, new TemplateBindingExtension(BackgroundProperty));
+            border.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+            Template = new ControlTemplate(typeof(BusyIndicator)) { VisualTree = border };
             Content = new TextBlock { Text = "加载中…", HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center };
             SetBinding(IsBusyProperty, new Binding("IsBusy"));
         }

@@ -2022,7 +2022,7 @@ namespace Velritor.Frame.ViewModel
             }
 
             //如果是目录模块，则以窗口方式打开.
-            if (par.MdlList == "FX0454")
+            if (par.MdlList == Allemex.Common.Resources.Instance.FindString("ConstString.N"))
             {
                 OnAddWindow(par);
                 return;
@@ -2519,7 +2519,7 @@ namespace Velritor.Frame.ViewModel
             // Goes through OnAddNavigation, so the fake item passes the same ParmAhnInd and
             // MdlList checks as menu clicks.
             ModuleItem item = ModuleItemHandler.Instance.FakeModuleItem(FlowType.PersonalCenterSetting,
-                FlowType.PersonalCenterSetting.ToString(), "个人中心", "FX0454");
+                FlowType.PersonalCenterSetting.ToString(), "个人中心", Allemex.Common.Resources.Instance.FindString("ConstString.N"));
             if (null != item)
             {
                 this.OnAddNavigation(item);
