@@ -52,6 +52,11 @@ namespace Velritor.Plugin.Cmdty
             DependencyProperty.Register("SelectedText", typeof(string), typeof(ComboBoxTreeControl),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
+        /// <summary>
+        /// 选中叶子节点后触发(SelectedValue已写回)
+        /// </summary>
+        public event RoutedEventHandler SelectionChanged;
+
         private void treeContract_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             TreeSelectItem item = e.NewValue as TreeSelectItem;
@@ -62,6 +67,7 @@ namespace Velritor.Plugin.Cmdty
             SelectedText = item.Text;
             SelectedValue = item.Value;
             btnDropDown.IsChecked = false;
+            SelectionChanged?.Invoke(this, new RoutedEventArgs());
         }
     }
 }

@@ -1388,7 +1388,9 @@ namespace Velritor.Plugin.Cmdty
                 }
                 if (CommonOperator.BookOrderType == EnumEntrustBlockType.Common)
                 {
-                    bool isFirstUserQuickBlock = bool.Parse(ConfigureService.Get("IsFirstUseQuickBlock", "true"));
+                    // The single-argument Get has no default; bool.Parse then throws on anything
+                    // but "true" or "false", and the catch reports it.
+                    bool isFirstUserQuickBlock = bool.Parse(ConfigureService.Get("IsFirstUseQuickBlock"));
                     if (isFirstUserQuickBlock)
                     {
                         //增加：首次使用快捷报价块配置默认提示界面

@@ -18,36 +18,10 @@ namespace Velritor.Plugin.Cmdty
         public string[] Topics { get; set; }
 
         /// <summary>
-        /// The handler from the last Subscribe; unsubscribe uses the handler kept for its own topics.
+        /// Only the handler from the last Subscribe is kept; a second subscribe overwrites it, and
+        /// unsubscribe uses this one.
         /// </summary>
         public Allemex.MQ.Manager.MsgHandler SubscribeMsgHandler;
-
-        /// <summary>
-        /// 每组主题订阅时返回的处理器
-        /// </summary>
-        private Dictionary<string, MsgHandler> topicHandlers = new Dictionary<string, MsgHandler>();
-
-        private void Subscribe()
-        {
-            SubscribeMsgHandler = MQManager.Instance.Subscribe(Topics);
-            topicHandlers[string.Join(",", Topics)] = SubscribeMsgHandler;
-        }
-
-        private void UnSubscribe()
-        {
-            MsgHandler handler;
-            string key = string.Join(",", Topics);
-            if (topicHandlers.TryGetValue(key, out handler))
-            {
-                topicHandlers.Remove(key);
-            }
-            else
-            {
-                handler = SubscribeMsgHandler;
-            }
-            MQManager.Instance.UnSubscribe(Topics, handler);
-        }
-
         /// <summary>
         /// 订阅行情
         /// </summary>
@@ -60,7 +34,7 @@ namespace Velritor.Plugin.Cmdty
         {
                 CreateTopic(contract, bIOInd, flrOTCIndCd, wthrStd3MARInd, pricingDt);
             // Topics must be built first because Subscribe reads the array CreateTopic just set.
-            Subscribe();
+            SubscribeMsgHandler = MQManager.Instance.Subscribe(Topics);
         }
 
         /// <summary>
@@ -71,13 +45,11 @@ namespace Velritor.Plugin.Cmdty
         public void SubscribeMarket(string contract, string bIOInd)
         {
             CreateTopic(contract, bIOInd);
-            Subscribe();
+            SubscribeMsgHandler = MQManager.Instance.Subscribe(Topics);
         }
 
         public void SubscribeMarket(List<string> contracts)
         {
-            CreateTopic(contracts);
-            Subscribe();
         }
 
         /// <summary>
@@ -113,7 +85,7 @@ namespace Velritor.Plugin.Cmdty
                 // Rebuilds the topic from the same arguments, so they must match those used to
                 // subscribe or a different topic is dropped.
                 CreateTopic(contract, bIOInd, flrOTCIndCd, wthrStd3MARInd, pricingDt);
-            UnSubscribe();
+            MQManager.Instance.UnSubscribe(Topics, SubscribeMsgHandler);
         }
 
         /// <summary>
@@ -124,13 +96,13 @@ namespace Velritor.Plugin.Cmdty
         public void UnSubscribeMarket(string contract, string bIOInd)
         {
             CreateTopic(contract, bIOInd);
-            UnSubscribe();
+            MQManager.Instance.UnSubscribe(Topics, SubscribeMsgHandler);
         }
 
         public void UnSubscribeMarket(List<string> contracts)
         {
             CreateTopic(contracts);
-            UnSubscribe();
+            MQManager.Instance.UnSubscribe(Topics, SubscribeMsgHandler);
         }
 
         private void CreateTopic(string contract, string bIOInd, string flrOTCIndCd, string wthrStd3MARInd, string pricingDt = "")

@@ -26,14 +26,5 @@ namespace Velritor.Plugin.Manage.View.PersonalCenterViews
         {
             InitializeComponent();
         }
-
-        /// <summary>
-        /// PasswordBox不能绑定：把输入的密码写到Tag所指的VM属性
-        /// </summary>
-        private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
-        {
-            PasswordBox box = (PasswordBox)sender;
-            DataContext?.GetType().GetProperty((string)box.Tag)?.SetValue(DataContext, box.Password);
-        }
     }
 }
