@@ -68,6 +68,8 @@ namespace Velritor.Plugin.Foreign.FlowFactory
         /// <returns></returns>
         protected override System.Windows.Controls.UserControl CreateContent()
         {
+            // The export name "ReviewAndAuthorization" differs from the flow type constant, so
+            // menu lookups must use the export name and not the FlowType value.
             return new CheckAuthorizeQueryPage();
         }
         /// <summary>

@@ -24,5 +24,14 @@ namespace Velritor.Plugin.Foreign.View
             ScrollViewer scrollViewer = sender as ScrollViewer;
             border.Visibility = scrollViewer.VerticalOffset == 0 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible; ;
         }
+        /// <summary>
+        /// 定价类型切换：单选按钮的Tag即定价类型（01市价、06锁价）
+        /// </summary>
+        private void Radio_Checked(object sender, System.Windows.RoutedEventArgs e)
+        {
+            var viewModel = DataContext as SwapTradingDocumentViewModel;
+            if (viewModel != null)
+                viewModel.UnitType = (sender as RadioButton).Tag as string;
+        }
     }
 }

@@ -280,6 +280,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         /// <param name="type"></param>
         private void OnSwitchUnitTypeAction(string type)
         {
+            UnitType = type;
             // The template button stays off only while a quick-lock prefill is pending on the
             // lock-price unit ("06"). ViewModel_QuickTradeSubmissonEvnet turns it back on.
             TemplateEnable = !(type == "06" && isQuickSkip);

@@ -20,6 +20,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
     {
         Bll.CashFlowBiz cashFlowBiz = new Bll.CashFlowBiz();
         private ResponseA0052IQ01 responseA0052IQ01 = new ResponseA0052IQ01();
+        /// <summary>
+        /// 问卷题目及选项
+        /// </summary>
+        public ResponseA0052IQ01 SurveyInfo => responseA0052IQ01;
 
         /// <summary>
         /// Each default is the first option ID of its question, and it stays in effect when the

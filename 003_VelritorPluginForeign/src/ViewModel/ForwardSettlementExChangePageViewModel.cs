@@ -454,6 +454,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
         private void OnSwitchUnitTypeAction(string type)
         {
+            UnitType = type;
             // The template stays disabled only while a quick-lock jump is pending and the user is
             // on "06". Switching to any other type re-enables it, and the pending flag itself is
             // cleared only by the quick-trade submit event.

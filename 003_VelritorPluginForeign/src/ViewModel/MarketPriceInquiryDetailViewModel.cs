@@ -987,6 +987,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 ColWidthFst = 67.0;
                 ColWidthTrd = 67.0;
             }
+            // The *Desc properties raise no change of their own, so every binding is refreshed once the
+            // detail is loaded.
+            RaisePropertyChanged(string.Empty);
         }
 
         /// <summary>

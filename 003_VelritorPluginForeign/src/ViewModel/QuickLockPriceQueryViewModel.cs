@@ -942,7 +942,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         {
                             FlowType = FlowType.ForWardForeignExChangeTrading,
                             ChnNm = "远期外汇买卖",
-                            EngNm = "ForWardForeignExChangeTrading",
+                            EngNm = "ForeignExChangeTrading",
                             OriginalData = operData
 
                         };
@@ -954,7 +954,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         {
                             FlowType = FlowType.ForWardSettlementAndSale,
                             ChnNm = "远期结售汇",
-                            EngNm = "ForWardSettlementAndSale",
+                            EngNm = "SettlementAndSale",
                             OriginalData = operData
 
                         };

@@ -1075,7 +1075,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             {
                                 FlowType = (FlowType)(int.Parse("82")),
                                 ChnNm = "远期结售汇",
-                                EngNm = "ForWardSettlementAndSale",
+                                EngNm = "SettlementAndSale",
                                 OriginalData = msgContent
                             };
                             MessengerInstance.Send(msgDefinition, ApplicationContext.Instance.PanelMsgToken);
@@ -1105,7 +1105,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         {
                             FlowType = (FlowType)(int.Parse("83")),
                             ChnNm = "远期外汇买卖",
-                            EngNm = "ForWardForeignExChangeTrading",
+                            EngNm = "ForeignExChangeTrading",
                             OriginalData = msgContent
                         };
                         MessengerInstance.Send(msgDefinition, ApplicationContext.Instance.PanelMsgToken);
@@ -1155,7 +1155,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         {
                             FlowType = (FlowType)(int.Parse("82")),
                             ChnNm = "远期结售汇",
-                            EngNm = "ForWardSettlementAndSale",
+                            EngNm = "SettlementAndSale",
                             OriginalData = msgContent
                         };
                         MessengerInstance.Send(msgDefinition, ApplicationContext.Instance.PanelMsgToken);
@@ -1186,7 +1186,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         {
                             FlowType = (FlowType)(int.Parse("83")),
                             ChnNm = "远期外汇买卖",
-                            EngNm = "ForWardForeignExChangeTrading",
+                            EngNm = "ForeignExChangeTrading",
                             OriginalData = msgContent
                         };
                         MessengerInstance.Send(msgDefinition, ApplicationContext.Instance.PanelMsgToken);

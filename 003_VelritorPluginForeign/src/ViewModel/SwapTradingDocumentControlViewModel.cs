@@ -41,7 +41,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
     {
         protected readonly string SubmitRule = "submitRule";
 
-        bool canExecute;
+        bool canExecute = true;
         public string FnMktAvlLmtCcyCd { get; set; }
         public FxTnClTxnAplyMgtVO Param { get; set; }
         public string FnMktBsnTpCd { get; set; }

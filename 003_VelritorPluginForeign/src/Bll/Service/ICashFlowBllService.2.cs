@@ -1,4 +1,5 @@
 using Allemex.Communication.Msg;
+using Allemex.Communication.Util;
 using Allemex.Communication.VO.P8.A0052IQ01;
 using Allemex.Communication.VO.P8.A0052IQ02;
 using Allemex.Communication.VO.P8.A0551EA21;

@@ -781,6 +781,9 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
                 Rmrk = obj.Rmrk;
                 SmyCd = obj.SmyCd;
             }
+            // ChnlTpCdDesc, CmdtyCcyCdDesc, ValCcyCdDesc and SAFEExStUseCdDesc raise no change of
+            // their own, so every binding is refreshed once the row is loaded.
+            RaisePropertyChanged(string.Empty);
         }
 
         /// <summary>
