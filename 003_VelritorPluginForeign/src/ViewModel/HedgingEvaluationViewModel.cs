@@ -347,6 +347,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
         void OnRadioCheck(string data)
         {
+            // 分页时按当前结汇/购汇重画
+            BuySell = data;
             SetChartData(data);
         }
 
