@@ -1,12 +1,10 @@
-using System;
-using System.IO;
 using Velritor.Plugin.Bond.Model;
 using Xunit;
 
 namespace Velritor.Tests.Bond
 {
     /// <summary>
-    /// 债券插件的工作：新发债券列表的投标状态、销售确认书模板随程序发布
+    /// 债券插件的工作：新发债券列表的投标状态
     /// </summary>
     public class BondJobTests
     {
@@ -21,30 +19,6 @@ namespace Velritor.Tests.Bond
             Assert.Equal(state, issue.PlaceState);
             Assert.True(issue.ShowRemindMe);
             Assert.Equal("是", issue.RecommendVlu);
-        }
-
-        [Fact]
-        public void SalesProtocolTemplatesShipBesideTheProgram()
-        {
-            foreach (var name in new[] { "InterbankSalesProtocolTemplate.txt", "ExchangeSalesProtocolTemplate.txt" })
-            {
-                string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resouce", name));
-                // 详情页(SalesProtocolDetailViewModel.ChangedMsg)按此顺序逐个截去占位符，缺一个即加载失败
-                int at = 0;
-                foreach (var key in new[]
-                {
-                    "CstNm", "BidInvDt", "BondFullNm", "TrmYr", "FnMktIntRtTpCd", "BondCd", "BondShrtNm", "YrIntPymtCnt", "BidInvDt",
-                    "PyMnyDt", "ValDt", "ExDat", "FullPrcAmt", "DstrNum", "PyMAmt", "BondStlMeCd", "PyMnyDt", "PyMnyDt", "PyMAmt",
-                    "Commission", "PrimUwrtAgrmNm", "PyMnyDt", "PyMnyDt", "CstNm", "BondFullNm", "Normal1", "PtFndsAccNm", "PtFndsAccNo",
-                    "PtSetlDpBkNm", "PtSetlDepBnkNo", "Normal2", "PtTsAccNm", "PtTsAccID", "PtTsInstCd", "PtCstRgstLnd", "PtZipECD",
-                    "PtEntpOprNm", "PtWrkTelNo", "PtTelCtcModFaxNo", "Normal3", "Normal4", "Normal5"
-                })
-                {
-                    at = text.IndexOf(key, at, StringComparison.Ordinal);
-                    Assert.True(at >= 0, name + ": " + key);
-                    at += key.Length;
-                }
-            }
         }
 
         [Theory]

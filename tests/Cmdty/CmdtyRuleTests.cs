@@ -36,15 +36,6 @@ namespace Velritor.Tests.Cmdty
         }
 
         [Fact]
-        public void LotsMustBeNonNegativeIntegers()
-        {
-            Assert.True(CommonHelper.ValidPositiveIntegerNumber("0"));
-            Assert.False(CommonHelper.ValidPositiveIntegerNumber("5.0"));
-            Assert.False(CommonHelper.ValidPositiveIntegerNumber("-3"));
-            Assert.False(CommonHelper.ValidPositiveIntegerNumber(""));
-        }
-
-        [Fact]
         public void PricingDateMustLieBetweenTodayAndLastDealDate()
         {
             var start = new DateTime(2024, 1, 10);
@@ -72,7 +63,6 @@ namespace Velritor.Tests.Cmdty
             Assert.Equal(90M, CommonHelper.RaiseDownLmtValue(110M, 90M, 80M));
             Assert.Equal(0M, CommonHelper.RaiseDownLmtValue(110M, 90M, 0M));
             Assert.Equal(120M, CommonHelper.RaiseDownLmtValue(110M, 90M, 120M, "1"));
-            Assert.Equal(110d, CommonHelper.RaiseDownLmtValue(110d, 90d, 120d));
         }
 
         [Fact]

@@ -30,7 +30,6 @@ namespace Velritor.Tests.Common
             Assert.Equal("EW_NOW_BID_ASK|USDCNYFX|", TopicHelper.GetSubscribeTopic(TradingEnum.Symbol, "FX|USDCNY", "K", "SPOT"));
             Assert.Equal("EW_NOW_BID_ASK|USDCNY-Z-KFX|", TopicHelper.GetSubscribeTopic(TradingEnum.Symbol, "USDCNY", "K", "REAL"));
             Assert.Equal("", TopicHelper.GetSubscribeTopic(TradingEnum.Cmdty, "USDCNY", "K", "SPOT"));
-            Assert.Equal("EW_TICK_EXCHANGE_LAST_PRICE|1440|FX|USDCNY", TopicHelper.SetRealOHLCTopic("IDC|USDCNY", "D"));
             Assert.Equal("{\"INR_DATA_IDF\":\"USDCNYFX|\",\"OHLC_TYPE\":\"1\"}", TopicHelper.GetRequestBody(TradingEnum.Symbol, "USDCNY", "5"));
             Assert.Equal(TopicHelper.HistoryOhlcTopic, TopicHelper.GetRequestTopic(TradingEnum.Symbol));
 

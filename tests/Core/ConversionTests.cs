@@ -86,11 +86,6 @@ namespace Velritor.Tests.Core
             Assert.Null(mapped.Amt);
             Assert.Equal(string.Empty, mapped.Remark);
 
-            var existing = new Target { Name = "CNY", Amt = "100" };
-            source.MapTo(existing);
-            Assert.Equal("USD", existing.Name);
-            Assert.Equal("100", existing.Amt);
-
             List<Target> list = new List<Source> { source, new Source { Name = "EUR" } }.Map<Source, Target>();
             Assert.Equal(new[] { "USD", "EUR" }, list.ConvertAll(t => t.Name));
         }

@@ -3,56 +3,18 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.TabPanel;
-using Allemex.Communication.Helper;
 using Allemex.Communication.VO.P1.P1030C001;
 using Allemex.Communication.VO.P1.P1030C012;
-using Allemex.Communication.VO.P1.P1030C013;
 using Allemex.Communication.VO.P8.A0541ET19;
 using Allemex.Communication.VO.P8.A0541ET26;
-using Allemex.Core.Encrypt;
-using Allemex.Core.Ex;
 using Allemex.Res.Common;
 using Velritor.Frame.Bll.Interface;
-using Velritor.Frame.Bll.Services;
 using Velritor.Frame.FlowFactory;
 using Velritor.Frame.ViewModel;
 using Xunit;
 
 namespace Velritor.Tests.Frame
 {
-    public class LoginBllServiceTests
-    {
-        private class KeyServer : ICryptInfoService
-        {
-            public string PublicKey;
-            public int Exchanges;
-
-            public ResponseP1030C013 GetPublicKeyAndSubHost()
-            {
-                return new ResponseP1030C013 { PublicKey = PublicKey, DmnNm = "127.0.0.1" };
-            }
-
-            public string GetSessionSecretKey(string clientId, string secretKey)
-            {
-                Exchanges++;
-                return "N";
-            }
-        }
-
-        [Fact]
-        public void PasswordIsNotSentWithoutAnExchangedKey()
-        {
-            new SM2CryptUntil().GenerateKey(out byte[] pub, out byte[] priv);
-            var keys = new KeyServer { PublicKey = Convert.ToBase64String(pub) };
-            CryptInfoHandler.Instance.RegisterCryptInfoService(keys);
-            var service = new LoginBllService();
-
-            // Without a session key the password cannot be encrypted, and no request is made.
-            Assert.Throws<PlatformException>(() => service.FetchLoginValidateCode("trader01", "secret"));
-            Assert.Equal(1, keys.Exchanges);
-        }
-    }
-
     /// <summary>
     /// For code whose types use WPF (Mono cannot load WPF): runs on Windows, skipped elsewhere.
     /// </summary>

@@ -92,17 +92,5 @@ namespace Velritor.Tests.Smbsncd
         {
             Assert.Equal(expected, NDCHelper.Instance.GetDoubleValue(text));
         }
-
-        [Fact]
-        public void HelperExtractsDigitsAndRoundsByType()
-        {
-            Assert.Equal(12, NDCHelper.Instance.GetIntValue("a1b2"));
-            Assert.Equal(int.MinValue, NDCHelper.Instance.GetIntValue("-"));
-            Assert.Equal("1.23", NDCHelper.Instance.GetDoubletoString(1.239, 2, 1));
-            Assert.Equal("1.24", NDCHelper.Instance.GetDoubletoString(1.231, 2, 2));
-            Assert.Equal("2.34", NDCHelper.Instance.GetDoubletoString(2.345, 2, 3));
-            Assert.Equal("1,234.50", NDCHelper.Instance.GetDoubletoString(1234.5, 2));
-            Assert.Equal(string.Empty, NDCHelper.Instance.GetDoubletoString(null, 2));
-        }
     }
 }

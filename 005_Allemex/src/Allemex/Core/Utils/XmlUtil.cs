@@ -136,8 +136,8 @@ namespace Allemex.Core.Utils
             string dirSeparator = string.Empty;
             // Adds "/" only when path2 has no leading one, e.g. ("config","item") and
             // ("config","/item") both give "config/item".
-            // XPath takes "/" alone: Path.AltDirectorySeparatorChar is '\' under Mono, which made every
-            // combined path fail there.
+            // XPath takes "/" alone: Path.AltDirectorySeparatorChar is '\' under Mono with MONO_IOMAP=all
+            // (which .ci/run sets), which made every combined path fail there.
             if (!path2.StartsWith("/"))
             {
                 dirSeparator = "/";
