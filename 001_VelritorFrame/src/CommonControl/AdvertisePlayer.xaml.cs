@@ -73,6 +73,7 @@ namespace Velritor.Frame.CommonControl
 		public AdvertisePlayer()
 		{
 			timer = new DispatcherTimer();
+			timer.Interval = new TimeSpan(0, 0, RollInterval);
 			// The timer and cache must exist before InitializeComponent, since property callbacks
 			// fired while loading XAML use them.
 			mCacheDictionary = new ConcurrentDictionary<string, BitmapImage>();
@@ -186,35 +187,27 @@ namespace Velritor.Frame.CommonControl
 
 		private static void OnPicturePathItemSourceChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
 		{
-			// The property holds PictureModel collections, so these casts to PageModel collections
-			// give null and no handler is hooked.
-			var oldPictures = args.OldValue as ObservableCollection<PageModel>;
-			var newPictures = args.NewValue as ObservableCollection<PageModel>;
-			if (oldPictures != null)
-			{
-				oldPictures.CollectionChanged -= RefreshShowIndexControl;
-			}
-			if (newPictures != null)
-			{
-				newPictures.CollectionChanged += RefreshShowIndexControl;
-			}
+			// The property holds PictureModel collections; changes to them rebuild the page dots.
 			var advertisePlayer = sender as AdvertisePlayer;
+			var oldPictures = args.OldValue as ObservableCollection<PictureModel>;
+			var newPictures = args.NewValue as ObservableCollection<PictureModel>;
+			if (oldPictures != null && advertisePlayer != null)
+			{
+				oldPictures.CollectionChanged -= advertisePlayer.Pictures_CollectionChanged;
+			}
+			if (newPictures != null && advertisePlayer != null)
+			{
+				newPictures.CollectionChanged += advertisePlayer.Pictures_CollectionChanged;
+			}
 			if (advertisePlayer != null)
 			{
 				advertisePlayer.RefreshShowIndexControl();
 			}
 		}
 
-		/// <summary>
-		/// Only acts when the sender is an AdvertisePlayer; other senders change nothing.
-		/// </summary>
-		private static void RefreshShowIndexControl(object sender, NotifyCollectionChangedEventArgs e)
+		private void Pictures_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
-			AdvertisePlayer player = sender as AdvertisePlayer;
-			if (player != null)
-			{
-				player.RefreshShowIndexControl();
-			}
+			RefreshShowIndexControl();
 		}
 
 		/// <summary>
