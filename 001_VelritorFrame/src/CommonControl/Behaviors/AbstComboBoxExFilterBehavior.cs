@@ -66,6 +66,8 @@ namespace Velritor.Frame.CommonControl.Behaviors
         /// <param name="e"></param>
         private void ComboBoxEx_KeyUp(object sender, KeyEventArgs e)
         {
+            if (e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.Enter)
+                return;
             // Typing reopens the drop-down so the filtered list stays visible.
             if (this.ComboBoxEx.StaysOpenOnEdit)
                 this.ComboBoxEx.IsDropDownOpen = true;
@@ -74,6 +76,8 @@ namespace Velritor.Frame.CommonControl.Behaviors
 
             // The cast assumes ItemsSource is a list, whose default view is a ListCollectionView.
             ListCollectionView itemSource = (ListCollectionView)CollectionViewSource.GetDefaultView(this.ComboBoxEx.ItemsSource);
+            if (itemSource == null)
+                return;
 
             if (this.ComboBoxEx.SelectedValue != null)
             {
