@@ -55,15 +55,14 @@ namespace Velritor.Frame.CommonControl.Behaviors
         /// <returns>是否输入值为空,为空则为true，不为空则为false</returns> 
         public override bool LostFocusSrchTxt(string searchText, IEnumerable dataSource, ComboBoxEx comboBoxEx)
         {
-            // Returns true only when nothing is selected yet and a name equals the text ignoring
-            // case; that item is then selected by its ID.
+            // Returns true when a selection already exists, or when nothing is selected yet and a
+            // name equals the text ignoring case; that item is then selected by its ID.
             var nameList = dataSource as IList<CntprGroup>;
 
             bool isMatch = false;
             if (nameList != null && nameList.Count > 0)
             {
-                // An existing selection returns false, so the caller clears the text even if it
-                // names a valid item.
+                // An existing selection returns true, so the caller keeps the chosen item.
                 if (comboBoxEx.SelectedValue == null || comboBoxEx.SelectedValue.ToString() == string.Empty)
                 {
                     var entity = nameList.FirstOrDefault(b => b.FnMkTnOpntNm != null && b.FnMkTnOpntNm.ToUpper() == searchText.ToUpper());
@@ -72,6 +71,10 @@ namespace Velritor.Frame.CommonControl.Behaviors
                         isMatch = true;
                         comboBoxEx.SelectedValue = entity.FnMkTnOpntID;
                     }
+                }
+                else
+                {
+                    isMatch = true;
                 }
             }
 
