@@ -67,6 +67,10 @@ namespace Velritor.Frame.CommonControl.Behaviors
                         comboBoxEx.SelectedValue = item.BlngLv1BrInsID;
                     }
                 }
+                else
+                {
+                    result = true;
+                }
             }
             return result;
         }
