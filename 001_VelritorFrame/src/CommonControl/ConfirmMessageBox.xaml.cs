@@ -58,7 +58,7 @@ namespace Velritor.Frame.CommonControl
             set { SetValue(MessageContentTextAlignmentProperty, value); }
         }
         public static readonly DependencyProperty MessageContentTextAlignmentProperty =
-            DependencyProperty.Register("MessageContentTextAlignment", typeof(TextAlignment), typeof(ConfirmMessageBox), new PropertyMetadata(null));
+            DependencyProperty.Register("MessageContentTextAlignment", typeof(TextAlignment), typeof(ConfirmMessageBox), new PropertyMetadata(TextAlignment.Center));
 
         /// <summary>
         /// 消息的数据集合
@@ -78,7 +78,7 @@ namespace Velritor.Frame.CommonControl
             set { SetValue(MessageContentDicVisibilityProperty, value); }
             get { return (Visibility)GetValue(MessageContentDicVisibilityProperty); }
         }
-        public static readonly DependencyProperty MessageContentDicVisibilityProperty = DependencyProperty.Register("MessageContentDicVisibility", typeof(Visibility), typeof(ConfirmMessageBox), new PropertyMetadata(null));
+        public static readonly DependencyProperty MessageContentDicVisibilityProperty = DependencyProperty.Register("MessageContentDicVisibility", typeof(Visibility), typeof(ConfirmMessageBox), new PropertyMetadata(Visibility.Collapsed));
 
         /// <summary>
         /// 消息的备注
@@ -98,7 +98,7 @@ namespace Velritor.Frame.CommonControl
             set { SetValue(MessageContentMemoVisibilityProperty, value); }
             get { return (Visibility)GetValue(MessageContentMemoVisibilityProperty); }
         }
-        public static readonly DependencyProperty MessageContentMemoVisibilityProperty = DependencyProperty.Register("MessageContentMemoVisibility", typeof(Visibility), typeof(ConfirmMessageBox), new PropertyMetadata(null));
+        public static readonly DependencyProperty MessageContentMemoVisibilityProperty = DependencyProperty.Register("MessageContentMemoVisibility", typeof(Visibility), typeof(ConfirmMessageBox), new PropertyMetadata(Visibility.Collapsed));
 
 
         /// <summary>
