@@ -172,6 +172,10 @@ typeof(DataTimeUserControl), new FrameworkPropertyMetadata(5,FrameworkPropertyMe
 
         void HourListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (HourListBox.SelectedItem == null)
+            {
+                return;
+            }
             Hour = GetStringValue(sender);
             // A pick closes the drop-down straight away, so each choice is a single click.
             HourPopup.IsOpen = false;
@@ -179,12 +183,20 @@ typeof(DataTimeUserControl), new FrameworkPropertyMetadata(5,FrameworkPropertyMe
 
         void MinuteListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (MinuteListBox.SelectedItem == null)
+            {
+                return;
+            }
             Minute = GetStringValue(sender);
             MinutePopup.IsOpen = false;
         }
 
         void SecondListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (SecondListBox.SelectedItem == null)
+            {
+                return;
+            }
             Second = GetStringValue(sender);
             SecondPopup.IsOpen = false;
         }
