@@ -284,7 +284,7 @@ namespace Velritor.Frame.CommonControl.Date
             // date passes.
             if (startDate.HasValue && startDate.Value != DateTime.MinValue)
             {
-                checkStart = date >= startDate.Value;
+                checkStart = date >= startDate.Value.Date;
             }
 
             bool checkEnd = true;
