@@ -79,7 +79,7 @@ namespace Velritor.Frame.CommonControl.Date
             ResetSelection();
 
             //初始化标题栏
-            string[] headers = new[] { "日", "一", "二", "三", "四", "五", "六" };
+            string[] headers = new[] { "一", "二", "三", "四", "五", "六", "日" };
             for (int i = 0; i < headers.Length; i++)
             {
                 TextBlock item = new TextBlock();
