@@ -35,9 +35,9 @@ namespace Velritor.Frame.CommonControl.DateRange
         {
             InitializeComponent();
             ResetSelection();
-            // Header captions start with Sunday, while SetDates places Monday in column 0, so the
-            // two orders differ.
-            string[] caps = {"日", "一", "二", "三", "四", "五", "六"};
+            // Header captions start with Monday, matching SetDates, which places Monday in column
+            // 0.
+            string[] caps = {"一", "二", "三", "四", "五", "六", "日"};
             for (int i = 0; i < caps.Length; i++)
             {
                 TextBlock tb = new TextBlock();
