@@ -202,10 +202,10 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
             if (DG(_dp.DisplayDate) < DG(_refDp.DisplayDate))
             {
                 // For example, with the reference in month 5 and _dp in month 3, a +12 step would
-                // cross it. _dp is clamped to month 4 and keeps its day offset.
+                // cross it. _dp is clamped to month 4 and keeps its day offset, limited to that month's length.
                 if (DG(_dp.DisplayDate.AddMonths(i)) >= DG(_refDp.DisplayDate))
                 {
-                    _dp.DisplayDate = DG(_refDp.DisplayDate.AddMonths(-1)).AddDays(_dp.DisplayDate.Day - 1);
+                    _dp.DisplayDate = _dp.DisplayDate.AddMonths((_refDp.DisplayDate.Year - _dp.DisplayDate.Year) * 12 + _refDp.DisplayDate.Month - _dp.DisplayDate.Month - 1);
                 }
                 else
                     _dp.DisplayDate = _dp.DisplayDate.AddMonths(i);
@@ -216,7 +216,7 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
                 // just after the reference.
                 if (DG(_dp.DisplayDate.AddMonths(i)) <= DG(_refDp.DisplayDate))
                 {
-                    _dp.DisplayDate = DG(_refDp.DisplayDate.AddMonths(1)).AddDays(_dp.DisplayDate.Day - 1);
+                    _dp.DisplayDate = _dp.DisplayDate.AddMonths((_refDp.DisplayDate.Year - _dp.DisplayDate.Year) * 12 + _refDp.DisplayDate.Month - _dp.DisplayDate.Month + 1);
                 }
                 else
                     _dp.DisplayDate = _dp.DisplayDate.AddMonths(i);
