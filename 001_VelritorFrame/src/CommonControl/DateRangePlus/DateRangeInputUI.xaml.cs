@@ -129,6 +129,8 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
             // Times are dropped so DateStart/DateEnd always hold whole days.
             this.DateStart = NoHour(start);
             this.DateEnd = NoHour(end);
+            this.StartDate = DateStart;
+            this.EndDate = DateEnd;
 
             Refresh();
         }
