@@ -70,7 +70,7 @@ namespace Velritor.Frame.CommonControl
         /// </summary>
         public IList<object> SelectedItemDataSource
         {
-            get { return (IList<object>)GetValue(SelectedItemDataSourceProperty); }
+            get { return GetValue(SelectedItemDataSourceProperty) as IList<object>; }
             set
             {
                 SetValue(SelectedItemDataSourceProperty, value);
