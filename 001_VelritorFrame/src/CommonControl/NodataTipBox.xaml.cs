@@ -6,8 +6,8 @@ namespace Velritor.Frame.CommonControl
     public partial class NodataTipBox : UserControl
     {
         /// <summary>
-        /// Defaults to false. The callback runs only on a change, so the control stays visible
-        /// until IsNodata is set true and back to false.
+        /// Defaults to false. The callback runs only on a change, so the constructor sets
+        /// the initial visibility from IsNodata.
         /// </summary>
         public static readonly DependencyProperty IsNodataProperty = DependencyProperty
            .Register(STR_IsNodata, typeof(bool), typeof(NodataTipBox),
@@ -31,6 +31,7 @@ namespace Velritor.Frame.CommonControl
         public NodataTipBox()
         {
             InitializeComponent();
+            Visibility = IsNodata ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private static void NodataBoxPropertyChangedCallBack(DependencyObject d, DependencyPropertyChangedEventArgs e)
