@@ -329,6 +329,7 @@ namespace Velritor.Frame.CommonControl
             //有变更
             if (isChanged)
             {
+                isChanged = false;
                 //手动修改
                 textManualChange();
             }
