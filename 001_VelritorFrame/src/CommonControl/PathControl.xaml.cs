@@ -90,8 +90,8 @@ namespace Velritor.Frame.CommonControl
         #region 构造函数
         public PathControl()
         {
-            // Gives the Path valid minimal geometry before any geometry property changes.
-            pathData = "M0,0";
+            // Builds the path from the default geometry values, since the callback does not run for defaults.
+            pathData = CreateData();
             InitializeComponent();
         } 
         #endregion
@@ -100,7 +100,7 @@ namespace Velritor.Frame.CommonControl
         
         /// <summary>
         /// Shared by every geometry property, so the path is recomputed only when one of them
-        /// changes; the initial "M0,0" from the constructor stays until then.
+        /// changes; the constructor builds the initial path from the defaults.
         /// </summary>
         static void pathPropertyChangedCallback(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
@@ -146,22 +146,22 @@ namespace Velritor.Frame.CommonControl
         }
 
         /// <summary>
-        /// Returns one path fragment ending in z, so each later fragment starts a new subpath from
-        /// the closed point instead of continuing a single outline.
+        /// Returns one path fragment; the fragments continue a single outline that Right closes
+        /// with z.
         /// </summary>
         string Left(bool isArc, int r)
         {
             string ret;
             if (isArc)
             {
-                // With Arc 8 and PathHeight 26 this yields "A 26,26 0 0 1 8,18 L 0,16 z": the arc
-                // radius is the height, while r sets the end point and the line target at 2r.
-                ret = string.Format("A {0},{0} 0 0 1 {1},{2} L 0,{3} z",
-                   PathHeight, r, PathHeight - r, r * 2);
+                // Starts at the bottom edge, rounds the bottom-left corner with radius r, rises along
+                // the left edge and rounds the top-left corner, ending at (r, 0).
+                ret = string.Format("M {1},{0} A {1},{1} 0 0 1 0,{2} L 0,{1} A {1},{1} 0 0 1 {1},0 ",
+                   PathHeight, r, PathHeight - r);
             }
             else
             {
-                ret = string.Format("M 0,0 V {0} z",
+                ret = string.Format("M 0,{0} V 0 ",
                     PathHeight);
             }
             return ret;
@@ -172,13 +172,12 @@ namespace Velritor.Frame.CommonControl
             int sp = 0;
             if (isArc)
             {
-                // When rounded, the vertical segment stops 2r short of PathWidth: width 186 and
-                // Arc 8 give "V 170 ".
-                sp = r * 2;
+                // When rounded, the top edge stops r short of PathWidth: width 186 and
+                // Arc 8 give "H 178 ".
+                sp = r;
             }
-            // V takes a y value, so this moves vertically to the width-derived coordinate; unlike
-            // the other fragments it is not closed with z.
-            return string.Format("V {0} ",
+            // H takes an x value, so this draws the top edge along y 0 towards PathWidth.
+            return string.Format("H {0} ",
                 PathWidth - sp);
         }
 
@@ -187,9 +186,9 @@ namespace Velritor.Frame.CommonControl
             string ret;
             if (isArc)
             {
-                // Only arguments 0, 3 and 4 are used (r, PathWidth, PathHeight); arguments 1 and 2
-                // are passed but never appear in the output.
-                ret = string.Format("A {0},{0} 0 0 1 {3},{4} z",
+                // Rounds the top-right corner, descends the right edge, rounds the bottom-right
+                // corner and closes the outline back to the start.
+                ret = string.Format("A {0},{0} 0 0 1 {3},{0} L {3},{2} A {0},{0} 0 0 1 {1},{4} z",
                    r, PathWidth - r, PathHeight - r, PathWidth, PathHeight);
             }
             else
