@@ -30,8 +30,8 @@ namespace Velritor.Frame.CommonControl.TradingView
 
         public TradingViewControl(string symbol, List<Allemex.Common.TradingView.Model.Symbol> list, TradingEnum tEnum)
         {
-            ThemeManager.Instance.ThemeChangeEvent += TradingViewControl_ThemeChangeEvent;
             if (string.IsNullOrEmpty(symbol) || list == null || list.Count <= 0) { return; }
+            ThemeManager.Instance.ThemeChangeEvent += TradingViewControl_ThemeChangeEvent;
             this._symbol = symbol;
             this._term = XG02RDpo1gxqvgcJxWo.GwsQwdpi8aMAhql4LgC.X7kSpyQ4hN(7424);
             this._symbols = list;
@@ -45,8 +45,8 @@ namespace Velritor.Frame.CommonControl.TradingView
 
         public TradingViewControl(string symbol, string term, List<Allemex.Common.TradingView.Model.Symbol> list, TradingEnum tEnum)
         {
-            ThemeManager.Instance.ThemeChangeEvent += TradingViewControl_ThemeChangeEvent;
             if (string.IsNullOrEmpty(symbol) || list == null || list.Count <= 0) { return; }
+            ThemeManager.Instance.ThemeChangeEvent += TradingViewControl_ThemeChangeEvent;
             this._symbol = symbol;
             this._term = term;
             this._symbols = list;
@@ -89,8 +89,11 @@ namespace Velritor.Frame.CommonControl.TradingView
         public void Close()
         {
             Allemex.Core.Skin.ThemeManager.Instance.ThemeChangeEvent -= TradingViewControl_ThemeChangeEvent;
-            this.helper.isloaded -= helper_isloaded;
-            this.helper.sendMsgDel -= helper_sendMsgDel;
+            if (this.helper != null)
+            {
+                this.helper.isloaded -= helper_isloaded;
+                this.helper.sendMsgDel -= helper_sendMsgDel;
+            }
             Thread t = new Thread(() =>
             {
                 try
