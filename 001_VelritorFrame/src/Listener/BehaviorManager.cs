@@ -126,21 +126,19 @@ namespace Velritor.Frame.Listener
                 // starts a fresh record.
                 string idKey = curTime.ToString("yyyyMMdd") + "-" + flowType.ToString();
 
-                // Checking then indexing is not atomic; concurrent callers can both create a
-                // record and one of them replaces the other, and the increment itself is not
-                // atomic.
-                if (this._recordDictionary.ContainsKey(idKey))
+                // The record is fetched or created in one step, and the increment is done under a
+                // lock on the record.
+                // 将数据保存在记录容器中。  
+                RecordModel tModel = this._recordDictionary.GetOrAdd(idKey, k =>
                 {
-                    this._recordDictionary[idKey].MenuClickNum++;
-                }
-                else
+                    RecordModel m = new RecordModel();
+                    m.MenuId = flowType.ToString();
+                    m.LastedDay = curTime.ToString("yyyyMMdd");
+                    return m;
+                });
+                lock (tModel)
                 {
-                    RecordModel tModel = new RecordModel();
-                    tModel.MenuId = flowType.ToString();
-                    tModel.MenuClickNum = 1;
-                    tModel.LastedDay = curTime.ToString("yyyyMMdd");
-                    // 将数据保存在记录容器中。  
-                    this._recordDictionary.AddOrUpdate(idKey, tModel, (e, m) => tModel);
+                    tModel.MenuClickNum++;
                 }
             }
         }
@@ -163,21 +161,17 @@ namespace Velritor.Frame.Listener
                 string idKey = curTime.ToString("yyyyMMdd")
                                + "-"
                                + (string.IsNullOrWhiteSpace(pageDefinition.SubFlowType) ? pageDefinition.FlowType.ToString() : (pageDefinition.FlowType + "-" + pageDefinition.SubFlowType));
-                RecordModel record = null;
-                if (this._recordDictionary.ContainsKey(idKey))
+                // The record is fetched or created in one step, so a timer clearing the container
+                // cannot make the lookup fail.
+                // 将数据保存在记录容器中。  
+                RecordModel record = this._recordDictionary.GetOrAdd(idKey, k =>
                 {
-                    record = this._recordDictionary[idKey];
-                }
-                else
-                {
-                    record = new RecordModel();
-                    record.LastedDay = curTime.ToString("yyyyMMdd");
-                    record.MenuId = pageDefinition.FlowType.ToString();
-                    record.Lvl2MenuId = pageDefinition.SubFlowType;
-
-                    // 将数据保存在记录容器中。  
-                    this._recordDictionary.AddOrUpdate(idKey, record, (e, m) => record);
-                }
+                    RecordModel m = new RecordModel();
+                    m.LastedDay = curTime.ToString("yyyyMMdd");
+                    m.MenuId = pageDefinition.FlowType.ToString();
+                    m.Lvl2MenuId = pageDefinition.SubFlowType;
+                    return m;
+                });
 
                 // 对于相同统计日内的相同菜单，扩充其控件的点击数据集合信息。  
                 List<ClickInfo> lstClick = record.Clicks;
