@@ -303,12 +303,12 @@ namespace Velritor.Frame.Listener
                 {
                     // RemoveEmptyEntries drops empty parts from repeated or trailing underscores,
                     // so "a__b_" gives ["a","b"].
-                    string[] fields = name.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
-                    // Exactly two fields are required, and the second becomes the short name.
-                    if (fields.Length == 2)
+                    string[] fields = name.Substring("w_Ctrl_UI".Length).Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Exactly one field must follow the prefix, and it becomes the short name.
+                    if (fields.Length == 1)
                     {
                         flag = true;
-                        shortName = fields[1];
+                        shortName = fields[0];
                     }
                 }
             }
