@@ -709,8 +709,8 @@ namespace Velritor.Frame.ViewModel
             string loginID = Environments.Instance.CurUser.EmpeIdLandNm;
             //公司代码
             string companyId = Environments.Instance.LastCompanyId;
-            // The remembered companyId is not used in the selection. The first company returned
-            // for the user always becomes current.
+            // The remembered companyId is preferred; if it is not among the user's companies, the
+            // first company returned becomes current.
             CompanyInfo currentCompanyInfo = GetCompanyList(loginID, companyId);
             //会社ID有效
             if(currentCompanyInfo != null)
@@ -754,7 +754,8 @@ namespace Velritor.Frame.ViewModel
                     Environments.Instance.CompanyList = infoList;
                     // With an empty or null group list, result stays null, CompanyList is not
                     // overwritten, and the caller throws.
-                    result = Environments.Instance.CompanyList.FirstOrDefault();
+                    result = Environments.Instance.CompanyList.FirstOrDefault(c => c.CompanyId == companyId)
+                             ?? Environments.Instance.CompanyList.FirstOrDefault();
                 }
             }
             catch(Exception e)
