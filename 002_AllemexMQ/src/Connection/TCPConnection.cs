@@ -30,8 +30,8 @@ namespace Allemex.MQ.Connection
             this._context = context;
 
            
-            // The socket family follows the target host even when a proxy is used, so an IPv6
-            // target with an IPv4-only proxy cannot connect. Unknown, from an empty host or a
+            // The socket family follows the target host for a direct connection and the proxy
+            // host when a proxy is used. Unknown, from an empty host or a
             // failed lookup, falls back to the default client.
             var addressType = GetAddressFamily(serverInfo.SubHost);
 
@@ -71,7 +71,7 @@ namespace Allemex.MQ.Connection
                 // connection.
                 this._proxyServerInfo = proxyServerInfo;
 
-                if (addressType == AddressFamily.InterNetworkV6)
+                if (GetAddressFamily(proxyServerInfo.Host) == AddressFamily.InterNetworkV6)
                 {
                     this._client = new TcpClient(AddressFamily.InterNetworkV6);
                 }
@@ -271,10 +271,10 @@ namespace Allemex.MQ.Connection
                     {
                         string userPwd = $"{_proxyServerInfo.UserId}:{_proxyServerInfo.Password}";
 
-                        // The header value is the bare Base64 of "user:password" with no scheme
-                        // word in front. Encoding.Default depends on the machine's code page, so
+                        // The header value is the Basic scheme followed by the Base64 of
+                        // "user:password". Encoding.Default depends on the machine's code page, so
                         // non-ASCII credentials can encode differently across hosts.
-                        string proxyAuthorization = Convert.ToBase64String(Encoding.Default.GetBytes(userPwd));
+                        string proxyAuthorization = "Basic " + Convert.ToBase64String(Encoding.Default.GetBytes(userPwd));
 
                         connstr = $"CONNECT {targetHost}:{targetPort} HTTP/1.1\r\n" +
                                        $"Host: {targetHost}:{targetPort}\r\n" +
@@ -306,9 +306,10 @@ namespace Allemex.MQ.Connection
 
                     MQLogHelper.Debug($"[proxy]--{this._serverInfo.ServerName}->websocket response=>http返回:{result}");
 
-                    // Only this exact status text counts as success. A proxy that answers
-                    // "HTTP/1.0 200" or uses a different reason phrase is rejected.
-                    if (result.IndexOf("HTTP/1.1 200 Connection established") > -1)
+                    // Any HTTP/1.x status line with code 200 counts as success, whatever the
+                    // reason phrase.
+                    string[] statusParts = result.Split(new[] { ' ' }, 3);
+                    if (statusParts.Length >= 2 && statusParts[0].StartsWith("HTTP/1.") && statusParts[1] == "200")
                     {
                         return true;
 
