@@ -52,7 +52,16 @@ namespace Allemex.MQ.Connection
                 {
                     //首先读4个字节表示整个包体长度
                     byte[] lenBytes = new byte[4];
-                    _networkStream.Read(lenBytes, 0, lenBytes.Length);
+                    int lenRead = 0;
+                    while (lenRead < lenBytes.Length)
+                    {
+                        int n = _networkStream.Read(lenBytes, lenRead, lenBytes.Length - lenRead);
+                        if (n <= 0)
+                        {
+                            throw new IOException("Connection closed before the packet length was fully read");
+                        }
+                        lenRead += n;
+                    }
                     Array.Reverse(lenBytes);
 
                     var bodyLen = BitConverter.ToInt32(lenBytes, 0);
