@@ -104,11 +104,15 @@ namespace Allemex.MQ.Manager
             this.mqContext.GetEventListerner(this.serverInfo.ServerName).ClearEvent();
 
             //连接
+            this.msgProcess = null;
             this.InitConnect();
 
-            // Fixed wait that gives ProcessClient time to create msgProcess; ReSubscribe does
+            // Waits until ProcessClient has created the new msgProcess; ReSubscribe does
             // nothing useful while msgProcess is null or stale.
-            Thread.Sleep(500);
+            while (Volatile.Read(ref this.msgProcess) == null && this.procClientThread.IsAlive)
+            {
+                Thread.Sleep(500);
+            }
 
             // Restores every topic recorded in MsgDispatcher for this server. Existing MsgHandler
             // objects stay registered, so callers keep their handlers.
