@@ -107,7 +107,7 @@ namespace Allemex.MQ.Manager
                 };
 
                 //加入映射表
-                this.mqTopic.Add(topicSvcMap.TopicName, topicSvcMap);
+                this.mqTopic[topicSvcMap.TopicName] = topicSvcMap;
             }
         }
 
