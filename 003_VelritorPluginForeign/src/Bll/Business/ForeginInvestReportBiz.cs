@@ -321,7 +321,7 @@ namespace Velritor.Plugin.Foreign.Bll.Business
 				Dsc += "尊敬的客户: \r\n";
 				Dsc += "根据贵公司的风险偏好以及目前市场的波动情况,目前贵公司存在一定的外汇风险敞口,贵公司可考虑逐步增加套期保值金额，基于贵公司未来现金流，建议贵公司在下列期限增加套期保值金额：\r\n";
                 var ccy = this.curIvsCnsltRpt.CcyCdGroup.FirstOrDefault(n => n.FrnCyCcyCd == frnCyCcyCd);
-				if(ccy != null)
+				if(ccy != null && ccy.FXEsrAnlGroup != null)
 				{
 				    string ccyVal = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("106784", ccy.FrnCyCcyCd);//币种
 					foreach (var fx in ccy.FXEsrAnlGroup)
