@@ -207,10 +207,10 @@ namespace Velritor.Plugin.Foreign.Bll.Service
         /// <returns>响应</returns>
         public Allemex.Communication.VO.P8.A0541K356.ResponseA0541K356 TranscationStatus(Allemex.Communication.VO.P8.A0541K356.RequestA0541K356 request)
         {
-            // The response from the back end is stored but never returned. Callers always get a
-            // new, empty ResponseA0541K356.
+            // The response from the back end is returned. Callers get a new, empty
+            // ResponseA0541K356 only when there is no response.
             var result = Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0541K356.ResponseA0541K356>(request, "A0541K356");
-            return new Allemex.Communication.VO.P8.A0541K356.ResponseA0541K356();
+            return result ?? new Allemex.Communication.VO.P8.A0541K356.ResponseA0541K356();
         }
     }
 }
