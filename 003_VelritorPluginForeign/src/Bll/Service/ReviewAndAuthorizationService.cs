@@ -49,8 +49,8 @@ namespace Velritor.Plugin.Foreign.Bll.Service
         {
             var result = Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0551EA12.ResponseA0551EA12>(request, "A0551EA12");
             // Only an RqsMsgIDNo of exactly "1" counts as success, and any other value yields
-            // false. A null response is not guarded here.
-            if (result.RqsMsgIDNo == "1")
+            // false. A null response also yields false.
+            if (result != null && result.RqsMsgIDNo == "1")
             {
                 return true;
             }
