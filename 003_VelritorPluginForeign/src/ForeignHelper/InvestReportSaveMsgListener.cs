@@ -217,30 +217,34 @@ namespace Velritor.Plugin.Foreign.ForeignHelper
         /// </summary>
         public void UnSubsrcibe()
         {
-            // Runs on a background task, so IsIntialized only becomes false some time after this
-            // method returns. A subscribe call made right away may still see true and do nothing.
+            // IsIntialized is cleared here under the lock, before this method returns, so a
+            // subscribe call made right away runs again. Only the broker teardown runs on a
+            // background task, using the topic and handler captured here.
+            string oldTopic;
+            MsgHandler oldHandler;
+            lock (asnyncLock)
+            {
+                if (!(IsIntialized && !string.IsNullOrWhiteSpace(topic) && msgHandler != null))
+                    return;
+                oldTopic = topic;
+                oldHandler = msgHandler;
+                // Reset even if unsubscribing fails, so a later subscribe can always run
+                // again.
+                IsIntialized = false;
+            }
             Task task = new Task(() =>
             {
-                if (IsIntialized && !string.IsNullOrWhiteSpace(topic) && msgHandler != null)
+                string[] topics = { oldTopic };
+                try
                 {
-                    string[] topics = { topic };
-                    try
-                    {
-                        // The handler is detached before unsubscribing, so no message can reach
-                        // this listener while teardown is in progress.
-                        msgHandler.OnMsg -= MsgHandler_OnMsg;
-                        MQManager.Instance.UnSubscribe(topics, msgHandler);
-                    }
-                    catch (Exception ex)
-                    {
-                        LogHelper.Error("取消订阅投顾报告录入保存消息失败", ex);
-                    }
-                    finally
-                    {
-                        // Reset even if unsubscribing fails, so a later subscribe can always run
-                        // again.
-                        IsIntialized = false;
-                    }
+                    // The handler is detached before unsubscribing, so no message can reach
+                    // this listener while teardown is in progress.
+                    oldHandler.OnMsg -= MsgHandler_OnMsg;
+                    MQManager.Instance.UnSubscribe(topics, oldHandler);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.Error("取消订阅投顾报告录入保存消息失败", ex);
                 }
             });
             task.Start();
