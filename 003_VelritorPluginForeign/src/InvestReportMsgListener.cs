@@ -183,31 +183,36 @@ namespace Velritor.Plugin.Foreign
 
         private void UnSubsrcibe()
         {
-            // Runs off the calling thread, so a subscribe call made right after a company switch
-            // may still see IsIntialized true and skip resubscribing.
-            Task task = new Task(() =>
+            // IsIntialized is reset under the lock before this method returns, so a subscribe call
+            // made right after a company switch builds the new topic. Only the unsubscribe runs
+            // off the calling thread, on the topic and handler taken here.
+            string oldTopic;
+            MsgHandler oldHandler;
+            lock (asnyncLock)
             {
                 // Nothing to undo unless a handler was actually subscribed.
-                if (IsIntialized && !string.IsNullOrWhiteSpace(topic) && msgHandler != null)
+                if (!(IsIntialized && !string.IsNullOrWhiteSpace(topic) && msgHandler != null))
+                    return;
+                oldTopic = topic;
+                oldHandler = msgHandler;
+                //无论是否退订成功都重新订阅
+                IsIntialized = false;
+            }
+            Task task = new Task(() =>
+            {
+                string[] toptics = { oldTopic };
+
+                try
                 {
-                    string[] toptics = { topic };
+                    // Detached first so no message is handled for the old company while
+                    // unsubscribing.
+                    oldHandler.OnMsg -= MsgHandler_OnMsg;
 
-                    try
-                    {
-                        // Detached first so no message is handled for the old company while
-                        // unsubscribing.
-                        msgHandler.OnMsg -= MsgHandler_OnMsg;
-
-                        MQManager.Instance.UnSubscribe(toptics, msgHandler);
-                    }
-                    catch (Exception ex)
-                    {
-                        LogHelper.Error("取消订阅投顾报告失败", ex);
-                    }
-                    finally
-                    {//无论是否退订成功都重新订阅
-                        IsIntialized = false;
-                    }
+                    MQManager.Instance.UnSubscribe(toptics, oldHandler);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.Error("取消订阅投顾报告失败", ex);
                 }
             });
 
