@@ -295,8 +295,12 @@ namespace Velritor.Plugin.Foreign.Model
                 return true;
             }
             int decimalDigits = OrigCcyCd == "392" ? 0 : 2;
-            // Splits on the dot only; a value with two dots gives three parts and is judged only
-            // on its leading integer digits.
+            if (!EachCFAmt.ToNullableDecimal().HasValue)
+            {
+                return true;
+            }
+            // Splits on the dot only; a value with two dots is not numeric and has already
+            // returned true above.
             string[] parts = EachCFAmt.Split('.');
             if (parts.Length == 2)
             {
