@@ -140,18 +140,18 @@ namespace Velritor.Plugin.Foreign.Model
         }
 
         /// <summary>
-        /// Recomputes TrmDys as whole days from ValDate to ExDat. For example, 2024-03-01 to
+        /// Recomputes TrmDys as whole days from ValDate to the picked expiry date. For example, 2024-03-01 to
         /// 2024-06-01 gives 92. The result is 0 whenever either date is unset.
         /// </summary>
         private void OnExDatChangeAction(DateTime? exDate)
         {
-            // The null test is on the command argument, but the value read is ExDat. If the
-            // binding passes a date while ExDat is still null, ExDat.Value throws.
-            if (exDate != null && ExDat.Value != DateTime.MinValue && ValDate != DateTime.MinValue)
+            // The date is read from the command argument, so it does not depend on whether the
+            // ExDat binding has been updated yet.
+            if (exDate != null && exDate.Value != DateTime.MinValue && ValDate != DateTime.MinValue)
             {
-                // TimeSpan.Days truncates toward zero and is negative when ExDat is before
-                // ValDate.
-                TrmDys = (ExDat.Value - ValDate).Days;
+                // TimeSpan.Days truncates toward zero and is negative when the picked date is
+                // before ValDate.
+                TrmDys = (exDate.Value - ValDate).Days;
             } 
             else 
             {
