@@ -440,7 +440,7 @@ namespace Velritor.Plugin.Foreign.Model
             if (string.IsNullOrEmpty(price))
                 return false;
             if (price.ToNullableDecimal() == null)
-                return false;
+                return true;
             return this.chkDecimalLength(price, "1");
         }
 
@@ -473,14 +473,14 @@ namespace Velritor.Plugin.Foreign.Model
             {
                 // For a JPY pair, an amount that contains a point allows no digits after it.
                 // Example: "100.5" fails, while "100" passes.
-                integerDataLength = this.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
+                integerDataLength = (this.CcyPairEngShtNm ?? string.Empty).Contains("JPY") ? 0 : 2;
                 decimalDataLength = 11;
             }
             else if (chkType == "1")
             {
                 // Rates allow 5 digits before the point and 8 after it (6 after for a non-JPY
                 // pair). Example: "7.1234567" fails for USDCNY because it has 7 decimals.
-                integerDataLength = this.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
+                integerDataLength = (this.CcyPairEngShtNm ?? string.Empty).Contains("JPY") ? 8 : 6;
                 decimalDataLength = 5;
             }
             else if (chkType == "2")
@@ -532,12 +532,12 @@ namespace Velritor.Plugin.Foreign.Model
                 int decimalDataLength = 0;
                 if (chkType == "0")//币种金额
                 {
-                    integerDataLength = this.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
+                    integerDataLength = (this.CcyPairEngShtNm ?? string.Empty).Contains("JPY") ? 0 : 2;
                     decimalDataLength = 11;
                 }
                 else if (chkType == "1")//汇率
                 {
-                    integerDataLength = this.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
+                    integerDataLength = (this.CcyPairEngShtNm ?? string.Empty).Contains("JPY") ? 8 : 6;
                     decimalDataLength = 5;
                 }
                 else if (chkType == "2")//费率点数
