@@ -21,8 +21,9 @@ namespace Velritor.Plugin.Foreign.View
         //传递外层给grd滚动
         private void ScrollViewer_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
-            // A ScrollViewer marks wheel events handled, so the wheel is re-raised as a fresh
-            // MouseWheel event from this viewer to let it bubble on to the outer scroller.
+            // The wheel is marked handled and re-raised as a fresh MouseWheel event on this viewer,
+            // so the viewer scrolls once whatever element inside it is under the mouse.
+            e.Handled = true;
             var eventArg = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);
             eventArg.RoutedEvent = MouseWheelEvent;
             eventArg.Source = sender;
