@@ -300,7 +300,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 if (SpecialQuery && SelectedAuthenticityQuota != null && !string.IsNullOrEmpty(SelectedAuthenticityQuota.ApplyNo))
                 {
                     var hasSelectData = SelectedAuthenticityQuota.ApplyNo;
-                    OnSpecialQuery();
+                    IntelligentQuery();
                     SelectedAuthenticityQuota = AuthenticityQuotaDataSource?.FirstOrDefault(n => n.ApplyNo.Equals(hasSelectData));
                 }
                 else { Refresh(); }
@@ -425,9 +425,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
         }
 
         /// <summary>
-        /// This is a synchronous version of Refresh, used only from OnSpecialQuery. It always sends
-        /// the narrowed request built from the selected row and runs on the calling thread rather
-        /// than through the query task.
+        /// This is a synchronous version of Refresh, used from OnSpecialQuery and, for a page change
+        /// in special mode, from the CurrentPageSize handler. It always sends the narrowed request
+        /// built from the selected row and runs on the calling thread rather than through the query
+        /// task.
         /// </summary>
         private void IntelligentQuery()
         {
