@@ -1752,15 +1752,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             }
                         }
                         // A second query with the same request, now for the value currency, fills
-                        // the second account list.
+                        // the other account list: the first one in the page type 2 CNY case above,
+                        // otherwise the second.
                         var sndvalCcyCd = currencypair.ValCcyCd;
                         request.CcyCd = sndvalCcyCd;
                         var response1 = service.LoadA0551EA14(request);
                         if (response1.AccGroup != null && response1.AccGroup.Count > 0)
                         {
-                            if (PageType == 2 && sndvalCcyCd != "156")
+                            if (PageType == 2 && fstvalCcyCd == "156")
                             {
-                                CurrencyAccountSndList = new ObservableCollection<AccGroup>(ForeignHelper.ForeignHelper.Instance.SetlAccGroupListtoAccGroupList(response1.AccGroup));
+                                CurrencyAccountFstList = new ObservableCollection<AccGroup>(ForeignHelper.ForeignHelper.Instance.SetlAccGroupListtoAccGroupList(response1.AccGroup));
                             }
                             else
                             {
