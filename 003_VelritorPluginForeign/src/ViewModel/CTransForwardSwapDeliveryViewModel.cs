@@ -476,9 +476,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     {
                         //(1)获取检验是否超限结果是否超限
                         string verfRsp = BranchInquiryAuthority(OperateFlag);
+                        if (verfRsp == null)
+                        {
+                            return;
+                        }
                         // The over-limit flag sent to A0551EA10 is "1" only when the branch check
-                        // answers "Y" in any case. An empty answer, including one after a failed
-                        // lookup, counts as not over the limit.
+                        // answers "Y" in any case. An empty answer counts as not over the limit.
                         string eBnkgBigAmtTxnInd = (string.IsNullOrEmpty(verfRsp) || verfRsp.ToUpper() != "Y") ? "0" : "1";
                         //检查逻辑
                         if (this.UnitType == "01" && !string.IsNullOrEmpty(verfRsp)
@@ -557,14 +560,15 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                ResponseA0551E657 response= settlementForwardService.BranchInquiryAuthority(request);
                 if(response!=null)
-                    return response.VerfRslt;
+                    return response.VerfRslt ?? "";
             }
             catch (System.Exception ex)
             {
                 ExManager.ProcessException(ex, "外汇渠道分行询价权限校验查询失败", new ExceptonMessageWindow());
+                return null;
             }
-            // Both a null response and a failed call return an empty string, which the caller
-            // treats as not over the limit.
+            // A null response or result returns an empty string, which the caller treats as not
+            // over the limit. Only a failed call returns null.
             return "";
         }
 
