@@ -171,6 +171,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             set
             {
                 Set(ref txnPpsCd, value);
+                RaisePropertyChanged("TxnPpsCdDesc");
             }
         }
         /// <summary>
@@ -179,8 +180,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         public string TxnPpsCdDesc
         {
             // An empty purpose code displays the literal "新签交易" and does not look up parameter
-            // table "106647". There is no setter notification for this property, so it refreshes
-            // only when the binding re-reads it.
+            // table "106647". The TxnPpsCd setter announces a change for this property.
             get { return string.IsNullOrEmpty(TxnPpsCd) ? "新签交易" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("106647", TxnPpsCd); }
         }
         string chnlLrgClssCd;
