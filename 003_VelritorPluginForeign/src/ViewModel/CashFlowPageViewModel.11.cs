@@ -215,7 +215,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             {
                                 cfFrqGroup.FreqList = this.ExchangeFreqList;
                                 //点击确认按钮的当天日期
-                                isExceedTime = cfFrqGroup.TxnSrtDt < fnMkTnDateDt;
+                                isExceedTime = isExceedTime || cfFrqGroup.TxnSrtDt < fnMkTnDateDt;
                             }
                             else
                             {
@@ -553,8 +553,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     File.Delete(excelFilePath);
                 }
             }
-            // True when any loaded entry falls on or before the trading date, subject to the
-            // first-row assignment described above.
+            // True when any loaded entry falls on or before the trading date, or the first
+            // frequency row starts before it.
             return isExceedTime;
         }
     }
