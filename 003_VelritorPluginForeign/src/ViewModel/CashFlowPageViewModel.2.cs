@@ -156,10 +156,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
             List<FwdTxnGroup> fwdTxnGrpLoadVoList = new List<FwdTxnGroup>();
             foreach (var itemUi in FwdTxnGrpList)
             {
-                // Trade date and delivery date are read with .Value before validation runs. A row
-                // with either date empty throws here instead of being flagged.
-                DateTime tempTxnDt = itemUi.TXNDT.Value;
-                DateTime tempDstlDlvDt = itemUi.DstlDlvDt.Value;
+                // An empty trade or delivery date falls back to the default value here, so
+                // the row is flagged below (the delivery date by validation, the trade date by
+                // its own test) and the export stops.
+                DateTime tempTxnDt = itemUi.TXNDT.GetValueOrDefault();
+                DateTime tempDstlDlvDt = itemUi.DstlDlvDt.GetValueOrDefault();
                 decimal? tempAmt = itemUi.ExgSetlFrnCyAmt.ToNullableDecimal();
                 string tempAmtStr = tempAmt.ToString();
 
@@ -177,7 +178,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     FwdPrc = itemUi.FwdPrc
                 };
                 fwdTxnGrpLoadVoList.Add(fwdTxnGrpLoadVo);
-                bool result = itemUi.ValidtionData();
+                bool result = itemUi.ValidtionData() && itemUi.TXNDT.HasValue;
                 if (fwdTxnErrorFlag == false && result == false)
                 {
                     fwdTxnErrorFlag = true;
@@ -188,10 +189,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             List<PdWtTxnGroup> pdWtTxnGrpLoadVoList = new List<PdWtTxnGroup>();
             foreach (var itemUi in PdWtTxnGrpList)
             {
-                // As with forward trades, an empty trade or expiry date throws here before
-                // validation can report it.
-                DateTime tempTxnDt = itemUi.TXNDT.Value;
-                DateTime tempPrdWgtExpDt = itemUi.PrdWgtExpDt.Value;
+                // As with forward trades, an empty trade or expiry date falls back to the default
+                // value here, and the row is flagged below.
+                DateTime tempTxnDt = itemUi.TXNDT.GetValueOrDefault();
+                DateTime tempPrdWgtExpDt = itemUi.PrdWgtExpDt.GetValueOrDefault();
                 decimal? tempFrCltFxTnCcy1Amt = itemUi.FrCltFxTnCcy1Amt.ToNullableDecimal();
                 string strTempFrCltFxTnCcy1Amt = tempFrCltFxTnCcy1Amt.ToString();
 
@@ -216,7 +217,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     PdWtFeeAmt = itemUi.PdWtFeeAmt
                 };
                 pdWtTxnGrpLoadVoList.Add(pdWtTxnGrpLoadVo);
-                bool result = itemUi.ValidtionData();
+                bool result = itemUi.ValidtionData() && itemUi.TXNDT.HasValue;
                 if (pdWtTxnErrorFlag == false && result == false)
                 {
                     pdWtTxnErrorFlag = true;
@@ -227,8 +228,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
             List<PdWtPrtflTxnGroup> pdWtPrtflTxnGrpLoadVoList = new List<PdWtPrtflTxnGroup>();
             foreach (var itemUi in PdWtPrtflTxnGrpList)
             {
-                DateTime tempTxnDt = itemUi.TXNDT.Value;
-                DateTime tempPrdWgtExpDt = itemUi.PrdWgtExpDt.Value;
+                DateTime tempTxnDt = itemUi.TXNDT.GetValueOrDefault();
+                DateTime tempPrdWgtExpDt = itemUi.PrdWgtExpDt.GetValueOrDefault();
                 decimal? tempFrCltFxTnCcy1Amt = itemUi.FrCltFxTnCcy1Amt.ToNullableDecimal();
                 string strTempFrCltFxTnCcy1Amt = tempFrCltFxTnCcy1Amt.ToString();
 
@@ -258,7 +259,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 pdWtPrtflTxnGrpLoadVoList.Add(pdWtPrtflTxnGrpLoadVo);
 
                 //组合时间和金额共同验证
-                bool result = itemUi.ValidtionData(PdWtPrtflTxnGrpList.Where(n => n.PdWtPrtflCtCd == itemUi.PdWtPrtflCtCd && n.PdWtPrtflID == itemUi.PdWtPrtflID).ToList());
+                bool result = itemUi.ValidtionData(PdWtPrtflTxnGrpList.Where(n => n.PdWtPrtflCtCd == itemUi.PdWtPrtflCtCd && n.PdWtPrtflID == itemUi.PdWtPrtflID).ToList()) && itemUi.TXNDT.HasValue;
                 if (pdWtPrtflTxnErrorFlag == false && result == false)
                 {
                     pdWtPrtflTxnErrorFlag = true;
