@@ -425,8 +425,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     var bln = true;
                     // Any row dropped, including a fully blank row skipped by the "any field
                     // filled" test, makes the count differ and triggers the adjusted-fields
-                    // message. fwdTxnList is not null-checked here, unlike pdWtlist below.
-                    if (fwdTxnList.Count != fwdmodelList.Count || expFwdErr)
+                    // message. A missing forward sheet counts as 0 rows, as with pdWtlist below.
+                    if ((fwdTxnList == null ? 0 : fwdTxnList.Count) != fwdmodelList.Count || expFwdErr)
                     {
                         tips = "远期";
                         bln = false;
