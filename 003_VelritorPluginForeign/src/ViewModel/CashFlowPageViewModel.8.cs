@@ -557,8 +557,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         if (!string.IsNullOrEmpty(item.FrCltFxTnCcy1Amt))
                         {
                             decimal? temFrCltFxTnCcy2Amt = item.FrCltFxTnCcy1Amt.ToNullableDecimal() * ExecPrc;
-                            int k = item.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
-                            item.FrCltFxTnCcy2Amt = Math.Round(temFrCltFxTnCcy2Amt.Value, k, MidpointRounding.AwayFromZero).ToString();
+                            if (temFrCltFxTnCcy2Amt != null)
+                            {
+                                int k = item.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
+                                item.FrCltFxTnCcy2Amt = Math.Round(temFrCltFxTnCcy2Amt.Value, k, MidpointRounding.AwayFromZero).ToString();
+                            }
                         }
                         else if (!string.IsNullOrEmpty(item.FrCltFxTnCcy2Amt))
                         {
