@@ -407,8 +407,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     {
                         YMinMax.Add(this._fXEsrAnlLst[i].TrgtPrc.Object2Double());
                     }
-                    double MinY = YMinMax.Min();
-                    double MaxY = YMinMax.Max();
+                    if (YMinMax.Count > 0)
+                    {
+                        double MinY = YMinMax.Min();
+                        double MaxY = YMinMax.Max();
+                    }
                 }
             }
 
