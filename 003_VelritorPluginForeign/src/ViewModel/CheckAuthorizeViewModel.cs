@@ -1253,13 +1253,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             }
                             catch (Exception ex)
                             {
-                                // EA11Success runs here and again after the catch, so a failed
-                                // match shows the success flow and opens the inquiry dialog twice.
+                                // EA11Success runs here, so a failed match still shows the success
+                                // flow once; the call after the catch is skipped in that case.
                                 EA11Success(responseEA11);
                                 ExManager.ProcessException(ex, "自动匹配失败", new ExceptonMessageWindow());
                             }
                         }
-                        EA11Success(responseEA11);
+                        if (b || string.IsNullOrEmpty(responseEA11.ShrctTnArID))
+                        {
+                            EA11Success(responseEA11);
+                        }
                         // The "matched" message appears only when the match call returned without
                         // an exception and reported status "1".
                         if (responseE434 != null && responseE434.PROCSTATUS == "1" && b)
