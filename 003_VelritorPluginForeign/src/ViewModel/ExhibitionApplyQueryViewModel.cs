@@ -397,7 +397,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 					{
 						ExhibitionApplyModel exhibitionApplyModel = new ExhibitionApplyModel();
 						exhibitionApplyModel.FrCltFxTnArAdtStCd = item.FrCltFxTnArAdtStCd;
-						exhibitionApplyModel.FrCltFxTnArAdtStValue = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("709601", item.EBnkgTxnStCd);
+						exhibitionApplyModel.FrCltFxTnArAdtStValue = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("709601", item.FrCltFxTnArAdtStCd);
 						exhibitionApplyModel.FrCltFxTnAplyID = item.FrCltFxTnAplyID;
 						exhibitionApplyModel.CcyPair = item.CcyPairEngShtNm;
 						exhibitionApplyModel.FnMkTnDrcCd = item.FnMkTnDrcCd;
