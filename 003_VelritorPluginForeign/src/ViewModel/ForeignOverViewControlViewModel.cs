@@ -371,10 +371,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 for (int i = 0; i < fillCountTemp; i++)
                 {
                     // AddEA19Container returns without adding anything when a saved tile lacks its
-                    // pair, term or PgFcMdlSN. In that case fewer containers are added here, yet
-                    // the filler loop still starts at fillCountTemp.
-                    AddEA19Container(rlTmOfrBoList[i], i);
+                    // pair, term or PgFcMdlSN. In that case fewer containers are added here, and
+                    // the filler loop starts after the last container that was added.
+                    AddEA19Container(rlTmOfrBoList[i], BlockEntityList.Count);
                 }
+                fillCountTemp = BlockEntityList.Count;
             }
 
             // The remaining slots up to ContainerMax are filled with empty containers, so
@@ -406,6 +407,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
             qbEntity.DstlTxnDdlnCd = Block.DstlTxnDdlnCd;
             qbEntity.UniqueId = Block.PgFcMdlSN;
             qbEntity.Index = index;
+            qbEntity.DstlTxnDdlnCdList = GetDstlTxnDdlnCdListByChangeCurrencyPair(Block.CcyPairEngShtNm);
+            // If the saved term code is not among the terms allowed for this pair, the first
+            // allowed term is used instead. If that list is empty, the code becomes null.
+            if (qbEntity.DstlTxnDdlnCdList?.FirstOrDefault(n => n.ParVal == qbEntity.DstlTxnDdlnCd) == null)
+                qbEntity.DstlTxnDdlnCd = qbEntity.DstlTxnDdlnCdList?.FirstOrDefault()?.ParVal;
             // Term code "00" is treated as spot and every other code as forward. The result only
             // feeds the quote subscription key.
             var fWExpiryTyp = qbEntity.DstlTxnDdlnCd == "00" ? "SPOT" : "FWD";
@@ -413,11 +419,6 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // tile uses to pick its live quotes. OnAddViewEntityAction builds the same key, so the
             // two must stay in step.
             qbEntity.MqUniqueId = "CFT.1." + QuoteHelper.SetUniqueIdentification(qbEntity.CurrencyPair, qbEntity.DstlTxnDdlnCd, fWExpiryTyp,"FX");
-            qbEntity.DstlTxnDdlnCdList = GetDstlTxnDdlnCdListByChangeCurrencyPair(Block.CcyPairEngShtNm);
-            // If the saved term code is not among the terms allowed for this pair, the first
-            // allowed term is used instead. If that list is empty, the code becomes null.
-            if (qbEntity.DstlTxnDdlnCdList?.FirstOrDefault(n => n.ParVal == qbEntity.DstlTxnDdlnCd) == null)
-                qbEntity.DstlTxnDdlnCd = qbEntity.DstlTxnDdlnCdList?.FirstOrDefault()?.ParVal;
             BlockEntityList.Add(qbEntity);
             QuotationBlockContainer QuotationBlockContainerUI = new QuotationBlockContainer();
             QuotationBlockContainerViewModel QuotationBlockContainerViewModel = new QuotationBlockContainerViewModel(qbEntity, "1");
