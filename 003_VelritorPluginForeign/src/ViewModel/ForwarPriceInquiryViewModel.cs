@@ -531,11 +531,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 return;
             }
-            // A message is taken only when its HQInPrcExecCnt is higher than the one already held,
-            // so a late or repeated message can never overwrite a newer quote. A count that is
-            // missing or not a number counts as 0, so a message with count 0 is dropped once any
-            // quote is held.
-            if (curManualQuotation == null || DataConvert.Object2Int((curManualQuotation.HQInPrcExecCnt), 0) < DataConvert.Object2Int((obj.HQInPrcExecCnt), 0))
+            // A message is taken only when its HQInPrcExecCnt is at least the one already held,
+            // so a late message can never overwrite a newer quote. A count that is
+            // missing or not a number counts as 0.
+            if (curManualQuotation == null || DataConvert.Object2Int((curManualQuotation.HQInPrcExecCnt), 0) <= DataConvert.Object2Int((obj.HQInPrcExecCnt), 0))
                 curManualQuotation = obj;//交易的最新消息 需要判断回价次数 大于等于的消息才能更新
             else
                 return;
