@@ -531,8 +531,8 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
             {
                 dstlTxnDdlnCd = CurForeignTransactionCtrVM.BlockProximalTermCd;
             }
-            ChangeCurrencyPairAction();//获取分钟线数据
             UnitTypeEffectBlock();
+            ChangeCurrencyPairAction();//获取分钟线数据
 
         }
 
@@ -582,6 +582,17 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
         public override void ViewLoaded()
         {
             base.ViewLoaded();
+            if (ForeignTransactionCtrVMList != null)
+            {
+                foreach (ForwardForeignExchangTransactionCtrViewModel vModel in ForeignTransactionCtrVMList)
+                {
+                    if (vModel != null)
+                    {
+                        vModel.CtrlModel2PageEvent -= CtrlModel2Page;
+                        vModel.CtrlModel2PageEvent += CtrlModel2Page;
+                    }
+                }
+            }
             dstlTxnDdlnCdList.RemoveAll(n => n.ParVal == "39" || n.ParVal == "40" || n.ParVal == "00");
             // When no menu parameter was passed, a user who has lock-price rights but no
             // market-price rights opens on lock-price trading.
