@@ -2019,8 +2019,8 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                     {
                         if (reponse != null)
                         {
-                            // "N" means the chosen date is not a valid settlement day. For any
-                            // flag other than "0", including "2", the remote date is cleared.
+                            // "N" means the chosen date is not a valid settlement day. The date
+                            // that matches the flag is cleared.
                             if (reponse.RefOfrInd == "N")
                             {
                                 ConfirmMessageBox.Show("提示", "选择的日期不是交割日期。请重新选择。");
@@ -2028,9 +2028,13 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                                 {
                                     ProximalSetlDt = null;
                                 }
-                                else
+                                else if (setlDtFlag == "1")
                                 {
                                     RemoteSetlDt = null;
+                                }
+                                else
+                                {
+                                    SetlDt = null;
                                 }
                             }
                             else
@@ -2183,15 +2187,14 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
             pd.ValtAmt = "0";
             if (!string.IsNullOrEmpty(AccountBalance1))
             {
-                // The notional currency is always account 1's currency, even when the amount comes
-                // from account 2.
+                // The notional currency is the currency of the account whose amount is used.
                 pd.DrvtPDSrplsNmlPnAmt = DataConvert.Object2Decimal(AccountBalance1, 0).ToString();
                 pd.NmlPnpCcyCd = AccGroup1.CcyCd;
             }
             else if (!string.IsNullOrEmpty(AccountBalance2))
             {
                 pd.DrvtPDSrplsNmlPnAmt = DataConvert.Object2Decimal(AccountBalance2, 0).ToString();
-                pd.NmlPnpCcyCd = AccGroup1.CcyCd;
+                pd.NmlPnpCcyCd = AccGroup2.CcyCd;
             }
             pd.OfrCcyCcyCd = AccGroup1.CcyCd;
             pd.OfrdCcyCcyCd = AccGroup2.CcyCd;
@@ -2604,7 +2607,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                 }
                 // A true result means the large-amount limit cannot cover this amount, so
                 // submission stops.
-                if (RequestA0551E656(FnMkTnDrcCd, eBnkgBigAmtTxnInd))
+                if (RequestA0551E656(_fnMktBsnTpCd, eBnkgBigAmtTxnInd))
                 {
                     ConfirmMessageBox.Show("提交失败", "尊敬的用户,您的大额额度不足,请再次申请额度或调整页面的录入金额!");
                     return;
@@ -3451,9 +3454,9 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
             {
 
                 // The template amount goes to account 1 when the trade currency is the pair's base
-                // currency; otherwise it goes to account 2. A null currency code makes Equals
-                // throw.
-                if (retDesc.Equals(ccydes[0]))
+                // currency; otherwise it goes to account 2. A missing currency code goes to
+                // account 2.
+                if (string.Equals(retDesc, ccydes[0]))
                 {
                     AccountBalance1 = response497.FrCltFxTnCcy1DstlAmt;
                 }
@@ -3529,6 +3532,11 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
         public override void ViewLoaded()
         {
             base.ViewLoaded();
+            if (currentTimer != null)
+            {
+                currentTimer.Elapsed -= CurrentTimer_Elapsed;
+                currentTimer.Elapsed += CurrentTimer_Elapsed;
+            }
             // One-time setup. A reloaded view keeps its pair list and business date.
             if (!isload)
             {
