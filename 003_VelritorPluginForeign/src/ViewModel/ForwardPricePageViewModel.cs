@@ -598,7 +598,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         // The list stays null when the service returns no delivery dates, and is
                         // passed on as null. This runs on the worker thread, which is why
                         // RequestA0551PF15 posts its results back through the dispatcher.
-                        RequestA0551PF15(list, SelectedCurrencyPair.CcyPairEngShtNm);
+                        RequestA0551PF15(list, request.CcyPairEngShtNm);
                     }
                     else
                     {
@@ -736,9 +736,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // once instead of seeing one item added at a time from the worker thread.
                 DispatcherHelper.CheckBeginInvokeOnUI(new Action(() =>
                 {
-                    FwdStdInfoList = standardList;
-                    FwdNStdInfoList = nonStandardList;
-                    RefreshControlStatus();
+                    if (SelectedCurrencyPair == null || SelectedCurrencyPair.CcyPairEngShtNm == ccyPairEngShtNm)
+                    {
+                        FwdStdInfoList = standardList;
+                        FwdNStdInfoList = nonStandardList;
+                        RefreshControlStatus();
+                    }
                     IsBusy = false;
                 }));
             }
