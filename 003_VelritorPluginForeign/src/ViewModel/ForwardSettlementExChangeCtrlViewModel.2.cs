@@ -330,14 +330,13 @@ namespace Velritor.Plugin.Foreign.ViewModel
             ResponseA0551EA14 response2 = this.GetEA14AccountInfo(request, "2");
             if (response2 != null && response2.AccGroup != null)
             {
-                // Both branches fill the second list, so the valuation currency's accounts always
-                // go there. With a "156" commodity currency this replaces the list filled by the
-                // first query.
+                // With a "156" commodity currency the valuation currency's accounts fill the first
+                // list. Otherwise they fill the second list.
                 if (response2.AccGroup.Count > 0)
                 {
-                    if (ccyCd != "156")
+                    if (cmdtyCcyCd == "156")
                     {
-                        CurrencyAccountSndList = new ObservableCollection<AccGroup>(ForeignHelper.ForeignHelper.Instance.SetlAccGroupListtoAccGroupList(response2.AccGroup));
+                        CurrencyAccountFstList = new ObservableCollection<AccGroup>(ForeignHelper.ForeignHelper.Instance.SetlAccGroupListtoAccGroupList(response2.AccGroup));
                     }
                     else
                     {
@@ -457,6 +456,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                                     if (resT701 != null)
                                     {
                                         accCtrlModel.DepSeqNo = resT701.CurDepSeqNo;
+                                        int seqStartIndex = this.TrmDepSeqNoList.Count;
                                         if (resT701.sUBARGUP != null && resT701.sUBARGUP.Count > 0)
                                         {
                                             // The number of entries copied is taken from
@@ -472,11 +472,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                                             }
                                         }
 
-                                        // Each account receives a copy of the shared list as it
-                                        // stands at that point. An account therefore also carries
-                                        // the entries of any time-deposit accounts processed
-                                        // before it.
-                                        accCtrlModel.TrmDepSeqNoList = new List<FMTDT701SUBARGUP1>(this.TrmDepSeqNoList);
+                                        // Each account receives only the entries added to the
+                                        // shared list for this account.
+                                        accCtrlModel.TrmDepSeqNoList = new List<FMTDT701SUBARGUP1>(this.TrmDepSeqNoList.Skip(seqStartIndex));
                                         // When the current sequence number is found, its currency
                                         // and cash/exchange code replace those of the account. The
                                         // display text is then rebuilt to match.
