@@ -308,7 +308,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // This picks the margin account matching MarginAccount. Its balances and deposit
                 // sequence are shown first and may then be replaced by those of a matching term
                 // deposit.
-                MarginAccGroup = MarginAccountList.FirstOrDefault(n => n.ACCID == MarginAccount);
+                MarginAccGroup = MarginAccountList.FirstOrDefault(n => n.ACCID == MarginAccount) ?? new AccGroup();
                 BondDepAcBal = MarginAccGroup.DepAcBa;
                 BondAvlBal = MarginAccGroup.AvlBal;
                 DepSeqNo = MarginAccGroup.DepSeqNo;
