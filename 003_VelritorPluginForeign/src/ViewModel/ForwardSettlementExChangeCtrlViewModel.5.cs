@@ -40,7 +40,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             request.FnMkTnTpCd = FnMkTnTpCd;
             request.FnMktBsnTpCd = fnMktBsnTpCd;
             request.FnMkTnDrcCd = FnMkTnDrcCd;
-            request.DstlTxnDdlnCd = ProximalTermCd;
+            request.DstlTxnDdlnCd = RemoteTermCd;
             request.CcyPairEngShtNm = CurrencyPair;
             request.FrCltFxTnFndsCharCd = itemCategory;
             request.FnMkTnDrcCd = newFnMkTnDrcCd;
