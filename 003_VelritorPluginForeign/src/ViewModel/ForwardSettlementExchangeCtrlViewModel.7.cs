@@ -190,7 +190,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 requestA0551E556.FxBySlDepCshExCd = AccGroup1.CshExCd;
                 requestA0551E556.FxBySlDrwCshExCd = AccGroup2.CshExCd;
-                if (!string.IsNullOrEmpty(AccountBalance2))
+                if (string.IsNullOrEmpty(AccountBalance1))
                 {
                     requestA0551E556.FrCltFxTnCcy1Amt = tempNumber;
                 }
