@@ -464,7 +464,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // Only for deliveryType "02" do the settlement amounts shown come from the request
             // passed in rather than from the loaded trade. This step overwrites what
             // LoadModel2View set, so it has to run after that call.
-            if (deliveryType == "02")//与客户进行敲定交易的交割，交割金额取询价接口中的值
+            if (deliveryType == "02" && obj.CcyPairEngShtNm != null)//与客户进行敲定交易的交割，交割金额取询价接口中的值
             {
                 if (operateFlag == "01" || operateFlag == "02")
                 {
