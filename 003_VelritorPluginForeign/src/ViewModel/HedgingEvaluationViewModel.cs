@@ -209,9 +209,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
             set
             {
                 Set(() => SelectedX, ref selectedX, value);
-                // SelectedX is a position within the current page. StartRow is added to it before
-                // the values are looked up.
-                ShowSelectValue(StartRow + DataConvert.Object2Int(SelectedX));
+                // SelectedX is a position within the current page. The series hold only that page,
+                // so it is used directly to look up the values.
+                ShowSelectValue(DataConvert.Object2Int(SelectedX));
             }
         }
 
@@ -613,8 +613,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     if (hdg.IntervalInfoGroup != null && hdg.IntervalInfoGroup.Count > 0 && hdg.FnMktBsnTpCd == param)
                     {
                         // This is the largest starting row the pager can move to. Example: with 40
-                        // intervals and 15 rows per page it is 40-15-1 = 24.
-                        MaxStartRow = hdg.IntervalInfoGroup.Count- rowsPerPage-1;
+                        // intervals and 15 rows per page it is 40-15 = 25.
+                        MaxStartRow = Math.Max(0, hdg.IntervalInfoGroup.Count - rowsPerPage);
                         for (int i = 0; i < hdg.IntervalInfoGroup.Count; i++)
                         {
                             // Only the rows from StartRow to StartRow+rowsPerPage-1 are charted,
@@ -706,16 +706,22 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         amt.AddRange(YValuesLineB);
                         amt.AddRange(YValuesLineC);
                         amt.RemoveAll((double n) => double.IsNaN(n));
-                        var maxAmt1 = amt.Max();
-                        var minAmt1 = amt.Min();
-                        // The price axis is padded from the spread of all non-NaN prices on the
-                        // page. It is lowered by 80% of the spread, leaving room below for the
-                        // amount columns, and raised by 10%. Example: with prices from 6.5 to 7.5
-                        // the axis runs from 5.7 to 7.6.
-                        MinPrice = minAmt1 - (maxAmt1 - minAmt1) / 10 * 8;
-                        MaxPrice = maxAmt1 + (maxAmt1 - minAmt1) / 10;
+                        if (amt.Count > 0)
+                        {
+                            var maxAmt1 = amt.Max();
+                            var minAmt1 = amt.Min();
+                            // The price axis is padded from the spread of all non-NaN prices on
+                            // the page. It is lowered by 80% of the spread, leaving room below for
+                            // the amount columns, and raised by 10%. Example: with prices from 6.5
+                            // to 7.5 the axis runs from 5.7 to 7.6.
+                            MinPrice = minAmt1 - (maxAmt1 - minAmt1) / 10 * 8;
+                            MaxPrice = maxAmt1 + (maxAmt1 - minAmt1) / 10;
+                        }
                         // The amount axis leaves 10% headroom above the tallest column.
-                        MaxAmt = YValuesColumn.Max() * 1.1;
+                        if (YValuesColumn.Count > 0)
+                        {
+                            MaxAmt = YValuesColumn.Max() * 1.1;
+                        }
                     }
 
                 }
