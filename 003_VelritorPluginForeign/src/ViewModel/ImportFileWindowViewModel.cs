@@ -81,15 +81,15 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // even though the description mentions only xlsx.
                 if (importType == "0")
                 {
-                    file = SaveFileHelper.OpenFileDialog("excel文档*.xlsx|*.xls", "打开非标准数据Excel文件");
+                    file = SaveFileHelper.OpenFileDialog("excel文档*.xlsx|*.xlsx;*.xls", "打开非标准数据Excel文件");
                 }
                 else if (importType == "1")
                 {
-                    file = SaveFileHelper.OpenFileDialog("excel文档*.xlsx|*.xls", "打开现金流数据Excel文件");
+                    file = SaveFileHelper.OpenFileDialog("excel文档*.xlsx|*.xlsx;*.xls", "打开现金流数据Excel文件");
                 }
                 else if(importType=="2")
                 {
-                    file = SaveFileHelper.OpenFileDialog("excel文档*.xlsx|*.xls", "打开未到期交易远期期权数据Excel文件");
+                    file = SaveFileHelper.OpenFileDialog("excel文档*.xlsx|*.xlsx;*.xls", "打开未到期交易远期期权数据Excel文件");
                 }
                 // A cancelled dialog returns empty, and returning here keeps a previously chosen
                 // FileName instead of clearing it.
