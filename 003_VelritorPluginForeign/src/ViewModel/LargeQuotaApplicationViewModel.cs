@@ -718,7 +718,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             // The field may be null after Select clears the selection, so this guard reads the
             // field and not the lazy property.
-            if (selectedlargequota == null)
+            if (selectedlargequota == null || string.IsNullOrEmpty(selectedlargequota.ApplicationNumber))
             {
                 return;
             }
@@ -748,7 +748,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         /// </summary>
         private void OnDeleteAction()
         {
-            if (selectedlargequota == null)
+            if (selectedlargequota == null || string.IsNullOrEmpty(selectedlargequota.ApplicationNumber))
             {
                 return;
             }
