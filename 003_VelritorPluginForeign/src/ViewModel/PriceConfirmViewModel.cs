@@ -22,11 +22,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
     public class PriceConfirmViewModel : MarketPriceInquiryDetailViewModel
     {
         /// <summary>
-        /// The timer is static, so it is shared by every instance, and each constructor replaces it
-        /// through SetTimeTick. A second open screen therefore leaves the first one's ViewUnLoaded
-        /// stopping and unhooking the newer timer.
+        /// Each instance owns its timer, which its constructor replaces through SetTimeTick. A
+        /// screen's ViewUnLoaded therefore stops and unhooks only its own timer.
         /// </summary>
-        private static DispatcherTimer readDataTimer = new DispatcherTimer();
+        private DispatcherTimer readDataTimer = new DispatcherTimer();
         //是否要调用K536服务，解除行情锁定
         private bool callK536Bl = false;
         //询价单MQ主题
@@ -136,16 +135,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
             //退出后停止
             readDataTimer.Tick -= TimeCycle;
             readDataTimer.Stop();
-            //是否要调用K536服务，解除行情锁定
-            if (callK536Bl)
+            if (msgHandlerQP != null)
             {
-                if (msgHandlerQP != null)
-                {
-                    msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
-                }
+                msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
                 // The handler is detached before unsubscribing, so a message arriving during close
                 // does not update this screen.
                 MQManager.Instance.UnSubscribe(new string[] { setUniqueIdentification }, msgHandlerQP);
+            }
+            //是否要调用K536服务，解除行情锁定
+            if (callK536Bl)
+            {
                 RequestA0541K356 requestObj = new RequestA0541K356();
                 requestObj.FxTnARID = FxTnARID;
                 // The status code sent with the release request is fixed for this call.
