@@ -299,16 +299,19 @@ namespace Velritor.Plugin.Foreign.ViewModel
             dTimer.Tick -= DTimer_Tick;
             dTimer.Stop();
 
-            // This runs only while a manual quote is outstanding. It releases the MQ topic and
-            // reports status 091041 for the trade. A failure of that call is shown but does not
-            // block closing.
-            if (CallK536Bl)
+            // Any MQ topic subscribed for this dialog is released. While a manual quote is
+            // outstanding, status 091041 is also reported for the trade. A failure of that call is
+            // shown but does not block closing.
+            if (!string.IsNullOrEmpty(SetUniqueIdentification))
             {
                 if (msgHandlerQP != null)
                 {
                     msgHandlerQP.OnMsg -= new MsgHandler.OnMsgDel(MsgHandlerQP_OnMsg);
                 }
                 MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
+            }
+            if (CallK536Bl)
+            {
 
 
                 RequestA0541K356 request = new RequestA0541K356();
@@ -777,9 +780,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
             TipSecond--;
             TipSecondShow2View();
 
-            // Only exactly 0 stops the timer, so a countdown started at 0 or below would run into
-            // negative numbers.
-            if (TipSecond == 0)
+            // Reaching 0 or below stops the timer, so a countdown started at 0 or below expires
+            // on the first tick.
+            if (TipSecond <= 0)
             {
                 dTimer.Stop();
                 SecondShow = "00:00";
