@@ -44,6 +44,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private DispatcherTimer timer = new DispatcherTimer();              //取Cache数据定时器
         private bool IsInitLoaded = false;                                  //控件是否初始化完毕
         private List<QLPRQM> receiveDataList = new List<QLPRQM>();         //定时器中取接收的最后一个数据
+        private readonly object receiveDataLock = new object();             //receiveDataList 访问锁
         private bool ChangeType = false;                                    //代码中改变期限时不进行保存
         private string setUniqueIdentification = string.Empty;
         private QLPRQM lastMqData = null;                //上一笔收到的Mq消息
@@ -325,7 +326,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 // When no tenor is given, forward tiles default to tenor "36" and spot tiles to
                 // "00".
-                DstlTxnDdlnCd = FrCltFxTnPDTpCd == "02" ? "36" : "00";//默认是1个月 
+                dstlTxnDdlnCd = FrCltFxTnPDTpCd == "02" ? "36" : "00";//默认是1个月 
             }
             if (!string.IsNullOrEmpty(currencyPair))
             {
@@ -364,7 +365,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 CurrencyPair = "";
                 PriceCtrlClear();
                 timer.Stop();
-                receiveDataList.Clear();
+                lock (receiveDataLock) receiveDataList.Clear();
                 lastMqData = null;
                 if (msgHandlerQP != null && !string.IsNullOrEmpty(setUniqueIdentification))
                 {
@@ -526,18 +527,17 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // handled by the catch below.
                     prefStDt = response.cusDetailGroup[0].PrefStDt.ParseDateNullValue("yyyyMMdd").Value;
                     prefEdDt = response.cusDetailGroup[0].PrefTmDt.ParseDateNullValue("yyyyMMdd").Value;
-                    // Each detail row overwrites the previous value, so the spread used is the
-                    // last row's point count, not the largest.
+                    // The spread used is the largest point count over all detail rows.
                     foreach (var temp in response.cusDetailGroup)
                     {
                         //卖出点差
                         int sellPrefrPntNum = DataConvert.Object2Int(temp.ExgSellPrfrPntNum, 0);
-                        if (maxSellPoints != sellPrefrPntNum)
+                        if (sellPrefrPntNum > maxSellPoints)
                             maxSellPoints = sellPrefrPntNum;
 
                         //买入点差
                         int buyPrefrPntNum = DataConvert.Object2Int(temp.ExgBuyPrfrPntNum, 0);
-                        if (maxBuyPoints != buyPrefrPntNum)
+                        if (buyPrefrPntNum > maxBuyPoints)
                             maxBuyPoints = buyPrefrPntNum;
                     }
                     // The spread points are scaled by 10 to the number of rate decimals. For
@@ -629,22 +629,22 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // and forward branches use the same filter.
                     if (vo.refOfrInd != "1" && vo.ccyPairEngshtNm == CurrencyPair && vo.trmCd == DstlTxnDdlnCd)
                     {
-                        receiveDataList.Add(vo);
+                        lock (receiveDataLock) receiveDataList.Add(vo);
                     }
                 }
                 else if (FrCltFxTnPDTpCd == "02")
                 {
                     if (vo.refOfrInd != "1" && vo.ccyPairEngshtNm == CurrencyPair && vo.trmCd == DstlTxnDdlnCd)
                     {
-                        receiveDataList.Add(vo);
+                        lock (receiveDataLock) receiveDataList.Add(vo);
                     }
                 }
             }
             catch (Exception ex)
             {
-                // The catch replaces the list instead of clearing it. This call runs on the
+                // The catch clears the list under its lock. This call runs on the
                 // message thread while TimeCycle reads the same list on the UI thread.
-                receiveDataList = new List<QLPRQM>();
+                lock (receiveDataLock) receiveDataList.Clear();
                 string title = FrCltFxTnPDTpCd == "01" ? "即期" : "远期";
                 if (QBType == "0")
                 {
@@ -818,7 +818,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // This keeps quotes for the old pair or tenor from being drawn, or colour-compared,
             // against the new ones.
             timer.Stop();
-            receiveDataList.Clear();
+            lock (receiveDataLock) receiveDataList.Clear();
             lastMqData = null;
             try
             {
@@ -1215,11 +1215,21 @@ namespace Velritor.Plugin.Foreign.ViewModel
             timer.Stop();
             try
             {
-                if (receiveDataList != null && receiveDataList.Count > 0)
+                QLPRQM data = null;
+                // The list is read and cleared together under its lock on every tick, whether or
+                // not a quote was handled, so a stale quote is never shown twice.
+                lock (receiveDataLock)
                 {
-                    // Only the newest quote received since the last tick is shown; older ones in
-                    // the list are dropped, so a burst of messages costs one redraw per tick.
-                    QLPRQM data = receiveDataList[receiveDataList.Count - 1];
+                    if (receiveDataList != null && receiveDataList.Count > 0)
+                    {
+                        // Only the newest quote received since the last tick is shown; older ones in
+                        // the list are dropped, so a burst of messages costs one redraw per tick.
+                        data = receiveDataList[receiveDataList.Count - 1];
+                    }
+                    receiveDataList.Clear();
+                }
+                if (data != null)
+                {
                     HandlerMsgData(data);
                 }
             }
@@ -1227,9 +1237,6 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 LogHelper.Error("处理报价块定时函数TimeCycle:" + ex.ToString());
             }
-            // The list is cleared after every tick, whether or not a quote was handled, so a stale
-            // quote is never shown twice.
-            receiveDataList.Clear();
             timer.Start();
         }
         private void GetSellPrice(string price)
