@@ -495,12 +495,13 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     }
                 }
                 // StatCdNmDsc is the code part of StatisticalCode (text before its first "-")
-                // joined to the code part of CorporateName. Both entries must contain "-", or
-                // IndexOf returns -1 and Substring throws. CorporateName is dereferenced without a
+                // joined to the code part of CorporateName. StatisticalCode must contain "-", or
+                // IndexOf returns -1 and Substring throws; a CorporateName without "-" is used
+                // whole. CorporateName is dereferenced without a
                 // null check, so the validation rules above must already have rejected an empty
                 // value.
                 this.StatCdNmDsc = this.StatisticalCode?.Substring(0, this.StatisticalCode.IndexOf("-"))
-                                       + this.CorporateName.Substring(0, this.CorporateName.IndexOf("-"));
+                                       + this.CorporateName.Split('-')[0];
 
 
 
@@ -795,7 +796,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             result.SmyCd = this.Abstract?.Substring(0, this.Abstract.IndexOf("-"));
             //交易统计代码子体
             result.StatCdNmDsc = this.StatisticalCode?.Substring(0, this.StatisticalCode.IndexOf("-"))
-                                       + this.CorporateName.Substring(0, this.CorporateName.IndexOf("-"));
+                                       + this.CorporateName.Split('-')[0];
             //订单类型
             result.PdOrdTpCd = this.PdOrdTpCd;
             //止盈委托价
