@@ -258,9 +258,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 inquiryWindow = new Velritor.Plugin.Foreign.View.SwapTradingDocumentPriceConfirmWindow();
                 var swapTradingDocumentPriceConfirmWindowViewModel = new SwapTradingDocumentPriceConfirmWindowViewModel();
                 swapTradingDocumentPriceConfirmWindowViewModel.FxTnARID = FxTnARID;
-                // This passes the display name from the parameter lookup, not the raw direction
-                // code.
-                swapTradingDocumentPriceConfirmWindowViewModel.FnMkTnDrcCd = Currency1NearDirection;
+                // This passes the raw direction code, not the display name from the parameter
+                // lookup.
+                swapTradingDocumentPriceConfirmWindowViewModel.FnMkTnDrcCd = FnMkTnDrcCd;
                 // The getter returns formatted money text, so the value is parsed back here. An
                 // amount that is not above zero reaches the confirm window as null.
                 swapTradingDocumentPriceConfirmWindowViewModel.FrCltFxTnCcy1Amt = Currency1Amount.ToNullableDecimal();
