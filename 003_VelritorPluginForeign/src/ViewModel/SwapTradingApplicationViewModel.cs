@@ -461,7 +461,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             // The approval status shown in the grid may be stale, so the application is queried
             // again by its number before an order is created; the order is opened only when
-            // exactly one record comes back.
+            // exactly one record comes back and its status code is still "014008".
             try
             {
                 this.IsBusy = true;
@@ -495,7 +495,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     }
                 });
 
-                if (list != null && list.Count == 1)
+                if (list != null && list.Count == 1 && list[0].FrCltFxTnArAdtStCd == "014008")
                 {
                     PanelMsgDefinition msg = new PanelMsgDefinition()
                     {
