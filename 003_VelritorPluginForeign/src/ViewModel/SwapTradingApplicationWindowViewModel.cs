@@ -521,6 +521,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     return;
                 }
 
+                var nrEndCd = NrEndTxnDdlnCd;
+                var dstlCd = DstlTxnDdlnCd;
+
                 this.SafeLoadOperation(() =>
                 {
                     switch (type)
@@ -551,10 +554,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         request.FxSwapStdDdlnCd = "18";
                         break;
                     case TxnEnum.NrEndTxn:
-                        request.FxSwapStdDdlnCd = NrEndTxnDdlnCd;
+                        request.FxSwapStdDdlnCd = nrEndCd;
                         break;
                     case TxnEnum.DstlTxn:
-                        request.FxSwapStdDdlnCd = DstlTxnDdlnCd;
+                        request.FxSwapStdDdlnCd = dstlCd;
                         break;
                 }
 
