@@ -79,7 +79,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 var plxlist = symbols.Where(n => n.symbol.Equals(pair)).ToList();
                 if (plxlist == null || plxlist.Count == 0)
                 {
-                    pair = symbols[0].symbol;
+                    pair = symbols.Count > 0 ? symbols[0].symbol : null;
                 }
             }
 
@@ -431,6 +431,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     dic.Add(tmp2.UnitType, tmp2);
                 }
 
+                if (isInit && !MarkerPriceIsEnabled && LockPriceIsEnabled)
+                {
+                    unitType = "06";
+                }
+
                 // Every timer is stopped before the current view model is picked, and only the
                 // current one is restarted below, so at most one pricing view model is refreshing
                 // at a time.
@@ -520,6 +525,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 req.FnMkTnTpCd = request.FnMkTnTpCd;
                 req.FnMktBsnTpCd = request.FnMktBsnTpCd;
                 req.FrCltFxTnFndsCharCd = request.FrCltFxTnFndsCharCd;
+                req.FrCltFxTnNEFndsCharCd = request.FrCltFxTnNEFndsCharCd;
                 req.FXPrcDetrModCd = request.FXPrcDetrModCd;
                 req.CcyCd = ccycd;
                 ResponseA0551EA14 response = null;
