@@ -54,6 +54,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private string fnMkTnDt = BusinessDateCache.Instance.GetBusnDate();
         private DispatcherTimer timer = new DispatcherTimer();
         private List<QLPRQM> receiveDataList = new List<QLPRQM>();
+        private readonly object receiveDataLock = new object();
         private QLPRQM lastMqData;//上一次数据
         private MsgHandler msgHandlerQP = null;
         private string setUniqueIdentification = string.Empty;
@@ -322,8 +323,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             set
             {
+                if (currencyPair != value)
+                {
+                    oldCurrencyPair = currencyPair;
+                }
                 Set(() => CurrencyPair, ref currencyPair, value);
-                oldCurrencyPair = CurrencyPair;
             }
             get
             {
@@ -351,8 +355,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             set
             {
+                if (dstlTxnDdlnCd != value)
+                {
+                    oldDstlTxnDdlnCd = dstlTxnDdlnCd;
+                }
                 Set(() => DstlTxnDdlnCd, ref dstlTxnDdlnCd, value);
-                oldDstlTxnDdlnCd = DstlTxnDdlnCd;
             }
             get
             {
@@ -443,7 +450,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 if (dstlTxnDdlnCdCommand == null)
                 {
-                    dstlTxnDdlnCdCommand = new RelayCommand(OnDstlTxnDdlnCdChangeAction);
+                    dstlTxnDdlnCdCommand = new RelayCommand(OnDstlTxnDdlnCdChangeAction, CanDstlTxnDdlnCdChangeExecute);
                 }
                 return dstlTxnDdlnCdCommand;
             }
@@ -555,7 +562,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 // An empty term defaults by product type: "36" for forward ("02") and "00"
                 // otherwise.
-                DstlTxnDdlnCd = (FrCltFxTnPDTpCd == "02" ? "36" : "00");
+                dstlTxnDdlnCd = (FrCltFxTnPDTpCd == "02" ? "36" : "00");
             }
 
             if (!string.IsNullOrEmpty(currencyPair))
@@ -591,7 +598,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 CurrencyPair = "";
                 PriceCtrlClear();
                 timer.Stop();
-                receiveDataList.Clear();
+                lock (receiveDataLock)
+                {
+                    receiveDataList.Clear();
+                }
                 lastMqData = null;
                 // An empty pair blanks the tile and unsubscribes only when a subscription actually
                 // exists.
@@ -622,8 +632,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void OnCurrencyPairChangeAction()
         {
             // The change is kept only if the back-office save succeeds. Otherwise the value is
-            // rolled back, but oldCurrencyPair was already overwritten by the setter, so the
-            // rollback restores the current value.
+            // rolled back to the previous pair kept by the setter.
             if (SaveBlockBl())
             {
                 PropertyChangeEx("CurrencyPair");
@@ -954,14 +963,20 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // messages for the old topic.
                     if (MQData.refOfrInd != "1" && MQData.ccyPairEngshtNm == CurrencyPair && MQData.trmCd == DstlTxnDdlnCd)
                     {
-                        receiveDataList.Add(MQData);
+                        lock (receiveDataLock)
+                        {
+                            receiveDataList.Add(MQData);
+                        }
                     }
                 }
                 else if (FrCltFxTnPDTpCd == "02")
                 {
                     if (MQData.refOfrInd != "1" && MQData.ccyPairEngshtNm == CurrencyPair && MQData.trmCd == DstlTxnDdlnCd)
                     {
-                        receiveDataList.Add(MQData);
+                        lock (receiveDataLock)
+                        {
+                            receiveDataList.Add(MQData);
+                        }
                     }
                 }
             }
@@ -969,7 +984,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 // On a parse or match failure the queue is replaced rather than cleared,
                 // discarding anything pending.
-                receiveDataList = new List<QLPRQM>();
+                lock (receiveDataLock)
+                {
+                    receiveDataList = new List<QLPRQM>();
+                }
                 string str1 = FrCltFxTnPDTpCd == "01" ? "即期" : "远期";
                 if (QBType == "0")
                 {
@@ -1139,7 +1157,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // The timer is stopped and the queue and last tick are reset before switching, so
             // quotes and colour flags from the old pair never appear on the new one.
             timer.Stop();
-            receiveDataList.Clear();
+            lock (receiveDataLock)
+            {
+                receiveDataList.Clear();
+            }
             lastMqData = null;
             try
             {
@@ -1389,21 +1410,24 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             timer.Stop();
 
-            try
+            lock (receiveDataLock)
             {
-                if (receiveDataList != null && receiveDataList.Count > 0)
+                try
                 {
-                    QLPRQM qlprqm = receiveDataList[receiveDataList.Count - 1];
-                    HandlerMsgData(qlprqm);
+                    if (receiveDataList != null && receiveDataList.Count > 0)
+                    {
+                        QLPRQM qlprqm = receiveDataList[receiveDataList.Count - 1];
+                        HandlerMsgData(qlprqm);
+                    }
                 }
+                catch (Exception ex)
+                {
+                    LogHelper.Error("处理报价块定时函数TimeCycle:" + ex.ToString());
+                }
+                // The queue is cleared even after a failure, so a quote that throws is not retried
+                // forever.
+                receiveDataList.Clear();
             }
-            catch (Exception ex)
-            {
-                LogHelper.Error("处理报价块定时函数TimeCycle:" + ex.ToString());
-            }
-            // The queue is cleared even after a failure, so a quote that throws is not retried
-            // forever.
-            receiveDataList.Clear();
             timer.Start();
         }
         /// <summary>
