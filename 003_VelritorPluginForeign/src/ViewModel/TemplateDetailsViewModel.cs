@@ -302,10 +302,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         // first "-". Example: "A1-x" and "B2-y" give "A1B2".
                         if (StatisticalCode.Contains("-"))
                         {
-                            // If CorporateName lacks "-", IndexOf returns -1 and Substring throws;
-                            // the exception escapes to the SafeLoadOperation wrapper in
-                            // ViewLoaded.
-                            StatisticalCode = detail.StatisticalCode?.Substring(0, detail.StatisticalCode.IndexOf("-")) + detail.CorporateName?.Substring(0, detail.CorporateName.IndexOf("-"));
+                            // If CorporateName lacks "-", the whole name is used.
+                            StatisticalCode = detail.StatisticalCode?.Substring(0, detail.StatisticalCode.IndexOf("-")) + detail.CorporateName?.Split('-')[0];
                         }
                     }
                     // Assigned through the property so PurposeDesc is refreshed as well.
