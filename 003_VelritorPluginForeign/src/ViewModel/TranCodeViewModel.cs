@@ -3,6 +3,7 @@ using Velritor.Plugin.Foreign.Bll.Service;
 using Allemex.Communication.VO.P8.A0551E666;
 using Allemex.Communication.VO.P8.A0551EA20;
 using Allemex.Common.UIFrame.View;
+using Allemex.Core.Ex;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using System;
@@ -177,8 +178,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
         }
 
         /// <summary>
-        /// Sends the chosen code with MnpltInd "1" and closes the dialog with a true result even if
-        /// the load threw. In that case StatCdNmList keeps its earlier value, which may be null.
+        /// Sends the chosen code with MnpltInd "1" and closes the dialog with a true result once the
+        /// load succeeds. If the load throws, the error is shown and the dialog stays open.
         /// </summary>
         private void OnConfirm()
         {
@@ -204,8 +205,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 StatCdNmList = CodeService.LoadA0551E666(info);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ExManager.ProcessException(ex, "A0551E666", true);
+                return;
             }
             if (Window != null)
             {
