@@ -204,7 +204,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
 
             this.CashFlowList.Add(row);
             // One recursion per period; a fine frequency over a long term nests deeply.
-            if (row.ExDate < exDat)
+            if (row.ExDate < exDat && row.ExDate > ValDate)
             {
                 RowBaseByValDate(row.ExDate, row.DwDate, row.PyDate);
             }
@@ -220,9 +220,10 @@ namespace Velritor.Plugin.Rate.Bll.Business
         {
             CashFlowModel row = new CashFlowModel();
             row.ExDate = ExDate;
-            // Step back one period but never before the value date.
+            // Step back one period but never before the value date; a step that does not move back
+            // (an unknown frequency falls to maturity) starts the period at the value date.
             row.ValDate = CalculateDate(ExDate, intcd, -1);
-            row.ValDate = row.ValDate < valDt ? valDt : row.ValDate;
+            row.ValDate = row.ValDate < valDt || row.ValDate >= ExDate ? valDt : row.ValDate;
             if (!IsNewFloatRate)
             {
                 row.IntDate = row.ValDate;
