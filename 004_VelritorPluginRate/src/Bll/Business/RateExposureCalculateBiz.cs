@@ -165,6 +165,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                 {
                     responseA0621R203 = new ResponseA0621R203();
                     responseA09462003 = new ResponseA09462003() { ShldPrsuQlfdFncPlgAmt = "0" };
+                    ExposureResult = responseA09462003;
                 }
                 return true;
             }
