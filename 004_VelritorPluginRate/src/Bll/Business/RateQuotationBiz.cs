@@ -161,7 +161,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                     // 产品是否需要附带价格信息 0068:1.是，0.否
                     PDAncInd = "1",
                     // 交易参与人代码(当事人编码)
-                    CntprID = SignCache.Instance.GetRtGrpInfo().FirstOrDefault().CntPrID,
+                    CntprID = SignCache.Instance.GetRtGrpInfo()?.FirstOrDefault()?.CntPrID,
                     // 客户编号
                     CstID = Environments.Instance.CurCompany.CompanyId,
                     // 机构地区代码
