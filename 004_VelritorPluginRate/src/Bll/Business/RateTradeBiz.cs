@@ -814,8 +814,8 @@ namespace Velritor.Plugin.Rate.Bll.Business
         /// <returns></returns>
         public ResponseA0551R419 QueryApprovalInfo(string NmlPnpCcyCd, double BOPNmlPnAmt, LIMITGRP UserLimit, int VldInd = 0)
         {
-            // All exceptions are swallowed and an empty response is returned. Callers see
-            // SndMsgRpInd as unset and treat the trade as within the limit.
+            // All exceptions are swallowed and null is returned, so callers must check for
+            // null before reading the response.
             ResponseA0551R419 response = new ResponseA0551R419();
             try
             {
@@ -841,6 +841,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
             }
             catch (Exception)
             {
+                return null;
             }
 
             return response;
@@ -859,6 +860,10 @@ namespace Velritor.Plugin.Rate.Bll.Business
             {
                 //判断交易员交易是否超过权限
                 ResponseA0551R419 response = QueryApprovalInfo(NmlPnpCcyCd, BOPNmlPnAmt, UserLimit);
+                if (response == null)
+                {
+                    return false;
+                }
                 // "1" means the trade exceeds the trader's limit and needs approval.
                 if (response.SndMsgRpInd == "1")
                 {
@@ -1859,8 +1864,8 @@ namespace Velritor.Plugin.Rate.Bll.Business
                 curDetail.WkCldInsnGRP = new List<WkCldInsnGRP>();
 
                 #region 定价工作日
-                // This runs outside the SavePo check above, so an empty SavePo throws here.
-                if (response.SavePo[0].GzrlGroupPo != null && response.SavePo[0].GzrlGroupPo.Count > 0)
+                // This runs outside the SavePo check above, so SavePo is checked again here.
+                if (response.SavePo != null && response.SavePo.Count > 0 && response.SavePo[0].GzrlGroupPo != null && response.SavePo[0].GzrlGroupPo.Count > 0)
                 {
                     foreach (var item in response.SavePo[0].GzrlGroupPo)
                     {
