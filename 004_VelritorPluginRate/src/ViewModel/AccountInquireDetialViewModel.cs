@@ -741,14 +741,14 @@ namespace Velritor.Plugin.Rate.ViewModel
         {
             // The three trade actions share the same guards: an existing related entrustment
             // blocks them and shows its number, and so does a trade without cash flows.
-            if (!string.IsNullOrEmpty(CurTradeInfo.RltvEntrstID))
+            if (!string.IsNullOrEmpty(CurTradeInfo?.RltvEntrstID))
             {
                 ConfirmMessageBox.Show("提示", "已存在关联委托，委托编号：" + CurTradeInfo.RltvEntrstID);
                 return;
             }
             // The check reads the trade model's own list, not the displayed CashFlowLst, so a grid
             // changed by import does not count.
-            if (CurTradeInfo.CashFlowLst == null || CurTradeInfo.CashFlowLst.Count == 0)
+            if (CurTradeInfo?.CashFlowLst == null || CurTradeInfo.CashFlowLst.Count == 0)
             {
                 ConfirmMessageBox.Show("未获取到现金流信息！");
                 return;
@@ -771,12 +771,12 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private void ParttialAntiAction()
         {
-            if (!string.IsNullOrEmpty(CurTradeInfo.RltvEntrstID))
+            if (!string.IsNullOrEmpty(CurTradeInfo?.RltvEntrstID))
             {
                 ConfirmMessageBox.Show("提示", "已存在关联委托，编号：" + CurTradeInfo.RltvEntrstID);
                 return;
             }
-            if (CurTradeInfo.CashFlowLst == null || CurTradeInfo.CashFlowLst.Count == 0)
+            if (CurTradeInfo?.CashFlowLst == null || CurTradeInfo.CashFlowLst.Count == 0)
             {
                 ConfirmMessageBox.Show("未获取到现金流信息！");
                 return;
@@ -795,12 +795,12 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private void TranAmendAction()
         {
-            if (!string.IsNullOrEmpty(CurTradeInfo.RltvEntrstID))
+            if (!string.IsNullOrEmpty(CurTradeInfo?.RltvEntrstID))
             {
                 ConfirmMessageBox.Show("提示", "已存在关联委托，编号：" + CurTradeInfo.RltvEntrstID);
                 return;
             }
-            if (CurTradeInfo.CashFlowLst == null || CurTradeInfo.CashFlowLst.Count == 0)
+            if (CurTradeInfo?.CashFlowLst == null || CurTradeInfo.CashFlowLst.Count == 0)
             {
                 ConfirmMessageBox.Show("未获取到现金流信息！");
                 return;
