@@ -1292,13 +1292,12 @@ namespace Velritor.Plugin.Rate.ViewModel
                     return;
                 }
                 decimal amt;
-                if (!string.IsNullOrEmpty(this.Expenses)
+                // curCurrencyInfo is set only when the loaded model has a non-null CostCurrency;
+                // without it the amount is left as typed.
+                if (this.curCurrencyInfo != null && !string.IsNullOrEmpty(this.Expenses)
                  && decimal.TryParse(this.Expenses, out amt))
                 {
                     decimal amtNumber = this.rateTradeBiz.FormatBOPNmlPnAmtByNmlPnpCcyCd(this.curCurrencyInfo, this.Expenses.Object2Decimal(0));
-                    // curCurrencyInfo is set only when the loaded model has a non-null
-                    // CostCurrency, so a cost amount entered without one has no currency info
-                    // here.
                     string amtForShow = string.Format("{0:N" + curCurrencyInfo.AgrmRsrvSnBit + "}", amtNumber);
                     // Setting Expenses raises PropertyChangedEx again; the equality check stops
                     // the loop once the text is already in its display form, for example
@@ -1855,13 +1854,13 @@ namespace Velritor.Plugin.Rate.ViewModel
                 string _AmtRegex;
                 // A currency with zero reserved decimal places gets the integer-only pattern, so
                 // "1000.5" fails for it while "1000" passes; a positive count such as 2 turns the
-                // placeholder into "\.\d{1,2}".
-                if (this.curCurrencyInfo.RsrvSnBit.Object2Int(0) > 0)
+                // placeholder into "\.\d{1,2}". With no currency info, 2 places are assumed.
+                if (this.curCurrencyInfo == null || this.curCurrencyInfo.RsrvSnBit.Object2Int(0) > 0)
                 {
                     // The literal text "RsrvSnBit" inside AmtRegex is a placeholder replaced by
                     // the currency's decimal count, giving for example "^\d{0,13}(\.\d{1,2})?$";
                     // renaming either side breaks the pattern.
-                    _AmtRegex = (AmtRegex.Replace("RsrvSnBit", this.curCurrencyInfo.RsrvSnBit));
+                    _AmtRegex = (AmtRegex.Replace("RsrvSnBit", this.curCurrencyInfo?.RsrvSnBit ?? "2"));
                 }
                 else
                 {
