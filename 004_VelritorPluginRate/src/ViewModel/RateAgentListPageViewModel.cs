@@ -549,24 +549,20 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 ObservableCollection<RateEntrustVO> rateentrustStatusList = new ObservableCollection<RateEntrustVO>();
 
-                // The date pass runs only when start and end differ. After a reset both are set to
-                // DateTime.Now, and the pass is skipped.
-                DateTime startTime = Convert.ToDateTime(this.QtnVldStDt);
-                DateTime endTime = Convert.ToDateTime(this.QtnVldEdDt);
-                if (startTime != endTime)
+                // The date pass compares whole days, both ends included. After a reset both are set
+                // to DateTime.Now, and the pass keeps the rows of that day.
+                DateTime startTime = Convert.ToDateTime(this.QtnVldStDt).Date;
+                DateTime endTime = Convert.ToDateTime(this.QtnVldEdDt).Date;
+                if (startTime <= endTime)
                 {
                     foreach (RateEntrustVO requote in rateEntrustDataSourceCache)
                     {
                         // IttDt is already reformatted to yyyy/MM/dd by DataChanged, and
                         // Convert.ToDateTime parses that text using the current culture.
-                        DateTime dateRateTime = Convert.ToDateTime(requote.IttDt);
+                        DateTime dateRateTime = Convert.ToDateTime(requote.IttDt).Date;
                         if (dateRateTime >= startTime && dateRateTime <= endTime)
                         {
                             rateentrustStatusList.Add(requote);
-                        }
-                        else
-                        {
-                            rateentrustStatusList.Clear();
                         }
                     }
                 }
@@ -929,13 +925,13 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// <returns></returns>
         private string GetBOPNmlPnAmt(string bOPNmlPnAmt)
         {
-            // An amount without a point is parsed as an Int32 and formatted with "{0:N}". That
+            // An amount without a point is parsed as an Int64 and formatted with "{0:N}". That
             // format uses the current culture's group separator and two decimals, so "1000000"
-            // becomes "1,000,000.00" in en-US. An amount over Int32.MaxValue, or one that is not
+            // becomes "1,000,000.00" in en-US. An amount over Int64.MaxValue, or one that is not
             // numeric, throws here.
             if (!bOPNmlPnAmt.Contains('.'))
             {
-                bOPNmlPnAmt = string.Format("{0:N}", Int32.Parse(bOPNmlPnAmt));
+                bOPNmlPnAmt = string.Format("{0:N}", Int64.Parse(bOPNmlPnAmt));
             }
             else
             {
