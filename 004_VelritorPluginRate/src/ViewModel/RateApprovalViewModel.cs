@@ -891,14 +891,19 @@ namespace Velritor.Plugin.Rate.ViewModel
                     {
                         ShowEntrustMod = Visibility.Visible;
                     }
-                    // The file ID is kept only when cash flows came back. Otherwise fileID keeps
-                    // its earlier value, and the export may use it.
+                    // The file ID is kept only when cash flows came back. Otherwise fileID and
+                    // the cash-flow list are cleared.
                     if (CurTradeInfo.CashFlowLst != null && CurTradeInfo.CashFlowLst.Count > 0)
                     {
                         CashFlowLst = new ObservableCollection<CashFlowModel>(CurTradeInfo.CashFlowLst);
                         // The backing field is written directly, so no change notification is
                         // raised for FileID.
                         fileID = CurTradeInfo.FnMktClntEndFileRte;
+                    }
+                    else
+                    {
+                        CashFlowLst = new ObservableCollection<CashFlowModel>();
+                        fileID = null;
                     }
 
                     // Only the first fee entry is shown; any further entries are ignored.
@@ -1143,10 +1148,10 @@ namespace Velritor.Plugin.Rate.ViewModel
 
                 // The limit group is searched on every access; each chained lookup below repeats
                 // the same cache query and filter.
-                if (EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == APPROVAL).FirstOrDefault() != null)
+                if (EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault() != null)
                 {
-                    // If no entry matches the role being read, FirstOrDefault returns null and
-                    // reading AprsUnitID throws.
+                    // The entry for the role being read is checked above, so a missing entry
+                    // leaves these fields unset.
                     conditionModel.AprsUnitID = EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault().AprsUnitID;
                     conditionModel.ArgNval = EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault().ArgNval;
                 }
@@ -1187,10 +1192,13 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 conditionModel.WFEXTRPID = RateApprovalViewModel.WFEXTRPID;
                 conditionModel.WFEXTRPSTNM = RateApprovalViewModel.WFEXTRPIDNAME;
-                // This review branch reads the limit entry with no null check, so a missing entry
-                // throws before the request is built.
-                conditionModel.AprsUnitID = EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault().AprsUnitID;
-                conditionModel.ArgNval = EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault().ArgNval;
+                // Like the approval branch, AprsUnitID and ArgNval are read only when a matching
+                // entry exists.
+                if (EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault() != null)
+                {
+                    conditionModel.AprsUnitID = EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault().AprsUnitID;
+                    conditionModel.ArgNval = EmpowerCache.Instance.GetLimitGrp("20012001,20012002").ToList().Where(a => a.OprRlID == WFEXTRPID).FirstOrDefault().ArgNval;
+                }
             }
             else if (FnMktAprvStCd == "02")
             {
