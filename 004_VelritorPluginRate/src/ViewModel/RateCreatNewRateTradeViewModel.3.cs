@@ -30,14 +30,16 @@ namespace Velritor.Plugin.Rate.ViewModel
         private void OnImportExeclAction()
         {
             // Turns off property-change handling while imported values are written, so the
-            // cascading handlers do not rebuild the schedule being loaded; it is set back only on
-            // the paths that reach the end of the method.
+            // cascading handlers do not rebuild the schedule being loaded; it is set back on
+            // every path when the method leaves.
             IsNeedPropertyChange = false;
+            try
+            {
             var dialog = new OpenFileDialog();
             var DefaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
             dialog.InitialDirectory = DefaultPath;
             dialog.Filter = "(*.xls)|*.xls|(*.xlsx)|*.xlsx";
-            // Cancelling the dialog returns here with IsNeedPropertyChange still false.
+            // Cancelling the dialog returns here; IsNeedPropertyChange is still set back on exit.
             if (dialog.ShowDialog() != true) { return; }
             CalculateFixIR = "";
             CalculateDateTime = "";
@@ -90,7 +92,11 @@ namespace Velritor.Plugin.Rate.ViewModel
             // Any previous exposure result no longer matches the new schedule, so it is cleared on
             // both success and failure.
             ClearExposureResult();
-            IsNeedPropertyChange = true;
+            }
+            finally
+            {
+                IsNeedPropertyChange = true;
+            }
         }
 
         #endregion
