@@ -92,7 +92,11 @@ namespace Velritor.Plugin.Rate.ViewModel
                 Param resetHoliday = DrvtWkCldIDLst.Find(p => p.ParVal == FloatRateSettingMdl.ResetHoliday);
                 if (resetHoliday != null)
                 {
-                    (SelFtIRDrvtWkCldIDLst ?? new ObservableCollection<object>()).Clear();
+                    if (SelFtIRDrvtWkCldIDLst == null)
+                    {
+                        SelFtIRDrvtWkCldIDLst = new ObservableCollection<object>();
+                    }
+                    SelFtIRDrvtWkCldIDLst.Clear();
                     SelFtIRDrvtWkCldIDLst.Add(resetHoliday);
                 }
                 #endregion
