@@ -151,7 +151,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 if (RsrvSnBit > 0)
                 {
                     //根据小数位数设置金额有效性规则
-                    rex = AmtRegex.Replace("RsrvSnBit", CurCurrencyInfo.RsrvSnBit);
+                    rex = AmtRegex.Replace("RsrvSnBit", RsrvSnBit.ToString());
                 }
                 else
                 {
