@@ -732,8 +732,11 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private void ReCallAction()
         {
-            // CurTradeInfo is dereferenced without a check, so this command assumes a successful
-            // load.
+            // Nothing is sent when no detail is loaded.
+            if (this.CurTradeInfo == null)
+            {
+                return;
+            }
             int result= rateFollowUpBiz.ReCallAction(this.CurTradeInfo.FnMktInsnID, fnMktClntECEntrstStCd);
             // A result of 1 means the recall succeeded, so the cancel buttons are hidden and the
             // controls disabled; any other result re-enables them.
@@ -754,6 +757,10 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// </summary>
         private void CancelAction()
         {
+            if (this.CurTradeInfo == null)
+            {
+                return;
+            }
             // The cancel request is sent only after the user confirms; choosing any button other
             // than OK does nothing.
             if (ConfirmMessageBox.ShowConfirm("确认是否取消这笔交易委托？") == MessageBoxResult.OK)
