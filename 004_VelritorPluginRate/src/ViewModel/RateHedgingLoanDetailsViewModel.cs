@@ -464,7 +464,11 @@ namespace Velritor.Plugin.Rate.ViewModel
                                     break;
                                 case "4":
                                     decimal y2 = decimal.One;
-                                    this.Multiple = (y2 % DataConvert.ToNullableDecimal(contractintrtPlanGrp.IntrtOpt1Val)).ToString();
+                                    decimal? d4 = DataConvert.ToNullableDecimal(contractintrtPlanGrp.IntrtOpt1Val);
+                                    if (d4 != decimal.Zero)
+                                    {
+                                        this.Multiple = (y2 / d4).ToString();
+                                    }
                                     break;
                             }
                         }                        
