@@ -410,11 +410,10 @@ namespace Velritor.Plugin.Rate.ViewModel
                     //一年两次
                     newYrIntPymtCnt = "05";
                     break;
-                // This case maps to "04", while the other cases that carry the same inline label
-                // map to "06".
+                // This case maps to "06", like the other cases that carry the same inline label.
                 case "16":
                     //一年四次
-                    newYrIntPymtCnt = "04";
+                    newYrIntPymtCnt = "06";
                     break;
                 case "18":
                     //一年三次
