@@ -81,8 +81,8 @@ namespace Velritor.Plugin.Rate.ViewModel
 
         ParamHandler handler = ParamHandler.Instance;
         /// <summary>
-        /// Ticks once per second (1000 ms). It is started only from InitData and stopped only in
-        /// Timer_Tick.
+        /// Ticks once per second (1000 ms). It is started only from InitData and stopped in
+        /// InitData and Timer_Tick.
         /// </summary>
         System.Timers.Timer TipTimer = new System.Timers.Timer(1000);
 
@@ -170,6 +170,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             PrdNumBegin = CurTradeInfo.PrdNumBegin;
             PrdNumEnd = CurTradeInfo.PrdNumEnd;
 
+            TipTimer.Stop();
             RiskWarningModel riskModel = new RiskWarningModel();
             // IsCanSubmit first holds the result of the risk check. When the check passes, the
             // countdown starts and the flag is cleared straight away, so the button only turns on
