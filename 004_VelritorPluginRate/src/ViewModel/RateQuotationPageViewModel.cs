@@ -665,8 +665,11 @@ namespace Velritor.Plugin.Rate.ViewModel
                                 // Blocks are rebuilt from the saved layout, and then the cache is
                                 // reset to those blocks so it matches the new product set.
                                 this.SetCstBlocks();
-                                this.AllQuotationMQ.Clear();
-                                this.AllQuotationMQ = RateQuotationBlocks.ToList();
+                                lock (this.AllQuotationMQ)
+                                {
+                                    this.AllQuotationMQ.Clear();
+                                    this.AllQuotationMQ.AddRange(RateQuotationBlocks);
+                                }
                             });
                         }
                     }
@@ -742,26 +745,30 @@ namespace Velritor.Plugin.Rate.ViewModel
         /// <param name="e"></param>
         private void TimerReflash_Tick(object seander, EventArgs e)
         {
-            foreach (RateQuotationBlockViewModel itemBlock in RateQuotationBlocks)
+            lock (this.AllQuotationMQ)
             {
-                RateQuotationBlockViewModel modifyItem = this.AllQuotationMQ.FirstOrDefault(n => n.FtIRNm == itemBlock.FtIRNm);
-                if (modifyItem != null)
+                foreach (RateQuotationBlockViewModel itemBlock in RateQuotationBlocks)
                 {
-                    // Flags are written onto the cached rows before they replace the displayed
-                    // ones, so the arrows reflect the change since the last tick.
-                    foreach (var item in itemBlock.RateQuotationBlockDGItems)
+                    RateQuotationBlockViewModel modifyItem = this.AllQuotationMQ.FirstOrDefault(n => n.FtIRNm == itemBlock.FtIRNm);
+                    if (modifyItem != null)
                     {
-                        RateQuotationBlockDGItemViewModel itemTmp =
-                              modifyItem.RateQuotationBlockDGItems.FirstOrDefault(n => n.Tenor == item.Tenor);
-                        if (itemTmp != null)
+                        // Flags are written onto the cached rows before they replace the displayed
+                        // ones, so the arrows reflect the change since the last tick.
+                        foreach (var item in itemBlock.RateQuotationBlockDGItems)
                         {
-                            itemTmp.BidChanged = CompareValue(itemTmp.Bid, item.Bid);
-                            itemTmp.AskChanged = CompareValue(itemTmp.Ask, item.Ask);
+                            RateQuotationBlockDGItemViewModel itemTmp =
+                                  modifyItem.RateQuotationBlockDGItems.FirstOrDefault(n => n.Tenor == item.Tenor);
+                            if (itemTmp != null)
+                            {
+                                itemTmp.BidChanged = CompareValue(itemTmp.Bid, item.Bid);
+                                itemTmp.AskChanged = CompareValue(itemTmp.Ask, item.Ask);
+                            }
                         }
+                        List<RateQuotationBlockDGItemViewModel> cachedRows = modifyItem.RateQuotationBlockDGItems.ToList();
+                        itemBlock.RateQuotationBlockDGItems.Clear();
+                        // The displayed block then holds the same row objects as the cache.
+                        itemBlock.RateQuotationBlockDGItems.AddRange(cachedRows);
                     }
-                    itemBlock.RateQuotationBlockDGItems.Clear();
-                    // The displayed block then holds the same row objects as the cache.
-                    itemBlock.RateQuotationBlockDGItems.AddRange(modifyItem.RateQuotationBlockDGItems);
                 }
             }
         }
@@ -803,10 +810,13 @@ namespace Velritor.Plugin.Rate.ViewModel
         {
             RateQuotationBlockViewModel NewBlock = new RateQuotationBlockViewModel() { BlockSeq = LastSeq + 1, IsStick = false, FtIRNm = FtIRNm };
             NewBlock.RateQuotationBlockDGItems = new ObservableCollection<RateQuotationBlockDGItemViewModel>();
-            RateQuotationBlockViewModel allQuotationModel = this.AllQuotationMQ.FirstOrDefault(n => n.FtIRNm == NewBlock.FtIRNm);
-            if (allQuotationModel != null)
+            lock (this.AllQuotationMQ)
             {
-                NewBlock.RateQuotationBlockDGItems.AddRange(allQuotationModel.RateQuotationBlockDGItems);
+                RateQuotationBlockViewModel allQuotationModel = this.AllQuotationMQ.FirstOrDefault(n => n.FtIRNm == NewBlock.FtIRNm);
+                if (allQuotationModel != null)
+                {
+                    NewBlock.RateQuotationBlockDGItems.AddRange(allQuotationModel.RateQuotationBlockDGItems);
+                }
             }
             NewBlock.PushpinChanged += this.BlockPushpinChanged;
             NewBlock.CloseBlock += CloseBlock;
@@ -912,7 +922,7 @@ namespace Velritor.Plugin.Rate.ViewModel
 
         /// <summary>
         /// When a block switches to a product already shown in another block, that other block is
-        /// removed. Sequences above the lower of the two positions then move down by one to close
+        /// removed. Sequences above the removed block's position then move down by one to close
         /// the gap.
         /// </summary>
         private void BlockSelectedRateProductChanged(PDNMPO SelectProduct, int BlockSeq)
@@ -923,7 +933,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 int matchBlockSeq = matchItem.BlockSeq;
                 RateQuotationBlocks.Remove(matchItem);
-                var tmpBlockSeq = matchBlockSeq > BlockSeq ? BlockSeq : matchBlockSeq;
+                var tmpBlockSeq = matchBlockSeq;
                 foreach (RateQuotationBlockViewModel item in RateQuotationBlocks)
                 {
                     if (item.BlockSeq > tmpBlockSeq)
