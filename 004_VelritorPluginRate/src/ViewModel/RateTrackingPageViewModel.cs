@@ -673,7 +673,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             reqVO.EntrstEdDt = QtnVldEdDt.ToString("yyyyMMdd");
             reqVO.HBBnkTxnInd = "0";
 
-            return new RequestA0541K638();
+            return reqVO;
         }
         /// <summary>
         /// 构建请求对象
