@@ -908,6 +908,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             // Every calendar except type "01" is dropped, then each selected calendar is added
             // twice with type "02", once with side indicator "0" and once with "1". Two selections
             // therefore produce four type-"02" entries.
+            tradeInfo.WkCldInsnGRP = tradeInfo.WkCldInsnGRP ?? new List<Velritor.Plugin.Rate.Model.WkCldInsnGRP>();
             tradeInfo.WkCldInsnGRP.RemoveAll(n => n.DrvtWkCldUseTpCd != "01");//只保留浮动利率工作日
             if (SelectedDrvtWkCldIDLst != null && SelectedDrvtWkCldIDLst.Count > 0)
             {
