@@ -150,7 +150,8 @@ namespace Allemex.Core.Global
                 if (!owned)
                 {
                     LogHelper.Info("Process mutex already exists, another instance is running.");
-                    return false;
+                    isRunning = true;
+                    return true;
                 }
             }
             else if (unauthorized)
