@@ -99,12 +99,15 @@ namespace Allemex.Core.Utils
 			{
 				child = VisualTreeHelper.GetChild(parent, i);
 
-				// An empty name adds every direct child and does not descend, and a cast failure
-				// follows when a child is not T; after a name match the search also stops at that
+				// An empty name adds every direct child of type T and does not descend; after a
+				// name match the search also stops at that
 				// branch.
 				if ((child is T && (((T)child).Name == elementName)) || (string.IsNullOrEmpty(elementName)))
 				{
-					childList.Add((T)child);
+					if (child is T)
+					{
+						childList.Add((T)child);
+					}
 				}
 				else
 				{
