@@ -182,12 +182,14 @@ namespace Allemex.Core.VoicePlayer
 					if (length <= durationRef)
 					{
 						mciSendString(string.Format("open \"{0}\" alias media", fileName), string.Empty, 0, 0);
+						mciSendString(string.Format("play \"{0}\"", fileName), string.Empty, 0, 0);
 						Sleep(cancelToken, length);
 					}
 						
 					else
 					{
 						mciSendString(string.Format("open \"{0}\" alias media", fileName, durationRef), string.Empty, 0, 0);
+						mciSendString(string.Format("play \"{0}\"", fileName), string.Empty, 0, 0);
 						Sleep(cancelToken, durationRef);
 					}
 
@@ -196,16 +198,21 @@ namespace Allemex.Core.VoicePlayer
 			}, cancelToken.Token).ContinueWith((t) =>
 			{
 				// Runs whether the loop ended, was cancelled or threw. It removes the entry from
-				// the list, closes the device, and then lets dec start the next waiting round.
+				// the list, closes the device, and then, unless it was cancelled, lets dec start
+				// the next waiting round.
+				var stopped = cancelToken.IsCancellationRequested;
 				if (!cancelToken.IsCancellationRequested)
 					cancelToken.Cancel();
 				_playTaskList.TryRemove(fileName, out cancelToken);
 
 				mciSendString(string.Format("close \"{0}\"", fileName), string.Empty, 0, 0);
-				Task.Run(() =>
-				{
-					dec(filePath, duration);
-				});//播完重新检查是否再有等待的播放请求
+				if (stopped)
+					_waitList.AddOrUpdate(filePath, 0, (key, value) => 0);
+				else
+					Task.Run(() =>
+					{
+						dec(filePath, duration);
+					});//播完重新检查是否再有等待的播放请求
 			});
 
 			return true;
@@ -428,12 +435,14 @@ namespace Allemex.Core.VoicePlayer
 					if (length <= durationRef)
 					{
 						mciSendString(string.Format("open \"{0}\" alias media", fileName), string.Empty, 0, 0);
+						mciSendString(string.Format("play \"{0}\"", fileName), string.Empty, 0, 0);
 						Sleep(cancelToken, length);
 					}
 
 					else
 					{
 						mciSendString(string.Format("open \"{0}\" alias media", fileName, durationRef), string.Empty, 0, 0);
+						mciSendString(string.Format("play \"{0}\"", fileName), string.Empty, 0, 0);
 						Sleep(cancelToken, durationRef);
 					}
 
@@ -441,15 +450,19 @@ namespace Allemex.Core.VoicePlayer
 				}
 			}, cancelToken.Token).ContinueWith((t) =>
 			{
+				var stopped = cancelToken.IsCancellationRequested;
 				if (!cancelToken.IsCancellationRequested)
 					cancelToken.Cancel();
 				_playTaskList.TryRemove(fileName, out cancelToken);
 
 				mciSendString(string.Format("close \"{0}\"", fileName), string.Empty, 0, 0);
-				Task.Run(() =>
-				{
-					dec(filePath, duration);
-				});//播完重新检查是否再有等待的播放请求
+				if (stopped)
+					_waitList.AddOrUpdate(filePath, 0, (key, value) => 0);
+				else
+					Task.Run(() =>
+					{
+						dec(filePath, duration);
+					});//播完重新检查是否再有等待的播放请求
 			});
 
 			return true;
