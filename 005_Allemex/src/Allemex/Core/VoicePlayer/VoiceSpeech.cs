@@ -17,6 +17,8 @@ namespace Allemex.Core.VoicePlayer
 
 		private int _voiceBroadCount;
 
+		private int _voiceRequestId;
+
 		private static object instanceLock = new object();
 
 		private static VoiceSpeech voiceSpeech;
@@ -110,6 +112,12 @@ namespace Allemex.Core.VoicePlayer
 		{
 			StopAsnyCallBac();
 
+			int requestId;
+			lock (instanceLock)
+			{
+				requestId = _voiceRequestId;
+			}
+
 			if (_speech != null)
 			{
 				try
@@ -126,10 +134,10 @@ namespace Allemex.Core.VoicePlayer
 						while (_speech.Status.RunningState != SpeechRunState.SRSEDone);
 						lock (instanceLock)
 						{
-							// Each StopAsnyCallBac call raises the count, and each watcher lowers
-							// it. Only the watcher of the latest request sees the count at 1 and
-							// runs the callback, so text that was interrupted gets no callback.
-							var isSayLastWords = _voiceBroadCount != 1;
+							// Each StopAsnyCallBac call raises the request id. Only the watcher whose
+							// id is still the latest runs the callback, so text that was interrupted
+							// gets no callback.
+							var isSayLastWords = requestId != _voiceRequestId;
 							if (voiceCompletionAction != null && !isSayLastWords)
 							{
 								voiceCompletionAction();
@@ -159,8 +167,9 @@ namespace Allemex.Core.VoicePlayer
 				lock (instanceLock)
 				{
 					// Raised before the purge so that the watcher of the interrupted text finds
-					// the count above 1 and skips its callback.
+					// a newer request id and skips its callback.
 					_voiceBroadCount++;
+					_voiceRequestId++;
 				}
 				if (_speech != null)
 				{
