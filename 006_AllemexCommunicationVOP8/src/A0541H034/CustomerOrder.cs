@@ -1,4 +1,5 @@
 using GalaSoft.MvvmLight;
+using System.Globalization;
 
 namespace Allemex.Communication.VO.P8.A0541H034
 {
@@ -49,8 +50,9 @@ namespace Allemex.Communication.VO.P8.A0541H034
         /// </summary>
         public string OrdrTotWinBidNum
         {
-            // The getter always returns a numeric string. For example, "100.50" reads as "100.5",
-            // "1e3" as "1000", and null, empty or unparseable text as "0".
+            // The getter always returns a numeric string. For example, "100.50" reads as "100.5"
+            // (with the current culture's decimal separator), "1e3" as "1000", and null, empty or
+            // unparseable text as "0".
             get
             {
                 // A null or empty value is turned into "" here, which then fails to parse and
@@ -60,9 +62,10 @@ namespace Allemex.Communication.VO.P8.A0541H034
                     ordrtotwinbidnum = "";
                 }
                 var d = 0d;
-                // If parsing fails, d is left at 0, so bad input never throws. Both parsing and
-                // formatting use the current culture's number format.
-                double.TryParse(ordrtotwinbidnum, out d);
+                // If parsing fails, d is left at 0, so bad input never throws. The server's text is
+                // parsed in the invariant culture; the result is formatted in the current culture,
+                // in which callers parse it back.
+                double.TryParse(ordrtotwinbidnum, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d);
                 return d.ToString();
             }
             set
