@@ -94,22 +94,22 @@ namespace Allemex.Communication.VO.P8.A0551R073
 			public string ApdPrvnDsc{get;set;}
 			public string CFGenMtdCd{get;set;}
 						/// <summary>
-						/// These group lists are private, so code outside this class cannot read or
+						/// These group lists are public, so the deserializer and callers can read and
 						/// assign them. They have no initializer, so each one is null until
-						/// something inside the class sets it.
+						/// something sets it.
 						/// </summary>
-						private List<FrCltInRtInCltInfGRP> FrCltInRtInCltInfList {get;set;}
-						private List<FrCltIRPDCMRsltGRP> FrCltIRPDCMRsltList {get;set;}
-						private List<FrCltInRtInCltDtlInfGRP> FrCltInRtInCltDtlInfList {get;set;}
-						private List<FrCltIntRtMrgnInfGRP> FrCltIntRtMrgnInfList {get;set;}
-						private List<FrCltIntRtLmtInfDtlInfGRP> FrCltIntRtLmtInfDtlInfList {get;set;}
-						private List<FrCltIntRtWkCldGRP> FrCltIntRtWkCldList {get;set;}
-						private List<FrCltIntRtAccInfGRP> FrCltIntRtAccInfList {get;set;}
-						private List<FrCltIntRtDocAtchGRP> FrCltIntRtDocAtchList {get;set;}
-						private List<FrCltIntRtRateFlowDoc> FrCltIntRtRateFlowDocList {get;set;}
-						private List<FrCltIntRtEpsGRP> FrCltIntRtEpsList {get;set;}
-						private List<FrCltIntROIntRtGRP> FrCltIntROIntRtList {get;set;}
-						private List<FrCltIntRtAprvInfGRP> FrCltIntRtAprvInfList {get;set;}
+						public List<FrCltInRtInCltInfGRP> FrCltInRtInCltInfList {get;set;}
+						public List<FrCltIRPDCMRsltGRP> FrCltIRPDCMRsltList {get;set;}
+						public List<FrCltInRtInCltDtlInfGRP> FrCltInRtInCltDtlInfList {get;set;}
+						public List<FrCltIntRtMrgnInfGRP> FrCltIntRtMrgnInfList {get;set;}
+						public List<FrCltIntRtLmtInfDtlInfGRP> FrCltIntRtLmtInfDtlInfList {get;set;}
+						public List<FrCltIntRtWkCldGRP> FrCltIntRtWkCldList {get;set;}
+						public List<FrCltIntRtAccInfGRP> FrCltIntRtAccInfList {get;set;}
+						public List<FrCltIntRtDocAtchGRP> FrCltIntRtDocAtchList {get;set;}
+						public List<FrCltIntRtRateFlowDoc> FrCltIntRtRateFlowDocList {get;set;}
+						public List<FrCltIntRtEpsGRP> FrCltIntRtEpsList {get;set;}
+						public List<FrCltIntROIntRtGRP> FrCltIntROIntRtList {get;set;}
+						public List<FrCltIntRtAprvInfGRP> FrCltIntRtAprvInfList {get;set;}
 
         }
 
