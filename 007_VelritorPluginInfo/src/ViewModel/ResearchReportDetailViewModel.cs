@@ -119,7 +119,14 @@ namespace Velritor.Plugin.Info.ViewModel
         private void OnDownloadCommand()
         {
             Console.WriteLine("OnDownloadCommand: {0}", response.RptNm);
-            ResearchReportViewModel.DownloadReport(this.service, response.P9FileIndxNo, response.AtchFileNm);
+            try
+            {
+                ResearchReportViewModel.DownloadReport(this.service, response.P9FileIndxNo, response.AtchFileNm);
+            }
+            catch (Exception ex)
+            {
+                ExManager.ProcessException(ex, "研究报告下载失败", new ExceptonMessageWindow());
+            }
         }
     }
 

@@ -64,9 +64,10 @@ namespace Velritor.Plugin.Info.Bll.Service {
 				CommonService.Download(request, "P1030C009", file);
 			}
 			catch (Exception ex) {
-				// Errors are only logged and not rethrown, so callers cannot tell whether the
+				// Errors are logged and rethrown, so callers can tell whether the
 				// download succeeded.
 				LogHelper.Error("ResearchReportBllService DownloadReport", ex);
+				throw ex;
 			}
 		}
 	}
