@@ -118,6 +118,10 @@ namespace Velritor.Plugin.Info.ViewModel
 
         private void OnDownloadCommand()
         {
+            if (response == null)
+            {
+                return;
+            }
             Console.WriteLine("OnDownloadCommand: {0}", response.RptNm);
             try
             {
