@@ -9,6 +9,7 @@ using Allemex.Communication.VO.P8.A0541H022;
 using Allemex.Communication.VO.P8.A0541ET13;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Velritor.Plugin.Bond.Bll.Service
 {
@@ -91,8 +92,8 @@ namespace Velritor.Plugin.Bond.Bll.Service
             LandNmVo landNmVo = new LandNmVo() { EMPEIDLANDNM = Environments.Instance.CurUser.EmpeIdLandNm };
             request.LandNMGRP = new List<LandNmVo>() { landNmVo };
              List<Velritor.plugin.Bod.Model.TraderInfoEntity> list = new List<plugin.Bod.Model.TraderInfoEntity>();
-            // Any exception, including a null response, a null TraderGrp or an empty CrtInf, is
-            // swallowed, and the caller gets whatever was mapped before the failure.
+            // Any exception, including a null response or a null TraderGrp, is passed on to
+            // the caller.
             try
             {
                 ResponseA0541ET13 response = CommonService.Request<ResponseA0541ET13>(request, "A0541ET13");
@@ -106,9 +107,8 @@ namespace Velritor.Plugin.Bond.Bll.Service
                     traderInfoEntity.Card = "";
                     traderInfoEntity.Country = "";
                     traderInfoEntity.Email = traderInfo.EmailAdr;
-                    // Only the first CrtInf entry is read; an empty CrtInf throws, which ends the
-                    // loop and returns a partial list.
-                    traderInfoEntity.Founder = traderInfo.CrtInf[0].EmpeIdLandNm;//创建人 客户经理需传值过来
+                    // Only the first CrtInf entry is read; an empty CrtInf gives an empty string.
+                    traderInfoEntity.Founder = traderInfo.CrtInf != null && traderInfo.CrtInf.Any() ? traderInfo.CrtInf.First().EmpeIdLandNm : "";//创建人 客户经理需传值过来
                     traderInfoEntity.IdentificationNum = traderInfo.CrdtNo;
                     traderInfoEntity.IdentificationType = traderInfo.CrdtTpcd;//不确定
                     traderInfoEntity.Name = traderInfo.EntpOprNm;
@@ -126,7 +126,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
                     list.Add(traderInfoEntity);
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return list;
         }
 
