@@ -210,9 +210,10 @@ namespace Velritor.Plugin.Bond.Model
                 if (value != _winbidcfmstind && !string.IsNullOrEmpty(value))
                 {
                     _winbidcfmstind = value;
-                    // Only the description raises a notification; IsCheck-style bindings to
-                    // WinBidCfmStInd itself and to BidCfmColor are not told of the change.
+                    // The status, its description and its colour all raise a notification.
+                    this.RaisePropertyChanged("WinBidCfmStInd");
                     this.RaisePropertyChanged("WinBidCfmStIndDesc");
+                    this.RaisePropertyChanged("BidCfmColor");
                 }
             }
         }
