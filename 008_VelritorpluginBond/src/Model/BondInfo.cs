@@ -567,9 +567,8 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                // The setter assigns to itself and recurses until the stack overflows, so it must
-                // never be called.
-                MktCdDesc = value;
+                // The value is derived from the response, so a write only refreshes the bound view.
+                RaisePropertyChanged(() => MktCdDesc);
             }
         }
 
@@ -589,7 +588,7 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                BondTpCdDesc = value;
+                RaisePropertyChanged(() => BondTpCdDesc);
             }
         }
 
@@ -653,7 +652,7 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                CrsMktIndDesc = value;
+                RaisePropertyChanged(() => CrsMktIndDesc);
             }
         }
 
@@ -670,7 +669,7 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                BondInIsuIssuRcrdIndDesc = value;
+                RaisePropertyChanged(() => BondInIsuIssuRcrdIndDesc);
             }
         }
 
@@ -690,7 +689,7 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                TxnNumUnCdDesc = value;
+                RaisePropertyChanged(() => TxnNumUnCdDesc);
             }
         }
         /// <summary>
@@ -711,7 +710,7 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                YrIntPymtCnt = value;
+                RaisePropertyChanged(() => YrIntPymtCnt);
             }
         }
 
@@ -745,7 +744,7 @@ namespace Velritor.Plugin.Bond.Model
             }
             set
             {
-                BidUnCdDesc = value;
+                RaisePropertyChanged(() => BidUnCdDesc);
             }
         }
 
