@@ -31,6 +31,7 @@ namespace Velritor.Plugin.Bond.Model
         private string _ordrtotwinbidnum;
         private double _ordrtotwinbidmaxvalue = 0;
         private string _cptlctrt = string.Empty;
+        private string _fnmktnvrtycd = string.Empty;
         private string alrdyspltind;
         private string spltind;
         private string _winbidcfmstind = null;
@@ -401,21 +402,21 @@ namespace Velritor.Plugin.Bond.Model
         }
 
         /// <summary>
-        /// This property uses the same field as CptlCtRt, so setting one changes the other.
+        /// 标的代码类型
         /// </summary>
         public string FnMkTnVrtyCd
         {
             get
             {
-                if (this._cptlctrt == null)
+                if (this._fnmktnvrtycd == null)
                 {
-                    this._cptlctrt = string.Empty;
+                    this._fnmktnvrtycd = string.Empty;
                 }
-                return this._cptlctrt;
+                return this._fnmktnvrtycd;
             }
             set
             {
-                this.Set(() => this.FnMkTnVrtyCd, ref this._cptlctrt, value);
+                this.Set(() => this.FnMkTnVrtyCd, ref this._fnmktnvrtycd, value);
             }
         }
 
