@@ -616,9 +616,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                 if (decimal.TryParse(InputIssueYearSt, out val1) && decimal.TryParse(InputIssueYearEd, out val2))
                 {
                     // The rule fires when this returns true. Here that happens when the end value
-                    // is not greater than the start value. For example, 3 and 3 fail, and so do 5
-                    // and 3, while 3 and 5 pass.
-                    return val2 > val1 ? false : true;
+                    // is less than the start value. For example, 5 and 3 fail, while 3 and 3 pass,
+                    // and so do 3 and 5.
+                    return val2 >= val1 ? false : true;
                 }
                 // If either value does not parse as a decimal, the range is treated as invalid and
                 // the end-year rule reports it.
