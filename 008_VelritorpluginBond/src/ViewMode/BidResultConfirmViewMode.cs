@@ -954,9 +954,12 @@ namespace Velritor.Plugin.Bond.ViewMode
 
         private void OnOkAction(Window win)
         {
-            // Setting DialogResult closes the window only when Save returns true; a false result
-            // closes it too, so callers must check the returned value.
-            win.DialogResult = Save();
+            // DialogResult is set only when Save returns true, so a failed or declined save keeps
+            // the window open for correction.
+            if (Save())
+            {
+                win.DialogResult = true;
+            }
         }
 
         /// <summary>
