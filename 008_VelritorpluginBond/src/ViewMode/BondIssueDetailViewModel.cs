@@ -264,6 +264,10 @@ namespace Velritor.Plugin.Bond.ViewMode
         {
             TimeSpan result;
             DateTime time = DateTime.MinValue;
+            if (BondInfo?.A0541H003 == null)
+            {
+                return;
+            }
             if (this.Issu && DateTime.TryParseExact(BondInfo.A0541H003.BidInvDt + BondInfo.A0541H003.BidStTm, "yyyyMMddHHmmss", ifp, DateTimeStyles.None, out time))
             {
                 // The current time comes from TimeUtil, not the local clock, so both countdowns
@@ -283,8 +287,11 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // Reached when the deadline is now or past; unsubscribing keeps the handler
                     // from running again if the timer restarts.
                     BondInfo.BidStTmDesc = "00:00:00";
-                    readDataTimer.Stop();
-                    readDataTimer.Tick -= TimeCycle;
+                    if (!this.Adlfid)
+                    {
+                        ((DispatcherTimer)sender).Stop();
+                        ((DispatcherTimer)sender).Tick -= TimeCycle;
+                    }
                 }
             }
 
@@ -301,8 +308,8 @@ namespace Velritor.Plugin.Bond.ViewMode
                 else
                 {
                     BondInfo.BeforeAddtIssuBidInvStTmDesc = "00:00:00";
-                    readDataTimer.Stop();
-                    readDataTimer.Tick -= TimeCycle;
+                    ((DispatcherTimer)sender).Stop();
+                    ((DispatcherTimer)sender).Tick -= TimeCycle;
                     // Clearing Adlfid stops later ticks from evaluating the additional-issue
                     // cutoff.
                     this.Adlfid = false;                    
