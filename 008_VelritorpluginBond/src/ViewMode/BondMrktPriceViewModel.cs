@@ -41,6 +41,8 @@ namespace Velritor.Plugin.Bond.ViewMode
 
         private DispatcherTimer dispatcherTimer = new DispatcherTimer();
 
+        private int queryVersion;
+
         private string bondShortName;
         private ObservableCollection<BondMrktPriceInfo> bondMrktPriceDataSource = new ObservableCollection<BondMrktPriceInfo>();
         private BondMrktPrcDetailInfo mrktPrcDetailInfo = new BondMrktPrcDetailInfo();
@@ -268,6 +270,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             // Clearing the selection also clears the detail panel via PropertyChangedEx.
             this.SelectedBondMrktPrice = null;
             this.IsNodata = false;
+            this.queryVersion++;
             this.BondMrktPriceDataSource.Clear();
             var now = TimeUtil.GetCurrentTime();
             var d = now.ToString("yyyyMMdd");
@@ -302,6 +305,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             // The ID is kept before clearing so the same quote can be selected again after
             // reloading.
             string lastSelectInsnRcrdID = this.SelectedBondMrktPrice?.InsnRcrdID;
+            this.queryVersion++;
             this.BondMrktPriceDataSource.Clear();
             var now = TimeUtil.GetCurrentTime();
             var d = now.ToString("yyyyMMdd");
@@ -334,6 +338,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         {           
             try
             {
+                int version = this.queryVersion;
                 ResponseMsgBodyComb pageParam = null;
                 // A null ID, meaning no bond chosen, asks for quotes of all bonds.
                 string tdrID = this.SearchCodeDataSource?.ID;
@@ -342,7 +347,12 @@ namespace Velritor.Plugin.Bond.ViewMode
 
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
+                    if (version != this.queryVersion)
+                    {
+                        return;
+                    }
                     this.SetPageInfo(pageParam);
+                    this.BondMrktPriceDataSource.Clear();
                     if (respData != null && respData.Count > 0)
                     {
                         // Display numbers restart at 1 on every page.
