@@ -542,9 +542,9 @@ namespace Velritor.Plugin.Bond.ViewMode
         }
         private void OnCommitAction()
         {
-            // FxGroup[0] is indexed below without a count check, so an empty FxGroup would throw
-            // outside any try.
-            if (response == null || response.FxGroup == null)
+            // FxGroup[0] is indexed below, so a missing or empty FxGroup is reported as missing
+            // data.
+            if (response == null || response.FxGroup == null || response.FxGroup.Count < 1)
             {
                 ConfirmMessageBox.Show("数据缺失");
                 return;
