@@ -623,9 +623,14 @@ namespace Velritor.Plugin.Bond.ViewMode
             //如果解析招标时间与服务器当前时间都成功启动计时器刷新招标时间
             if (isSuccessLoadTrenderTime)
             {
-                // The timer is static and shared by every instance of this view model. Each load
-                // adds one more Tick handler to it.
+                // The timer is static and shared by every instance of this view model. Each
+                // instance keeps at most one Tick handler on it, removed when its window closes.
+                readDataTimer.Tick -= TimeCycle;
                 readDataTimer.Tick += new EventHandler(TimeCycle);
+                if (Window != null)
+                {
+                    Window.Closed += (s, e) => readDataTimer.Tick -= TimeCycle;
+                }
                 readDataTimer.Interval = new TimeSpan(0, 0, 0, 1);
                 readDataTimer.Start();
             }
