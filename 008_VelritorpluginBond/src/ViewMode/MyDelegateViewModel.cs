@@ -633,7 +633,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// <summary>
         /// Reloads the current page from the service and rebuilds the visible list. The query runs
         /// on a background task, and all UI-bound state is touched only inside the dispatcher
-        /// callbacks. The cache is replaced before the UI callback runs, so the client-side filter
+        /// callbacks. The cache is replaced inside the UI callback, so the client-side filter
         /// always works on the page just fetched.
         /// </summary>
         private void Refresh()
@@ -649,7 +649,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // The server is asked for one page of perPageSize rows (25) at
                     // CurrentPageSize, which is used as the page index. pageParam comes back by
                     // ref and carries the paging totals.
-                    bondEntrustDataSourceCache = myBondEntrustBllService.RetriveBondEntursts(request, this.CurrentPageSize, this.perPageSize, ref pageParam);
+                    List<BondEntrustVO> fetchedList = myBondEntrustBllService.RetriveBondEntursts(request, this.CurrentPageSize, this.perPageSize, ref pageParam);
 
                     // Order matters here. Display fields are filled in on the cached items first,
                     // and only then are those items copied into the bound list by the
@@ -657,6 +657,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         SetPageInfo(pageParam);
+                        bondEntrustDataSourceCache = fetchedList;
                         DealBondEntrustData(bondEntrustDataSourceCache);
                         this.OnBidOrdrStCdFilterChanged();
                         // The no-data flag reflects the page returned by the server, not the
