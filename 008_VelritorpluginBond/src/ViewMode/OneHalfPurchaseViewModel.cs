@@ -639,6 +639,7 @@ namespace Velritor.Plugin.Bond.ViewMode
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            DataTimer.Tick -= TimeCycle;
             UnSubscribe();
         }
 
@@ -676,12 +677,12 @@ namespace Velritor.Plugin.Bond.ViewMode
                 string dis = string.Format("剩余{0}{1}{2}{3}", (speed.Days > 0 ? speed.Days + "天" : ""), (speed.Hours > 0 ? speed.Hours + "小时" : ""), (speed.Minutes > 0 ? speed.Minutes + "分" : ""), (speed.Seconds > 0 ? speed.Seconds + "秒" : ""));
                 SubTitle = time;
                 SubTitle2 = dis;
-                // Once past the end time, submitting is disabled and the shared timer stops. The
-                // timer is static, so this affects every open instance.
+                // Once past the end time, submitting is disabled and this instance stops handling
+                // the shared timer's ticks.
                 if (TimeUtil.GetCurrentTime() > edDate)
                 {
                     SubmitEnabled = false;
-                    DataTimer.Stop();
+                    DataTimer.Tick -= TimeCycle;
                 }
             }
         }
@@ -717,8 +718,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                 {
                     StDtTm = response.StDtTm;
                     EdDtTm = response.EdDtTm;
-                    // Adds a Tick handler on each call. Because DataTimer is static, handlers from
-                    // earlier instances stay attached and keep ticking too.
+                    // Attaches this instance's Tick handler once. DataTimer is static and shared;
+                    // the handler is removed when the window closes.
+                    DataTimer.Tick -= TimeCycle;
                     DataTimer.Tick += new EventHandler(TimeCycle);
                     DataTimer.Interval = new TimeSpan(0, 0, 0, 1);
                     DataTimer.Start();
@@ -1292,12 +1294,12 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// <summary>
         /// Rounds a value with more than 11 decimals to N11, which also inserts group separators.
         /// Shorter values and text that doesn't parse pass through unchanged. A null argument
-        /// throws.
+        /// is returned as null.
         /// </summary>
         public string Trans11(string str)
         {
             var value = str;
-            if (str.Contains(".") && str.Substring(str.IndexOf(".") + 1, str.Length - str.IndexOf(".") - 1).Length > 11)
+            if (str != null && str.Contains(".") && str.Substring(str.IndexOf(".") + 1, str.Length - str.IndexOf(".") - 1).Length > 11)
             {
                 decimal result;
                 if (decimal.TryParse(str, out result))
@@ -1746,6 +1748,8 @@ namespace Velritor.Plugin.Bond.ViewMode
                     {
                         EdDtTm = response.edDtTm;
                         StDtTm = response.stDtTm;
+                        DataTimer.Tick -= TimeCycle;
+                        DataTimer.Tick += TimeCycle;
                         DataTimer.Stop();
                         DataTimer.Start();
                     }
