@@ -513,9 +513,9 @@ namespace Velritor.Plugin.Bond.ViewMode
         {
 
             // Returns true when the range is too wide, which fails validation. Example: start
-            // 2023/03/01 allows an end up to 2024/03/01; 2024/03/02 fails. Both dates are read
-            // with .Value, so a cleared date picker throws here.
-            if (EndDateTime.Value > SartDateTime.Value.AddYears(1))
+            // 2023/03/01 allows an end up to 2024/03/01; 2024/03/02 fails. A cleared date picker
+            // leaves that bound unset, so the check is skipped.
+            if (EndDateTime.HasValue && SartDateTime.HasValue && EndDateTime.Value > SartDateTime.Value.AddYears(1))
             {
                 return true;
             }
@@ -565,7 +565,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             // Returns true when the end date falls after today's date from TimeUtil, not the local
             // clock. Only the date parts are compared, so today itself passes. The rule is
             // attached to SartDateTime but checks EndDateTime.
-            if (EndDateTime.Value.Date > TimeUtil.GetCurrentTime().Date)
+            if (EndDateTime.HasValue && EndDateTime.Value.Date > TimeUtil.GetCurrentTime().Date)
             {
                 return true;
             }
