@@ -508,9 +508,9 @@ namespace Velritor.Plugin.Bond.ViewMode
 
         private void OnCommitAction()
         {
-            // FxGroup may be non-null but empty. In that case response.FxGroup[0] below throws,
+            // FxGroup must hold at least one entry, because response.FxGroup[0] is read below,
             // outside the try block.
-            if (response == null || response.FxGroup == null)
+            if (response == null || response.FxGroup == null || response.FxGroup.Count == 0)
             {
                 ConfirmMessageBox.Show("数据缺失");
                 return;
@@ -525,12 +525,13 @@ namespace Velritor.Plugin.Bond.ViewMode
             foreach (BWInfo bwInfo in BWDataSource)
             {
                 BW bw = new BW();
-                if ("0808" == TxnNumUnCd)
+                decimal bdBidNum;
+                if ("0808" == TxnNumUnCd && decimal.TryParse(bwInfo.BwValue, out bdBidNum))
                 {
                     // Under unit "0808" the entered value is multiplied by 10000 before sending.
-                    // For example, "1.5" becomes "15000.0". A non-numeric BwValue throws here,
-                    // outside the try block.
-                    bw.BdBidNum = (decimal.Parse(bwInfo.BwValue)*10000).ToString();
+                    // For example, "1.5" becomes "15000.0". A non-numeric BwValue is sent as
+                    // entered.
+                    bw.BdBidNum = (bdBidNum*10000).ToString();
                 }
                 else
                 {
