@@ -94,6 +94,10 @@ namespace Velritor.Plugin.Cmdty
         /// </summary>
         private Stack stack = Stack.Synchronized(new Stack());
         private AutoResetEvent autoResetEvent = new AutoResetEvent(false);
+        /// <summary>
+        /// Set by Dispose or ViewUnLoaded so the quote processing loop ends.
+        /// </summary>
+        private volatile bool isDisposed = false;
 
         private bool canTradeVolumeCodeExecute = true;
         private bool canToleranceTextExecute = true;
@@ -1804,7 +1808,7 @@ namespace Velritor.Plugin.Cmdty
         {
             Task.Factory.StartNew(() =>
             {
-                while (true)
+                while (!isDisposed)
                 {
                     if (stack.Count > 0)
                     {
@@ -2221,9 +2225,8 @@ namespace Velritor.Plugin.Cmdty
                 int num = (int)CommonHelper.GetDecimalNumber(TradeHands);
                 TradeVolume = (long)num * (long)minWghtUnit; //设置TradeVolume
 
-                // int.Parse throws if the lots are not a plain integer (for example "1.5"), even
-                // though GetDecimalNumber above accepts them.
-                FiveStage.OrderVolume = int.Parse(TradeHands);
+                // The order volume uses the same lot count parsed by GetDecimalNumber above.
+                FiveStage.OrderVolume = num;
             }
             else
             {
@@ -2380,9 +2383,9 @@ namespace Velritor.Plugin.Cmdty
                 }
                 else if (priceTypeStatusCode == "03")//超价  other
                 {
-                    // Index 0 of GetBestPrice is used as the ask and index 1 as the bid. The bid
-                    // gets isSell false, so the sell price goes up, and the ask gets isSell true,
-                    // so the buy price goes down.
+                    // GetBestPrice returns [buy side, sell side], so priceAskOne holds the bid and
+                    // priceBidOne the ask. As in mode 01, sellPriceStr reaches the callers as the buy
+                    // price, so buying takes the ask plus the tolerance and selling the bid minus it.
                     List<string> priceList = FiveStage.GetBestPrice();
                     decimal priceAskOne = CommonHelper.GetDecimalNumber(priceList[0]);
                     decimal priceBidOne = CommonHelper.GetDecimalNumber(priceList[1]);
@@ -2500,12 +2503,24 @@ namespace Velritor.Plugin.Cmdty
 
         #region 释放资源
         /// <summary>
+        /// Closing an order dialog (change or offset) ends its quote processing loop.
+        /// </summary>
+        public override void ViewUnLoaded()
+        {
+            base.ViewUnLoaded();
+            isDisposed = true;
+            autoResetEvent.Set();
+        }
+
+        /// <summary>
         /// 以异步多线程方式释放处理订阅报价的资源
         /// </summary>
         public void Dispose()
         {
             // Unsubscribing runs off the calling thread. Contract and PricingDate are read when
             // the task runs, not when Dispose is called.
+            isDisposed = true;
+            autoResetEvent.Set();
             Task.Factory.StartNew(() =>
             {
                 try
