@@ -507,7 +507,7 @@ namespace Velritor.Plugin.Cmdty
                     return;
                 }
                 //当前日大于最大反平日的时候不允许提交
-                DateTime dtNow = DateTime.Now;
+                DateTime dtNow = DateTime.Now.Date;
                 // If ContractLastDealDate is null, the comparison is false and the order is let
                 // through.
                 if (dtNow > ContractLastDealDate)
