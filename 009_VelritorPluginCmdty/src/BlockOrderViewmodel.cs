@@ -749,9 +749,8 @@ namespace Velritor.Plugin.Cmdty
                 int handNumber = (int)CommonHelper.GetDecimalNumber(TradeHands);
                 // Trade volume is hands times tons per hand: 3 hands at 5 tons each gives 15.
                 TradeVolume = handNumber * minWghtUnit;
-                // int.Parse receives the raw text while the line above goes through
-                // GetDecimalNumber, so a non-integer entry such as "1.5" throws here.
-                FiveStage.OrderVolume = int.Parse(TradeHands);
+                // The order volume uses the same hand count parsed by GetDecimalNumber above.
+                FiveStage.OrderVolume = handNumber;
                 if ((Contract.BIOInd == "1" && Contract.FlrOTCIndCd == "1"))
                 {
                     BtnLeftLockIsEnabled = (BtnLockIsEnabled) ? FiveStage.LMELeftDataVality : BtnLockIsEnabled;
@@ -1020,7 +1019,7 @@ namespace Velritor.Plugin.Cmdty
                     //处理定价方式为做市商报价的优先级，取做市商的合约显示
                     if (ContractDataSource[0]?.BIOInd == "1" && ContractDataSource[0]?.FlrOTCIndCd == "1")
                     {
-                        cInfo = ContractDataSource.FirstOrDefault(x => x.WthrStd3MARInd == "1");
+                        cInfo = ContractDataSource.FirstOrDefault(x => x.WthrStd3MARInd == "1") ?? ContractDataSource[0];
                     }
                     else
                     {
@@ -1599,8 +1598,8 @@ namespace Velritor.Plugin.Cmdty
             request.FtrsExOCd = Contract.FtrsExOCd.PadLeft(2, '0');
             request.SDMtdCd = CommonHelper.GetPairList(Contract.SDMtdCd)[0];
 
-            // CcyCd is still unset at this point because it is assigned further down, so the price
-            // unit lookup gets an empty currency, unlike the other three builders.
+            // CcyCd is set before the price unit lookup, as in the other three builders.
+            request.CcyCd = "840";
             request.PrcUnCd = CommonHelper.GetPrcUnCd(request.CcyCd, Contract.PrcUnCd);
             request.PerHndNum = Contract.MinTxnWght;
             request.MinTxnWght = Contract.MinTxnWght;
