@@ -459,7 +459,7 @@ namespace Velritor.Plugin.Cmdty
             List<int> list = new List<int>();
             decimal price = GetDecimalNumber(msgprice);
             //去除首尾的“0”
-            msgprice = msgprice.Trim('0');
+            msgprice = msgprice.Contains(".") ? msgprice.Trim('0') : msgprice.TrimStart('0');
             if (msgprice.StartsWith("."))
             {
                 msgprice = "0" + msgprice;
@@ -490,9 +490,9 @@ namespace Velritor.Plugin.Cmdty
                     }
                     else
                     {
-                        // This branch has only one piece, so indexing strprt[1] throws and lands
-                        // in the catch, leaving all outputs empty.
-                        decimalResult = strprt[1].PadRight(list[1] - strprt[1].Length, '0');
+                        // This branch has only one piece, so the fraction is all zeros up to the
+                        // tick precision.
+                        decimalResult = string.Empty.PadRight(list[1], '0');
                     }
                     if (minChangePrice < 0.05)
                     {
