@@ -23,8 +23,8 @@ namespace Velritor.Plugin.Cmdty
         {
             get
             {
-                // A timeout of 0 means a busy lock throws ApplicationException right away instead
-                // of waiting. A missing key throws KeyNotFoundException.
+                // A busy lock is waited for until it is released.
+                // A missing key throws KeyNotFoundException.
                 m_rwLock.AcquireReaderLock(ATTRReadTimeOut);
                 try
                 {
@@ -189,10 +189,10 @@ namespace Velritor.Plugin.Cmdty
 
         #region Const Define
         /// <summary>
-        /// A timeout of zero means lock requests never wait.
+        /// Lock requests wait until the lock is available.
         /// </summary>
-        private const int ATTRReadTimeOut = 0;
-        private const int ATTRWriteTimeOut = 0;
+        private const int ATTRReadTimeOut = Timeout.Infinite;
+        private const int ATTRWriteTimeOut = Timeout.Infinite;
         #endregion
     }
 }
