@@ -312,16 +312,16 @@ namespace Velritor.Plugin.Cmdty
                 {
                     bondDeal.FnMkTnAmt = decimal.Parse(item.FnMkTnAmt);
                 }
-                // TxnPpsCd is read here without a null check, so a row without it throws and is
-                // skipped; only "29" and "39" set the profit and loss columns.
-                if (item.TxnPpsCd.Equals("29"))
+                // A row without TxnPpsCd keeps the profit and loss columns empty; only "29" and
+                // "39" set them.
+                if ("29".Equals(item.TxnPpsCd))
                 {
                     // With no reversible quantity, or a quantity of "0", the position profit shows
                     // as "--".
                     bondDeal.PosPftLoss = string.IsNullOrWhiteSpace(item.CanRvsClPstTxnNum) || item.CanRvsClPstTxnNum.Equals("0") ? "--" : item.PosPftLoss;
                     bondDeal.ClsposPftAndLossAmt = "--";
                 }
-                else if (item.TxnPpsCd.Equals("39"))
+                else if ("39".Equals(item.TxnPpsCd))
                 {
                     bondDeal.PosPftLoss = "--";
                     bondDeal.ClsposPftAndLossAmt = item.ClsposPftAndLossAmt;
@@ -436,12 +436,12 @@ namespace Velritor.Plugin.Cmdty
             {
                 // Works on a copy under the lock, then publishes a second copy on the UI thread,
                 // so the bound collection is never changed from this thread.
-                lstemp = CommonHelper.DataCopy(CurrentDealDataSouce);
+                lstemp = CommonHelper.DataCopy(_initCurrentDealList ?? CurrentDealDataSouce);
 
-                // Stored ids have already lost their first 13 characters while the pushed ids have
-                // not, so ids of 13 or more characters do not match here.
-                if (lstemp.Any(mo => mo.BulkCmdtyTxnInsnID.ToLower() == data.BulkCmdtyTxnInsnID.ToLower()
-                && mo.BulkCmdtyTnArID == data.BulkCmdtyTnArID) == false)
+                // Stored ids have already lost their first 13 characters, so the pushed ids are
+                // shortened the same way before comparing.
+                if (lstemp.Any(mo => mo.BulkCmdtyTxnInsnID.ToLower() == TrimStoredId(data.BulkCmdtyTxnInsnID).ToLower()
+                && mo.BulkCmdtyTnArID == TrimStoredId(data.BulkCmdtyTnArID)) == false)
                 {
                     var added = GetCurrentDealByProtocol(data);
                     if (added != null)
@@ -460,6 +460,11 @@ namespace Velritor.Plugin.Cmdty
 
                 }
             }
+        }
+
+        private static string TrimStoredId(string id)
+        {
+            return id != null && id.Length >= 13 ? id.Substring(13) : id;
         }
 
         private void SetOrUpdateTrdrNmList(ObservableCollection<CurrentDeal> list)
