@@ -77,6 +77,9 @@ namespace Velritor.Plugin.Cmdty
         //标识第一次时ResponseData
         private bool requestCompleted = false;
 
+        //按经纪刷新后待应用的经纪名称
+        private string pendingTrdrNm = null;
+
         //选中行所挂订单信息
         public static List<string> listOrderStatus = new List<string>()
             {"171022", "171023", "171024", "004002"};
@@ -304,6 +307,8 @@ namespace Velritor.Plugin.Cmdty
         public override void ViewLoaded()
         {
             base.ViewLoaded();
+            CommonOperator.OnChangedComboxEvent -= CommonOperator_OnChangedComboxEvent;
+            CommonOperator.OnChangedComboxEvent += CommonOperator_OnChangedComboxEvent;
             StartDealMsgDataTask();
             // The push consumer is started before the first query. Because requestCompleted starts
             // false, pushes wait in the queue until that query has finished.
@@ -733,9 +738,9 @@ namespace Velritor.Plugin.Cmdty
             SelectItem = null;
             isFuzzy = false;
             textFuzzySearch = "";
-            // The query runs in the background, so the filter below runs against the previous
-            // initCurrentEntrustList, not against this reload. The reload then replaces
-            // CurrentEntrustList with the unfiltered page and does not raise the count event.
+            // The query runs in the background, so the filter below first runs against the previous
+            // initCurrentEntrustList; the reload applies the same filter again once it finishes.
+            pendingTrdrNm = selectedTrdrNm;
             RequestCurrentEntrustData("", "0", false);
             try
             {
@@ -797,8 +802,7 @@ namespace Velritor.Plugin.Cmdty
                         //设置分页组件的当前页、总条数
                         SetPageInfo(pageParam);
                         // The freshly loaded page becomes both the visible list and the unfiltered
-                        // base. A trader filter that was active before is therefore not reapplied
-                        // here.
+                        // base. A trader filter is reapplied below only for a trader-name refresh.
                         CurrentEntrustList = tempBondDataSource;
 
                         initCurrentEntrustList = CurrentEntrustList;
@@ -815,6 +819,11 @@ namespace Velritor.Plugin.Cmdty
                         if (eventDelgate)
                         {
                             TotalDtSourceCountEvent?.Invoke(CurrentEntrustList.Count);
+                        }
+                        else if (pendingTrdrNm != null)
+                        {
+                            CommonOperator_OnChangedComboxEvent(pendingTrdrNm);
+                            pendingTrdrNm = null;
                         }
                     });
                 }
@@ -856,7 +865,10 @@ namespace Velritor.Plugin.Cmdty
                 foreach (TODYPDORDGRP item in todypdordGRPList)
                 {
                     CurrentEntrust currentEntrust = GetCurrentByProData(item);
-                    currentEntrustList.Add(currentEntrust);
+                    if (currentEntrust != null)
+                    {
+                        currentEntrustList.Add(currentEntrust);
+                    }
                 }
             }
 
@@ -939,6 +951,7 @@ namespace Velritor.Plugin.Cmdty
             // Consumer loop for pushed messages. Messages are only signals: the queue is drained
             // and thrown away, and then one full Refresh reloads the page, so a burst of pushes
             // within a cycle costs a single query.
+            var cancellation = _cancellationTokenSource;
             while (true)
             {
                 try
@@ -946,7 +959,7 @@ namespace Velritor.Plugin.Cmdty
                     // Waits 3 seconds before each check. This batches pushes and also sets how
                     // soon the loop notices cancellation.
                     Thread.Sleep(3000);
-                    if (_cancellationTokenSource != null && _cancellationTokenSource.IsCancellationRequested)
+                    if (cancellation != null && cancellation.IsCancellationRequested)
                     {
                         break;
                     }
@@ -1026,9 +1039,10 @@ namespace Velritor.Plugin.Cmdty
             CommonOperator.OnChangedComboxEvent-= CommonOperator_OnChangedComboxEvent;
             if (_cancellationTokenSource != null)
             {
-                // Cancelling only sets the flag. A consumer blocked on _autoResetEvent does not
-                // exit until another push arrives or the 3-second sleep ends.
+                // Cancelling sets the flag and wakes a consumer blocked on _autoResetEvent, which
+                // then exits after its 3-second sleep.
                 _cancellationTokenSource.Cancel();
+                _autoResetEvent.Set();
             }
         }
 
@@ -1090,7 +1104,7 @@ namespace Velritor.Plugin.Cmdty
 
         /// <summary>
         /// Builds one display row from a server record. Any exception is logged and the method
-        /// returns null, so ConvertEntrustInfo can add null rows to the list.
+        /// returns null, and ConvertEntrustInfo skips such rows.
         /// </summary>
         private CurrentEntrust GetCurrentByProData(TODYPDORDGRP data)
         {
