@@ -407,7 +407,7 @@ namespace Velritor.Plugin.Cmdty
         #region 定时器定时查询持仓
 
         /// <summary>
-        /// Runs on the timer's worker thread. On failure it logs and returns an empty list; it does
+        /// Runs on the timer's worker thread. On failure it logs and returns null; it does
         /// not throw.
         /// </summary>
         private List<CurrentHoldPosition> TimerGetHoldPositionData(string enqrCntnt, string enqrInd)
@@ -432,6 +432,7 @@ namespace Velritor.Plugin.Cmdty
             catch (Exception ex)
             {
                 Allemex.Core.Logger.LogHelper.Error("当前持仓查询失败;{ex}" + ex.ToString());
+                return null;
             }
             return bondDataSource;
         }
@@ -440,8 +441,8 @@ namespace Velritor.Plugin.Cmdty
 
         #region 逻辑方法
         /// <summary>
-        /// Rows whose conversion fails come back from GetHoldInfoByProData as null and are still
-        /// added to the collection.
+        /// Rows whose conversion fails come back from GetHoldInfoByProData as null and are left
+        /// out of the collection.
         /// </summary>
         private ObservableCollection<CurrentHoldPosition> BindingHoldPositionInfo(List<CURPOSGRP> curposGRPList)
         {
@@ -451,7 +452,10 @@ namespace Velritor.Plugin.Cmdty
                 foreach (CURPOSGRP pro in curposGRPList)
                 {
                     CurrentHoldPosition model = GetHoldInfoByProData(pro);
-                    processHoldPositionCollection.Add(model);
+                    if (model != null)
+                    {
+                        processHoldPositionCollection.Add(model);
+                    }
                 }
             }
             return processHoldPositionCollection;
@@ -639,10 +643,10 @@ namespace Velritor.Plugin.Cmdty
                 }
                 if (!string.IsNullOrWhiteSpace(data.PosPftLoss))
                 {
-                    model.PosPftLoss = decimal.Parse(data.PosPftLoss);
+                    model.PosPftLoss = data.PosPftLoss.Equals("--") ? 0m : decimal.Parse(data.PosPftLoss);
                     // The key is "0" for zero, "1" for gain and "2" for loss. For example, "-12.5"
-                    // gives key "2" and the description "-12.5元". The text "--" reaches this check
-                    // only after decimal.Parse has already run on it.
+                    // gives key "2" and the description "-12.5元". The text "--" is read as zero
+                    // without being parsed.
                     if (data.PosPftLoss.Equals("0") || data.PosPftLoss.Equals("0.00") || data.PosPftLoss.Equals("--"))
                     {
                         model.PosPftLossKey = "0";
@@ -743,7 +747,7 @@ namespace Velritor.Plugin.Cmdty
                 }
                 if (!string.IsNullOrWhiteSpace(data.PosPftLoss))
                 {
-                    model.PosPftLoss = decimal.Parse(data.PosPftLoss);
+                    model.PosPftLoss = data.PosPftLoss.Equals("--") ? 0m : decimal.Parse(data.PosPftLoss);
                     if (model.PosPftLoss.ToString().Equals("0") || model.PosPftLoss.ToString().Equals("0.00") || model.PosPftLoss.ToString().Equals("--"))
                     {
                         model.PosPftLossKey = "0";
@@ -751,6 +755,10 @@ namespace Velritor.Plugin.Cmdty
                     else if (double.Parse(model.PosPftLoss.ToString()) > 0)
                     {
                         model.PosPftLossKey = "1";
+                    }
+                    else if (model.PosPftLoss < 0)
+                    {
+                        model.PosPftLossKey = "2";
                     }
                     //新加币种
                     string BIOIndValue = GetContractInfoBIoind(data.VrtyNm, data.ArNm);
@@ -842,7 +850,7 @@ namespace Velritor.Plugin.Cmdty
                 // updated in place and new ones are appended. Fewer rows means positions were
                 // closed, so missing rows are flagged and removed. Rows are matched on VrtyNmArNm
                 // and direction code, not on CmdtyARID.
-                if (tempCurrentHoldPositionList.Count >= CurrentHoldPositionList.Count)
+                if (tempCurrentHoldPositionList != null && tempCurrentHoldPositionList.Count >= CurrentHoldPositionList.Count)
                 {
                     foreach (var item in tempCurrentHoldPositionList)
                     {
@@ -870,8 +878,16 @@ namespace Velritor.Plugin.Cmdty
                             });
                         }
                     }
+                    List<CurrentHoldPosition> closedList = CurrentHoldPositionList.Where(n => !tempCurrentHoldPositionList.Any(t => t.VrtyNmArNm == n.VrtyNmArNm && t.FnMkTnDrcCd == n.FnMkTnDrcCd)).ToList();
+                    DispatcherHelper.CheckBeginInvokeOnUI(() =>
+                    {
+                        foreach (var closed in closedList)
+                        {
+                            CurrentHoldPositionList.Remove(closed);
+                        }
+                    });
                 }
-                else if (tempCurrentHoldPositionList.Count < CurrentHoldPositionList.Count)
+                else if (tempCurrentHoldPositionList != null && tempCurrentHoldPositionList.Count < CurrentHoldPositionList.Count)
                 {
                     // This path does not copy PosPftLossDes, so the shown profit text can differ
                     // from the updated PosPftLoss.
