@@ -36,10 +36,15 @@ namespace Velritor.Plugin.Cmdty
                     bool resultX = CommonHelper.IsNumber(x.ArNm, out intValueX);
                     bool resultY = CommonHelper.IsNumber(y.ArNm, out intValueY);
                     // Numeric comparison applies only when both names parse, so "10" sorts after
-                    // "9"; in a mixed pair the culture-sensitive string order is used.
+                    // "9"; in a mixed pair the numeric name sorts first, and otherwise the
+                    // culture-sensitive string order is used.
                     if (resultX && resultY)
                     {
                         xx = intValueX.CompareTo(intValueY);
+                    }
+                    else if (resultX != resultY)
+                    {
+                        xx = resultX ? -1 : 1;
                     }
                     else
                     {
