@@ -138,7 +138,7 @@ namespace Velritor.Plugin.Cmdty
         /// <summary>
         /// 是否有数据
         /// </summary>
-        public bool IsNoData { get { return isNoData; } set { Set(() => IsNodata, ref isNoData, value); } }
+        public bool IsNoData { get { return isNoData; } set { Set(() => IsNoData, ref isNoData, value); } }
 
         /// <summary>
         /// 当前列表条数
@@ -490,10 +490,11 @@ namespace Velritor.Plugin.Cmdty
         /// </summary>
         private void OnSeachCommand()
         {
-            // Setting CurrentPageSize to 1 raises PropertyChangedEx, which already issues a query.
-            // That query still runs in fuzzy mode if the previous search was fuzzy, and the
-            // explicit request below then runs the filtered query. When the page is already 1,
-            // only the request below runs.
+            // isFuzzy is cleared first, so any page change raised below queries in filtered mode.
+            isFuzzy = false;
+            // Setting CurrentPageSize to 1 raises PropertyChangedEx, which already issues a
+            // filtered query, and the explicit request below runs the same filtered query. When
+            // the page is already 1, only the request below runs.
             if (this.CurrentPageSize != 1)
             {
                 SafeLoadOperation(() =>
@@ -502,9 +503,6 @@ namespace Velritor.Plugin.Cmdty
                 });
             }
             RequestEntrustmentQueryData();
-            // isFuzzy is cleared only after the request is queued, so any page change raised above
-            // still sees the previous mode.
-            isFuzzy = false;
         }
 
         /// <summary>
