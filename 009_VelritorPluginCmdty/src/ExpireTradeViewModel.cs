@@ -141,6 +141,7 @@ namespace Velritor.Plugin.Cmdty
         public override void ViewLoaded()
         {
             base.ViewLoaded();
+            handler = ParamHandler.Instance;
             // The first load is an unfiltered query ("0" flag, no text).
             SafeLoadOperation(() =>
             {
@@ -325,7 +326,8 @@ namespace Velritor.Plugin.Cmdty
                     {
                         identify = todydealGRP.BulkCmdtyTxnInsnID;
                         ExpireTradeModel dataItem = GetExpireTrade(todydealGRP);
-                        tempDataSource.Add(dataItem);
+                        if (dataItem != null)
+                            tempDataSource.Add(dataItem);
                     }
                 }
             }
@@ -425,14 +427,19 @@ namespace Velritor.Plugin.Cmdty
             {
                 // Works on a copy so the bound collection is replaced whole on the UI thread, not
                 // changed from the message thread.
-                lstemp = CommonHelper.DataCopy(this.ExpireTradeDataSouce);
+                lstemp = CommonHelper.DataCopy(this._initExpireTradeList);
                 // If the list already holds the ID, the message is treated as a duplicate and
                 // nothing is inserted. The comparison ignores case.
-                if (lstemp.Any(mo => mo.BulkCmdtyTxnInsnID.ToLower() == data.BulkCmdtyTnArID.ToLower()))
+                if (lstemp.Any(mo => mo.BulkCmdtyTxnInsnID.ToLower() == data.BulkCmdtyTxnInsnID.ToLower()))
                 {
                     return;
                 }
                 ExpireTradeModel model = GetExpireTrade(data);
+                // A row that fails conversion is not inserted.
+                if (model == null)
+                {
+                    return;
+                }
                 // Newest pushed rows go first.
                 lstemp.Insert(0, model);
 
@@ -581,8 +588,8 @@ namespace Velritor.Plugin.Cmdty
                 _dataRecHandler.OnMsg -= new MsgHandler.OnMsgDel(DataRecHandlerOnMsg);
             }
             _dataRecHandler = null;
-            // handler is cleared on unload, so converting rows after that fails inside
-            // GetExpireTrade and returns null.
+            // handler is cleared on unload and set again on load, so converting rows in between
+            // fails inside GetExpireTrade and returns null.
             handler = null;
         }
     }
