@@ -458,7 +458,7 @@ namespace Velritor.Plugin.Cmdty
             {
                 if (wthrStd3MARInd == "1") //仅剩三个月
                 {
-                    if (this.MarketLME3MData != null)
+                    if (this.MarketLME3MData != null && MarketData != null)
                     {
 
                         decimal buyAllNum = 0;
@@ -477,19 +477,19 @@ namespace Velritor.Plugin.Cmdty
                             // prices 80 units, and the enable flag below stays false.
                             decimal calVolume = buyAllNum < TradeVolume ? buyAllNum : TradeVolume;
                             decimal adjustmentValue = GetLMEAdjustMentValue(buyVolumeInfo, calVolume);
-                            decimal vwapSellPrc = adjustmentValue / calVolume;
+                            decimal vwapSellPrc = calVolume > 0 ? adjustmentValue / calVolume : 0;
                             MarketData.VWapSellPrc = vwapSellPrc.ToString();
                             // The price is still shown when the book is short of TradeVolume; only
                             // this flag tells the view it cannot be filled in full.
-                            MarketData.VWapSellEnable = buyVolumeInfo != null && buyVolumeInfo.Count > 0 && TradeVolume <= buyAllNum;
+                            MarketData.VWapSellEnable = buyVolumeInfo != null && buyVolumeInfo.Count > 0 && TradeVolume <= buyAllNum && calVolume > 0;
                         }
                         if (sellVolumeInfo != null && sellVolumeInfo.Count > 0)
                         {
                             decimal calVolume = sellAllNum < TradeVolume ? sellAllNum : TradeVolume;
                             decimal adjustmentValue = GetLMEAdjustMentValue(sellVolumeInfo, calVolume);
-                            decimal vwapBuyPrc = adjustmentValue / calVolume;
+                            decimal vwapBuyPrc = calVolume > 0 ? adjustmentValue / calVolume : 0;
                             MarketData.VWapBuyPrc = vwapBuyPrc.ToString();
-                            MarketData.VWapBuyEnable = sellVolumeInfo != null && sellVolumeInfo.Count > 0 && TradeVolume <= sellAllNum;
+                            MarketData.VWapBuyEnable = sellVolumeInfo != null && sellVolumeInfo.Count > 0 && TradeVolume <= sellAllNum && calVolume > 0;
                         }
                         SetLMEDataVality();
                     }
@@ -1082,7 +1082,7 @@ namespace Velritor.Plugin.Cmdty
                 {
                     AddFiveStageListItem("5", Buy5Num, Buy5Prc, Sell5Num, Sell5Prc);
                 }
-                CurFiveStageCount++;
+                if (CurFiveStageCount < FiveStageCount) CurFiveStageCount++;
             }
             ShowListBoxAndBottom(true);
         }
@@ -1139,10 +1139,10 @@ namespace Velritor.Plugin.Cmdty
                     }
                     else if (PriceTypeStatusCode == "04")
                     {
-                        // "04" reads the weighted prices on MarketData, so MarketData has to be
-                        // assigned before this runs. DealMsgData does so.
-                        this.LMELeftDataVality = !string.IsNullOrEmpty(MarketData.VWapBuyPrc) && MarketData.VWapBuyEnable;
-                        this.LMERightDataVality = !string.IsNullOrEmpty(MarketData.VWapSellPrc) && MarketData.VWapSellEnable;
+                        // "04" reads the weighted prices on MarketData, so both flags stay false
+                        // until MarketData is assigned. DealMsgData does so.
+                        this.LMELeftDataVality = !string.IsNullOrEmpty(MarketData?.VWapBuyPrc) && MarketData.VWapBuyEnable;
+                        this.LMERightDataVality = !string.IsNullOrEmpty(MarketData?.VWapSellPrc) && MarketData.VWapSellEnable;
                     }
                 }
                 else if (wthrStd3MARInd == "1")//仅剩三个月
@@ -1174,8 +1174,8 @@ namespace Velritor.Plugin.Cmdty
                     }
                     else if (PriceTypeStatusCode == "04")
                     {
-                        this.LMELeftDataVality = !string.IsNullOrEmpty(MarketData.VWapBuyPrc) && MarketData.VWapBuyEnable;
-                        this.LMERightDataVality = !string.IsNullOrEmpty(MarketData.VWapSellPrc) && MarketData.VWapSellEnable;
+                        this.LMELeftDataVality = !string.IsNullOrEmpty(MarketData?.VWapBuyPrc) && MarketData.VWapBuyEnable;
+                        this.LMERightDataVality = !string.IsNullOrEmpty(MarketData?.VWapSellPrc) && MarketData.VWapSellEnable;
                     }
                 }
             }
@@ -1978,6 +1978,7 @@ namespace Velritor.Plugin.Cmdty
             // gray.
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
+                if (ListItems == null) return;
                 foreach (FiveStageModel ordItem in ListItems)//游标复位
                 {
 
