@@ -770,15 +770,14 @@ namespace Velritor.Plugin.Cmdty
         }
 
         /// <summary>
-        /// As with the property above, the getter reads a different field from the one the setter
-        /// writes.
+        /// The getter reads the same field that the setter writes.
         /// </summary>
         private string lwsSalePrc_Color;
         public string LwsSalePrc_Color
         {
             get
             {
-                return highBuyPrc_Color;
+                return lwsSalePrc_Color;
             }
             set
             {
