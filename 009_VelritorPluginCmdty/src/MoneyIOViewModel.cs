@@ -125,7 +125,7 @@ namespace Velritor.Plugin.Cmdty
         public bool IsNoData
         {
             get { return isNoData; }
-            set { base.Set(() => this.IsNodata, ref isNoData, value); }
+            set { base.Set(() => this.IsNoData, ref isNoData, value); }
         }
 
         /// <summary>
@@ -393,13 +393,8 @@ namespace Velritor.Plugin.Cmdty
         {
             IsEnable = false;
             base.IsBusy = true;
+            // The history list is refreshed once the transfer response has arrived.
             RequestMoneyIOData("02");
-            // Blocks the calling thread for three seconds after the transfer request is queued, so
-            // the history query below is sent after the transfer has had time to reach the server.
-            // The transfer runs as a background task, so the sleep gives time but does not
-            // guarantee the transfer has finished first.
-            System.Threading.Thread.Sleep(3000);   //延迟3秒
-            OnQueryCommand();//刷新查询请求的出入金列表
         }
 
         /// <summary>
@@ -505,6 +500,7 @@ namespace Velritor.Plugin.Cmdty
                                 if (tpCd == "02")
                                 {
                                     TxnAmt = string.Empty;
+                                    OnQueryCommand();//刷新查询请求的出入金列表
                                     ConfirmMessageBox.Show("转账成功");
                                 }
                                 if (SelectedMoneyIOModel != null)
