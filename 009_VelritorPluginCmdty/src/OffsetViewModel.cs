@@ -134,7 +134,10 @@ namespace Velritor.Plugin.Cmdty
                         var paramSetModel = ParamSetList.Find(p => p.VarietyCode == Contract.CmdtyARVrtyID);
                         // A parameter value of "0" makes RvsClPstModTpCdBool true. The requests
                         // then send RvsClPstModTpCd as "01"; otherwise they send "02".
-                        RvsClPstModTpCdBool = paramSetModel.RvsClPstModTpCd == "0";
+                        if (paramSetModel != null)
+                        {
+                            RvsClPstModTpCdBool = paramSetModel.RvsClPstModTpCd == "0";
+                        }
                     }
 
                     if (Contract.BIOInd == "1" && Contract.FlrOTCIndCd == "1")
@@ -252,7 +255,10 @@ namespace Velritor.Plugin.Cmdty
                 if (TradeParamCache.Instance.ContractParams != null)
                 {
                     var paramSetModel = ParamSetList.Find(p => p.VarietyCode == Contract.CmdtyARVrtyID);
-                    RvsClPstModTpCdBool = paramSetModel.RvsClPstModTpCd == "0";
+                    if (paramSetModel != null)
+                    {
+                        RvsClPstModTpCdBool = paramSetModel.RvsClPstModTpCd == "0";
+                    }
                 }
 
                 if (Contract.BIOInd == "1" && Contract.FlrOTCIndCd == "1")
@@ -458,7 +464,10 @@ namespace Velritor.Plugin.Cmdty
                     if (TradeParamCache.Instance.ContractParams != null)
                     {
                         var paramSetModel = ParamSetList.Find(p => p.VarietyCode == Contract.CmdtyARVrtyID);
-                        RvsClPstModTpCdBool = paramSetModel.RvsClPstModTpCd == "0";
+                        if (paramSetModel != null)
+                        {
+                            RvsClPstModTpCdBool = paramSetModel.RvsClPstModTpCd == "0";
+                        }
                     }
 
                     if (Contract.BIOInd == "1" && Contract.FlrOTCIndCd == "1")
@@ -1285,6 +1294,7 @@ namespace Velritor.Plugin.Cmdty
             //结算方法代码
             rsp.SDMtdCd = CommonHelper.GetPairList(Contract.SDMtdCd, ";")[0];
             //价格计量单位代码
+            rsp.CcyCd = "840";//交易币种
             rsp.PrcUnCd = CommonHelper.GetPrcUnCd(rsp.CcyCd, Contract.PrcUnCd);
             //每手乘数
             rsp.PerHndNum = Contract.MinTxnWght;
