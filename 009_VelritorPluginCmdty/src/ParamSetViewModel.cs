@@ -412,10 +412,21 @@ namespace Velritor.Plugin.Cmdty
                 request1.VGRP = list;
                 mService.SetParamSetInfoList(request1);
 
-                // Only region entries that already exist are updated; varieties saved with
-                // defaults are not added to paramSetRegionList.
-                if (isUpdateRegion && paramSetRegionList != null)
+                // Existing region entries are updated, and saved varieties without an entry are
+                // added to paramSetRegionList.
+                if (isUpdateRegion)
                 {
+                    if (paramSetRegionList == null)
+                    {
+                        paramSetRegionList = new List<VGRP>();
+                    }
+                    foreach (var entry in list)
+                    {
+                        if (!paramSetRegionList.Any(r => r.CmdtyARVrtyID == entry.CmdtyARVrtyID))
+                        {
+                            paramSetRegionList.Add(new VGRP() { CmdtyARVrtyID = entry.CmdtyARVrtyID });
+                        }
+                    }
                     foreach (var item in paramSetRegionList)
                     {
                         //修改Response
