@@ -372,10 +372,10 @@ namespace Velritor.Plugin.Cmdty
                     VarietyDataSource.Add(variety);
                 }
                 //将默认展示的值重新赋值，是为了重新加载子品种
-                if (SelectVarietyItem == null)
+                if (SelectVarietyItem == null || !VarietyDataSource.Contains(SelectVarietyItem))
                 {
-                    // The variety is only chosen automatically on the first load. After that the
-                    // old selection object is kept, and it is not in the rebuilt list.
+                    // The first variety of the rebuilt list is chosen whenever the current
+                    // selection is not in that list.
                     SelectVarietyItem = VarietyDataSource.FirstOrDefault();
                 }
             }
@@ -401,15 +401,15 @@ namespace Velritor.Plugin.Cmdty
         #region Command Event
         public void OnConfirmAction()
         {
-            // Only the rows of the selected variety are checked, yet the whole ParamSetDataSource
-            // is saved.
+            // Every row of ParamSetDataSource is checked, and the whole list is saved.
             if (ValidateInformation())
             {
-                // The result of UpdateParam is ignored here, so the success message and the closed
-                // dialog follow whatever it returns.
-                this.ParamSetBase.UpdateParam(ParamSetDataSource, true);
-                ConfirmMessageBox.Show(GetOpResultShowMessage());
-                this.Window.DialogResult = true;
+                // The success message and the closed dialog only follow a successful UpdateParam.
+                if (this.ParamSetBase.UpdateParam(ParamSetDataSource, true))
+                {
+                    ConfirmMessageBox.Show(GetOpResultShowMessage());
+                    this.Window.DialogResult = true;
+                }
             }
         }
         private void OnCancelAction()
@@ -492,7 +492,7 @@ namespace Velritor.Plugin.Cmdty
             bool result = true;
             // Every row is checked without stopping, so one confirm dialog appears for each bad
             // row. Any single failure rejects the save.
-            foreach (ParamSetModel item in SubVarietyDataSource)
+            foreach (ParamSetModel item in ParamSetDataSource)
             {
                 int num = 0;
                 // TryParse fails on null, empty, non-numeric or out-of-Int32 text, and all of
@@ -522,7 +522,7 @@ namespace Velritor.Plugin.Cmdty
         private bool CheckDefaultNumber()
         {
             bool result = true;
-            foreach (ParamSetModel item in SubVarietyDataSource)
+            foreach (ParamSetModel item in ParamSetDataSource)
             {
                 int num = 0;
                 if (int.TryParse(item.DfaltTnum, out num))
@@ -552,7 +552,7 @@ namespace Velritor.Plugin.Cmdty
         private bool CheckSingleUpperLimit()
         {
             bool result = true;
-            foreach (ParamSetModel item in SubVarietyDataSource)
+            foreach (ParamSetModel item in ParamSetDataSource)
             {
                 // TryParse overwrites this starting value, setting it to 0 on failure, so it never
                 // decides the result.
