@@ -71,7 +71,7 @@ namespace Velritor.Plugin.Cmdty
             get { return isNoData; }
             set
             {
-                Set(() => this.IsNodata, ref isNoData, value);
+                Set(() => this.IsNoData, ref isNoData, value);
             }
         }
 
