@@ -194,8 +194,8 @@ namespace Velritor.Plugin.Cmdty
                 return null;
             }
 
-            // Compares Value.ToString() ordinally, so a node with a null Value throws here.
-            if (parentTree.Value.ToString() == currentValue)
+            // Compares Value.ToString() ordinally; a node with a null Value does not match.
+            if (parentTree.Value != null && parentTree.Value.ToString() == currentValue)
             {
                 return parentTree;
             }
