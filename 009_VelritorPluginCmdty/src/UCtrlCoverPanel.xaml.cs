@@ -21,9 +21,15 @@ namespace Velritor.Plugin.Cmdty
         {
             InitializeComponent();
 
-            // Subscribes to a static event and never unsubscribes, so the event keeps every panel
-            // created alive.
+            // Subscribes to a static event; the subscription is dropped on unload and restored on
+            // load, so the event does not keep removed panels alive.
             CommonOperator.OnCoverPanelHideOrShowEvent += CommonOperator_OnCoverPanelHideOrShow;
+            Loaded += (s, e) =>
+            {
+                CommonOperator.OnCoverPanelHideOrShowEvent -= CommonOperator_OnCoverPanelHideOrShow;
+                CommonOperator.OnCoverPanelHideOrShowEvent += CommonOperator_OnCoverPanelHideOrShow;
+            };
+            Unloaded += (s, e) => CommonOperator.OnCoverPanelHideOrShowEvent -= CommonOperator_OnCoverPanelHideOrShow;
         }
 
         /// <summary>
