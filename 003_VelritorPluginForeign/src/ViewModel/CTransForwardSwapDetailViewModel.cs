@@ -969,8 +969,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
             TxnPpsCd = obj.TxnPpsCd;
             ChnlLrgClssCd = obj.ChnlLrgClssCd;
             // The channel description combines the channel code with its large class through the
-            // shared helper.
+            // shared helper. The auto-property raises no change, so it is raised here.
             ChnlTpCdDesc = ForeignHelper.ForeignHelper.Instance.GetEX3732(obj.ChnlTpCd, obj.ChnlLrgClssCd);
+            RaisePropertyChanged("ChnlTpCdDesc");
             FrCltFxTnCstDstlPrc = obj.FrCltFxTnCstDstlPrc;
             FrCltFxTnCstNrEndPrc = obj.FrCltFxTnCstNrEndPrc;
             FnMkTnDrcCd = obj.FnMkTnDrcCd;

@@ -618,6 +618,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             try
             {
                 var bigAmountResult = BranchInquiryAuthority();
+                if (bigAmountResult == null)
+                {
+                    return;
+                }
                 //提交行方授权交易
                 var eBnkgBigAmtTxnInd = bigAmountResult?.ToUpper() == "Y" ? "1" : "0";
                 // In limit-price mode (01), a large amount cannot be submitted here and must go
@@ -1189,15 +1193,17 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 var response = settlementForwardService.BranchInquiryAuthority(request);
                 if (response != null)
                 {
-                    // The result is the verification outcome, where "Y" means a large amount. A
-                    // failed or empty response returns "", which is treated as not large.
-                    return response.VerfRslt;
+                    // The result is the verification outcome, where "Y" means a large amount. An
+                    // empty response returns "", which is treated as not large.
+                    return response.VerfRslt ?? "";
                 }
             }
             catch (Exception ex)
             {
                 ExManager.ProcessException(ex, "外汇渠道分行询价权限校验查询失败",
                     new Frame.CommonControl.ExceptonMessageWindow());
+                // A failed call returns null, and the caller stops without submitting.
+                return null;
             }
 
             return "";

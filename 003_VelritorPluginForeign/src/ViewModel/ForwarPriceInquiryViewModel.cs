@@ -99,14 +99,17 @@ namespace Velritor.Plugin.Foreign.ViewModel
             base.ViewUnLoaded();
             readDataTimer.Tick -= TimeCycle;
             readDataTimer.Stop();
+            //取消订阅人工消息
+            if (msgHandlerQP != null)
+            {
+                msgHandlerQP.OnMsg -= new MsgHandler.OnMsgDel(MsgHandlerQP_OnMsg);
+                MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
+            }
             // callK536Bl is true only while a manual quote is pending or on screen. In that case
-            // closing the dialog unsubscribes and tells the head office no further quote is
-            // needed. A system quote or a submitted deal leaves it false and skips this.
+            // closing the dialog tells the head office no further quote is needed. A system quote
+            // or a submitted deal leaves it false and skips this.
             if (callK536Bl)
             {
-                //取消订阅人工消息
-                if (msgHandlerQP != null) { msgHandlerQP.OnMsg -= new MsgHandler.OnMsgDel(MsgHandlerQP_OnMsg); }
-                MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
                 //通知总行不用再回价了
                 RequestA0541K356 request = new RequestA0541K356();
                 request.FxTnARID = FxTnARID;

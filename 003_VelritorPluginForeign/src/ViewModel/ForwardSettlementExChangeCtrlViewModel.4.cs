@@ -672,6 +672,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 if (BigAmount == "0")
                 {
                     string branchInquiryAuthority = BranchInquiryAuthority();
+                    // A failed check stops the submission.
+                    if (branchInquiryAuthority == null)
+                    {
+                        timer.Start();
+                        return;
+                    }
                     if (!string.IsNullOrEmpty(branchInquiryAuthority) && branchInquiryAuthority.ToUpper() == "Y")
                     {
                         ConfirmMessageBox.Show("提交失败", "交易超限，请走锁价!");

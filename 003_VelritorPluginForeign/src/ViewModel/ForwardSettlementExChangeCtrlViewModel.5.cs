@@ -186,16 +186,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     DstlTxnDdlnCd = RemoteTermCd,
                     DstlDlvDt = RemoteSetlDt?.ToString("yyyyMMdd")
                 };
-                // Returns the server's verification result as is.
-                return settlementForwardService.BranchInquiryAuthority(request).VerfRslt;
+                // Returns the server's verification result, an empty one as "".
+                return settlementForwardService.BranchInquiryAuthority(request).VerfRslt ?? "";
 
             }
             catch (Exception ex)
             {
                 ExManager.ProcessException(ex, "外汇渠道分行询价权限校验查询失败", new ExceptonMessageWindow());
             }
-            // An empty string means the query failed and the error has already been shown.
-            return "";
+            // Null means the query failed and the error has already been shown.
+            return null;
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             //摘要
             request.SmyCd = Abstract?.Substring(0, Abstract.IndexOf("-"));
             //统计代码
-            request.StatCdNmDsc = StatisticalCode?.Substring(0, StatisticalCode.IndexOf("-")) + CorporateName.Substring(0, CorporateName.IndexOf("-"));
+            request.StatCdNmDsc = StatisticalCode?.Substring(0, StatisticalCode.IndexOf("-")) + CorporateName.Split('-')[0];
             //报价类型
             request.PdOrdTpCd = PdOrdTpCd;
             //止盈
@@ -458,7 +458,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 StopEarningsPice = StopEarningsPice,
                 CutoffTime = CutoffTime,
                 CutoffTimeDesc = CutoffTimeDesc,
-                StatCdNmDsc = StatisticalCode?.Substring(0, StatisticalCode.IndexOf("-")) + CorporateName.Substring(0, CorporateName.IndexOf("-")),
+                StatCdNmDsc = StatisticalCode?.Substring(0, StatisticalCode.IndexOf("-")) + CorporateName.Split('-')[0],
                 TransactionCode = TransactionCode,
                 Purpose = Purpose,
                 PurposeDesc = PurposeDesc,

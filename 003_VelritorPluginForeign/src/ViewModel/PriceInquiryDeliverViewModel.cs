@@ -214,9 +214,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
         }
 
         /// <summary>
-        /// Unload detaches the tick and stops the timer. If a manual quote is still pending, it
-        /// also drops the queue handler and subscription and reports status "091041" for the deal.
-        /// A failure of that report is only shown, and closing goes on.
+        /// Unload detaches the tick and stops the timer, and drops the queue handler and any
+        /// subscription. If a manual quote is still pending, it also reports status "091041" for
+        /// the deal. A failure of that report is only shown, and closing goes on.
         /// </summary>
         public override void ViewUnLoaded()
         {
@@ -224,13 +224,13 @@ namespace Velritor.Plugin.Foreign.ViewModel
             readDataTimer.Tick -= new EventHandler(TimeCycle);
             readDataTimer.Stop();
 
+            if (msgHandlerQP != null)
+            {
+                msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
+                MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
+            }
             if (callK536Bl)
             {
-                if (msgHandlerQP != null)
-                {
-                    msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
-                }
-                MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
                 //关闭前美化信息状态
                 RequestA0541K356 requestA0541K356 = new RequestA0541K356();
                 requestA0541K356.FxTnARID = this.FxTnARID;
@@ -665,10 +665,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
         }
         /// <summary>
         /// Handles dealer messages for this deal. Messages for another deal are ignored. A message
-        /// is accepted only when its HQInPrcExecCnt is higher than the current one, with
-        /// non-numeric counts read as 0. For example, with a current count of 2, a repeat 2 is
-        /// dropped and a 3 is taken. This handler can run off the UI thread, so the dialog in the
-        /// reject branch is marshalled to it.
+        /// is accepted only when its HQInPrcExecCnt is at least the current one, with non-numeric
+        /// counts read as 0. For example, with a current count of 2, a 1 is dropped and a 2 or 3
+        /// is taken. This handler can run off the UI thread, so the dialog in the reject branch is
+        /// marshalled to it.
         /// </summary>
         private void MsgHandlerQP_OnMsg(string msgTraceId, string topic, string data)
         {
@@ -678,7 +678,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (!manualQuotation.FXTNARID.Equals(FxTnARID))
                 return;
             if (CurManualQuotation == null
-                || DataConvert.Object2Int(CurManualQuotation.HQInPrcExecCnt, 0) < DataConvert.Object2Int(manualQuotation.HQInPrcExecCnt, 0))
+                || DataConvert.Object2Int(CurManualQuotation.HQInPrcExecCnt, 0) <= DataConvert.Object2Int(manualQuotation.HQInPrcExecCnt, 0))
             {
                 CurManualQuotation = manualQuotation;
             }

@@ -196,7 +196,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         /// <summary>
         /// 下拉框期限改变时触发
         /// </summary>
-        public ICommand DstlTxnDdlnCdCommand => dstlTxnDdlnCdCommand ?? (dstlTxnDdlnCdCommand = new RelayCommand(OnDstlTxnDdlnCdChangeAction));
+        public ICommand DstlTxnDdlnCdCommand => dstlTxnDdlnCdCommand ?? (dstlTxnDdlnCdCommand = new RelayCommand(OnDstlTxnDdlnCdChangeAction, CanDstlTxnDdlnCdChangeExecute));
         #endregion
         private bool canCurrencyPairChangeExecute = true;
         private bool canDstlTxnDdlnCdChangeExecute = true;
@@ -391,8 +391,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
         }
         protected void SetDstlTxnDdlnCd(string dstltxnDdlnCd)
         {
-            // This flag is not read by DstlTxnDdlnCdCommand, whose RelayCommand has no can-execute
-            // check.
+            // The flag disables the tenor-change command while the tenor is set from code, so a
+            // binding that fires the command does not start a second refresh.
             canDstlTxnDdlnCdChangeExecute = false;
             DstlTxnDdlnCd = dstltxnDdlnCd;
             canDstlTxnDdlnCdChangeExecute = true;

@@ -246,9 +246,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
             this.QueryPrice();
         }
         /// <summary>
-        /// When a dealer price was awaited, unsubscribes from the push topic and then sends status
-        /// 091041 so the bank stops pricing this deal. A failed notice is reported but does not
-        /// stop the unload.
+        /// Unsubscribes from the push topic if one was subscribed. When a dealer price was awaited,
+        /// it then sends status 091041 so the bank stops pricing this deal. A failed notice is
+        /// reported but does not stop the unload.
         /// </summary>
         public override void ViewUnLoaded()
         {
@@ -257,16 +257,15 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
             try
             {
-                // Only manual quotes hold a subscription and an open dealer request, so automatic
-                // quotes skip both steps.
+                // A subscription made for an earlier manual quote is released even when a later
+                // re-query turned automatic; only a pending dealer request gets the close notice.
+                if (msgHandlerQP != null)
+                {
+                    this.msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
+                    MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
+                }
                 if (callK536Bl)
                 {
-                    if (msgHandlerQP != null)
-                    {
-                        this.msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
-                        MQManager.Instance.UnSubscribe(new string[] { SetUniqueIdentification }, msgHandlerQP);
-                    }
-
 
                     var A0541K356Req = new RequestA0541K356();
                     A0541K356Req.FxTnARID = this.FxTnARID;

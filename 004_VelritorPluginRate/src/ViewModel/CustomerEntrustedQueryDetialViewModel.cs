@@ -448,11 +448,15 @@ namespace Velritor.Plugin.Rate.ViewModel
                     IttDt = DateTimeExtension.ParseExactValueToStr(CurTradeInfo.AprvIttDt, "yyyyMMdd", "yyyy-MM-dd");
                     FnMktClntEndTxnModDisplay = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("156406", CurTradeInfo.FnMktClntEndTxnModCd);
                     FnMktClntEdEBADtMtdDisplay = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("156407", CurTradeInfo.FnMktClntEdEBADtMtdCd);
-                    // When the order has no cash flows, CashFlowLst is not replaced and keeps its
-                    // earlier value.
+                    // When the order has no cash flows, CashFlowLst is emptied, so a reused view
+                    // does not show the previous order's rows.
                     if (CurTradeInfo.CashFlowLst != null && CurTradeInfo.CashFlowLst.Count > 0)
                     {
                         CashFlowLst = new ObservableCollection<CashFlowModel>(CurTradeInfo.CashFlowLst);
+                    }
+                    else
+                    {
+                        CashFlowLst = new ObservableCollection<CashFlowModel>();
                     }
                     // Only the first fee group is shown, and any further groups are ignored. The
                     // amount is formatted to 2 decimal places.
@@ -499,6 +503,10 @@ namespace Velritor.Plugin.Rate.ViewModel
                     if (CurTradeInfo.CashFlowLst != null && CurTradeInfo.CashFlowLst.Count > 0)
                     {
                         CashFlowLst = new ObservableCollection<CashFlowModel>(CurTradeInfo.CashFlowLst);
+                    }
+                    else
+                    {
+                        CashFlowLst = new ObservableCollection<CashFlowModel>();
                     }
                     if (CurTradeInfo.EpsInsnGRP != null && CurTradeInfo.EpsInsnGRP.Count > 0)
                     {

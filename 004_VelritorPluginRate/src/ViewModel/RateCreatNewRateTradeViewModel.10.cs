@@ -659,8 +659,12 @@ namespace Velritor.Plugin.Rate.ViewModel
                 Param param = DrvtWkCldIDLst.Find(p => p.ParVal == FloatRateSettingMdl.ResetHoliday);
                 if (param != null)
                 {
-                    (SelFtIRDrvtWkCldIDLst ?? new ObservableCollection<object>()).Clear();
-                    (SelFtIRDrvtWkCldIDLst).Add(param);
+                    if (SelFtIRDrvtWkCldIDLst == null)
+                    {
+                        SelFtIRDrvtWkCldIDLst = new ObservableCollection<object>();
+                    }
+                    SelFtIRDrvtWkCldIDLst.Clear();
+                    SelFtIRDrvtWkCldIDLst.Add(param);
                 }
             }
             #endregion

@@ -571,6 +571,10 @@ namespace Velritor.Plugin.Rate.ViewModel
                     {
                         this.CashFlowLst = new ObservableCollection<CashFlowModel>(this.CurTradeInfo.CashFlowLst);
                     }
+                    else
+                    {
+                        this.CashFlowLst = new ObservableCollection<CashFlowModel>();
+                    }
 
                     //处理期权费币种
                     if (this.CurTradeInfo.EpsInsnGRP != null && this.CurTradeInfo.EpsInsnGRP.Count > 0)
@@ -627,6 +631,10 @@ namespace Velritor.Plugin.Rate.ViewModel
                     if (this.CurTradeInfo.CashFlowLst != null && this.CurTradeInfo.CashFlowLst.Count > 0)
                     {
                         this.CashFlowLst = new ObservableCollection<CashFlowModel>(this.CurTradeInfo.CashFlowLst);
+                    }
+                    else
+                    {
+                        this.CashFlowLst = new ObservableCollection<CashFlowModel>();
                     }
 
                     //处理期权费币种

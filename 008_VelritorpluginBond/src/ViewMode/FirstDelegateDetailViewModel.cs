@@ -563,13 +563,13 @@ namespace Velritor.Plugin.Bond.ViewMode
             foreach (var item in BWDataSource)
             {
                 BW bw = new BW();
-                if ("0808" == TxnNumUnCd)
+                decimal bdBidNum;
+                if ("0808" == TxnNumUnCd && decimal.TryParse(item.BwValue, out bdBidNum))
                 {
                     // For unit code "0808", each entered value is multiplied by 10000 before
-                    // sending, so 1.5 becomes "15000.0". Other codes send the value as entered.
-                    // decimal.Parse throws on a blank or non-numeric BwValue, and that exception
-                    // is not caught here.
-                    bw.BdBidNum = (decimal.Parse(item.BwValue) * 10000).ToString();
+                    // sending, so 1.5 becomes "15000.0". Other codes, and a blank or non-numeric
+                    // BwValue, send the value as entered.
+                    bw.BdBidNum = (bdBidNum * 10000).ToString();
                 }
                 else
                 {

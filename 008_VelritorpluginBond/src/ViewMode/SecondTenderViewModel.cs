@@ -610,6 +610,10 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // The timer is only started when the deadline could be parsed; TimeCycle reads
                     // responseA0541H003 and would need it to be non-null.
                     readDataTimer.Tick += new EventHandler(TimeCycle);
+                    if (Window != null)
+                    {
+                        Window.Closed += (s, e) => readDataTimer.Stop();
+                    }
                     readDataTimer.Interval = new TimeSpan(0, 0, 0, 1);
                     readDataTimer.Start();
                 }

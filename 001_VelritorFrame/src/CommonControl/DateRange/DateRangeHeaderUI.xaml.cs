@@ -43,10 +43,9 @@ namespace Velritor.Frame.CommonControl.DateRange
             {
                 if (FirstDay(_start.DisplayDate.AddMonths(i)) >= FirstDay(_end.DisplayDate))
                 {
-                    // Clamps to the month just before the other panel and keeps the day number; a
-                    // day such as 31 can run into the next month, since AddDays does not stop at
-                    // month end.
-                    _start.DisplayDate = FirstDay(_end.DisplayDate.AddMonths(-1)).AddDays(_start.DisplayDate.Day - 1);
+                    // Clamps to the month just before the other panel and keeps the day number,
+                    // limited to that month's length.
+                    _start.DisplayDate = _start.DisplayDate.AddMonths((_end.DisplayDate.Year - _start.DisplayDate.Year) * 12 + _end.DisplayDate.Month - _start.DisplayDate.Month - 1);
                 }
                 else
                 {
@@ -59,8 +58,9 @@ namespace Velritor.Frame.CommonControl.DateRange
                 // after the other panel.
                 if (FirstDay(_start.DisplayDate.AddMonths(i)) <= FirstDay(_end.DisplayDate))
                 {
-                    // Clamps to the month after the other panel, keeping the same day offset.
-                    _start.DisplayDate = FirstDay(_end.DisplayDate.AddMonths(1)).AddDays(_start.DisplayDate.Day - 1);
+                    // Clamps to the month after the other panel, keeping the same day offset,
+                    // limited to that month's length.
+                    _start.DisplayDate = _start.DisplayDate.AddMonths((_end.DisplayDate.Year - _start.DisplayDate.Year) * 12 + _end.DisplayDate.Month - _start.DisplayDate.Month + 1);
                 }
                 else
                 {

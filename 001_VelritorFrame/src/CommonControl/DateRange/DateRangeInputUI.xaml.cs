@@ -91,6 +91,8 @@ namespace Velritor.Frame.CommonControl.DateRange
         {
             DateStart = DateOfNumber(start);
             DateEnd = DateOfNumber(end);
+            StartDate = DateStart;
+            EndDate = DateEnd;
 
             Update();
         }

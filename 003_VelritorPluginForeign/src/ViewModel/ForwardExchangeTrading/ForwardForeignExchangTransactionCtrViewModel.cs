@@ -2603,7 +2603,13 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                 eBnkgBigAmtTxnInd = EBnkgBigAmtTxnIndFlagFlag();
                 if (eBnkgBigAmtTxnInd == "0")
                 {
-                    eBnkgBigAmtTxnInd = (BranchInquiryAuthority()?.ToUpper() == "Y") ? "1" : "0";
+                    // A failed branch check returns null and stops the submission.
+                    string verfRsp = BranchInquiryAuthority();
+                    if (verfRsp == null)
+                    {
+                        return;
+                    }
+                    eBnkgBigAmtTxnInd = (verfRsp.ToUpper() == "Y") ? "1" : "0";
                 }
                 // A true result means the large-amount limit cannot cover this amount, so
                 // submission stops.
@@ -2743,15 +2749,16 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                 ResponseA0551E657 reponse = settlementForwardService.BranchInquiryAuthority(request649);
                 if (reponse != null)
                 {
-                    return reponse.VerfRslt;
+                    return reponse.VerfRslt ?? "";
                 }
             }
             catch (Exception ex)
             {
                 ExManager.ProcessException(ex, "外汇渠道分行询价权限校验查询失败", new ExceptonMessageWindow());
+                return null;
             }
 
-            return null;
+            return "";
         }
 
         private bool CheckCurrencyAccount()

@@ -38,8 +38,7 @@ namespace Velritor.Plugin.Rate.Bll.Service
 		/// </summary>
 		public void DownloadReport(string f9FileIndexNo, string file)
 		{
-			// Unlike the download in the account service, failures here are logged and swallowed,
-			// so the caller is not told the file is missing.
+			// Failures are logged and rethrown, so the caller can tell the file is missing.
 			try
 			{
 				RequestP1030C009 request = new RequestP1030C009()
@@ -54,6 +53,7 @@ namespace Velritor.Plugin.Rate.Bll.Service
 				// The log tag names the account service although this method belongs to the
 				// entrustment service.
 				LogHelper.Error("AccountInquireService DownloadReport",ex);
+				throw ex;
 			}
 			
 			

@@ -203,8 +203,8 @@ namespace Velritor.Plugin.Bond.Bll.Service
         /// <param name="file"></param>
         public void DownloadReport(string f9FileIndexNo, string file)
         {
-            // Download failures are logged and swallowed, so the caller cannot tell from this
-            // method whether the file was written.
+            // Download failures are logged and rethrown, so the caller can tell whether the file
+            // was written.
             try
             {
                 RequestP1030C009 request = new RequestP1030C009 { P9BusId = f9FileIndexNo };
@@ -215,6 +215,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
                 // The log tag reads ResearchReportBllService even though this class is
                 // FirstHalfBllService, so search the logs under that name.
                 LogHelper.Error("ResearchReportBllService DownloadReport", ex);
+                throw ex;
             }
         }
         /// <summary>
