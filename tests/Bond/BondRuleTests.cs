@@ -72,5 +72,21 @@ namespace Velritor.Tests.Bond
             Assert.Equal("2", rows[1].Sn);
             Assert.Equal("0.4", rows[1].BdEpcptRate);
         }
+
+        [Fact]
+        public void WritingADescriptionOnlyRefreshesIt()
+        {
+            var info = new BondInfo();
+            var raised = new List<string>();
+            info.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            info.MktCdDesc = "银行间";
+            info.BondTpCdDesc = "国债";
+            info.CrsMktIndDesc = "否";
+            info.BondInIsuIssuRcrdIndDesc = "否";
+            info.TxnNumUnCdDesc = "万元";
+            info.YrIntPymtCnt = "1";
+            info.BidUnCdDesc = "元";
+            Assert.Equal(new[] { "MktCdDesc", "BondTpCdDesc", "CrsMktIndDesc", "BondInIsuIssuRcrdIndDesc", "TxnNumUnCdDesc", "YrIntPymtCnt", "BidUnCdDesc" }, raised);
+        }
     }
 }

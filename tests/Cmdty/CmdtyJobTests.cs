@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Velritor.Plugin.Cmdty;
 using Xunit;
 
@@ -35,6 +37,20 @@ namespace Velritor.Tests.Cmdty
             ConfigureService.Load();
             Assert.Equal("true", ConfigureService.Get("IsInitBlockSetting", "false"));
             Assert.Equal("1", ConfigureService.Get("EntrustBlockType", "0"));
+        }
+
+        [Fact]
+        public void SettingsReadWaitsWhileAnotherThreadWrites()
+        {
+            ConfigureService.InitializeService(NewFolder());
+            var rwLock = (ReaderWriterLock)typeof(ConfigureService).Assembly.GetType("Velritor.Plugin.Cmdty.Configures", true)
+                .GetField("m_rwLock", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var held = new ManualResetEventSlim();
+            var writer = new Thread(() => { rwLock.AcquireWriterLock(Timeout.Infinite); held.Set(); Thread.Sleep(200); rwLock.ReleaseWriterLock(); });
+            writer.Start();
+            held.Wait();
+            Assert.Equal("1", ConfigureService.Get("EntrustBlockType", "1"));
+            writer.Join();
         }
 
         [Fact]

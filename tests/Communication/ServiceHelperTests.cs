@@ -1,6 +1,9 @@
+using System.Globalization;
+using System.Threading;
 using Allemex.Communication.Helper;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541ET13;
+using Allemex.Communication.VO.P8.A0541H034;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -57,6 +60,22 @@ namespace Velritor.Tests.Communication
             Assert.Equal("20240305", (string)common["com1"]["TxnDt"]);
             Assert.Equal(20, (int)common["com4"]["RecInPage"]);
             Assert.Equal((string)json["SecHeader"]["SecTraceId"], (string)json["RequestMsgProtocalHeader"]["SysEvtTraceId"]);
+        }
+
+        [Fact]
+        public void OrderTotalSentWithADotReadsBackInACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // The bond confirmation page parses the total back in the current culture.
+                Assert.Equal(100.5, double.Parse(new CustomerOrder { OrdrTotWinBidNum = "100.50" }.OrdrTotWinBidNum));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -78,6 +78,22 @@ namespace Velritor.Tests.Foreign
         }
 
         [Fact]
+        public void CashFlowRowRejectsANonNumericAmount()
+        {
+            var row = new CFDtlGroupModel { OrigCcyCd = "840", EachCFAmt = "12a", TxnSrtDt = DateTime.Today.AddDays(2) };
+            Assert.False(row.ValidtionData(new List<CcyVo>()));
+        }
+
+        [Fact]
+        public void OptionRowRejectsANonNumericSpotPrice()
+        {
+            var row = new PdWtTxnGrpModel { CcyPairEngShtNm = "USD/CNY", FrCltFxTnCcy1Amt = "1000", FrCltFxTnCcy2Amt = "7100", ExecPrc = "7.1", SpotPrc = "7.1", TXNDT = DateTime.Today, PrdWgtExpDt = DateTime.Today.AddDays(30) };
+            Assert.True(row.ValidtionData());
+            row.SpotPrc = "7.1x";
+            Assert.False(row.ValidtionData());
+        }
+
+        [Fact]
         public void HedgeTargetPriceAllowsSixDecimalsForYenAndFourOtherwise()
         {
             var row = new HedgingEvaluationModel { Symbol = "USD/JPY", TrgtPrc = "110.123456" };

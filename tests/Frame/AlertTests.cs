@@ -82,4 +82,17 @@ namespace Velritor.Tests.Frame
             Assert.DoesNotContain(records, r => r.MenuId == "UnKnown" || r.MenuId == "Homepage");
         }
     }
+
+    public class EventListenerTests
+    {
+        [Fact]
+        public void ControlsNamedWithTheTrackingPrefixAreTrackedByTheirShortName()
+        {
+            var isTracked = typeof(EventListener).GetMethod("IsCustomizedName", BindingFlags.NonPublic | BindingFlags.Instance);
+            var args = new object[] { "w_Ctrl_UI_btnQuery", null };
+            Assert.True((bool)isTracked.Invoke(EventListener.Instance, args));
+            Assert.Equal("btnQuery", args[1]);
+            Assert.False((bool)isTracked.Invoke(EventListener.Instance, new object[] { "Sts_Query", null }));
+        }
+    }
 }

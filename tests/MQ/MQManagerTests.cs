@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using Allemex.Core.Ex;
+using Allemex.Core.Server;
 using Allemex.MQ.Manager;
 using Xunit;
 
@@ -68,6 +69,23 @@ namespace Velritor.Tests.MQ
         }
 
         [Fact]
+        public void FrameLengthSplitAcrossReadsIsStillRead()
+        {
+            string topic = "REPEATER.split";
+            var received = MqServerFixture.Collect(MQManager.Instance.Subscribe(new[] { topic }));
+            // 服务器每段数据的前两个字节单独到达：帧头的4字节长度分两次读到
+            _mq.KLineRelay.Split = true;
+            try
+            {
+                Assert.True(_mq.PushUntilTaken(topic, "split", received));
+            }
+            finally
+            {
+                _mq.KLineRelay.Split = false;
+            }
+        }
+
+        [Fact]
         public void LostHeartbeatReconnectsAndResubscribes()
         {
             string topic = "EW_TICK_EXCHANGE_LAST_PRICE|1|FX|EURUSD";
@@ -85,6 +103,31 @@ namespace Velritor.Tests.MQ
             }
             Assert.Equal(connections + 1, _mq.KLineRelay.Connections);
             Assert.True(_mq.PushUntilTaken(topic, "after", received));
+        }
+
+        [Fact]
+        public void ReconnectThroughSlowHttpProxyResubscribes()
+        {
+            string topic = "REPEATER.proxy";
+            var received = MqServerFixture.Collect(MQManager.Instance.Subscribe(new[] { topic }));
+            Assert.True(_mq.PushUntilTaken(topic, "direct", received));
+
+            // 重连经HTTP代理：代理要Basic认证，1秒后才以"HTTP/1.0 200 OK"应答，新连接建成超过半秒
+            ProxyServerInfo before = ServerManager.Instance.ProxyServerInfo;
+            using (var proxy = new MqServerFixture.HttpProxy("u", "p", 1000))
+            {
+                ServerManager.Instance.PutProxyServerInfo(new ProxyServerInfo { Enable = true, ConnType = "HTTP", Host = "127.0.0.1", Port = proxy.Port.ToString(), UserId = "u", Password = "p" });
+                try
+                {
+                    _mq.KLineRelay.Mute();
+                    Assert.True(_mq.PushUntilTaken(topic, "proxied", received));
+                    Assert.NotEqual(0, proxy.Tunnels);
+                }
+                finally
+                {
+                    ServerManager.Instance.PutProxyServerInfo(before);
+                }
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Xml;
 using Allemex.Core.Resource;
@@ -119,7 +120,10 @@ namespace Velritor.Tests.MQ
             return received;
         }
 
-        /// <summary>TCP relay to the stand-in; Mute drops the server's frames on the current connection.</summary>
+        /// <summary>
+        /// TCP relay to the stand-in; Mute drops the server's frames on the current connection, Split sends the
+        /// first two bytes of each chunk from the server alone, so a frame's 4-byte length arrives in two reads.
+        /// </summary>
         public sealed class Relay : IDisposable
         {
             private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
@@ -140,8 +144,8 @@ namespace Velritor.Tests.MQ
                             var muted = new bool[1];
                             _muted = muted;
                             Interlocked.Increment(ref _connections);
-                            Pump(client, upstream, new bool[1]);
-                            Pump(upstream, client, muted);
+                            Pump(client, upstream, new bool[1], null);
+                            Pump(upstream, client, muted, this);
                         }
                     }
                     catch (Exception) { }
@@ -150,10 +154,11 @@ namespace Velritor.Tests.MQ
 
             public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
             public int Connections { get { return Volatile.Read(ref _connections); } }
+            public volatile bool Split;
             public void Mute() { _muted[0] = true; }
             public void Dispose() { _listener.Stop(); }
 
-            private static void Pump(TcpClient from, TcpClient to, bool[] muted)
+            internal static void Pump(TcpClient from, TcpClient to, bool[] muted, Relay splitter)
             {
                 new Thread(() =>
                 {
@@ -163,13 +168,75 @@ namespace Velritor.Tests.MQ
                         int n;
                         while ((n = from.GetStream().Read(buffer, 0, buffer.Length)) > 0)
                         {
-                            if (!muted[0]) to.GetStream().Write(buffer, 0, n);
+                            if (muted[0]) continue;
+                            if (splitter != null && splitter.Split && n > 2)
+                            {
+                                to.GetStream().Write(buffer, 0, 2);
+                                Thread.Sleep(20);
+                                to.GetStream().Write(buffer, 2, n - 2);
+                            }
+                            else to.GetStream().Write(buffer, 0, n);
                         }
                     }
                     catch (Exception) { }
                     from.Close();
                     to.Close();
                 }) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>
+        /// HTTP CONNECT proxy on 127.0.0.1: wants Basic credentials (else 407) and, after a delay, answers
+        /// "HTTP/1.0 200 OK" and passes the tunnel through.
+        /// </summary>
+        public sealed class HttpProxy : IDisposable
+        {
+            private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+            private int _tunnels;
+
+            public HttpProxy(string user, string password, int delayMs)
+            {
+                string auth = "\r\nProxy-Authorization: Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(user + ":" + password)) + "\r\n";
+                _listener.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            TcpClient client = _listener.AcceptTcpClient();
+                            var head = new StringBuilder();
+                            for (int b; !head.ToString().EndsWith("\r\n\r\n") && (b = client.GetStream().ReadByte()) >= 0;)
+                            {
+                                head.Append((char)b);
+                            }
+                            if (head.ToString().IndexOf(auth, StringComparison.Ordinal) < 0)
+                            {
+                                Answer(client, "HTTP/1.1 407 Proxy Authentication Required\r\n\r\n");
+                                client.Close();
+                                continue;
+                            }
+                            string[] target = head.ToString().Split(' ')[1].Split(':');
+                            Thread.Sleep(delayMs);
+                            TcpClient upstream = new TcpClient(target[0], int.Parse(target[1]));
+                            Answer(client, "HTTP/1.0 200 OK\r\n\r\n");
+                            Interlocked.Increment(ref _tunnels);
+                            Relay.Pump(client, upstream, new bool[1], null);
+                            Relay.Pump(upstream, client, new bool[1], null);
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
+            public int Tunnels { get { return Volatile.Read(ref _tunnels); } }
+            public void Dispose() { _listener.Stop(); }
+
+            private static void Answer(TcpClient client, string text)
+            {
+                byte[] bytes = Encoding.ASCII.GetBytes(text);
+                client.GetStream().Write(bytes, 0, bytes.Length);
             }
         }
     }

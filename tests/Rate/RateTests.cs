@@ -7,6 +7,8 @@ using Allemex.Common.Cache;
 using Allemex.Common.Cache.Model;
 using Allemex.Common.Env;
 using Allemex.Communication.VO.P8.A0541ET04;
+using Allemex.Communication.VO.P8.A0541ET62;
+using Allemex.Communication.VO.P8.A0541K133;
 using Allemex.Communication.VO.P8.A0551R401;
 using Velritor.Plugin.Rate.Bll.Business;
 using Velritor.Plugin.Rate.Bll.Service;
@@ -97,6 +99,24 @@ namespace Velritor.Tests.Rate
             Assert.Equal("05", hedging.ConvertIntsetlCycEcd("003M", true));
             Assert.Equal("", hedging.ConvertIntsetlCycEcd("002M", true));
             Assert.Equal("009M", hedging.ConvertIntsetlCycEcd("009M"));
+        }
+
+        [Fact]
+        public void FailedApprovalQueryGivesNoResponse()
+        {
+            // The trading server cannot be reached here, so the approval query fails; an empty
+            // response would read as "within the limit" (SndMsgRpInd unset) and skip approval.
+            SignAs("0");
+            Assert.Null(new RateTradeBiz().QueryApprovalInfo("USD", 1000000, new LIMITGRP { OprRlID = "1001" }));
+        }
+
+        [Fact]
+        public void AccountDetailWithoutSavedRecordLoads()
+        {
+            SignAs("1");
+            var response = new ResponseA0541K133 { SavePo = new List<SavePo>(), InFeeGroupPo = new List<InFeeGroupPo>() };
+            var detail = (RateTradeInfoModel)CallPrivate(new RateTradeBiz(), "ConvertRspA0541K133ToRateTradeInfoModel", response);
+            Assert.Empty(detail.WkCldInsnGRP);
         }
 
         [Fact]
