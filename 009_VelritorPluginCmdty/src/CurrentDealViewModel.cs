@@ -440,8 +440,10 @@ namespace Velritor.Plugin.Cmdty
 
                 // Stored ids have already lost their first 13 characters, so the pushed ids are
                 // shortened the same way before comparing.
-                if (lstemp.Any(mo => mo.BulkCmdtyTxnInsnID.ToLower() == TrimStoredId(data.BulkCmdtyTxnInsnID).ToLower()
-                && mo.BulkCmdtyTnArID == TrimStoredId(data.BulkCmdtyTnArID)) == false)
+                string insnId = TrimStoredId(data.BulkCmdtyTxnInsnID).ToLower();
+                string tnArId = TrimStoredId(data.BulkCmdtyTnArID);
+                if (lstemp.Any(mo => mo.BulkCmdtyTxnInsnID.ToLower() == insnId
+                && mo.BulkCmdtyTnArID == tnArId) == false)
                 {
                     var added = GetCurrentDealByProtocol(data);
                     if (added != null)

@@ -1410,23 +1410,27 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             timer.Stop();
 
-            lock (receiveDataLock)
+            try
             {
-                try
+                QLPRQM qlprqm = null;
+                // The queue is read and cleared together under its lock, before the quote is
+                // handled, so a quote that throws is not retried forever.
+                lock (receiveDataLock)
                 {
                     if (receiveDataList != null && receiveDataList.Count > 0)
                     {
-                        QLPRQM qlprqm = receiveDataList[receiveDataList.Count - 1];
-                        HandlerMsgData(qlprqm);
+                        qlprqm = receiveDataList[receiveDataList.Count - 1];
                     }
+                    receiveDataList.Clear();
                 }
-                catch (Exception ex)
+                if (qlprqm != null)
                 {
-                    LogHelper.Error("处理报价块定时函数TimeCycle:" + ex.ToString());
+                    HandlerMsgData(qlprqm);
                 }
-                // The queue is cleared even after a failure, so a quote that throws is not retried
-                // forever.
-                receiveDataList.Clear();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Error("处理报价块定时函数TimeCycle:" + ex.ToString());
             }
             timer.Start();
         }

@@ -347,12 +347,13 @@ namespace Velritor.Plugin.Bond.ViewMode
 
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
+                    // Only the latest query fills the list, which its caller has cleared; an older
+                    // query that answers later is dropped.
                     if (version != this.queryVersion)
                     {
                         return;
                     }
                     this.SetPageInfo(pageParam);
-                    this.BondMrktPriceDataSource.Clear();
                     if (respData != null && respData.Count > 0)
                     {
                         // Display numbers restart at 1 on every page.

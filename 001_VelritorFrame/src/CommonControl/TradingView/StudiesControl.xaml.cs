@@ -204,6 +204,19 @@ namespace Velritor.Frame.CommonControl.TradingView
         }
 
         /// <summary>
+        /// Removes the current page's buttons and their handlers from the grid before a page turn.
+        /// </summary>
+        private void RemovePageButtons()
+        {
+            foreach (Button old in buts)
+            {
+                old.Click -= btn_Click;
+                old.SizeChanged -= btn_OnSizeChanged;
+                StudyGrid.Children.Remove(old);
+            }
+        }
+
+        /// <summary>
         /// MoveRight_Click 右移一屏事件
         /// </summary>
         /// <param name="sender">事件源</param>
@@ -216,12 +229,7 @@ namespace Velritor.Frame.CommonControl.TradingView
             //该屏应该最后的index
             int end_index = cur_index + 12 < studiesContentList.Count ? cur_index + 12 : studiesContentList.Count;
             // Each new page replaces buts with twelve new buttons placed in columns 1 to 12.
-            foreach (Button old in buts)
-            {
-                old.Click -= btn_Click;
-                old.SizeChanged -= btn_OnSizeChanged;
-                StudyGrid.Children.Remove(old);
-            }
+            RemovePageButtons();
             buts = new Button[12];
             int i = 11;
             // This fills from the right, going from the last slot to the first. With 27 entries
@@ -282,12 +290,7 @@ namespace Velritor.Frame.CommonControl.TradingView
             int cur_index = ((StudiesContent)buts[0].Tag).KeyNum;
             //获取该屏最前的index值
             int start_index = cur_index - 12 > 0 ? cur_index - 12 : 0;
-            foreach (Button old in buts)
-            {
-                old.Click -= btn_Click;
-                old.SizeChanged -= btn_OnSizeChanged;
-                StudyGrid.Children.Remove(old);
-            }
+            RemovePageButtons();
             buts = new Button[12];
             int i = 0;
             // This fills left to right from start_index. With a leftmost KeyNum of 15, start_index

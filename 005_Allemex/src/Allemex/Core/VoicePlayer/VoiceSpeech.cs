@@ -17,8 +17,6 @@ namespace Allemex.Core.VoicePlayer
 
 		private int _voiceBroadCount;
 
-		private int _voiceRequestId;
-
 		private static object instanceLock = new object();
 
 		private static VoiceSpeech voiceSpeech;
@@ -115,7 +113,7 @@ namespace Allemex.Core.VoicePlayer
 			int requestId;
 			lock (instanceLock)
 			{
-				requestId = _voiceRequestId;
+				requestId = _voiceBroadCount;
 			}
 
 			if (_speech != null)
@@ -134,15 +132,14 @@ namespace Allemex.Core.VoicePlayer
 						while (_speech.Status.RunningState != SpeechRunState.SRSEDone);
 						lock (instanceLock)
 						{
-							// Each StopAsnyCallBac call raises the request id. Only the watcher whose
-							// id is still the latest runs the callback, so text that was interrupted
-							// gets no callback.
-							var isSayLastWords = requestId != _voiceRequestId;
+							// Each StopAsnyCallBac call raises the count. Only the watcher whose count
+							// is still the latest runs the callback, so text that was interrupted gets
+							// no callback.
+							var isSayLastWords = requestId != _voiceBroadCount;
 							if (voiceCompletionAction != null && !isSayLastWords)
 							{
 								voiceCompletionAction();
 							}
-							_voiceBroadCount--;
 						}
 					})
 					{
@@ -167,9 +164,8 @@ namespace Allemex.Core.VoicePlayer
 				lock (instanceLock)
 				{
 					// Raised before the purge so that the watcher of the interrupted text finds
-					// a newer request id and skips its callback.
+					// a newer count and skips its callback.
 					_voiceBroadCount++;
-					_voiceRequestId++;
 				}
 				if (_speech != null)
 				{
