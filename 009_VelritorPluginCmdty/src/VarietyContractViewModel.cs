@@ -250,7 +250,7 @@ namespace Velritor.Plugin.Cmdty
                     {
                         // This must come before the contracts load, so that the previously ticked
                         // contracts are ticked again.
-                        SelectSubVarietyDataSource = lastSelectedVertityContract.SubSubVarietys;
+                        SelectSubVarietyDataSource = new List<ChildNodeItem>(lastSelectedVertityContract.SubSubVarietys);
                     }
                     LoadSubVarietyByParent(SelectVarietyItem, lastSelectedVertityContract?.SubSubVarietys);
                 }
