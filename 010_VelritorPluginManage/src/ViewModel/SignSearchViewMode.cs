@@ -213,8 +213,8 @@ namespace Velritor.Plugin.Manage.ViewModel
                         List<SignProductInfo> grp = null;
                         List<SignProductInfo> valetGrp = null;
                         GetSignProductInfo(item, ref grp, ref valetGrp);
-                        signProdItem.SignProductDataSource = new ObservableCollection<SignProductInfo>(grp);
-                        signProdItem.SignProductValetDataSource = new ObservableCollection<SignProductInfo>(valetGrp);
+                        signProdItem.SignProductDataSource = new ObservableCollection<SignProductInfo>(grp ?? new List<SignProductInfo>());
+                        signProdItem.SignProductValetDataSource = new ObservableCollection<SignProductInfo>(valetGrp ?? new List<SignProductInfo>());
                         SignProductDataSource.Add(signProdItem);
 
                     }
@@ -238,6 +238,9 @@ namespace Velritor.Plugin.Manage.ViewModel
                 // The signing response is read from SignCache by company id and kept in the field.
                 // The tree marking, the detail dialogs and the address edit all use this same
                 // object.
+                SignSeachInfo = new SignSeachInfo();
+                AuthAdminGrpDataSource.Clear();
+                response = null;
                 response = SignCache.Instance.GetResponseA0541ET04(CompanyId);
                 if (response != null)
                 {
@@ -520,6 +523,9 @@ namespace Velritor.Plugin.Manage.ViewModel
         {
             // The request asks for enquiry type "02" for the current company. The reply is used
             // only when one of its CUSTINF entries has that same customer id.
+            LglnmInfo = null;
+            LegnmInfo = null;
+            LogidInfo = null;
             try
             {
                 RequestA00411169 request = new RequestA00411169();
