@@ -780,6 +780,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 this.IsInputProcessEnable = false;
                 this.IsInputAmoutEnable = false;
                 this.IsRecheckProcessEnable = false;
+                this.IsRecheckAmountEnable = false;
                 this.IsAuthProcessEnable = false;
                 this.IsAuthAmoutEnable = false;
             }
@@ -788,6 +789,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 this.IsInputProcessEnable = true;
                 this.IsInputAmoutEnable = true;
                 this.IsRecheckProcessEnable = false;
+                this.IsRecheckAmountEnable = false;
                 this.IsAuthProcessEnable = false;
                 this.IsAuthAmoutEnable = false;
             }
@@ -796,6 +798,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 this.IsInputProcessEnable = true;
                 this.IsInputAmoutEnable = true;
                 this.IsRecheckProcessEnable = true;
+                this.IsRecheckAmountEnable = true;
                 this.IsAuthProcessEnable = true;
                 this.IsAuthAmoutEnable = true;
             }
