@@ -88,7 +88,7 @@ namespace Allemex.Common.Cache
         {
             LoadDataIfNull();
             // Hands back a copy, so callers can change the list without touching the cached group.
-            if (string.IsNullOrWhiteSpace(bondTpCd) || !BondCacheDict.ContainsKey(bondTpCd))
+            if (string.IsNullOrWhiteSpace(bondTpCd) || BondCacheDict == null || !BondCacheDict.ContainsKey(bondTpCd))
             { 
                 return new List<IssueIns>();
             }
@@ -107,7 +107,7 @@ namespace Allemex.Common.Cache
             List<IssueIns> resultList = new List<IssueIns>();
             foreach (var code in bondTpCd)
             {
-                if (BondCacheDict.ContainsKey(code))
+                if (BondCacheDict != null && BondCacheDict.ContainsKey(code))
                 {
                     resultList.AddRange(BondCacheDict[code]);
                 }
@@ -118,7 +118,7 @@ namespace Allemex.Common.Cache
         public string GetBondTpCdByIssueIns(string issueInsId)
         {
             LoadDataIfNull();
-            if (string.IsNullOrWhiteSpace(issueInsId) || !BondCodeCacheDict.ContainsKey(issueInsId))
+            if (string.IsNullOrWhiteSpace(issueInsId) || BondCodeCacheDict == null || !BondCodeCacheDict.ContainsKey(issueInsId))
             {
                 return null;
             }
@@ -129,6 +129,10 @@ namespace Allemex.Common.Cache
         {
             LoadDataIfNull();
             List<IssueIns> resultList = new List<IssueIns>();
+            if (BondCacheDict == null)
+            {
+                return resultList;
+            }
             foreach (var key in BondCacheDict.Keys)
             {
                 resultList.AddRange(BondCacheDict[key]);
