@@ -128,7 +128,7 @@ namespace Allemex.Common.Cache
         public string GetBusnDateTime()
         {
             this.LoadDataIfNull();
-            var time = TimeUtil.GetCurrentTime().ToString("HHmmss").Substring(8, 6);
+            var time = TimeUtil.GetCurrentTime().ToString("yyyyMMddHHmmss").Substring(8, 6);
             return  _businessDateInfo?.BUSNDATE + time;
         }
 
