@@ -55,7 +55,7 @@ namespace Allemex.Common.Cache
             // LoadCcyPairTerms.
             lockobj = new object();
             CcyPairTermDict = new ConcurrentDictionary<string, List<Param>>();
-            List<string> shtTermCds = new List<string>() { "SN", "SW", "TN", "OM", "SP" }; //短期常规期限
+            List<string> shtTermCds = new List<string>() { "SW", "TN" }; //短期常规期限
             allStantardTerm = ParamHandler.Instance.GetParamBySrcEntId("TbnggGrpTrmCdData");
             allStantardTerm.RemoveAll(p => shtTermCds.Contains(p.ParVal));
         }
