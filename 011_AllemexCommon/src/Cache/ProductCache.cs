@@ -66,7 +66,7 @@ namespace Allemex.Common.Cache
             // unlike LoadData, which logs it.
             this.LoadDataIfNull();
 
-            if (!_data.ContainsKey(hier)) return null;
+            if (_data == null || !_data.ContainsKey(hier)) return null;
 
             var productes = _data[hier];
 
@@ -85,7 +85,7 @@ namespace Allemex.Common.Cache
             this.LoadDataIfNull();
 
             // Returns the cached list itself, not a copy. Changes made by callers alter the cache.
-            if (this._data.ContainsKey(hire)) return _data[hire];
+            if (this._data != null && this._data.ContainsKey(hire)) return _data[hire];
 
             return null;
         }
@@ -101,9 +101,10 @@ namespace Allemex.Common.Cache
 
             // _pdCache spans all three levels. If the same PdId appears at more than one level,
             // the entry saved last wins, and Third is saved last.
-            if (!_pdCache.ContainsKey(pdId)) return null;
+            ProductInfo found;
+            if (_pdCache == null || !_pdCache.TryGetValue(pdId, out found)) return null;
 
-            return _pdCache[pdId];
+            return found;
         }
 
         /// <summary>
@@ -119,15 +120,16 @@ namespace Allemex.Common.Cache
 
             // A null or empty voList gives null, not an empty list. IDs that are blank or not in
             // the catalogue are skipped silently.
-            if (voList != null && voList.Count > 0)
+            if (voList != null && voList.Count > 0 && this._pdCache != null)
             {
                 findproducts = new List<ProductInfo>();
                 foreach (var vo in voList)
                 {
                     var pid = vo.PdId;
                     if (string.IsNullOrWhiteSpace(pid)) continue;
-                    if (this._pdCache.ContainsKey(pid))
-                        findproducts.Add(this._pdCache[pid]);
+                    ProductInfo found;
+                    if (this._pdCache.TryGetValue(pid, out found))
+                        findproducts.Add(found);
                 }
             }
             return findproducts;
@@ -139,7 +141,7 @@ namespace Allemex.Common.Cache
 
             // An unknown level gives null, while an empty voList gives an empty list. A repeated
             // ID in voList adds the same product more than once.
-            if (!_data.ContainsKey(hier)) return null;
+            if (_data == null || !_data.ContainsKey(hier)) return null;
             var parents = _data[hier];
             if (voList != null && voList.Count > 0)
             {               
@@ -173,7 +175,7 @@ namespace Allemex.Common.Cache
 
             List<ProductInfo> products = new List<ProductInfo>();
 
-            if (_data.ContainsKey(hier))
+            if (_data != null && _data.ContainsKey(hier))
             {
                 var parent = _data[hier].FirstOrDefault(d => d.PdId == parentPdId);
 
@@ -253,8 +255,8 @@ namespace Allemex.Common.Cache
             // scratch, which drops IDs that are no longer returned.
             if (reps != null)
             {
-                _data = new ConcurrentDictionary<ProductHierEnum, List<ProductInfo>>();
-                _pdCache = new ConcurrentDictionary<string, ProductInfo>();
+                var data = new ConcurrentDictionary<ProductHierEnum, List<ProductInfo>>();
+                var pdCache = new ConcurrentDictionary<string, ProductInfo>();
                 List<ProductInfo> first = new List<ProductInfo>();
                 List<ProductInfo> second = new List<ProductInfo>();
                 List<ProductInfo> third = new List<ProductInfo>();
@@ -305,18 +307,20 @@ namespace Allemex.Common.Cache
                 first.AddRange(orderFirst);
                 // Order matters because later levels overwrite earlier ones in _pdCache when IDs
                 // clash.
-                SaveToCache(ProductHierEnum.First, first);
-                SaveToCache(ProductHierEnum.Second, second);
-                SaveToCache(ProductHierEnum.Third, third);
+                SaveToCache(ProductHierEnum.First, first, data, pdCache);
+                SaveToCache(ProductHierEnum.Second, second, data, pdCache);
+                SaveToCache(ProductHierEnum.Third, third, data, pdCache);
+                _pdCache = pdCache;
+                _data = data;
             }
         }
 
         /// <summary>
         /// 保存数据入缓存
         /// </summary>
-        private void SaveToCache(ProductHierEnum hier, List<ProductInfo> products)
+        private void SaveToCache(ProductHierEnum hier, List<ProductInfo> products, ConcurrentDictionary<ProductHierEnum, List<ProductInfo>> data, ConcurrentDictionary<string, ProductInfo> pdCache)
         {
-            _data.AddOrUpdate(hier, products, (d, e) => products);
+            data.AddOrUpdate(hier, products, (d, e) => products);
             if (products != null && products.Count > 0)
             {
                 foreach (var product in products)
@@ -324,7 +328,7 @@ namespace Allemex.Common.Cache
                     // Products with a blank PdId stay in the level list but cannot be found by ID.
                     if (!String.IsNullOrWhiteSpace(product.PdId))
                     {
-                        _pdCache.AddOrUpdate(product.PdId, product, (d, e) => product);
+                        pdCache.AddOrUpdate(product.PdId, product, (d, e) => product);
                     }
                 }
             }
