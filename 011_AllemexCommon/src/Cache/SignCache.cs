@@ -365,6 +365,11 @@ namespace Allemex.Common.Cache
             _signProducts.TryRemove(companyId, out oldProducts);
 
             var resp = _signDatas[companyId];
+            if (resp == null)
+            {
+                LoadBond(companyId, null);
+                return;
+            }
 
             // The bond loader must run first. It is the only loader that registers the company
             // when nothing is signed, and the later loaders skip AddOrUpdate when their group is
