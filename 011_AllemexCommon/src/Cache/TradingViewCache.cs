@@ -231,8 +231,8 @@ namespace Allemex.Common.Cache
                 switch (cacheConfig.Type)
                 {
                     case TradingEnum.Symbol:
-                        dataLine += string.Format("{0}-{1}-{2}-{3}-{4}-{5}{6}", cacheConfig.Type, cacheConfig.Key, cacheConfig.Resolution,
-                            cacheConfig.StTm, cacheConfig.EdTm, cacheConfig.TermCn, readLine);
+                        dataLine += string.Format("{0}-{1}-{2}-{3}-{4}-{5}-{6}{7}", cacheConfig.Type, cacheConfig.Key, cacheConfig.Resolution,
+                            cacheConfig.StTm, cacheConfig.EdTm, cacheConfig.TermCn, readLine, Environment.NewLine);
                         break;
 
                     case TradingEnum.Cmdty:
