@@ -61,6 +61,11 @@ namespace Allemex.Common.FnmktParam
         /// </summary>
         private ConcurrentDictionary<string, string> _IssueInsId2BondTpCode;
 
+        /// <summary>
+        /// 重新加载与查询的同步对象
+        /// </summary>
+        private readonly object _SyncRoot = new object();
+
         #endregion                
 
         #region <操作数据>
@@ -106,26 +111,30 @@ namespace Allemex.Common.FnmktParam
         /// </summary>
         public List<IssueIns> GetIssueInsByBondTpCd(string bondTpCd)
         {
-            // Every public read reloads from the cache first, so the results follow the current
-            // cached response.
-            this.InitData();
-
-            if (string.IsNullOrWhiteSpace(bondTpCd))
+            lock (this._SyncRoot)
             {
-                return new List<IssueIns>();
+                // Every public read reloads from the cache first, so the results follow the current
+                // cached response.
+                this.InitData();
+
+                if (string.IsNullOrWhiteSpace(bondTpCd))
+                {
+                    return new List<IssueIns>();
+                }
+
+                List<IssueIns> storedModels;
+                if (!this._BondTpCode2IssueInsModels.TryGetValue(bondTpCd, out storedModels))
+                {
+                    return new List<IssueIns>();
+                }
+
+                var issueInsModels = new List<IssueIns>();
+
+                // Returns a copy so callers can change the list without altering the stored group.
+                storedModels.ForEach(m => issueInsModels.Add(m));
+
+                return issueInsModels;
             }
-            
-            if(!this._BondTpCode2IssueInsModels.ContainsKey(bondTpCd))
-            {
-                return new List<IssueIns>();
-            }
-
-            var issueInsModels = new List<IssueIns>();
-
-            // Returns a copy so callers can change the list without altering the stored group.
-            this._BondTpCode2IssueInsModels[bondTpCd].ForEach(m => issueInsModels.Add(m));
-
-            return issueInsModels;
         }
 
         /// <summary>
@@ -135,27 +144,30 @@ namespace Allemex.Common.FnmktParam
         /// <returns></returns>
         public List<IssueIns> GetIssueInsByBondTpCdIfWhiteSpaceAllIssueIns(List<string> bondTpCd)
         {
-            this.InitData();
-
-            // Null or an empty list means all instruments are returned; unknown codes are ignored
-            // silently.
-            if (bondTpCd == null || bondTpCd.Count == 0)
+            lock (this._SyncRoot)
             {
-                return this.GetAllIssueIns();
-            }
+                this.InitData();
 
-            var issueInsModels = new List<IssueIns>();
-
-            foreach (var bondTpCode in bondTpCd)
-            {
-                if (this._BondTpCode2IssueInsModels.ContainsKey(bondTpCode))
+                // Null or an empty list means all instruments are returned; unknown codes are ignored
+                // silently.
+                if (bondTpCd == null || bondTpCd.Count == 0)
                 {
-                    // Duplicate codes in the input add the same group twice.
-                    issueInsModels.AddRange(this._BondTpCode2IssueInsModels[bondTpCode]);
+                    return this.GetAllIssueIns();
                 }
-            }
+
+                var issueInsModels = new List<IssueIns>();
+
+                foreach (var bondTpCode in bondTpCd)
+                {
+                    if (this._BondTpCode2IssueInsModels.ContainsKey(bondTpCode))
+                    {
+                        // Duplicate codes in the input add the same group twice.
+                        issueInsModels.AddRange(this._BondTpCode2IssueInsModels[bondTpCode]);
+                    }
+                }
             
-            return issueInsModels;
+                return issueInsModels;
+            }
         }
 
         /// <summary>
@@ -185,16 +197,19 @@ namespace Allemex.Common.FnmktParam
         /// <returns></returns>
         public List<IssueIns> GetAllIssueIns()
         {
-            this.InitData();
-
-            List<IssueIns> lstRet = new List<IssueIns>();
-
-            foreach (var bondTpCode in this._BondTpCode2IssueInsModels.Keys)
+            lock (this._SyncRoot)
             {
-                lstRet.AddRange(this._BondTpCode2IssueInsModels[bondTpCode]);
-            }
+                this.InitData();
 
-            return lstRet;
+                List<IssueIns> lstRet = new List<IssueIns>();
+
+                foreach (var bondTpCode in this._BondTpCode2IssueInsModels.Keys)
+                {
+                    lstRet.AddRange(this._BondTpCode2IssueInsModels[bondTpCode]);
+                }
+
+                return lstRet;
+            }
         }
 
         /// <summary>
@@ -202,25 +217,28 @@ namespace Allemex.Common.FnmktParam
         /// </summary>
         private void InitData()
         {
-            object cacheData = null;
-            // When the cache has no entry, or the entry is not the expected response, the data
-            // from the last successful load is kept.
-            if (Allemex.Common.Handle.DataCacheHandle.Instance.TryGetDataCache(CacheTables.A0541H018, ref cacheData))
+            lock (this._SyncRoot)
             {
-                var cacheObj = cacheData as ResponseA0541H018;
-
-                if (cacheObj == null || cacheObj.TpGrp == null)
+                object cacheData = null;
+                // When the cache has no entry, or the entry is not the expected response, the data
+                // from the last successful load is kept.
+                if (Allemex.Common.Handle.DataCacheHandle.Instance.TryGetDataCache(CacheTables.A0541H018, ref cacheData))
                 {
-                    return;
-                }
+                    var cacheObj = cacheData as ResponseA0541H018;
 
-                // The clear happens only after the response has been checked, so a bad cache entry
-                // never empties the maps.
-                this.CleanData();
+                    if (cacheObj == null || cacheObj.TpGrp == null)
+                    {
+                        return;
+                    }
 
-                foreach (var group in cacheObj.TpGrp)
-                {
-                    this.AddData(group.BondTpCd, group.GGrp);
+                    // The clear happens only after the response has been checked, so a bad cache entry
+                    // never empties the maps.
+                    this.CleanData();
+
+                    foreach (var group in cacheObj.TpGrp)
+                    {
+                        this.AddData(group.BondTpCd, group.GGrp);
+                    }
                 }
             }
         }
