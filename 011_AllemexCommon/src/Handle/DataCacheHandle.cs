@@ -252,6 +252,8 @@ namespace Allemex.Common.Handle
                 if (req != null) 
                 {
                     i = 3;
+                    Exception staleError;
+                    errorCache.TryRemove(CacheType, out staleError);
                 }
             }
             StaticData data = new StaticData();
