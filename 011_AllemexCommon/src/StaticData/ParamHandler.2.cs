@@ -69,9 +69,9 @@ namespace Allemex.Common.StaticData
             {
                 return null;
             }
-            // Matches on flow type OR entity id, so the first mapper that shares either key wins,
-            // which may belong to a different flow.
-            var mapper = ParamDictMap.Find(d => d.FlowType == flowType || d.SrcEntId == srcEntId);
+            // Prefers a mapper matching both keys; otherwise the first that shares either key.
+            var mapper = ParamDictMap.Find(d => d.FlowType == flowType && d.SrcEntId == srcEntId)
+                ?? ParamDictMap.Find(d => d.FlowType == flowType || d.SrcEntId == srcEntId);
             if (mapper == null)
             {
                 return null;
