@@ -87,9 +87,10 @@ namespace Allemex.Common.StaticData
             // The list is copied so callers can sort or edit the result without changing the
             // cached list for this entity.
             var paras = new List<Param>();
-            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.ContainsKey(srcEntId))
+            List<Param> cachedParas;
+            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.TryGetValue(srcEntId, out cachedParas))
             {
-                this.paramDict[srcEntId].ForEach(item =>
+                cachedParas.ForEach(item =>
                 {
                     paras.Add(item);
                 });
@@ -166,11 +167,12 @@ namespace Allemex.Common.StaticData
         {
             string varStr = ParmNm;
             InitData();
-            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.ContainsKey(srcEntId))
+            List<Param> cachedParas;
+            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.TryGetValue(srcEntId, out cachedParas))
             {
                 // ParmNm is treated as a regex pattern, so a partial match also counts. When
                 // nothing matches, the name passed in is returned unchanged.
-                List<Param> ParLst = this.paramDict[srcEntId].Where(m => Regex.IsMatch(m.ParmNm, ParmNm)).ToList();
+                List<Param> ParLst = cachedParas.Where(m => Regex.IsMatch(m.ParmNm, ParmNm)).ToList();
                 if (ParLst != null && ParLst.Count > 0)
                 {
                     varStr = LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.Chinese ? ParLst[0].ParVal : ParLst[0].ParVal;
@@ -189,12 +191,13 @@ namespace Allemex.Common.StaticData
         {
             string varStr = parVal;
             InitData();
-            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.ContainsKey(srcEntId))
+            List<Param> cachedParas;
+            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.TryGetValue(srcEntId, out cachedParas))
             {
                 // This is an exact, case-sensitive comparison. GetParamBySrcEntIdAndVal and
                 // GetParamEnNmBySrcEntIdAndVal ignore case, so the same value can resolve in one
                 // place and not in another.
-                List<Param> ParLst = this.paramDict[srcEntId].Where(m => string.Equals(m.ParVal, parVal)).ToList();
+                List<Param> ParLst = cachedParas.Where(m => string.Equals(m.ParVal, parVal)).ToList();
                 if (ParLst != null && ParLst.Count > 0)
                 {
                     varStr = LanguageManager.Instance.CurLanguage == LanguageManager.LanguageEnum.Chinese ? ParLst[0].ParmNm : ParLst[0].ParmEngNm;
@@ -213,9 +216,10 @@ namespace Allemex.Common.StaticData
         {
             string varStr = parVal;
             InitData();
-            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.ContainsKey(srcEntId))
+            List<Param> cachedParas;
+            if (!string.IsNullOrWhiteSpace(srcEntId) && this.paramDict.TryGetValue(srcEntId, out cachedParas))
             {
-                List<Param> ParLst = this.paramDict[srcEntId].Where(m => string.Equals(m.ParVal, parVal)).ToList();
+                List<Param> ParLst = cachedParas.Where(m => string.Equals(m.ParVal, parVal)).ToList();
                 if (ParLst != null && ParLst.Count > 0)
                 {
                     varStr = ParLst[0].ParmEngNm;
@@ -273,10 +277,11 @@ namespace Allemex.Common.StaticData
         {
             string en = parVal;
             InitData();
-            if (string.IsNullOrWhiteSpace(srcEntId) || !paramDict.ContainsKey(srcEntId)) { return en; }
+            List<Param> cachedParas;
+            if (string.IsNullOrWhiteSpace(srcEntId) || !paramDict.TryGetValue(srcEntId, out cachedParas)) { return en; }
             // Values are compared ordinally, ignoring case. The first match in server order is
             // used, not the first in SeqNo order.
-            List<Param> ls = paramDict[srcEntId].Where(m => string.Equals(m.ParVal, parVal, StringComparison.OrdinalIgnoreCase)).ToList();
+            List<Param> ls = cachedParas.Where(m => string.Equals(m.ParVal, parVal, StringComparison.OrdinalIgnoreCase)).ToList();
             if (ls != null && ls.Count > 0)
             {
                 en = ls[0].ParmEngNm;
@@ -293,8 +298,9 @@ namespace Allemex.Common.StaticData
         public Param GetParamBySrcEntIdAndVal(string srcEntId, string parVal)
         {
             InitData();
-            if (string.IsNullOrWhiteSpace(srcEntId) || !paramDict.ContainsKey(srcEntId)) { return null; }
-            List<Param> ls = paramDict[srcEntId].Where(m => string.Equals(m.ParVal, parVal, StringComparison.OrdinalIgnoreCase)).ToList();
+            List<Param> cachedParas;
+            if (string.IsNullOrWhiteSpace(srcEntId) || !paramDict.TryGetValue(srcEntId, out cachedParas)) { return null; }
+            List<Param> ls = cachedParas.Where(m => string.Equals(m.ParVal, parVal, StringComparison.OrdinalIgnoreCase)).ToList();
             if (ls != null && ls.Count > 0)
             {
                 return ls[0];
