@@ -4,6 +4,7 @@ using System.IO;
 using System.Collections;
 using System.Reflection;
 using System.Text;
+using System.Globalization;
 using Allemex.Common.TradingView.Model;
 using Allemex.Core.Logger;
 
@@ -102,11 +103,11 @@ namespace Allemex.Common.TradingView
                             if (items.Length == 5)
                             {
                                 decimal out1, out2, out3, out4, out5;
-                                if(decimal.TryParse(items[0],out out1)&&
-                                    decimal.TryParse(items[1], out out2) &&
-                                    decimal.TryParse(items[2], out out3) && 
-                                    decimal.TryParse(items[3], out out4) && 
-                                    decimal.TryParse(items[4], out out5))
+                                if(decimal.TryParse(items[0], NumberStyles.Number, CultureInfo.InvariantCulture, out out1)&&
+                                    decimal.TryParse(items[1], NumberStyles.Number, CultureInfo.InvariantCulture, out out2) &&
+                                    decimal.TryParse(items[2], NumberStyles.Number, CultureInfo.InvariantCulture, out out3) && 
+                                    decimal.TryParse(items[3], NumberStyles.Number, CultureInfo.InvariantCulture, out out4) && 
+                                    decimal.TryParse(items[4], NumberStyles.Number, CultureInfo.InvariantCulture, out out5))
                                 {
                                     var item = new decimal[] { out1, out2, out3,out4,out5 };
                                     datas.Add(item);
@@ -148,9 +149,9 @@ namespace Allemex.Common.TradingView
                         // Each element must be a decimal[] with at least five values, matching
                         // what GetOhlcContent returns.
                         var d = item as decimal[];
-                        // Values are written with the current culture, just as GetOhlcContent
-                        // parses them, so files round-trip under the same culture.
-                        writer.WriteLine(string.Format("{0},{1},{2},{3},{4}", d[0], d[1], d[2], d[3], d[4]));
+                        // Values are written with the invariant culture, just as GetOhlcContent
+                        // parses them, so files round-trip under any culture.
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4}", d[0], d[1], d[2], d[3], d[4]));
                     }
                     writer.Close();
                 }
