@@ -62,7 +62,7 @@ namespace Allemex.Common.TradingView
 
             // The first bar runs from the boundary at or before the first row to the next
             // boundary; rows earlier than endTime fold into it.
-            DateTime nextTime = TimeHelper.GetNextResolution2(start, e);
+            DateTime nextTime = TimeHelper.GetNextResolution(start, e).AddMinutes(int.Parse(e));
             decimal startTime = TimeHelper.DateTimeToUnix(TimeHelper.GetNextResolution(start, e));
             decimal endTime = TimeHelper.DateTimeToUnix(nextTime);
             Ohlc ohlc = new Ohlc();
@@ -93,9 +93,9 @@ namespace Allemex.Common.TradingView
                     endTime += int.Parse(e) * 60 * 1000;
                     // After a gap longer than one bucket, such as across a day, the end is
                     // recomputed from the row's own time.
-                    if (row[0] > endTime)//防止跨天行
+                    if (row[0] >= endTime)//防止跨天行
                     {
-                        nextTime = TimeHelper.GetNextResolution2(TimeHelper.UnixToDateTime((long)row[0]), e);
+                        nextTime = TimeHelper.GetNextResolution(TimeHelper.UnixToDateTime((long)row[0]), e).AddMinutes(int.Parse(e));
                         endTime = TimeHelper.DateTimeToUnix(nextTime);
                     }
                     // The bar start is endTime minus one bucket, so it always lies on a boundary.
