@@ -56,9 +56,8 @@ namespace Allemex.Common.TradingView
             {
                 case TradingEnum.Symbol:
                         var tmp = JsonConvert.DeserializeObject<OhlcResponse>(response);
-                        // Throws if the reply has no price group, because pRC_GRP is read without
-                        // a null check.
-                        foreach (var ohlcQtTmp in tmp.pRC_GRP)
+                        // A reply with no price group yields an empty list.
+                        foreach (var ohlcQtTmp in tmp?.pRC_GRP ?? new string[0])
                         {
                             var ohlcVo = JsonConvert.DeserializeObject<OhlcVo>(ohlcQtTmp);
                             // Each row is ordered time, high, open, low, close; readers must index
