@@ -420,7 +420,7 @@ namespace Allemex.Common.TradingView
                         _ohlc.Close = d.MDLRATE;
 
                         if (_ohlc.High < d.MDLRATE || _ohlc.High == decimal.Zero) _ohlc.High = d.MDLRATE;
-                        if (_ohlc.Low > d.MDLRATE || _ohlc.High == decimal.Zero) _ohlc.Low = d.MDLRATE;
+                        if (_ohlc.Low > d.MDLRATE || _ohlc.Low == decimal.Zero) _ohlc.Low = d.MDLRATE;
                     }
                     else
                     {
@@ -452,7 +452,7 @@ namespace Allemex.Common.TradingView
                             _ohlc.Close = d.MDLRATE;
                             if (_ohlc.High < d.MDLRATE || _ohlc.High == decimal.Zero)
                                 _ohlc.High = d.MDLRATE;
-                            if (_ohlc.Low > d.MDLRATE || _ohlc.High == decimal.Zero)
+                            if (_ohlc.Low > d.MDLRATE || _ohlc.Low == decimal.Zero)
                                 _ohlc.Low = d.MDLRATE;
                         }
                         else
@@ -484,7 +484,7 @@ namespace Allemex.Common.TradingView
                         _ohlc.Close = d.MDLRATE;
                         if (_ohlc.High < d.MDLRATE || _ohlc.High == decimal.Zero)
                             _ohlc.High = d.MDLRATE;
-                        if (_ohlc.Low > d.MDLRATE || _ohlc.High == decimal.Zero)
+                        if (_ohlc.Low > d.MDLRATE || _ohlc.Low == decimal.Zero)
                             _ohlc.Low = d.MDLRATE;
                     }
                     else
