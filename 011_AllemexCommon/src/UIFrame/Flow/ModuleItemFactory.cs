@@ -269,14 +269,14 @@ namespace Allemex.Common.UIFrame.Flow
                         subModuleItemList.Add(moduleItem);
                     }
 
-                    // The list is returned only when this group has direct visible modules;
-                    // otherwise control reaches the null below.
+                    // The list is returned here when this group has direct visible modules;
+                    // otherwise control reaches the return below.
                     return subModuleItemList;
                 }
             }
-            // A group with no direct visible modules returns null even if its subgroups produced
-            // items, so those items are discarded.
-            return null;
+            // A group with no direct visible modules still returns the items its subgroups
+            // produced, or null when nothing was collected.
+            return subModuleItemList;
         }
 
 
