@@ -240,7 +240,7 @@ namespace Allemex.Common.Utils
                             ICell cell = row.GetCell(i2);
                             string cellValue = string.Empty;
                             //数据格式为数值或者日期时，转换成日期格式导出
-                            if (cell != null && cell.CellType == CellType.Numeric)
+                            if (cell != null && (cell.CellType == CellType.Numeric || cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.Numeric))
                             {
                                 if (DateUtil.IsCellDateFormatted(cell))
                                 {
@@ -248,14 +248,14 @@ namespace Allemex.Common.Utils
                                 }
                                 else
                                 {
-                                    cellValue = cell.SafeToString();
+                                    cellValue = cell.CellType == CellType.Formula ? cell.NumericCellValue.ToString() : cell.SafeToString();
                                 }
                             }
                             else
                             {
-                                // A formula or boolean cell lands here, so StringCellValue can
-                                // throw for it.
-                                cellValue = cell == null ? string.Empty : cell.StringCellValue;
+                                // A formula cell gives its cached text, not the formula; a
+                                // boolean cell is read through ToString.
+                                cellValue = cell == null ? string.Empty : cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.String ? cell.StringCellValue : cell.ToString();
                             }
 
                             col.PropertySetter(t, cellValue);
@@ -315,7 +315,7 @@ namespace Allemex.Common.Utils
                             ICell cell = row.GetCell(i2);
                             string cellValue = string.Empty;
                             //数据格式为数值或者日期时，转换成日期格式导出
-                            if (cell != null && cell.CellType == CellType.Numeric)
+                            if (cell != null && (cell.CellType == CellType.Numeric || cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.Numeric))
                             {
                                 if (DateUtil.IsCellDateFormatted(cell))
                                 {
@@ -323,12 +323,12 @@ namespace Allemex.Common.Utils
                                 }
                                 else
                                 {
-                                    cellValue = cell.SafeToString();
+                                    cellValue = cell.CellType == CellType.Formula ? cell.NumericCellValue.ToString() : cell.SafeToString();
                                 }
                             }
                             else
                             {
-                                cellValue = cell == null ? string.Empty : cell.StringCellValue;
+                                cellValue = cell == null ? string.Empty : cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.String ? cell.StringCellValue : cell.ToString();
                             }
 
                             col.PropertySetter(t, cellValue);
