@@ -33,6 +33,7 @@ namespace Allemex.Common.Utils
 
         private static void InitData()
         {
+            bool synced = false;
             try
             {
                 Allemex.Communication.VO.P1.P1030C008.RequetP1030C008 RequetP1030C008 = new Communication.VO.P1.P1030C008.RequetP1030C008();
@@ -45,9 +46,9 @@ namespace Allemex.Common.Utils
                 //重新计时
                 timer.Restart();
                 IFormatProvider culture = new System.Globalization.CultureInfo("zh-CN", true);
-                // If parsing fails, baseTime becomes DateTime.MinValue and there is no fallback to
+                // If parsing fails, the sync is not marked as done and GetCurrentTime keeps using
                 // the local clock.
-                DateTime.TryParseExact(string.Format("{0} {1}", response.txnDt, response.txnTm), "yyyy-MM-dd HH:mm:ss fff", culture, DateTimeStyles.None, out baseTime);
+                synced = DateTime.TryParseExact(string.Format("{0} {1}", response.txnDt, response.txnTm), "yyyy-MM-dd HH:mm:ss fff", culture, DateTimeStyles.None, out baseTime);
                 // Assumes the server's time was stamped halfway through the round trip. For
                 // example, a 300 ms round trip adds 150 ms.
                 baseTime = baseTime.AddMilliseconds(Convert.ToInt32(returnTiem/2));
@@ -57,9 +58,9 @@ namespace Allemex.Common.Utils
                 Allemex.Core.Logger.LogHelper.Error("[系统时间同步异常]", ex);
             }
 
-            // Set even after an exception. From then on, GetCurrentTime uses baseTime and no
+            // Set only when the sync succeeded. From then on, GetCurrentTime uses baseTime and no
             // longer uses the local clock.
-            isInit = true;
+            isInit = synced;
 
             if (QueryOverEventHandler != null)
                 QueryOverEventHandler();
