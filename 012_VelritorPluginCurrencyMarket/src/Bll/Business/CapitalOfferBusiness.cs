@@ -625,7 +625,7 @@ namespace Velritor.Plugin.CurrencyMarket.Bll.Business
         /// </summary>
         public List<Param> GetFnMkTnVrtyList(string fndsTxnDnMtdCd)
         {
-            List<Param> paramList = null;
+            List<Param> paramList = new List<Param>();
             var ts = ParamHandler.Instance.GetParamBySrcEntId("121535").Where(o => (!(o.ParmNm.Contains("_mini"))) && (!(o.ParmNm.StartsWith("DR"))));//外汇币对过滤、去掉定向
 
             var Params = ts.ToList();
