@@ -114,9 +114,9 @@ namespace Velritor.Plugin.CurrencyMarket.Bll.Service
         {
             // The service ID is taken from the A0541H214 enum member.
             string serviceID = Velritor.Plugin.CurrencyMarket.Enums.ServiceIdEnums.A0541H214.ToString();
-            // The paging arguments and pageParam are accepted by this method but not passed to
-            // this request.
-            return Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0541H214.ResponseA0541H214>(request, serviceID);
+            // Paged call. pageParam is passed by ref so the response's paging state is written
+            // back to the caller for the next page.
+            return Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0541H214.ResponseA0541H214>(request, serviceID, CurrentPageSize, perPageSize, ref pageParam).OpenProcessing();
         }
 
         #endregion
