@@ -26,8 +26,8 @@ namespace Velritor.Plugin.CurrencyMarket.Bll.Service
         /// <returns></returns>
         public ResponseA0551R421 GetCapitalOrders(RequestA0551R421 request, int CurrentPageSize, int perPageSize, ref ResponseMsgBodyComb pageParam)
         {
-            // Sends the A0551R421 request and response types under the A0541H236 service ID.
-            string serviceID = ServiceIdEnums.A0541H236.ToString();
+            // Sends the A0551R421 request and response types under the A0551R421 service ID.
+            string serviceID = "A0551R421";
             // Paged call. The updated paging state returns through pageParam.
             return Allemex.Common.Service.CommonService.Request<ResponseA0551R421>(request, serviceID, CurrentPageSize, perPageSize, ref pageParam).OpenProcessing();
         }
