@@ -1219,15 +1219,15 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
             string topic = "CcyMkt.Offer";
             try
             {
-                // Here Subscribe is called with the offer topic only, and only that topic is
-                // unsubscribed. The timer is not stopped here.
-                msgHandlerQP = MQManager.Instance.Subscribe(topic);
+                // The handler from SubscribeMqMsg is detached and both topics are unsubscribed.
+                // The timer is stopped here and ShowCutOffTime starts it again on the next load.
+                timer.Stop();
                 if (msgHandlerQP != null)
                 {
                     msgHandlerQP.OnMsg -= MsgHandlerQP_OnMsg;
+                    MQManager.Instance.UnSubscribe(new string[] { topic, "CcyMkt.Order" }, msgHandlerQP);
+                    msgHandlerQP = null;
                 }
-
-                MQManager.Instance.UnSubscribe(new string[] { topic }, msgHandlerQP);
             }
             catch (Exception ex)
             {
