@@ -39,9 +39,9 @@ namespace Velritor.plugin.Smbsncd.Bll
             request.CstBidOrdrSrcCd = "0";
             List<OrderDataEntity> list = new List<OrderDataEntity>();
             ResponseA0541H110 response = CommonService.Request<ResponseA0541H110>(request, "A0541H110");
-            // Unlike the paged overload, ORDRGrp is not null-checked, so a response with a null
-            // group throws here; exceptions from the request are not caught.
-            if (response != null && response.ORDRGrp.Count > 0)
+            // As in the paged overload, a response with a null group yields an empty list;
+            // exceptions from the request are not caught.
+            if (response != null && response.ORDRGrp != null && response.ORDRGrp.Count > 0)
             {
                 foreach (var a in response.ORDRGrp)
                 {
