@@ -119,7 +119,7 @@ namespace Velritor.plugin.Smbsncd
 
                 if (sb.ToString() != string.Empty)
                 {
-                    int.TryParse(sb.ToString(), out result);
+                    if (!int.TryParse(sb.ToString(), out result)) result = int.MinValue;
                 }
 
             }
