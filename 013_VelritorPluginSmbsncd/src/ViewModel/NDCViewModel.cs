@@ -320,6 +320,8 @@ namespace Velritor.plugin.Smbsncd.ViewModel
         public override void ViewUnLoaded()
         {
             base.ViewUnLoaded();
+            // The timer is static and outlives this view model, so its handler is detached here.
+            readDataTimer.Tick -= TimeCycle;
             if (msgHandlerQP != null)
             {
                 // Only the handler is detached; the subscription itself is kept.
@@ -395,9 +397,9 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                     // "20240115" + "153000" parsed with yyyyMMddHHmmss gives 15:30:00 today.
                     marketTime = TimeUtil.GetCurrentTime().ToString("yyyyMMdd") + qnmdf.EntrstCtOfTm;
                 }
-                // This query runs on the message thread and again inside each UI callback, so it
-                // sees the list as it is when each one runs.
-                var entity = MarketList.Where(a => a.SmBsnCtfOfDepQnAncID == qnmdf.SmBsnCtfOfDepQnAncID);
+                // This query runs over a copy of the list taken on the message thread, so each UI
+                // callback sees the same entry that was found here.
+                var entity = MarketList.ToList().Where(a => a.SmBsnCtfOfDepQnAncID == qnmdf.SmBsnCtfOfDepQnAncID);
                 if (entity.FirstOrDefault() != null)
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
@@ -512,7 +514,7 @@ namespace Velritor.plugin.Smbsncd.ViewModel
             {
                 // Only orders already in the list are updated; a pushed order that is not listed
                 // is ignored until the next reload.
-                var entity = OrderList.Where(a => a.SmBsnCtfOfDOrdrRcrdID == ordrmdf.SmBsnCtfOfDOrdrRcrdID);
+                var entity = OrderList.ToList().Where(a => a.SmBsnCtfOfDOrdrRcrdID == ordrmdf.SmBsnCtfOfDOrdrRcrdID);
                 if (entity.FirstOrDefault() != null)
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
@@ -914,9 +916,10 @@ namespace Velritor.plugin.Smbsncd.ViewModel
         {
             if (!IsClose)
             {
-                // Each call adds TimeCycle to Tick again without removing an earlier handler, so a
-                // CloseTime change while open can leave several handlers firing per tick. The
-                // timer is static, so every instance of this view model shares it.
+                // Any earlier handler from this instance is removed before TimeCycle is added, so
+                // it fires once per tick. The timer is static, so every instance of this view
+                // model shares it.
+                readDataTimer.Tick -= TimeCycle;
                 readDataTimer.Tick += TimeCycle;
                 readDataTimer.Interval = new TimeSpan(0, 0, 0, 1);
                 readDataTimer.Start();
