@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Allemex.Common.Cache;
+using Allemex.Common.Cache.Model;
 using Allemex.Common.Service;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.Flow;
@@ -61,6 +63,29 @@ namespace Velritor.Tests.Common
             Assert.Equal(CryptType.GX, Rule("GetCryptType", "A0541ET53"));
             Assert.Equal(true, Rule("IsPoe", "Q5.02.1.8.1.5.2"));
             Assert.Equal(false, Rule("IsPoe", "Q5.02.1.8.1.5"));
+        }
+
+        [Fact]
+        public void BusinessDateTimeJoinsBusinessDateAndClockTime()
+        {
+            typeof(BusinessDateCache).GetField("_businessDateInfo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(BusinessDateCache.Instance, new BusinessDateInfo { BUSNDATE = "20240105" });
+
+            string value = BusinessDateCache.Instance.GetBusnDateTime();
+
+            Assert.Equal(14, value.Length);
+            Assert.StartsWith("20240105", value);
+            DateTime parsed;
+            Assert.True(DateTime.TryParseExact(value, "yyyyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out parsed));
+        }
+
+        [Fact]
+        public void SignCacheWithNoServerAnswerGivesNoProductsInsteadOfThrowing()
+        {
+            CommonSeed.Signed("C-NOANSWER", null);
+
+            Assert.Empty(SignCache.Instance.GetSignProducts("C-NOANSWER"));
+            Assert.Null(SignCache.Instance.GetResponseA0541ET04("C-NOANSWER"));
         }
     }
 }

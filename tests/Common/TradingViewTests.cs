@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -61,6 +62,53 @@ namespace Velritor.Tests.Common
             Assert.Same(rows, ResolutionAdapter.ExchangeResolution("15", "15", rows, ref remnant));
             Assert.Empty(ResolutionAdapter.ExchangeResolution("1", "3", rows, ref remnant));
             Assert.Equal(new[] { "1", "15", "60", "1440", "3" }, new[] { "5", "30", "240", "W", "3" }.Select(ResolutionAdapter.ExchangeResolution2));
+        }
+
+        [Fact]
+        public void RowOnABucketBoundaryStartsItsOwnBar()
+        {
+            var rows = new ArrayList { Row(10, 6, 5, 4, 3, 4), Row(10, 15, 7, 6, 6, 7), Row(10, 16, 8, 7, 6, 8), Row(10, 20, 9, 8, 8, 9) };
+            Ohlc remnant = null;
+
+            var bars = ResolutionAdapter.ExchangeResolution("1", "5", rows, ref remnant).Cast<decimal[]>().ToList();
+
+            Assert.Equal(new[] { Ms(10, 5), Ms(10, 15) }, bars.Select(b => b[0]));
+            Assert.Equal(new[] { Ms(10, 15), 8m, 6m, 6m, 8m }, bars[1]);
+            Assert.Equal(Ms(10, 20), remnant.Time);
+            var first = ResolutionAdapter.ExchangeResolution("1", "5", new ArrayList { Row(10, 15, 7, 6, 6, 7), Row(10, 21, 8, 8, 8, 8) }, ref remnant);
+            Assert.Equal(new[] { Ms(10, 15), 7m, 6m, 6m, 7m }, (decimal[])Assert.Single(first));
+        }
+
+        [Fact]
+        public void CacheConfigFileKeepsEveryRecordAcrossReload()
+        {
+            var cache = Allemex.Common.Cache.TradingViewCache.Instance;
+            var list = (ConcurrentDictionary<string, CacheConfig>)CommonSeed.Field(cache, "cacheConfigList");
+            string file = AppDomain.CurrentDomain.BaseDirectory + "AppConfig.txt";
+            try
+            {
+                cache.UpdateConfig(new CacheConfig { Type = TradingEnum.Symbol, Key = "USDCNY", Resolution = "1", TermCn = "SPOT" });
+                cache.UpdateConfig(new CacheConfig { Type = TradingEnum.Symbol, Key = "EURUSD", Resolution = "5", TermCn = "1W" });
+                list.Clear();
+                CommonSeed.Call(cache, "__cacheFileLoad");
+
+                Assert.Equal(new[] { "EURUSD_5_1W", "USDCNY_1_SPOT" }, list.Keys.OrderBy(k => k));
+                Assert.Equal("1W", list["EURUSD_5_1W"].TermCn);
+            }
+            finally
+            {
+                list.Clear();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void FailedServerTimeSyncFallsBackToLocalClock()
+        {
+            // The trading server is unreachable here, so the P1030C008 sync fails.
+            Allemex.Common.Utils.TimeUtil.Init();
+
+            Assert.True(Math.Abs((Allemex.Common.Utils.TimeUtil.GetCurrentTime() - DateTime.Now).TotalMinutes) < 5);
         }
 
         [Fact]

@@ -154,5 +154,13 @@ namespace Velritor.Tests.CurrencyMarket
             Assert.Equal(new[] { "R001", "R1M", "R1Y", "IBO007", "OR014", "SHIBOR" }, list.Select(p => p.ParmNm));
             Assert.Equal("5", list[0].ParVal);
         }
+
+        [Fact]
+        public void VarietiesAreEmptyWhenOnlyMiniAndDirectedOnesExist()
+        {
+            Params("121535", "7", "DR001", "8", "R007_mini");
+            var list = (List<Param>)Call(Business(), "GetFnMkTnVrtyList", "");
+            Assert.Empty(list);
+        }
     }
 }
