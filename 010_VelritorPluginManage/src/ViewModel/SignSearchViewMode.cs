@@ -240,6 +240,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 // object.
                 SignSeachInfo = new SignSeachInfo();
                 AuthAdminGrpDataSource.Clear();
+                // Cleared first, so a lookup that throws leaves no previous company's response.
                 response = null;
                 response = SignCache.Instance.GetResponseA0541ET04(CompanyId);
                 if (response != null)

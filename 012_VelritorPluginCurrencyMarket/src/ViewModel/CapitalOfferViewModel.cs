@@ -1220,7 +1220,8 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
             try
             {
                 // The handler from SubscribeMqMsg is detached and both topics are unsubscribed.
-                // The timer is stopped here and ShowCutOffTime starts it again on the next load.
+                // The timer is stopped too: this runs only when the panel closes, and each panel
+                // has its own view model, so nothing is restarted.
                 timer.Stop();
                 if (msgHandlerQP != null)
                 {
