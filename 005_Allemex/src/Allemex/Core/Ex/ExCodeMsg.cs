@@ -52,26 +52,26 @@ namespace Allemex.Core.Ex
         /// Prefix order matters only if prefixes overlap; an unmatched code is returned as its own
         /// text, e.g. "ABC01" gives "ABC01".
         /// </summary>
-        private static string GetDefaultExDesc(string i)
+        private static string GetDefaultExDesc(string code)
         {
-            if (string.IsNullOrWhiteSpace(i))
+            if (string.IsNullOrWhiteSpace(code))
             {
                 return LanguageManager.Instance.CurLanguage != LanguageManager.LanguageEnum.Chinese ? "Empty ex code" : "空异常码";
             }
 
-            if (i.StartsWith("PVD"))
+            if (code.StartsWith("PVD"))
             {
                 return LanguageManager.Instance.CurLanguage != LanguageManager.LanguageEnum.Chinese ? "Server exception" : "服务器异常";
             }
-            else if (i.StartsWith("VLD"))
+            else if (code.StartsWith("VLD"))
             {
                 return LanguageManager.Instance.CurLanguage != LanguageManager.LanguageEnum.Chinese ? "Validate exception" : "校验异常";
             }
-            else if (i.StartsWith("INTERNAL_SYSTEM"))
+            else if (code.StartsWith("INTERNAL_SYSTEM"))
             {
                 return LanguageManager.Instance.CurLanguage != LanguageManager.LanguageEnum.Chinese ? "Internal system exception" : "内部系统异常";
             }
-            return i;
+            return code;
         }
     }
 }

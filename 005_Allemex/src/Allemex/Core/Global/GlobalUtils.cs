@@ -104,7 +104,7 @@ namespace Allemex.Core.Global
         /// </summary>
         public bool CheckProcessRunning()
         {
-            bool openExist = false;
+            bool mutexMissing = false;
             bool unauthorized = false;
             bool owned = false;
             string dom = System.Environment.UserDomainName + "\\" + System.Environment.UserName;
@@ -115,9 +115,8 @@ namespace Allemex.Core.Global
             }
             catch (WaitHandleCannotBeOpenedException wex)
             {
-                // Despite the name, openExist means the mutex did not exist yet and this process
-                // should create it.
-                openExist = true;
+                // The mutex did not exist yet and this process should create it.
+                mutexMissing = true;
                 LogHelper.Warn(wex);
             }
             catch (UnauthorizedAccessException uex)
@@ -126,7 +125,7 @@ namespace Allemex.Core.Global
                 LogHelper.Warn(uex);
             }
 
-            if (openExist)
+            if (mutexMissing)
             {
                 // The new mutex denies Modify and Synchronize to the current user but lets it read
                 // and change permissions, so a later open of the plain mutex fails with

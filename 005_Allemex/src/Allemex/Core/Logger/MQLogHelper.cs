@@ -195,16 +195,16 @@ namespace Allemex.Core.Logger
 
         /// <summary>
         /// Prefixes the service name when present, e.g. ("Quote", "ok") gives "[Quote]|ok"; null,
-        /// empty or blank i returns l unchanged.
+        /// empty or blank svcName returns msg unchanged.
         /// </summary>
-        private static string TransLoggerInfo(string i, string l)
+        private static string TransLoggerInfo(string svcName, string msg)
         {
-            if (string.IsNullOrWhiteSpace(i))
+            if (string.IsNullOrWhiteSpace(svcName))
             {
-                return l;
+                return msg;
             }
 
-            return string.Format("[{0}]|{1}", i, l);
+            return string.Format("[{0}]|{1}", svcName, msg);
         }
     }
 }

@@ -154,43 +154,43 @@ namespace Allemex.Core.Resource
                 }
 
                 //xml文件配置的http参数
-                var httpHost =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpHost);
-                var httpHostPortFactor =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpHostPortFactor);
-                var httpDefaultPort =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpDefaultPort);
-                var httpPath =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpPath);
-                var httpConntimeout =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpConnTimeout);
-                var httpUseProxyIfAutoFailed =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpUseProxyIfAutoFailed);
+                var httpRelativeUrl =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpRelativeUrl);
+                var httpTimeout =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpTimeout);
+                var httpDownloadTimeout =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpDownloadTimeout);
+                var httpMethod =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpMethod);
+                var httpConnectionLimit =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpConnectionLimit);
+                var httpKeepAlive =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.HttpKeepAlive);
                 // Convert.ToInt32 on a null string yields 0, and on non-numeric text it throws
                 // FormatException. Convert.ToBoolean accepts only "True" or "False", in any case.
                 ServerManager.Instance.SetHttpProperty(
-                    httpHost,
-                    Convert.ToInt32(httpHostPortFactor),
-                    Convert.ToInt32(httpDefaultPort),
-                    httpPath,
-                    Convert.ToInt32(httpConntimeout),
-                    Convert.ToBoolean(httpUseProxyIfAutoFailed)
+                    httpRelativeUrl,
+                    Convert.ToInt32(httpTimeout),
+                    Convert.ToInt32(httpDownloadTimeout),
+                    httpMethod,
+                    Convert.ToInt32(httpConnectionLimit),
+                    Convert.ToBoolean(httpKeepAlive)
                     );
 
                 //xml文件配置的tcp参数
-                var tcpGaSocketAliveInterval =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpGaSocketAliveInterval);
-                var tcpCSocketAliveInterval =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpChannelSocketAliveInterval);
-                var tcpReconnectionInterval =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpReconnectionInterval);
-                var tcpConnTimeout =
-                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpConnTimeout);
+                var tcpRetryCount =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpRetryCount);
+                var tcpHeartbeatTimes =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpHeartbeatTimes);
+                var tcpHeartbeatPeriod =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpHeartbeatPeriod);
+                var tcpReconnectWaitTime =
+                    xmlUtil.GetNodeInnerText(ResDefine.XmlConfig.ServerInfo.TcpReconnectWaitTime);
                 ServerManager.Instance.SetTcpProperty(
-                    Convert.ToInt32(tcpGaSocketAliveInterval),
-                    Convert.ToInt32(tcpCSocketAliveInterval),
-                    Convert.ToInt32(tcpReconnectionInterval),
-                    Convert.ToInt32(tcpConnTimeout)
+                    Convert.ToInt32(tcpRetryCount),
+                    Convert.ToInt32(tcpHeartbeatTimes),
+                    Convert.ToInt32(tcpHeartbeatPeriod),
+                    Convert.ToInt32(tcpReconnectWaitTime)
                     );
 
                 var newsInfoPrefix = ResDefine.XmlConfig.ConfigDefine.EmbedFileName;

@@ -50,17 +50,17 @@ namespace Allemex.Core.Resource
                 public const string Port = "Port";
                 public const string Protocol = "Protocol";
 
-                public const string HttpHost = "ServerInfoDoc/HttpProperty/RelativeUrl";
-                public const string HttpHostPortFactor = "ServerInfoDoc/HttpProperty/Timeout";
-                public const string HttpDefaultPort = "ServerInfoDoc/HttpProperty/DownloadTimeout";
-                public const string HttpPath = "ServerInfoDoc/HttpProperty/Method";
-                public const string HttpConnTimeout = "ServerInfoDoc/HttpProperty/ConnectionLimit";
-                public const string HttpUseProxyIfAutoFailed = "ServerInfoDoc/HttpProperty/KeepAlive";
+                public const string HttpRelativeUrl = "ServerInfoDoc/HttpProperty/RelativeUrl";
+                public const string HttpTimeout = "ServerInfoDoc/HttpProperty/Timeout";
+                public const string HttpDownloadTimeout = "ServerInfoDoc/HttpProperty/DownloadTimeout";
+                public const string HttpMethod = "ServerInfoDoc/HttpProperty/Method";
+                public const string HttpConnectionLimit = "ServerInfoDoc/HttpProperty/ConnectionLimit";
+                public const string HttpKeepAlive = "ServerInfoDoc/HttpProperty/KeepAlive";
 
-                public const string TcpGaSocketAliveInterval = "ServerInfoDoc/TcpProperty/RetryCount";
-                public const string TcpChannelSocketAliveInterval = "ServerInfoDoc/TcpProperty/HeartbeatTimes";
-                public const string TcpReconnectionInterval = "ServerInfoDoc/TcpProperty/HeartbeatPeriod";
-                public const string TcpConnTimeout = "ServerInfoDoc/TcpProperty/ReconnectWaitTime";
+                public const string TcpRetryCount = "ServerInfoDoc/TcpProperty/RetryCount";
+                public const string TcpHeartbeatTimes = "ServerInfoDoc/TcpProperty/HeartbeatTimes";
+                public const string TcpHeartbeatPeriod = "ServerInfoDoc/TcpProperty/HeartbeatPeriod";
+                public const string TcpReconnectWaitTime = "ServerInfoDoc/TcpProperty/ReconnectWaitTime";
 
                 public const string NewsInfoPrefix = "NewsInfoPrefix/";
             }

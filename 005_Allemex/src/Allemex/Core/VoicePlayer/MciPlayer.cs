@@ -306,12 +306,12 @@ namespace Allemex.Core.VoicePlayer
 		internal PlayStatus GetPlayStatus(string fileName)
 		{
 			string status = string.Empty;
-			var fileName1 = GetShortPathName(fileName);
+			var shortFileName = GetShortPathName(fileName);
 
 			// Fills the buffer with 128 characters so that MCI has room to write its reply.
 			status = status.PadLeft(128, Convert.ToChar(" "));
 
-			mciSendString(string.Format("status \"{0}\" mode", fileName1), status, status.Length, 0);
+			mciSendString(string.Format("status \"{0}\" mode", shortFileName), status, status.Length, 0);
 			status = status.Trim();
 			// Handles both English and Chinese mode strings from MCI. Anything it does not
 			// recognise is reported as Pause.
