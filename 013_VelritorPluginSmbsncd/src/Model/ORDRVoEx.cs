@@ -304,7 +304,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 {
                     // Looks up the display name for this code under parameter set "118167"; an
                     // unknown code falls back to the raw code.
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("118167", this.BondCpnTpCd);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBondCpnTpCd, this.BondCpnTpCd);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.BondCpnTpCd;
@@ -336,7 +336,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string value = string.Empty;
                 if (!string.IsNullOrEmpty(this.BondDdlnTpCd))
                 {
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("141202", this.BondDdlnTpCd);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBondDdlnTpCd, this.BondDdlnTpCd);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.BondDdlnTpCd;
@@ -422,7 +422,7 @@ namespace Velritor.plugin.Smbsncd.Model
                     // Coupon type "2" shows the benchmark rate name plus the spread, e.g. name "R"
                     // and spread 15 give "R+15", -10 gives "R-10" as the minus comes from the
                     // number.
-                    string rateName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117229", this.BsIRtTpCd);
+                    string rateName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBsIRtTpCd, this.BsIRtTpCd);
                     // If the spread does not parse or the benchmark name is unknown, the
                     // description stays empty.
                     if (double.TryParse(this.IntArInMrg, out val) && !string.IsNullOrEmpty(rateName))
@@ -471,7 +471,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string value = string.Empty;
                 if (!string.IsNullOrEmpty(this.IntPymtFrq))
                 {
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("301698", this.IntPymtFrq);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyIntPymtFrq, this.IntPymtFrq);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.IntPymtFrq;

@@ -124,7 +124,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string result = string.Empty;
                 if (!string.IsNullOrEmpty(CstBidOrdrStCd))
                 {
-                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321870", CstBidOrdrStCd);
+                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyCstBidOrdrStCd, CstBidOrdrStCd);
                     if (string.IsNullOrEmpty(result))
                     {
                         result = CstBidOrdrStCd;
@@ -379,7 +379,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string result = string.Empty;
                 if (!string.IsNullOrEmpty(BondCpnTpCd))
                 {
-                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("118167", BondCpnTpCd);
+                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBondCpnTpCd, BondCpnTpCd);
                     if (string.IsNullOrEmpty(result))
                     {
                         result = BondCpnTpCd;
@@ -434,7 +434,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string result = string.Empty;
                 if (!string.IsNullOrEmpty(BondDdlnTpCd))
                 {
-                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("141202", BondDdlnTpCd);
+                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBondDdlnTpCd, BondDdlnTpCd);
                     if (string.IsNullOrEmpty(result))
                     {
                         result = BondDdlnTpCd;
@@ -484,7 +484,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 }
                 else if (BondCpnTpCd == "2")//浮动
                 {
-                    string rtname = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117229", BsIRtTpCd);
+                    string rtname = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBsIRtTpCd, BsIRtTpCd);
 
                     // A floating row stays blank when the margin does not parse or the base-rate
                     // code has no name.
@@ -530,7 +530,7 @@ namespace Velritor.plugin.Smbsncd.Model
 
                 if (!string.IsNullOrEmpty(IntPymtFrq))
                 {
-                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("301698", IntPymtFrq);
+                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyIntPymtFrq, IntPymtFrq);
                     if (string.IsNullOrEmpty(result))
                     {
                         result = IntPymtFrq;

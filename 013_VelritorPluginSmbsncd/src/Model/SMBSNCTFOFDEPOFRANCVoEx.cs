@@ -57,7 +57,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string value = string.Empty;
                 if (!string.IsNullOrEmpty(this.InvtPltfrmPDAncStCd))
                 {
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("156801", this.InvtPltfrmPDAncStCd);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyInvtPltfrmPDAncStCd, this.InvtPltfrmPDAncStCd);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.InvtPltfrmPDAncStCd;
@@ -89,7 +89,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string value = string.Empty;
                 if (!string.IsNullOrEmpty(this.BondCpnTpCd))
                 {
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("118167", this.BondCpnTpCd);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBondCpnTpCd, this.BondCpnTpCd);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.BondCpnTpCd;
@@ -152,7 +152,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string value = string.Empty;
                 if (!string.IsNullOrEmpty(this.BondDdlnTpCd))
                 {
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("141202", this.BondDdlnTpCd);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBondDdlnTpCd, this.BondDdlnTpCd);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.BondDdlnTpCd;
@@ -286,7 +286,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 }
                 else if (this.BondCpnTpCd == "2")
                 {
-                    string rateName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117229", this.BsIRtTpCd);
+                    string rateName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyBsIRtTpCd, this.BsIRtTpCd);
                     if (double.TryParse(this.IntArInMrg, out val) && !string.IsNullOrEmpty(rateName))
                     {
                         if (val > 0)
@@ -366,7 +366,7 @@ namespace Velritor.plugin.Smbsncd.Model
                 string value = string.Empty;
                 if (!string.IsNullOrEmpty(this.IntPymtFrq))
                 {
-                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("301698", this.IntPymtFrq);
+                    value = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyIntPymtFrq, this.IntPymtFrq);
                     if (string.IsNullOrEmpty(value))
                     {
                         value = this.IntPymtFrq;

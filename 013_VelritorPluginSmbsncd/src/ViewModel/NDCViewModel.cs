@@ -675,7 +675,7 @@ namespace Velritor.plugin.Smbsncd.ViewModel
             {
                 // Only tradable offers (State 1, status "102") count for select-all, so unselected
                 // closed or sold-out rows do not clear the box.
-                if (MarketList.Where(a => a.IsSelected == true && a.State == 1 && a.InvtPltfrmPDAncStCd == "102").Count() == MarketList.Where(a => a.State == 1 && a.InvtPltfrmPDAncStCd == "102").Count())
+                if (MarketList.Where(a => a.IsSelected == true && a.State == (int)ProductStatus.CanBeClick && a.InvtPltfrmPDAncStCd == "102").Count() == MarketList.Where(a => a.State == (int)ProductStatus.CanBeClick && a.InvtPltfrmPDAncStCd == "102").Count())
                 {
                     SafeLoadOperation(() =>
                     {
@@ -831,7 +831,7 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                                 // Select-all is shown ticked only when every tradable offer (State
                                 // 1, status code "102") is selected, which includes when there are
                                 // none.
-                                IsAllMarkerCheck = orderMarkList.Where(a => a.State == 1 && a.InvtPltfrmPDAncStCd == "102" && a.IsSelected == false).Count() > 0 ? false : true;
+                                IsAllMarkerCheck = orderMarkList.Where(a => a.State == (int)ProductStatus.CanBeClick && a.InvtPltfrmPDAncStCd == "102" && a.IsSelected == false).Count() > 0 ? false : true;
                             });
                             // The cut-off time is taken from the first offer returned, on the same
                             // "today plus time of day" basis as pushes.
@@ -883,11 +883,11 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                         // becomes State 1.
                         if (item.RemainQuantity <= 0 && item.InvtPltfrmPDAncStCd != "103")
                         {
-                            item.State = 2;
+                            item.State = (int)ProductStatus.CanBeClickNoRemain;
                         }
                         else
                         {
-                            item.State = 1;
+                            item.State = (int)ProductStatus.CanBeClick;
                         }
                     }
                 });
@@ -902,7 +902,7 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                 {
                     foreach (var item in MarketList)
                     {
-                        item.State = 3;
+                        item.State = (int)ProductStatus.AlreadyClicked;
                     }
                 });
                 ReBulidTimeStart(true);
@@ -951,7 +951,7 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                 {
                     foreach (var item in MarketList)
                     {
-                        item.State = 3;
+                        item.State = (int)ProductStatus.AlreadyClicked;
                     }
                 });
                 readDataTimer.Stop();

@@ -239,8 +239,8 @@ namespace Velritor.plugin.Smbsncd.ViewModel
 
             SafeLoadOperation(() =>
             {
-                CstBidOrdrStatuslist = new ObservableCollection<Param>(paramhandler.GetParamBySrcEntId("321870"));//成交状态
-                BondDdlnTpCdList = new ObservableCollection<Param>(paramhandler.GetParamBySrcEntId("141202"));//债券期限类型           
+                CstBidOrdrStatuslist = new ObservableCollection<Param>(paramhandler.GetParamBySrcEntId(ParamKeys.KeyCstBidOrdrStCd));//成交状态
+                BondDdlnTpCdList = new ObservableCollection<Param>(paramhandler.GetParamBySrcEntId(ParamKeys.KeyBondDdlnTpCd));//债券期限类型           
                 FnMkTnOpntNmList = CntprGroupCache.Instance.GetCntprGroupList();//交易对手.           
                 // Changing this property also triggers a query through PropertyChangedEx, and
                 // another query follows below, so the first load can send the request more than
