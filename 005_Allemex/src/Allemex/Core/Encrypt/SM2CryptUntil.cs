@@ -324,8 +324,7 @@ namespace Allemex.Core.Encrypt
         {
             try
             {
-                ECPublicKeyParameters pubParm = (ECPublicKeyParameters)PublicKeyFactory.CreateKey(pubKeyBytes);
-                return pubParm;
+                return (ECPublicKeyParameters)PublicKeyFactory.CreateKey(pubKeyBytes);
             }
             catch (Exception)
             {
@@ -344,8 +343,7 @@ namespace Allemex.Core.Encrypt
         {
             try
             {
-                ECPrivateKeyParameters priParm = (ECPrivateKeyParameters)PrivateKeyFactory.CreateKey(priKeyBytes);
-                return priParm;
+                return (ECPrivateKeyParameters)PrivateKeyFactory.CreateKey(priKeyBytes);
             }
             catch (Exception)
             {

@@ -472,9 +472,7 @@ namespace Allemex.Core.Extension
             int i = (int)Math.Floor(Math.Log(bytes) / Math.Log(k));
 
             // Rounded to two decimals, e.g. 1100 bytes gives "1.07KB".
-            var ret = Math.Round(bytes / Math.Pow(k, i), 2) + items[i];
-
-            return ret;
+            return Math.Round(bytes / Math.Pow(k, i), 2) + items[i];
         }
 
         private class TimeUnit
