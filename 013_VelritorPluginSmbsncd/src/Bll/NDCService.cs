@@ -100,7 +100,7 @@ namespace Velritor.plugin.Smbsncd.Bll
                         {
                             s = 1;
                         }
-                        ode.IvsCmntDesc = ((double)(s * 100)).ToString();
+                        ode.IvsCmntDesc = (s * 100).ToString();
                     }
                     list.Add(ode);
                 }

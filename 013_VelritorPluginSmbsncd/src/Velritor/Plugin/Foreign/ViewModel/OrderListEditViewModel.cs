@@ -500,8 +500,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             // Revalidate first so edits made since the last check cannot slip through.
             CheckOrderList();
-            var query = OrderList.Where(a => a.CanSubmit);
-            var list = query.ToList();
+            var list = OrderList.Where(a => a.CanSubmit).ToList();
             if (list.Count == 0)
             {
                 return;
