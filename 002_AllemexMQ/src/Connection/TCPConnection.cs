@@ -287,9 +287,9 @@ namespace Allemex.MQ.Connection
 
                     NetworkStream networkStream = this._client.GetStream();
 
-                    byte[] b = Encoding.Default.GetBytes(connstr);
+                    byte[] connectBytes = Encoding.Default.GetBytes(connstr);
 
-                    networkStream.Write(b, 0, b.Length);
+                    networkStream.Write(connectBytes, 0, connectBytes.Length);
 
                     // 必须要flush  
                     networkStream.Flush();
@@ -299,9 +299,9 @@ namespace Allemex.MQ.Connection
 
                     // One read of up to 256 bytes. A reply split across packets can miss the
                     // status line and be treated as a failure.
-                    int i = this._client.GetStream().Read(bytes, 0, bytes.Length);
+                    int readLength = this._client.GetStream().Read(bytes, 0, bytes.Length);
 
-                    string result = Encoding.ASCII.GetString(bytes, 0, i);
+                    string result = Encoding.ASCII.GetString(bytes, 0, readLength);
 
 
                     MQLogHelper.Debug($"[proxy]--{this._serverInfo.ServerName}->websocket response=>http返回:{result}");

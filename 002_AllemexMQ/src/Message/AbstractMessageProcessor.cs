@@ -80,7 +80,7 @@ namespace Allemex.MQ.Message
             _readThread.Start();//先开启读数据线程
             MQLogHelper.Debug(String.Format("AbstractMessageProcessor[{0}] start request Login....", _serverInfo.ServerName));
             //发送登录请求
-            bool flag = false;
+            bool loggedIn = false;
             // If RetryCount is zero or negative no login is tried, which counts as a login
             // failure. Unlike Subscribe there is no pause between attempts.
             for (int i = 0; i < ServerManager.Instance.TcpProperty.RetryCount; i++)
@@ -88,11 +88,11 @@ namespace Allemex.MQ.Message
                 AbstractRequester loginRequester = CommRequester.Request(_context, _writer, RequestType.Login, _messageEncoder, string.Empty, _serverInfo.ServerName, new MQTopic());
                 if (loginRequester.Result)
                 {
-                    flag = true;
+                    loggedIn = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!loggedIn)
             {
                 MQLogHelper.Error(String.Format("AbstractMessageProcessor[{0}] request login fail....", _serverInfo.ServerName));
                 // The heartbeat thread is never started when login fails.
@@ -145,18 +145,18 @@ namespace Allemex.MQ.Message
 
         public bool UnSubscribe(MQTopic mqTopic)
         {
-            bool flag = false;
+            bool unsubscribed = false;
             // Sent once, with no retry; a null requester yields false.
             AbstractRequester unsubRequester = CommRequester.Request(_context, _writer, RequestType.UnSubscribe, _messageEncoder, string.Empty, _serverInfo.ServerName, mqTopic);
             if (unsubRequester == null)
             {
-                flag = false;
+                unsubscribed = false;
             }
             else
             {
-                flag = unsubRequester.Result;
+                unsubscribed = unsubRequester.Result;
             }
-            return flag;
+            return unsubscribed;
         }
 
         /// <summary>

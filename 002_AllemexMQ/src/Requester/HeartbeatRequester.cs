@@ -34,15 +34,15 @@ namespace Allemex.MQ.Requester
 
         public override void Request(MQContext context, IWriter writer, IMessageEncoder messageEncoder, int opaque, string bodyString, string svcName, MQTopic mqTopic)
         {
-            int num = 0;
+            int unansweredCount = 0;
             // This read happens outside the lock while responses may change the lists from another
             // thread.
             if (Record.ContainsKey(svcName))
             {
-                num = Record[svcName].Count;
+                unansweredCount = Record[svcName].Count;
             }
             // 心跳无响应次数超过上限，认为链路失效
-            if (num > ServerManager.Instance.TcpProperty.HeartbeatTimes)
+            if (unansweredCount > ServerManager.Instance.TcpProperty.HeartbeatTimes)
             {
                 lock (locker)
                 {

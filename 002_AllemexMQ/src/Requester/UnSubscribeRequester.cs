@@ -23,8 +23,8 @@ namespace Allemex.MQ.Requester
 
         public override void Request(MQContext context, IWriter writer, IMessageEncoder messageEncoder, int opaque, string bodyString, string svcName, MQTopic mqTopic)
         {
-            int num = 0;
-            while (num < ServerManager.Instance.TcpProperty.RetryCount)
+            int attempt = 0;
+            while (attempt < ServerManager.Instance.TcpProperty.RetryCount)
             {
                 // 构造退阅请求头，发送退阅请求
                 IMessageHeader header = messageEncoder.CreateMessageHeader(context, RequestType.UnSubscribe, opaque, mqTopic);
@@ -35,7 +35,7 @@ namespace Allemex.MQ.Requester
                 {
                     break;
                 }
-                num++;
+                attempt++;
             }
         }
 
