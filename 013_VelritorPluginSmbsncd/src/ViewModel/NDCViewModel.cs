@@ -452,26 +452,26 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                 }
                 else
                 {
-                    SMBSNCTFOFDEPOFRANCVoEx obj = new SMBSNCTFOFDEPOFRANCVoEx();
-                    obj.RcrdUdtDtTm = qnmdf.RcrdUdtDtTm;
-                    obj.EntrstCtOfTm = qnmdf.EntrstCtOfTm;
-                    obj.AplyTxnNum = qnmdf.AplyTxnNum;
-                    obj.AlrdySbsrbNum = qnmdf.AlrdySbsrbNum;
-                    obj.InvtPltfrmPDAncStCd = qnmdf.InvtPltfrmPDAncStCd;
-                    obj.BondOvrlYld = qnmdf.BondOvrlYld;
-                    obj.BondIssuPrc = qnmdf.BondIssuPrc;
-                    obj.BsIRtTpCd = qnmdf.BsIRtTpCd;
-                    obj.IntArInMrg = qnmdf.IntArInMrg;
-                    obj.CstPlnIssuMaxNum = qnmdf.CstPlnIssuMaxNum;
-                    obj.BrPlnIssuMaxNum = qnmdf.BrPlnIssuMaxNum;
-                    obj.BondCpnTpCd = qnmdf.BondCpnTpCd;
-                    obj.BondDdlnTpCd = qnmdf.BondDdlnTpCd;
-                    obj.IssuDt = qnmdf.IssuDt;
-                    obj.ValDt = qnmdf.ValDt;
-                    obj.ExDat = qnmdf.ExDat;
-                    obj.FrcstPyDt = qnmdf.FrcstPyDt;
-                    obj.CrspdAmt2 = qnmdf.CrspdAmt2;
-                    obj.SmBsnCtfOfDepQnAncID = qnmdf.SmBsnCtfOfDepQnAncID;
+                    SMBSNCTFOFDEPOFRANCVoEx newMarket = new SMBSNCTFOFDEPOFRANCVoEx();
+                    newMarket.RcrdUdtDtTm = qnmdf.RcrdUdtDtTm;
+                    newMarket.EntrstCtOfTm = qnmdf.EntrstCtOfTm;
+                    newMarket.AplyTxnNum = qnmdf.AplyTxnNum;
+                    newMarket.AlrdySbsrbNum = qnmdf.AlrdySbsrbNum;
+                    newMarket.InvtPltfrmPDAncStCd = qnmdf.InvtPltfrmPDAncStCd;
+                    newMarket.BondOvrlYld = qnmdf.BondOvrlYld;
+                    newMarket.BondIssuPrc = qnmdf.BondIssuPrc;
+                    newMarket.BsIRtTpCd = qnmdf.BsIRtTpCd;
+                    newMarket.IntArInMrg = qnmdf.IntArInMrg;
+                    newMarket.CstPlnIssuMaxNum = qnmdf.CstPlnIssuMaxNum;
+                    newMarket.BrPlnIssuMaxNum = qnmdf.BrPlnIssuMaxNum;
+                    newMarket.BondCpnTpCd = qnmdf.BondCpnTpCd;
+                    newMarket.BondDdlnTpCd = qnmdf.BondDdlnTpCd;
+                    newMarket.IssuDt = qnmdf.IssuDt;
+                    newMarket.ValDt = qnmdf.ValDt;
+                    newMarket.ExDat = qnmdf.ExDat;
+                    newMarket.FrcstPyDt = qnmdf.FrcstPyDt;
+                    newMarket.CrspdAmt2 = qnmdf.CrspdAmt2;
+                    newMarket.SmBsnCtfOfDepQnAncID = qnmdf.SmBsnCtfOfDepQnAncID;
                     Double value1 = 0;
                     Double value2 = 0;
                     Double.TryParse(qnmdf.CrspdAmt2, out value1);
@@ -481,13 +481,13 @@ namespace Velritor.plugin.Smbsncd.ViewModel
                         var truevalue = value2 - value1;
                         if (truevalue < 0)
                             truevalue = 0;
-                        obj.RemainQuantity = truevalue;
+                        newMarket.RemainQuantity = truevalue;
                     }
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         // Offers not yet listed are inserted at the top rather than placed by
                         // their Sort order; a full reload re-sorts them.
-                        MarketList.Insert(0, obj);
+                        MarketList.Insert(0, newMarket);
                     });
                 }
             }

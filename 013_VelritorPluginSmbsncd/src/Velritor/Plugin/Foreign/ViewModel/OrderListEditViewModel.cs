@@ -402,12 +402,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
         /// </summary>
         void CheckOrderList()
         {
-            var flag = false;
+            var allowAdd = false;
             int i = 1;
             // AllowAdd is computed once for all rows, so copy buttons enable or disable together.
             if (OrderList.Count < MaxNums)
             {
-                flag = true;
+                allowAdd = true;
             }
 
             foreach (var item in OrderList)
@@ -420,7 +420,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     i++;
                 }
 
-                item.AllowAdd = flag;
+                item.AllowAdd = allowAdd;
                 item.ErrorMsg = string.Empty;
 
                 string msg = string.Empty;
@@ -551,19 +551,19 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                     List<string> erroridlist = new List<string>();
 
-                    foreach (OrdrGRP obj in ordrgrplist)
+                    foreach (OrdrGRP ordrgrp in ordrgrplist)
                     {
-                        if (OrderList.Where(a => a.SmBsnCtfOfDOrdrRcrdID == obj.SmBsnCtfOfDOrdrRcrdID).Count() > 0)
+                        if (OrderList.Where(a => a.SmBsnCtfOfDOrdrRcrdID == ordrgrp.SmBsnCtfOfDOrdrRcrdID).Count() > 0)
                         {
-                            var model = OrderList.Where(a => a.SmBsnCtfOfDOrdrRcrdID == obj.SmBsnCtfOfDOrdrRcrdID).First();
+                            var model = OrderList.Where(a => a.SmBsnCtfOfDOrdrRcrdID == ordrgrp.SmBsnCtfOfDOrdrRcrdID).First();
                             // "0" marks a rejected row: it keeps the server message, is blocked
                             // and stays in the list.
-                            if (obj.MnpltScsInd == "0")
+                            if (ordrgrp.MnpltScsInd == "0")
                             {
-                                model.ErrorMsg = obj.MsgRpInfDsc;
+                                model.ErrorMsg = ordrgrp.MsgRpInfDsc;
                                 model.CanSubmit = false;
                                 failedcoop = failedcoop + 1;
-                                erroridlist.Add(obj.SmBsnCtfOfDOrdrRcrdID);
+                                erroridlist.Add(ordrgrp.SmBsnCtfOfDOrdrRcrdID);
                                 continue;
                             }
                         }
