@@ -514,11 +514,10 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
 
         private RecallConditions SetConditions()
         {
-            RecallConditions recallConditions = new RecallConditions()
+            return new RecallConditions()
             {
                 OrdrGrp = SelectItemOrders.Map<OrderListModel, OrderListModel>()
             };
-            return recallConditions;
         }
 
         /// <summary>
@@ -997,17 +996,15 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
         /// <returns></returns>
         private Velritor.Plugin.CurrencyMarket.Model.CustomerQuotaModel GetCustomerQuota()
         {
-            Velritor.Plugin.CurrencyMarket.Model.CustomerQuotaModel listModel = capitalOfferBusiness.GetCustomerQuota();
-            return listModel;
+            return capitalOfferBusiness.GetCustomerQuota();
         }
 
         private QueryConditions GetConditions()
         {
-            QueryConditions queryConditions = new QueryConditions()
+            return new QueryConditions()
             {
 
             };
-            return queryConditions;
         }
 
         /// <summary>
