@@ -48,10 +48,10 @@ namespace Allemex.MQ.Message
                 {
                     switch (header.Flag)
                     {
-                        case 1://响应标记
+                        case MQConstants.SYNC_RESPONSE_FLAG://响应标记
                             HandleResponse(header, bodyString);
                             break;
-                        case 2://推送标记
+                        case MQConstants.ONEWAY_REQUEST_FLAG://推送标记
                             string msgTraceId = string.Empty;
                             string topic = string.Empty;
                             // A push without ExtFields throws here; the outer catch logs it and
@@ -82,7 +82,7 @@ namespace Allemex.MQ.Message
         {
             // On code 0 the body is passed as the result; otherwise Remark is passed in its place,
             // which carries the error text.
-            if (header.Code == 0)
+            if (header.Code == MQConstants.SVC_SUCCESS_CODE)
             {
                 CommRequester.HandleResponse(_serverInfo.ServerName, header.Opaque, header.Code, body);
             }

@@ -1,4 +1,5 @@
 using Allemex.Core.Ex;
+using Allemex.MQ.Comm;
 using Allemex.MQ.Requester;
 
 namespace Allemex.MQ.Message
@@ -14,17 +15,17 @@ namespace Allemex.MQ.Message
             switch (requestType)
             {
                 case RequestType.Subscribe:
-                    code = 30;flag = 0;break;
+                    code = 30;flag = MQConstants.SYNC_REQUEST_FLAG;break;
                 case RequestType.Heartbeat:
-                    code = 11;flag = 0;break;
+                    code = 11;flag = MQConstants.SYNC_REQUEST_FLAG;break;
                 case RequestType.Login:
-                    code = 20;flag = 0;break;
+                    code = 20;flag = MQConstants.SYNC_REQUEST_FLAG;break;
                 case RequestType.Logout:
-                    code = 21;flag = 0;break;
+                    code = 21;flag = MQConstants.SYNC_REQUEST_FLAG;break;
                 case RequestType.UnSubscribe:
-                    code = 22;flag = 0;break;
+                    code = 22;flag = MQConstants.SYNC_REQUEST_FLAG;break;
                 case RequestType.MQSynRequest:
-                    code = 50;flag = 0;break;
+                    code = 50;flag = MQConstants.SYNC_REQUEST_FLAG;break;
                 default:
                     // Any request type not listed here cannot be encoded.
                     throw new PlatformException("");

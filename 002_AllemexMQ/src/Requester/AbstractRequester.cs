@@ -15,7 +15,7 @@ namespace Allemex.MQ.Requester
         {
             get
             {
-                return m_code == 0;
+                return m_code == MQConstants.SVC_SUCCESS_CODE;
             }
         }
 

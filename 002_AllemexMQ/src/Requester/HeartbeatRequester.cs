@@ -80,7 +80,7 @@ namespace Allemex.MQ.Requester
             Response = response;
             // Only successful replies clear a pending heartbeat; failed ones keep counting toward
             // the limit.
-            if (code == 0)
+            if (code == MQConstants.SVC_SUCCESS_CODE)
             {
                 lock (locker)
                 {

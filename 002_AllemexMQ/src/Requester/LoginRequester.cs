@@ -27,7 +27,7 @@ namespace Allemex.MQ.Requester
             writer.Write(binaryMessage);
 
             // 等待响应
-            if (waiter.WaitOne(6000) && m_code != 0)
+            if (waiter.WaitOne(6000) && m_code != MQConstants.SVC_SUCCESS_CODE)
             {
                 MQLogHelper.Error("connect failed, code: " + m_code + ", response: " + Response);
             }

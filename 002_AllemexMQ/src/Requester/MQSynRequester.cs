@@ -33,7 +33,7 @@ namespace Allemex.MQ.Requester
             writer.Write(binaryMessage);
 
             // 等待响应
-            if (waiter.WaitOne(5000) && m_code != 0)
+            if (waiter.WaitOne(5000) && m_code != MQConstants.SVC_SUCCESS_CODE)
             {
                 MQLogHelper.Error(string.Format("Topic:{0}, sync connect failed, code: {1}, response: {2}", svcName, m_code, Response));
             }
