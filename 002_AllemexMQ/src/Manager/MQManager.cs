@@ -117,9 +117,8 @@ namespace Allemex.MQ.Manager
         /// </summary>
         public void Stop()
         {
-            foreach (object obj in this.mqClientMap.Values)
+            foreach (MQClient mqClient in this.mqClientMap.Values)
             {
-                MQClient mqClient = (MQClient)obj;
                 mqClient.Stop();
             }
         }
@@ -182,7 +181,7 @@ namespace Allemex.MQ.Manager
                 throw new PlatformException("无效的服务", svcName);
             }
 
-            MQLogHelper.Debug(string.Format("主题名:{0},发送内容:{1},服务名:{2} 开始MQPing", topics[0].ToString(), bodyString, svcName));
+            MQLogHelper.Debug(string.Format("主题名:{0},发送内容:{1},服务名:{2} 开始MQPing", topics[0], bodyString, svcName));
 
             //发送请求
             return mqClient.MQSynRequest(topics, bodyString, svcTopic);
