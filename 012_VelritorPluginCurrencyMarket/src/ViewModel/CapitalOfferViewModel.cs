@@ -311,7 +311,7 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
                 SafeLoadOperation(() =>
                 {
                     CatpitalOfferEditWindow dig = new CatpitalOfferEditWindow();
-                    dig.DataContext = new CatpitalOfferEditViewModel(SelectItemOrders, "1");
+                    dig.DataContext = new CatpitalOfferEditViewModel(SelectItemOrders, BaseSetting.UPDATEORDER);
                     (dig.DataContext as CatpitalOfferEditViewModel).UpdateReflashData = new HasUpdate(RefreshAction);
                     dig.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                     dig.ShowInTaskbar = false;
@@ -375,7 +375,7 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
                     // "0" opens the edit window for new orders built from offers, while
                     // UpdateAction passes "1" with the existing selected orders. The window calls
                     // RefreshAction through UpdateReflashData.
-                    dig.DataContext = new CatpitalOfferEditViewModel(orderlist, "0");
+                    dig.DataContext = new CatpitalOfferEditViewModel(orderlist, BaseSetting.ADDORDER);
                     (dig.DataContext as CatpitalOfferEditViewModel).UpdateReflashData = new HasUpdate(RefreshAction);
                     dig.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                     // ShowInTaskbar is set to false and then true. Only the final value of true

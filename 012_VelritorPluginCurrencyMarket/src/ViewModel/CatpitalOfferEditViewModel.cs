@@ -1,6 +1,7 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.CurrencyMarket.Bll.Business;
 using Velritor.Plugin.CurrencyMarket.Bll.Interface;
+using Velritor.Plugin.CurrencyMarket.Flow;
 using Velritor.Plugin.CurrencyMarket.Model;
 using Allemex.Common.Env;
 using Allemex.Common.UIFrame;
@@ -156,17 +157,17 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
         {
             this.FlowType = FlowType.NewOfferMain;
             EnabledSubmit = true;
-            if(mnpltInd == "1")
+            if(mnpltInd == BaseSetting.UPDATEORDER)
             {
                 ShowErrorInfo = "03";
                 ShowTitle = "修改";
-                base.SubFlowType = "UpdateCapitalOffer";
+                base.SubFlowType = PageSubFlowType.UpdateCapitalOffer;
             }
             else 
             {
                 ShowErrorInfo = "01";
                 ShowTitle = "新增";
-                base.SubFlowType = "AddCapitalOffer";
+                base.SubFlowType = PageSubFlowType.AddCapitalOffer;
             }
             this.mnpltInd = mnpltInd;
             // The private list holds mapped copies, and the bound rows are those same copies, so
@@ -370,7 +371,7 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
             conditions.CstNm = envInstance.CurCompany.CompanyNm;
             conditions.EMPEIDLANDNM = envInstance.CurUser.EmpeIdLandNm;
             conditions.EMPENM = envInstance.CurUser.EntpOprNm;
-            conditions.PDID = "10015001";
+            conditions.PDID = BaseSetting.PDID;
             // The rows sent are the bound rows, while result matching uses orderList. Both must
             // hold the same objects.
             conditions.OrdrGrp = OrderListItems.ToList();
