@@ -20,7 +20,6 @@ using System.Windows.Controls;
 using System.Windows;
 using Allemex.Common.Service;
 using Allemex.Communication.VO;
-using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Communication.VO.P8.A0541MR22;
 using Allemex.Communication.VO.P8.A0551R427;
 using Allemex.Communication.VO.P8.A0541ET04;
