@@ -38,8 +38,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 helper.AddColumn("时间", item => item.TxnSrtDtDes, (item, value) => { item.TxnSrtDtDes = value; });
                 helper.AddColumn("用途", item => item.RmrkDes, (item, value) => { item.RmrkDes = value; });
 
-                var DataList = helper.ImportDataFormat(FileName);
-                return DataList;
+                return helper.ImportDataFormat(FileName);
             }
             catch (Exception ex)
             {

@@ -27,7 +27,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get
             {
                 // The command is created on first access and then reused.
-                return this.addUnExTransCommand ?? (this.addUnExTransCommand = new RelayCommand(new Action(this.OnAddUnExTrans)));
+                return this.addUnExTransCommand ?? (this.addUnExTransCommand = new RelayCommand(this.OnAddUnExTrans));
             }
         }
         private void OnExportUnExTransAction()
@@ -492,7 +492,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             get
             {
-                return this.delUnExTransCommand ?? (this.delUnExTransCommand = new RelayCommand(new Action(this.OnDelUnExTrans)));
+                return this.delUnExTransCommand ?? (this.delUnExTransCommand = new RelayCommand(this.OnDelUnExTrans));
             }
         }
 

@@ -202,7 +202,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 		{
 			get
 			{
-				return this.queryCommand ?? (this.queryCommand = new RelayCommand(new Action(this.OnQueryAction)));
+				return this.queryCommand ?? (this.queryCommand = new RelayCommand(this.OnQueryAction));
 			}
 		}
 
@@ -210,7 +210,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 		{
 			get
 			{
-				return this.documentCommand ?? (this.documentCommand = new RelayCommand(new Action(this.OnDocumentAction)));
+				return this.documentCommand ?? (this.documentCommand = new RelayCommand(this.OnDocumentAction));
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 			List<Param> tradeDirectionList = ParamHandler.Instance.GetParamBySrcEntId("112938");
 			// Only directions "01" and "02" are offered. A null parameter list gives null here,
 			// which goes on to ToObservableCollectionWithClone.
-			IEnumerable<Param> tradeDirectionParams = (tradeDirectionList == null) ? null : tradeDirectionList.Where((Param p) => p.ParVal == "01" || p.ParVal == "02");
+			IEnumerable<Param> tradeDirectionParams = (tradeDirectionList == null) ? null : tradeDirectionList.Where(p => p.ParVal == "01" || p.ParVal == "02");
 			this.TradingDirectionDataSource = ParamHelper.ToObservableCollectionWithClone(tradeDirectionParams, true);
 			base.IsBusy = true;
 			// Currency pairs and the first page load on a background task. Both methods catch
@@ -245,7 +245,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 			List<Param> list = ParamHandler.Instance.GetParamBySrcEntId("129562");
 			// Only product types "02" and "03" are offered. These are the only two that
 			// LoadCcyInfo narrows by market type.
-			list.RemoveAll((Param p) => !new List<string>
+			list.RemoveAll(p => !new List<string>
 			{
 				"02",
 				"03"
@@ -261,7 +261,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 				List<CCYPAIRVo> listCcyPair = null;
 				if (allCcyPair != null)
 				{
-					listCcyPair = allCcyPair.Where((CCYPAIRVo x) => (x.FnMkTnTpCd == "00001000" || x.FnMkTnTpCd == "00001001" || x.FnMkTnTpCd == "00001003" || x.FnMkTnTpCd == "00001004") && (x.FXPrcDetrModCd == "01" || x.FXPrcDetrModCd == "06")).ToList<CCYPAIRVo>();
+					listCcyPair = allCcyPair.Where(x => (x.FnMkTnTpCd == "00001000" || x.FnMkTnTpCd == "00001001" || x.FnMkTnTpCd == "00001003" || x.FnMkTnTpCd == "00001004") && (x.FXPrcDetrModCd == "01" || x.FXPrcDetrModCd == "06")).ToList();
 				}
 				// Narrows the pairs to the market type codes that belong to the chosen product
 				// type. Any other value, including null, keeps all four codes.
@@ -269,13 +269,13 @@ namespace Velritor.Plugin.Foreign.ViewModel
 				{
 					listCcyPair = (from x in listCcyPair
 					where x.FnMkTnTpCd == "00001000" || x.FnMkTnTpCd == "00001001"
-					select x).ToList<CCYPAIRVo>();
+					select x).ToList();
 				}
 				else if (this.ProductType == "03")
 				{
 					listCcyPair = (from x in listCcyPair
 					where x.FnMkTnTpCd == "00001003" || x.FnMkTnTpCd == "00001004"
-					select x).ToList<CCYPAIRVo>();
+					select x).ToList();
 				}
 				if (listCcyPair != null)
 				{
@@ -283,9 +283,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
 					// A name listed under several market types therefore shows once, in name
 					// order.
 					this.CcyPairDataSource = new ObservableCollection<CCYPAIRVo>(listCcyPair
-						.GroupBy((CCYPAIRVo x) => x.CcyPairEngShtNm)
-						.Select((IGrouping<string, CCYPAIRVo> x) => x.FirstOrDefault<CCYPAIRVo>())
-						.OrderBy((CCYPAIRVo x) => x.CcyPairEngShtNm));
+						.GroupBy(x => x.CcyPairEngShtNm)
+						.Select(x => x.FirstOrDefault())
+						.OrderBy(x => x.CcyPairEngShtNm));
 				}
 			}
 			catch (Exception ex)
@@ -456,9 +456,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
 		/// <summary>
 		/// By default the date range covers the year up to the moment the view model is created.
 		/// </summary>
-		private DateTime? txnDtStrt = new DateTime?(DateTime.Now.AddYears(-1));
+		private DateTime? txnDtStrt = DateTime.Now.AddYears(-1);
 
-		private DateTime? txnDtEnd = new DateTime?(DateTime.Now);
+		private DateTime? txnDtEnd = DateTime.Now;
 
 		private ObservableCollection<Param> applyStatusDataSource = new ObservableCollection<Param>();
 

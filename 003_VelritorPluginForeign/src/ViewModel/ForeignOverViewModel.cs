@@ -223,7 +223,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (obj != null && ForeignViewSheetList.Contains(obj))
             {
                 obj.SheetIsEdit = true;
-                foreach (var item in this.ForeignViewSheetList.Where((ForeignViewSheet a) => a != obj).ToList())
+                foreach (var item in this.ForeignViewSheetList.Where(a => a != obj).ToList())
                 {
                     item.SheetIsEdit = false;
                 }

@@ -451,7 +451,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     .When(() => this.UnitType == "10" && this.PdOrdTpCd != "06" && !CheckStopEarningPrice())
                     .WithMessageAction(() =>
                     {
-                        var message = (string)null;
+                        string message = null;
                         if (this.StopEarningsPice <= 0)
                         {
                             message = "止盈价格需大于零";
@@ -480,7 +480,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     .When(() => this.UnitType == "10" && this.PdOrdTpCd != "05" && !CheckStopLostPrice())
                     .WithMessageAction(() =>
                     {
-                        var message = (string)null;
+                        string message = null;
                         if (this.StopLossPice <= 0)
                         {
                             message = "止损价格需大于零";

@@ -116,7 +116,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         public ForwardSettlementExChangePageViewModel()
         {
             LoadSettlementOrderCtrVMFactory();
-            if (SignCache.Instance.GetFXGRPInfo().Exists((FXGRPInfo a) => (a.PDID == "30011005")))
+            if (SignCache.Instance.GetFXGRPInfo().Exists(a => (a.PDID == "30011005")))
             {
                 MarkerPricePower = true;
                 OrderPricePower = true;
@@ -124,7 +124,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 SettlementOrderCtrVMList[1].SubmissionIsEnabled = true;
             }
 
-            if (SignCache.Instance.GetFXGRPInfo().Exists((FXGRPInfo a) => (a.PDID == "30011006")))
+            if (SignCache.Instance.GetFXGRPInfo().Exists(a => (a.PDID == "30011006")))
             {
                 LockPricePower = true;
                 SettlementOrderCtrVMList[2].SubmissionIsEnabled = true;

@@ -157,7 +157,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 // Setting DialogResult closes a window shown with ShowDialog and hands the
                 // selection back to the caller. This line runs without a null check on Window.
-                Window.DialogResult = new Nullable<bool>(Window != null);
+                Window.DialogResult = Window != null;
             }
             else
             {

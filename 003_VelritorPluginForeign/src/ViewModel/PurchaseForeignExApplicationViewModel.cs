@@ -525,7 +525,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (base.Validate(ValidationRule))
             {
                 RequestA0551E564 requestA0551E564 = CreateRequestA0551E564();
-                IEnumerable<CCYVo> enumerable = CcyDataSource.Where<CCYVo>(n => n.CcyCd.Equals(SelectCcyEngCd));
+                IEnumerable<CCYVo> enumerable = CcyDataSource.Where(n => n.CcyCd.Equals(SelectCcyEngCd));
                 // The English code of the selected currency is passed on to the confirmation
                 // window. It is null when the currency is not in CcyDataSource.
                 string ccyCd = ((enumerable.Count() > 0 && enumerable != null) ? enumerable.FirstOrDefault().CcyEngCd : null);
@@ -567,7 +567,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // Null placeholders for failed uploads are dropped here.
             requestA0551E564.FileNmList = fileList.Where(n => n != null).ToList();
             //获取当前选中的账户对应的钞汇鉴别码
-            AccGroup group = AccountDataSource.Where<AccGroup>(n => n.ACCID.Equals(SelectAccount)).FirstOrDefault();
+            AccGroup group = AccountDataSource.Where(n => n.ACCID.Equals(SelectAccount)).FirstOrDefault();
             if (group != null)
             {
                 requestA0551E564.Ccy1CshExStCd = group.CshExCd;

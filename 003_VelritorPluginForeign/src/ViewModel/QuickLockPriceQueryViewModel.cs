@@ -694,8 +694,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             RequestA0551E496 CodePbyRequest = new RequestA0551E496();
            
-            DateTime? issueStartDate = new Nullable<DateTime>(this.IssuSartDateTime);
-            DateTime? issueEndDate = new Nullable<DateTime>(this.IssuEndDateTime);
+            DateTime? issueStartDate = this.IssuSartDateTime;
+            DateTime? issueEndDate = this.IssuEndDateTime;
             CodePbyRequest.RqsMsgIDNo = "10";
             // An unset date (DateTime.MinValue) is sent as an empty string, so that bound is left
             // open. Set dates are sent as yyyyMMdd, for example 20240131.

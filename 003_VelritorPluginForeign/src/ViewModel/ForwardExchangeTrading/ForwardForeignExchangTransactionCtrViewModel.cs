@@ -1785,7 +1785,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
         //刷新汇币余额
         public decimal? RefreshAccountBalances(AccGroup accgroup)
         {
-            var balance = new decimal?();
+            decimal? balance = null;
             var resE421 = GetE0181S421Response(accgroup);
             if (resE421 != null)
             {
@@ -2423,7 +2423,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
         private void OnFrozenChangedAction()
         {
             #region 冻结资金校验
-            decimal? val = new decimal?();
+            decimal? val = null;
             if (!string.IsNullOrEmpty(Frozen))
             {
                 val = Frozen.ToNullableDecimal();
@@ -2875,7 +2875,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                 decimal? fnMktSpllimit = response.FnMktSplLmt.ToNullableDecimal();
                 if (eBnkgBigAmtTxnInd == "1")
                 {
-                    decimal? trsAmt = new decimal?();
+                    decimal? trsAmt = null;
                     if (!string.IsNullOrEmpty(AccountBalance1))
                     {
                         trsAmt = AccountBalance1.ToNullableDecimal();
@@ -3723,7 +3723,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                     requsetA0551PF18.FwdOptIGroup[0].FxPrcDetrModCd = "03"; //客户询价非柜台汇率价格确定模式代码
                 }
 
-                requsetA0551PF18.FwdOptIGroup[0].FltRngVal = new decimal?(selDiscount); //选价格优惠点数
+                requsetA0551PF18.FwdOptIGroup[0].FltRngVal = selDiscount; //选价格优惠点数
 
             }
             catch (Exception ex)
