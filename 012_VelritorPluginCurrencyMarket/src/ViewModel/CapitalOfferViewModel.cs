@@ -1329,7 +1329,7 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
             if (orgTime != null)
             {
                 DateTime convertTime;
-                if (DateTime.TryParse(orgTime.ToString(), out convertTime))
+                if (DateTime.TryParse(orgTime, out convertTime))
                 {
                     return convertTime;
                 }
