@@ -29,12 +29,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // fee 50, amount 100000 and pointValue 10000, this gives 0.0005 * 10000 = 5.00
                 // points. A zero amount throws DivideByZeroException, because decimal division
                 // does not yield infinity.
-                decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || FrCltFxTnCcy1Amt == null
-                    ? (decimal?) null
-                    : PdWtFeeAmt.Value/FrCltFxTnCcy1Amt.Value;
-                decimal? CstPdWtFeePnt = PdWtFeeAmtValue == null
-                    ? (decimal?) null
-                    : PdWtFeeAmtValue.Value*pointValue;
+                decimal? PdWtFeeAmtValue = PdWtFeeAmt / FrCltFxTnCcy1Amt;
+                decimal? CstPdWtFeePnt = PdWtFeeAmtValue * pointValue;
                 // .Value throws if either input failed to parse to null, so a non-numeric fee or
                 // amount raises InvalidOperationException here instead of leaving the field
                 // unchanged.
@@ -46,12 +42,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // This branch is reached only when the fee amount is empty. It inverts the formula
                 // above: fee = amount * points / pointValue.
                 decimal? CstPdWtFeePnt = DataConvert.ToNullableDecimal(updateWtPrtflTxn.CstPdWtFeePnt);
-                decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt == null || CstPdWtFeePnt == null
-                    ? (decimal?) null
-                    : FrCltFxTnCcy1Amt.Value*CstPdWtFeePnt.Value;
-                decimal? PdWtFeeAmt = PdWtFeeAmtValue == null
-                    ? (decimal?) null
-                    : PdWtFeeAmtValue.Value/pointValue;
+                decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt * CstPdWtFeePnt;
+                decimal? PdWtFeeAmt = PdWtFeeAmtValue / pointValue;
                 // Fee amounts are always kept to 2 decimals, with no yen special case, unlike the
                 // first-currency amount.
                 updateWtPrtflTxn.PdWtFeeAmt = Math.Round(PdWtFeeAmt.Value, 2, MidpointRounding.AwayFromZero).ToString();
@@ -70,9 +62,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.FrCltFxTnCcy1Amt);
                 // Price = second amount / first amount. For 100000 units and 725000.00, this gives
                 // 7.25. A zero first amount throws.
-                decimal? execPrcValue = FrCltFxTnCcy2Amt == null || FrCltFxTnCcy1Amt == null
-                    ? (decimal?)null
-                    : FrCltFxTnCcy2Amt.Value/FrCltFxTnCcy1Amt.Value;
+                decimal? execPrcValue = FrCltFxTnCcy2Amt / FrCltFxTnCcy1Amt;
                 // Yen pairs keep 8 price decimals and others keep 6. Contains is case-sensitive,
                 // so lowercase "jpy" gets the non-yen precision, and a null pair name throws.
                 int decimalCount = SelectWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
@@ -84,9 +74,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             else if (!String.IsNullOrEmpty(SelectWtPrtflTxn.ExecPrc))
             {
                 decimal? execPrcValue = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.ExecPrc);
-                decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt == null || execPrcValue == null
-                    ? (decimal?) null
-                    : FrCltFxTnCcy2Amt.Value/execPrcValue.Value;
+                decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt / execPrcValue;
                 // Yen pairs round the first-currency amount to whole units and others to cents.
                 int decimalCount = SelectWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                 SelectWtPrtflTxn.FrCltFxTnCcy1Amt =
@@ -146,9 +134,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.FrCltFxTnCcy1Amt);
                         // Second amount = first amount * price, rounded to 2 decimals for every
                         // pair, with no yen exception.
-                        decimal? FrCltFxTnCcy2Amt = FrCltFxTnCcy1Amt == null || ExecPrc == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy1Amt.Value*ExecPrc.Value;
+                        decimal? FrCltFxTnCcy2Amt = FrCltFxTnCcy1Amt * ExecPrc;
                         SelectWtPrtflTxn.FrCltFxTnCcy2Amt =
                             Math.Round(FrCltFxTnCcy2Amt.Value, 2, MidpointRounding.AwayFromZero).ToString();
                     }
@@ -157,9 +143,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         decimal? FrCltFxTnCcy2Amt = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.FrCltFxTnCcy2Amt);
                         // This path is used only when no first-currency amount exists. A zero
                         // price throws on division.
-                        decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt == null || ExecPrc == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy2Amt.Value/ExecPrc.Value;
+                        decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt / ExecPrc;
                         int decimalCount = SelectWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         // Rounding happens before the value is stored and passed on, so the
                         // dependents see exactly the displayed amount.
@@ -180,12 +164,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.FrCltFxTnCcy1Amt);
                         // Same formula as in CalByCombineFrCltFxTnCcy1Amt_2: points = fee / amount
                         // * pointValue.
-                        decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || FrCltFxTnCcy1Amt == null
-                            ? (decimal?) null
-                            : PdWtFeeAmt.Value/FrCltFxTnCcy1Amt.Value;
-                        decimal? CstPdWtFeePnt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value*pointValue;
+                        decimal? PdWtFeeAmtValue = PdWtFeeAmt / FrCltFxTnCcy1Amt;
+                        decimal? CstPdWtFeePnt = PdWtFeeAmtValue * pointValue;
                         SelectWtPrtflTxn.CstPdWtFeePnt =
                             Math.Round(CstPdWtFeePnt.Value, 2, MidpointRounding.AwayFromZero).ToString();
                     }
@@ -195,12 +175,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         // Without a first-currency amount, that amount is solved from fee and
                         // points: amount = fee / points * pointValue. With fee 50, 5 points and
                         // pointValue 10000, this gives 100000. Zero points throws.
-                        decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || CstPdWtFeePnt == null
-                            ? (decimal?) null
-                            : PdWtFeeAmt.Value/CstPdWtFeePnt.Value;
-                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value*pointValue;
+                        decimal? PdWtFeeAmtValue = PdWtFeeAmt / CstPdWtFeePnt;
+                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue * pointValue;
                         int decimalCount = SelectWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount,
                             MidpointRounding.AwayFromZero);
@@ -219,12 +195,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.FrCltFxTnCcy1Amt);
                         // Fee = amount * points / pointValue. With 100000 * 5 / 10000, this gives
                         // 50.00.
-                        decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt == null || CstPdWtFeePnt == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy1Amt.Value*CstPdWtFeePnt.Value;
-                        decimal? PdWtFeeAmt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value/pointValue;
+                        decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt * CstPdWtFeePnt;
+                        decimal? PdWtFeeAmt = PdWtFeeAmtValue / pointValue;
                         SelectWtPrtflTxn.PdWtFeeAmt =
                             Math.Round(PdWtFeeAmt.Value, 2, MidpointRounding.AwayFromZero).ToString();
                     }
@@ -233,13 +205,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         decimal? PdWtFeeAmt = DataConvert.ToNullableDecimal(SelectWtPrtflTxn.PdWtFeeAmt);
                         // Solves the first-currency amount from fee and points, as in case 04. The
                         // result is then rounded per yen rule and propagated.
-                        decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || CstPdWtFeePnt == null
-                            ? (decimal?) null
-                            : PdWtFeeAmt.Value/CstPdWtFeePnt.Value;
+                        decimal? PdWtFeeAmtValue = PdWtFeeAmt / CstPdWtFeePnt;
 
-                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value*pointValue;
+                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue * pointValue;
                         int decimalCount = SelectWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount,
                             MidpointRounding.AwayFromZero);
@@ -274,18 +242,14 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (!String.IsNullOrEmpty(SelectPdWtTxn.FrCltFxTnCcy2Amt))
             {
                 decimal? FrCltFxTnCcy2Amt = DataConvert.ToNullableDecimal(SelectPdWtTxn.FrCltFxTnCcy2Amt);
-                decimal? execPrcValue = FrCltFxTnCcy2Amt == null || FrCltFxTnCcy1Amt == null
-                    ? (decimal?)null
-                    : FrCltFxTnCcy2Amt.Value / FrCltFxTnCcy1Amt.Value;
+                decimal? execPrcValue = FrCltFxTnCcy2Amt / FrCltFxTnCcy1Amt;
                 int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
                 SelectPdWtTxn.ExecPrc = Math.Round(execPrcValue.Value, decimalCount, MidpointRounding.AwayFromZero).ToString();
             }
             else if (!String.IsNullOrEmpty(SelectPdWtTxn.ExecPrc))
             {
                 decimal? execPrcValue = DataConvert.ToNullableDecimal(SelectPdWtTxn.ExecPrc);
-                decimal? FrCltFxTnCcy2Amt = FrCltFxTnCcy1Amt == null || execPrcValue == null
-                    ? (decimal?)null
-                    : FrCltFxTnCcy1Amt.Value * execPrcValue.Value;
+                decimal? FrCltFxTnCcy2Amt = FrCltFxTnCcy1Amt * execPrcValue;
                 // Only this path guards against null before rounding. The price branch above still
                 // throws on unparsable input.
                 if (FrCltFxTnCcy2Amt != null)
@@ -303,24 +267,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (!String.IsNullOrEmpty(SelectPdWtTxn.CstPdWtFeePnt))
             {
                 decimal? CstPdWtFeePnt = DataConvert.ToNullableDecimal(SelectPdWtTxn.CstPdWtFeePnt);
-                decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt == null || CstPdWtFeePnt == null
-                    ? (decimal?) null
-                    : FrCltFxTnCcy1Amt.Value * CstPdWtFeePnt.Value;
-                decimal? PdWtFeeAmt = PdWtFeeAmtValue == null
-                    ? (decimal?) null
-                    : PdWtFeeAmtValue.Value/pointValue;
+                decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt * CstPdWtFeePnt;
+                decimal? PdWtFeeAmt = PdWtFeeAmtValue / pointValue;
                 SelectPdWtTxn.PdWtFeeAmt = Math.Round(PdWtFeeAmt.Value, 2, 
                     MidpointRounding.AwayFromZero).ToString();
             }
             else if (!String.IsNullOrEmpty(SelectPdWtTxn.PdWtFeeAmt))
             {
                 decimal? PdWtFeeAmt = DataConvert.ToNullableDecimal(SelectPdWtTxn.PdWtFeeAmt);
-                decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || FrCltFxTnCcy1Amt == null
-                    ? (decimal?) null
-                    : PdWtFeeAmt.Value/FrCltFxTnCcy1Amt.Value;
-                decimal? CstPdWtFeePnt = PdWtFeeAmtValue == null
-                    ? (decimal?) null
-                    : PdWtFeeAmtValue.Value*pointValue;
+                decimal? PdWtFeeAmtValue = PdWtFeeAmt / FrCltFxTnCcy1Amt;
+                decimal? CstPdWtFeePnt = PdWtFeeAmtValue * pointValue;
                 SelectPdWtTxn.CstPdWtFeePnt = Math.Round(CstPdWtFeePnt.Value, 2, MidpointRounding.AwayFromZero).ToString();
             }
         }
@@ -352,9 +308,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     if (!String.IsNullOrEmpty(SelectPdWtTxn.FrCltFxTnCcy1Amt))
                     {
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectPdWtTxn.FrCltFxTnCcy1Amt);
-                        decimal? execPrcValue = FrCltFxTnCcy2Amt == null || FrCltFxTnCcy1Amt == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy2Amt.Value/FrCltFxTnCcy1Amt.Value;
+                        decimal? execPrcValue = FrCltFxTnCcy2Amt / FrCltFxTnCcy1Amt;
                         // Yen pairs keep 8 price decimals and others keep 6, matching
                         // CalByOptionFrCltFxTnCcy1Amt_1.
                         int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
@@ -364,9 +318,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     else if (!String.IsNullOrEmpty(SelectPdWtTxn.ExecPrc))
                     {
                         decimal? execPrcValue = DataConvert.ToNullableDecimal(SelectPdWtTxn.ExecPrc);
-                        decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt == null || execPrcValue == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy2Amt.Value/execPrcValue.Value;
+                        decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt / execPrcValue;
                         int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         // Unlike case 02 of the combine handler, the fee fields are not refreshed
                         // after the first-currency amount is rederived here.
@@ -383,18 +335,14 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     if (!String.IsNullOrEmpty(SelectPdWtTxn.FrCltFxTnCcy1Amt))
                     {
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectPdWtTxn.FrCltFxTnCcy1Amt);
-                        decimal? FrCltFxTnCcy2Amt = FrCltFxTnCcy1Amt == null || ExecPrc == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy1Amt.Value * ExecPrc.Value;
+                        decimal? FrCltFxTnCcy2Amt = FrCltFxTnCcy1Amt * ExecPrc;
                         SelectPdWtTxn.FrCltFxTnCcy2Amt = Math.Round(FrCltFxTnCcy2Amt.Value, 2,
                             MidpointRounding.AwayFromZero).ToString();
                     }
                     else if (!String.IsNullOrEmpty(SelectPdWtTxn.FrCltFxTnCcy2Amt))
                     {
                         decimal? FrCltFxTnCcy2Amt = DataConvert.ToNullableDecimal(SelectPdWtTxn.FrCltFxTnCcy2Amt);
-                        decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt == null || ExecPrc == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy2Amt.Value / ExecPrc.Value;
+                        decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt / ExecPrc;
                         int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount, 
                             MidpointRounding.AwayFromZero);
@@ -413,24 +361,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     if (!String.IsNullOrEmpty(SelectPdWtTxn.FrCltFxTnCcy1Amt))
                     {
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectPdWtTxn.FrCltFxTnCcy1Amt);
-                        decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || FrCltFxTnCcy1Amt == null
-                            ? (decimal?) null
-                            : PdWtFeeAmt.Value/FrCltFxTnCcy1Amt.Value;
-                        decimal? CstPdWtFeePnt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value*pointValue;
+                        decimal? PdWtFeeAmtValue = PdWtFeeAmt / FrCltFxTnCcy1Amt;
+                        decimal? CstPdWtFeePnt = PdWtFeeAmtValue * pointValue;
                         SelectPdWtTxn.CstPdWtFeePnt = Math.Round(CstPdWtFeePnt.Value, 2, 
                             MidpointRounding.AwayFromZero).ToString();
                     }
                     else if (!String.IsNullOrEmpty(SelectPdWtTxn.CstPdWtFeePnt))
                     {
                         decimal? CstPdWtFeePnt = DataConvert.ToNullableDecimal(SelectPdWtTxn.CstPdWtFeePnt);
-                        decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || CstPdWtFeePnt == null
-                            ? (decimal?) null
-                            : PdWtFeeAmt.Value/CstPdWtFeePnt.Value;
-                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value*pointValue;
+                        decimal? PdWtFeeAmtValue = PdWtFeeAmt / CstPdWtFeePnt;
+                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue * pointValue;
                         int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount,
                             MidpointRounding.AwayFromZero);
@@ -449,27 +389,19 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     if (!String.IsNullOrEmpty(SelectPdWtTxn.FrCltFxTnCcy1Amt))
                     {
                         decimal? FrCltFxTnCcy1Amt = DataConvert.ToNullableDecimal(SelectPdWtTxn.FrCltFxTnCcy1Amt);
-                        decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt == null || CstPdWtFeePnt == null
-                            ? (decimal?) null
-                            : FrCltFxTnCcy1Amt.Value * CstPdWtFeePnt.Value;
-                        decimal? PdWtFeeAmt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value/pointValue;
+                        decimal? PdWtFeeAmtValue = FrCltFxTnCcy1Amt * CstPdWtFeePnt;
+                        decimal? PdWtFeeAmt = PdWtFeeAmtValue / pointValue;
                         SelectPdWtTxn.PdWtFeeAmt = Math.Round(PdWtFeeAmt.Value, 2, 
                             MidpointRounding.AwayFromZero).ToString();
                     }
                     else if (!String.IsNullOrEmpty(SelectPdWtTxn.PdWtFeeAmt))
                     {
                         decimal? PdWtFeeAmt = DataConvert.ToNullableDecimal(SelectPdWtTxn.PdWtFeeAmt);
-                        decimal? PdWtFeeAmtValue = PdWtFeeAmt == null || CstPdWtFeePnt == null
-                            ? (decimal?) null
-                            : PdWtFeeAmt.Value/CstPdWtFeePnt.Value;
+                        decimal? PdWtFeeAmtValue = PdWtFeeAmt / CstPdWtFeePnt;
 
                         // Amount = fee / points * pointValue, the inverse of the case above. Zero
                         // points throws.
-                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue == null
-                            ? (decimal?) null
-                            : PdWtFeeAmtValue.Value*pointValue;
+                        decimal? FrCltFxTnCcy1Amt = PdWtFeeAmtValue * pointValue;
                         int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
                         FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount,
                             MidpointRounding.AwayFromZero);
