@@ -18,6 +18,7 @@ using Allemex.Communication.VO.P8.A0541ET74;
 using Allemex.Communication.VO.P8.A0541ET87;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
+using Allemex.Core.Global;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using System;
@@ -291,7 +292,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                     foreach (var product in products)
                     {
                         // These three level-1 product ids are left out of the product filter.
-                        if (product.PdId != "10010001" && product.PdId != "10014001" && product.PdId != "10015001")
+                        if (product.PdId != ApplicationContext.BondFirstPdId && product.PdId != ApplicationContext.SmbsncdFirstPdId && product.PdId != ApplicationContext.CcyFirstPdId)
                         {
                             this.ProductInfoDataSource.Add(product.Clone());
                         }

@@ -5,6 +5,7 @@ using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.View;
 using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Core.Ex;
+using Allemex.Core.Global;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -54,7 +55,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 {
                     // Only the exact product id "10013001" selects commodity accounts; any other
                     // id, including null or empty, falls through to interest-rate accounts.
-                    if (pdId == "10013001")
+                    if (pdId == ApplicationContext.CmdtyFirstPdId)
                     {
                         SubTitleContent = "大宗商品业务";
                         this.Title = "大宗商品业务";

@@ -7,6 +7,7 @@ using Allemex.Common.UIFrame.View;
 using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
+using Allemex.Core.Global;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -80,7 +81,7 @@ namespace Velritor.Plugin.Manage.ViewModel
             {
                 foreach (var item in list)
                 {
-                    if (item.PdId == "10011001" && item.ChildPdGrp != null)
+                    if (item.PdId == ApplicationContext.FXFirstPdId && item.ChildPdGrp != null)
                     {
                         foreach (var second in item.ChildPdGrp)
                         {

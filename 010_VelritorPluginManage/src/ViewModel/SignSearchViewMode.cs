@@ -13,6 +13,7 @@ using Allemex.Communication.VO.P8.A0541ET04;
 using Allemex.Communication.VO.P8.A0651C003;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
+using Allemex.Core.Global;
 using GalaSoft.MvvmLight.Command;
 using System;
 using System.Collections.Generic;
@@ -202,7 +203,7 @@ namespace Velritor.Plugin.Manage.ViewModel
 
                         // These three ids are the same ones OnShowDetailAction opens a detail
                         // dialog for, so only those groups show the detail entry.
-                        if (item.PdId == "10011001" || item.PdId == "10012001" || item.PdId == "10013001")
+                        if (item.PdId == ApplicationContext.FXFirstPdId || item.PdId == ApplicationContext.RateFirstPdId || item.PdId == ApplicationContext.CmdtyFirstPdId)
                         {
                             signProdItem.IsShow = Visibility.Visible;
                         }
@@ -625,7 +626,7 @@ namespace Velritor.Plugin.Manage.ViewModel
             // Every dialog receives the shared response object, not a copy, so the dialogs see the
             // same data the panel shows. For 10012001 the rate window is paired with
             // SignCmdtyAccountViewModel, given the product id.
-            if (str == "10011001")
+            if (str == ApplicationContext.FXFirstPdId)
             {
                 SignForeignAccountWindow view = new SignForeignAccountWindow();
                 SignForeignAccountViewModel viewModel = new SignForeignAccountViewModel(response);
@@ -639,7 +640,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 }
                 view.ShowDialog();
             }
-            else if (str == "10012001")
+            else if (str == ApplicationContext.RateFirstPdId)
             {
                 SignRateAccountWindow view = new SignRateAccountWindow();
                 SignCmdtyAccountViewModel viewModel = new SignCmdtyAccountViewModel(response,str);
@@ -651,7 +652,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 }
                 view.ShowDialog();
             }
-            else if (str == "10013001")
+            else if (str == ApplicationContext.CmdtyFirstPdId)
             {
                 SignCmdtyAccountWindow view = new SignCmdtyAccountWindow();
                 SignCmdtyAccountViewModel viewModel = new SignCmdtyAccountViewModel(response,str);
