@@ -11,7 +11,7 @@ namespace Velritor.Frame.CommonControl
         /// </summary>
         public static readonly DependencyProperty IsNodataProperty = DependencyProperty
            .Register(STR_IsNodata, typeof(bool), typeof(NodataTipBox),
-               new FrameworkPropertyMetadata((bool)false,
+               new FrameworkPropertyMetadata(false,
                new PropertyChangedCallback(NodataBoxPropertyChangedCallBack)));
 
         public static readonly DependencyProperty TipContentProperty = DependencyProperty

@@ -199,7 +199,7 @@ namespace Velritor.Frame.CommonControl
         /// </summary>
         public Object CommandParameter
         {
-            get { return (Object)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set { SetValue(CommandParameterProperty, value); }
         }
 

@@ -350,8 +350,7 @@ namespace Velritor.Frame.ViewModel
                     string xmlContent = File.ReadAllText(versionPath);
                     XmlUtil util = new XmlUtil(xmlContent, false, "");
 
-                    string num = util.GetNodeInnerText(Allemex.Res.Common.Message.M00009);
-                    VersionNumber = num;
+                    VersionNumber = util.GetNodeInnerText(Allemex.Res.Common.Message.M00009);
                 }
             }
             catch(Exception ex)

@@ -1053,8 +1053,7 @@ namespace Velritor.Frame.ViewModel
                 {
                     // Companies are cloned so that changes to the selector items do not touch
                     // Environments.CompanyList.
-                    var tmp = item.Clone();
-                    CompanyInfoDataSource.Add(tmp);
+                    CompanyInfoDataSource.Add(item.Clone());
                 }
                 CurrentCompanyInfo = CompanyInfoDataSource.FirstOrDefault(p => p.CompanyId == userCompany.CompanyId);
             }
@@ -2406,8 +2405,7 @@ namespace Velritor.Frame.ViewModel
                     if (popUp != null && popUp.FlowType != FlowType.UnKnown)
                     {
                         var companyId = this.CurrentCompanyInfo.CompanyId;
-                        var result = ModuleItemHandler.Instance.HasModuleItemAccess(companyId, popUp.FlowType);
-                        if (result)
+                        if (ModuleItemHandler.Instance.HasModuleItemAccess(companyId, popUp.FlowType))
                         {
                             PanelMsgDefinition panelMsgParams = new PanelMsgDefinition()
                             {
