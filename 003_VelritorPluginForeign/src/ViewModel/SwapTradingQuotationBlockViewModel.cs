@@ -801,7 +801,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         // as 4. The fallback is 1 when it does not parse, and subtracting 1 then
                         // yields 0, so unparsable or empty codes give zero decimal places.
                         string exRtPlsMnNuPcTpCdStr = selectCurrencyPair.ExRtPlsMnNuPcTpCd.Replace('0', ' ').Trim();
-                        exRtPlsMnNuPcTpCd = (exRtPlsMnNuPcTpCdStr as object).Object2Int(1) - 1;
+                        exRtPlsMnNuPcTpCd = exRtPlsMnNuPcTpCdStr.Object2Int(1) - 1;
                         // A parsed value of 0 would give -1 here; it is clamped so Math.Pow and
                         // Math.Round never get a negative digit count.
                         if (exRtPlsMnNuPcTpCd < 0)
@@ -861,12 +861,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // they may come from different rows. Non-numeric values count as 0.
                     foreach (CusDetailGroup response in responseA0551EA08.cusDetailGroup)
                     {
-                        int sellDisCount = (response.ExgSellPrfrPntNum as object).Object2Int(0);
+                        int sellDisCount = response.ExgSellPrfrPntNum.Object2Int(0);
                         if (maxSellDisCount < sellDisCount)
                         {
                             maxSellDisCount = (double)sellDisCount;
                         }
-                        int buyDisCount = (response.ExgBuyPrfrPntNum as object).Object2Int(0);
+                        int buyDisCount = response.ExgBuyPrfrPntNum.Object2Int(0);
                         if (maxBuyDisCount < buyDisCount)
                         {
                             maxBuyDisCount = (double)buyDisCount;
