@@ -61,7 +61,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
         {
             // Insert, update and delete all send the same A0541H043 service, so which action runs
             // is decided by fields inside the request.
-            ResponseA0541H043 response = CommonService.Request<ResponseA0541H043>(request, "A0541H043") as ResponseA0541H043;
+            ResponseA0541H043 response = CommonService.Request<ResponseA0541H043>(request, "A0541H043");
             // True means only that a response came back; the response content is not checked.
             if (response != null)
             {
@@ -76,7 +76,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
         /// <returns></returns>
         public bool UpdateSettle(RequestA0541H043 request)
         {
-            ResponseA0541H043 response = CommonService.Request<ResponseA0541H043>(request, "A0541H043") as ResponseA0541H043;
+            ResponseA0541H043 response = CommonService.Request<ResponseA0541H043>(request, "A0541H043");
             if (response != null)
             {
                 return true;
@@ -90,7 +90,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
         /// <returns></returns>
         public bool DeleteSettle(RequestA0541H043 request)
         {
-            ResponseA0541H043 response = CommonService.Request<ResponseA0541H043>(request, "A0541H043") as ResponseA0541H043;
+            ResponseA0541H043 response = CommonService.Request<ResponseA0541H043>(request, "A0541H043");
             if (response != null)
             {
                 return true;
@@ -106,7 +106,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
         {
             // The three trustee methods share A0541H045, so the request contents decide whether it
             // inserts, updates or deletes.
-            ResponseA0541H045 response = CommonService.Request<ResponseA0541H045>(request, "A0541H045") as ResponseA0541H045;
+            ResponseA0541H045 response = CommonService.Request<ResponseA0541H045>(request, "A0541H045");
             if (response != null)
             {
                 return true;
@@ -120,7 +120,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
         /// <returns></returns>
         public bool UpdateTrustee(RequestA0541H045 request)
         {
-            ResponseA0541H045 response = CommonService.Request<ResponseA0541H045>(request, "A0541H045") as ResponseA0541H045;
+            ResponseA0541H045 response = CommonService.Request<ResponseA0541H045>(request, "A0541H045");
             if (response != null)
             {
                 return true;
@@ -134,7 +134,7 @@ namespace Velritor.Plugin.Bond.Bll.Service
         /// <returns></returns>
         public bool DeleteTrustee(RequestA0541H045 request)
         {
-            ResponseA0541H045 response = CommonService.Request<ResponseA0541H045>(request, "A0541H045") as ResponseA0541H045;
+            ResponseA0541H045 response = CommonService.Request<ResponseA0541H045>(request, "A0541H045");
             if (response != null)
             {
                 return true;
