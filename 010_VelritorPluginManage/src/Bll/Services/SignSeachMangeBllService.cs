@@ -15,18 +15,15 @@ namespace Velritor.Plugin.Manage.Bll.Services {
         /// 香港电投签约查询界面
         /// </summary>
         public ResponseA0541ET04 SignSearch(RequestA0541ET04 request) {
-            var response = CommonService.Request<ResponseA0541ET04>(request, "A0541ET04");
-            return response;
+            return CommonService.Request<ResponseA0541ET04>(request, "A0541ET04");
         }
 
         public ResponseA00411169 SignSeachA00411169(RequestA00411169 request) {
-            var response = CommonService.Request<ResponseA00411169>(request, "A00411169");
-            return response;
+            return CommonService.Request<ResponseA00411169>(request, "A00411169");
         }
 
         public ResponseA0651C003 ServiceA0651C003(RequestA0651C003 request) {
-            var response = CommonService.Request<ResponseA0651C003>(request, "A0651C003");
-            return response;
+            return CommonService.Request<ResponseA0651C003>(request, "A0651C003");
         }
 
 

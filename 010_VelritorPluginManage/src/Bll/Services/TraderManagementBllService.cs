@@ -113,8 +113,7 @@ namespace Velritor.Plugin.Manage.Bll.Services
             RequestA0541ET12 requestBody = new RequestA0541ET12();
             requestBody.TrdrId = traderId;
             // The response is returned as received and may be null.
-            ResponseA0541ET12 response = CommonService.Request<ResponseA0541ET12>(requestBody, "A0541ET12");
-            return response;
+            return CommonService.Request<ResponseA0541ET12>(requestBody, "A0541ET12");
         }
 
         /// <summary>

@@ -127,8 +127,7 @@ namespace Velritor.Plugin.Manage.ViewModel.ProcessManage
             {
                 ResponseMsgBodyComb respComb = null;
                 string trderIduniq = Environments.Instance.CurUser.EmpeIdLandNm;
-                var result = authManageBllService.RetriveProcess(CstId, trderIduniq, PdId, currentPageSize, perPageSize, ref respComb);
-                return result;
+                return authManageBllService.RetriveProcess(CstId, trderIduniq, PdId, currentPageSize, perPageSize, ref respComb);
             }, cancellTokenSource.Token, TaskCreationOptions.LongRunning);
             // Only the newest task may touch the list or IsBusy; continuations of older tasks see
             // a different id and do nothing.

@@ -427,10 +427,8 @@ namespace Velritor.Plugin.Management.ViewModel
                         TraderTypeList.Add(param);
                     }
                 }
-                // Despite its name, isExist is true when role 91 is absent, and only then is it
-                // appended.
-                bool isExist = TraderTypeList.All(p => p.ParVal != "91");
-                if (isExist)
+                // Role 91 is appended only when it is absent.
+                if (TraderTypeList.All(p => p.ParVal != "91"))
                 {
                     Param param = new Param() { ParVal = "91", ParmNm = "交易员" };
                     TraderTypeList.Add(param);
