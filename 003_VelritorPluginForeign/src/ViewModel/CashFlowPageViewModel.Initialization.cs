@@ -292,8 +292,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 this.CstLevelDes = "- -/- - ";
                 if(!string.IsNullOrEmpty(this.CstLevelCd) && this.cstRskTlrncCpyParam != null && this.cstRskTlrncCpyParam.Count > 0)
                 {
-                    var cmopd = this.cstRskTlrncCpyParam.FirstOrDefault(n => n.ParVal == this.CstLevelCd);
-                    this.CstLevelDes = cmopd?.ParmNm;
+                    var riskLevel = this.cstRskTlrncCpyParam.FirstOrDefault(n => n.ParVal == this.CstLevelCd);
+                    this.CstLevelDes = riskLevel?.ParmNm;
                 }
             }
         }

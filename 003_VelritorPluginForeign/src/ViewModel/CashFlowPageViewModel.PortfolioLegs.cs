@@ -559,8 +559,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             decimal? temFrCltFxTnCcy2Amt = item.FrCltFxTnCcy1Amt.ToNullableDecimal() * ExecPrc;
                             if (temFrCltFxTnCcy2Amt != null)
                             {
-                                int k = item.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
-                                item.FrCltFxTnCcy2Amt = Math.Round(temFrCltFxTnCcy2Amt.Value, k, MidpointRounding.AwayFromZero).ToString();
+                                int decimalCount = item.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
+                                item.FrCltFxTnCcy2Amt = Math.Round(temFrCltFxTnCcy2Amt.Value, decimalCount, MidpointRounding.AwayFromZero).ToString();
                             }
                         }
                         else if (!string.IsNullOrEmpty(item.FrCltFxTnCcy2Amt))
@@ -572,8 +572,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             if (ExecPrc != null && ExecPrc != 0 && temFrCltFxTnCcy2Amt != null)
                             {
                                 decimal? temFrCltFxTnCcy1Amt = temFrCltFxTnCcy2Amt / ExecPrc;
-                                int k = item.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
-                                item.FrCltFxTnCcy1Amt = Math.Round(temFrCltFxTnCcy1Amt.Value, k, MidpointRounding.AwayFromZero).ToString();
+                                int decimalCount = item.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
+                                item.FrCltFxTnCcy1Amt = Math.Round(temFrCltFxTnCcy1Amt.Value, decimalCount, MidpointRounding.AwayFromZero).ToString();
                             }
                         }
                         // Only the first partner row is updated.
@@ -590,8 +590,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 var  temFrCltFxTnCcy1Amt = updateWtPrtflTxn.FrCltFxTnCcy2Amt.ToNullableDecimal() / FrCltFxTnCcy1Amt;
                 // The execution price keeps 8 decimals when the pair contains "JPY" and 6
                 // otherwise. Example: 7123.46 / 1000 = 7.12346.
-                int k = updateWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
-                updateWtPrtflTxn.ExecPrc = Math.Round(temFrCltFxTnCcy1Amt.Value, k, MidpointRounding.AwayFromZero).ToString();
+                int decimalCount = updateWtPrtflTxn.CcyPairEngShtNm.Contains("JPY") ? 8 : 6;
+                updateWtPrtflTxn.ExecPrc = Math.Round(temFrCltFxTnCcy1Amt.Value, decimalCount, MidpointRounding.AwayFromZero).ToString();
                 // After the derived price is stored, UpdateOtherDataByExecPrc pushes it to the
                 // partner of SelectWtPrtflTxn. That only takes effect for category "07".
                 UpdateOtherDataByExecPrc();

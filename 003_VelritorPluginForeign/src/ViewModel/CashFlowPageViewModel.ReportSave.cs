@@ -123,10 +123,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 if (itemUi.CcyColumnDict != null)
                 {
-                    var amt = (IDictionary<string, object>)itemUi.CcyColumnDict;
-                    if (amt != null)
+                    var targetPrices = (IDictionary<string, object>)itemUi.CcyColumnDict;
+                    if (targetPrices != null)
                     {
-                        foreach (var pair in amt)
+                        foreach (var pair in targetPrices)
                         {
                             // An empty cell means no target price for that pair and is skipped.
                             // The value is assumed non-null here, since ToString is called on it.

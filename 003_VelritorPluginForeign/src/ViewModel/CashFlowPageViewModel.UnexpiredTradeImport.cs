@@ -80,10 +80,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
                                     if (CurrencyPairList.Any(n => n.CcyPairEngShtNm == item.CcyPairEngShtNm))
                                     {
                                         //2.检查交易方向是否正确
-                                        var c = FnMktBsnTpCdList.FirstOrDefault(n => n.ParmNm == item.FnMkTnDrc);
-                                        if (c != null)
+                                        var bsnTp = FnMktBsnTpCdList.FirstOrDefault(n => n.ParmNm == item.FnMkTnDrc);
+                                        if (bsnTp != null)
                                         {
-                                            fwdTxnGrpModel.FnMktBsnTpCd = c.ParVal;
+                                            fwdTxnGrpModel.FnMktBsnTpCd = bsnTp.ParVal;
                                             fwdTxnGrpModel.TXNDT = (item.TXNDT).ParseDateNullValue();
                                             //3.交易日期-起息日的检长
                                             //3.1)指填日期未填
@@ -234,10 +234,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
                                     if (CurrencyPairList.Any(n => n.CcyPairEngShtNm == item.CcyPairEngShtNm))
                                     {
                                         //2.检查期权类型是否正确
-                                        var c = PdWtBsnTpCdList.FirstOrDefault(p => p.ParmNm == item.PdWtBsnTp);
-                                        if (c != null)
+                                        var bsnTp = PdWtBsnTpCdList.FirstOrDefault(p => p.ParmNm == item.PdWtBsnTp);
+                                        if (bsnTp != null)
                                         {
-                                            pdWtTxnGrpModel.PdWtBsnTpCd = c.ParVal;
+                                            pdWtTxnGrpModel.PdWtBsnTpCd = bsnTp.ParVal;
                                             //3.检查交易方向是否正确
                                             Param param = FnMkTnDrcCdList.FirstOrDefault(n => n.ParmNm == item.FnMkTnDrc);
                                             if (param != null)

@@ -240,10 +240,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             string marginRateData = "";
             if (frCltPdReductionRatioGrp != null && frCltPdReductionRatioGrp.Count > 0)
             {
-                FrCltPdReductionRatio tmp = frCltPdReductionRatioGrp.FirstOrDefault(n => n.PDCLCd == pDCLCd);
-                if (tmp != null)
+                FrCltPdReductionRatio reductionRatio = frCltPdReductionRatioGrp.FirstOrDefault(n => n.PDCLCd == pDCLCd);
+                if (reductionRatio != null)
                 {
-                    marginRateData = tmp.InlQlfdFncPDExmptPctg;
+                    marginRateData = reductionRatio.InlQlfdFncPDExmptPctg;
                 }
             }
             return marginRateData;
@@ -312,7 +312,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 BondDepAcBal = MarginAccGroup.DepAcBa;
                 BondAvlBal = MarginAccGroup.AvlBal;
                 DepSeqNo = MarginAccGroup.DepSeqNo;
-                AccGroup temp = MarginAccGroup;
+                AccGroup account = MarginAccGroup;
                 if (MarginAccGroup.TrmDepSeqNoList != null)
                 {
                     TrmDepSeqNoList = new ObservableCollection<global::Allemex.Communication.VO.P8.A0181T701.FMTDT701SUBARGUP1>(MarginAccGroup.TrmDepSeqNoList);
@@ -321,26 +321,26 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // The term deposit whose sequence number equals the account's DepSeqNo is
                     // preselected. Its currency, cash/exchange code and balances replace the
                     // account-level values.
-                    var tmp = TrmDepSeqNoList.FirstOrDefault(n => n.TrmDepSeqNo == DepSeqNo);
-                    if (tmp != null)
+                    var deposit = TrmDepSeqNoList.FirstOrDefault(n => n.TrmDepSeqNo == DepSeqNo);
+                    if (deposit != null)
                     {
-                        DepSeqNo = tmp.TrmDepSeqNo;
-                        temp.CcyCd = tmp.CcyCd;
-                        temp.ACCID = MarginAccGroup.ACCID;
-                        temp.CshExCd = tmp.CshExCd;
-                        temp.ACCIDDisPlay = MarginAccGroup.ACCID + " " + PairCache.Instance.GetCcycdInfoCcyEnDesc(tmp.CcyCd, true);
-                        BondAvlBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(tmp.DepAvlBal.Object2Decimal(0.0M),2,1);
-                        BondDepAcBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(tmp.AcBa.Object2Decimal(0.0M),2,1);
+                        DepSeqNo = deposit.TrmDepSeqNo;
+                        account.CcyCd = deposit.CcyCd;
+                        account.ACCID = MarginAccGroup.ACCID;
+                        account.CshExCd = deposit.CshExCd;
+                        account.ACCIDDisPlay = MarginAccGroup.ACCID + " " + PairCache.Instance.GetCcycdInfoCcyEnDesc(deposit.CcyCd, true);
+                        BondAvlBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(deposit.DepAvlBal.Object2Decimal(0.0M),2,1);
+                        BondDepAcBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(deposit.AcBa.Object2Decimal(0.0M),2,1);
                     }
                     // The chosen deposit's currency and cash/exchange code are copied onto every
                     // list entry with the same ACCID, so the list shows the selected deposit.
                     foreach (var accItem in MarginAccountList)
                     {
-                        if (accItem != null && accItem.ACCID == temp.ACCID)
+                        if (accItem != null && accItem.ACCID == account.ACCID)
                         {
-                            accItem.CcyCd = temp.CcyCd;
-                            accItem.ACCID = temp.ACCID;
-                            accItem.CshExCd = temp.CshExCd;
+                            accItem.CcyCd = account.CcyCd;
+                            accItem.ACCID = account.ACCID;
+                            accItem.CshExCd = account.CshExCd;
                         }
                     }
                 }
@@ -357,26 +357,26 @@ namespace Velritor.Plugin.Foreign.ViewModel
         /// </summary>
         private void OnBondTrmDepSeqNoChangedAction()
         {
-            AccGroup temp = MarginAccGroup;
+            AccGroup account = MarginAccGroup;
             // This mirrors the deposit selection in OnBondOrderAccountAction, for when the user
             // switches term deposits on an already selected account.
-            var tmp = TrmDepSeqNoList.FirstOrDefault(n => n.TrmDepSeqNo == DepSeqNo);
-            if (tmp != null && temp != null)
+            var deposit = TrmDepSeqNoList.FirstOrDefault(n => n.TrmDepSeqNo == DepSeqNo);
+            if (deposit != null && account != null)
             {
-                temp.CcyCd = tmp.CcyCd;
-                temp.ACCID = MarginAccGroup.ACCID;
-                temp.ACCIDDisPlay = MarginAccGroup.ACCID + " " + PairCache.Instance.GetCcycdInfoCcyEnDesc(tmp.CcyCd, true);
-                temp.CshExCd = tmp.CshExCd;
-                BondAvlBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(tmp.DepAvlBal.Object2Decimal(0.0M),2,1);
-                BondDepAcBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(tmp.AcBa.Object2Decimal(0.0M),2,1);
+                account.CcyCd = deposit.CcyCd;
+                account.ACCID = MarginAccGroup.ACCID;
+                account.ACCIDDisPlay = MarginAccGroup.ACCID + " " + PairCache.Instance.GetCcycdInfoCcyEnDesc(deposit.CcyCd, true);
+                account.CshExCd = deposit.CshExCd;
+                BondAvlBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(deposit.DepAvlBal.Object2Decimal(0.0M),2,1);
+                BondDepAcBal = ForeignHelper.ForeignHelper.Instance.GetDecimal2String(deposit.AcBa.Object2Decimal(0.0M),2,1);
             }
             foreach (var accItem in MarginAccountList)
             {
-                if (accItem != null && accItem.ACCID == temp.ACCID)
+                if (accItem != null && accItem.ACCID == account.ACCID)
                 {
-                    accItem.CcyCd = temp.CcyCd;
-                    accItem.ACCID = temp.ACCID;
-                    accItem.CshExCd = temp.CshExCd;
+                    accItem.CcyCd = account.CcyCd;
+                    accItem.ACCID = account.ACCID;
+                    accItem.CshExCd = account.CshExCd;
                 }
             }
         }
