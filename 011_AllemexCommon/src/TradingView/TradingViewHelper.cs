@@ -46,62 +46,9 @@ namespace Allemex.Common.TradingView
         private TradingEnum _tradingEnum;
         private Ohlc _ohlc;
 
-        private SendMsgDel _pushMsgDel;
-        private IsLoaded _isloaded;
+        public event SendMsgDel sendMsgDel;
+        public event IsLoaded isloaded;
         private static DispatcherTimer _timer = new DispatcherTimer();
-
-        public event SendMsgDel sendMsgDel
-        {
-            add
-            {
-                var handler = _pushMsgDel;
-                SendMsgDel assumed;
-                do
-                {
-                    assumed = handler;
-                    var value2 = (SendMsgDel) Delegate.Combine(assumed, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref _pushMsgDel, value2, assumed);
-                } while (handler != assumed);
-            }
-            remove
-            {
-                var handler = _pushMsgDel;
-                SendMsgDel assumed;
-                do
-                {
-                    assumed = handler;
-                    var value2 = (SendMsgDel) Delegate.Remove(assumed, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref _pushMsgDel, value2, assumed);
-                } while (handler != assumed);
-            }
-        }
-
-
-        public event IsLoaded isloaded
-        {
-            add
-            {
-                var handler = _isloaded;
-                IsLoaded assumed;
-                do
-                {
-                    assumed = handler;
-                    var value2 = (IsLoaded) Delegate.Combine(assumed, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref _isloaded, value2, assumed);
-                } while (handler != assumed);
-            }
-            remove
-            {
-                var handler = _isloaded;
-                IsLoaded assumed;
-                do
-                {
-                    assumed = handler;
-                    var value2 = (IsLoaded) Delegate.Remove(assumed, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref _isloaded, value2, assumed);
-                } while (handler != assumed);
-            }
-        }
 
         public TradingViewHelper(string symbol, string termEn, List<Symbol> symbols, TradingEnum t)
         {
@@ -347,7 +294,7 @@ namespace Allemex.Common.TradingView
                 if (IsLoad == false)
                 {
                     IsLoad = true;
-                    _isloaded?.Invoke();
+                    isloaded?.Invoke();
                 }
             }
 
@@ -363,7 +310,7 @@ namespace Allemex.Common.TradingView
             if (_ohlc.High < price) _ohlc.High = price;
             if (_ohlc.Low > price) _ohlc.Low = price;
             _realTimeData = JsonConvert.SerializeObject(_ohlc);
-            _pushMsgDel?.Invoke();
+            sendMsgDel?.Invoke();
         }
 
         private void Subscribe(string newSymbol, string newcont, string oldSymbol, string oldcont)
@@ -522,7 +469,7 @@ namespace Allemex.Common.TradingView
         {
             LogHelper.Debug("收到k线推送：" + _resolution + "," + TimeHelper.UnixToDateTimeLocal((long)_ohlc.Time));
             _realTimeData = JsonConvert.SerializeObject(_ohlc);
-            _pushMsgDel?.Invoke();
+            sendMsgDel?.Invoke();
         }
     }
 }
