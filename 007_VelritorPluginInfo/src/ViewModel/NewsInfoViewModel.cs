@@ -352,8 +352,7 @@ namespace Velritor.Plugin.Info.ViewModel
             List<NewsInfo> list = new List<NewsInfo>();
             list.AddRange(this.ListItems);
             list.Sort(cmp);
-            var temp = new ObservableCollection<NewsInfo>(list);
-            this.ListItems = temp;
+            this.ListItems = new ObservableCollection<NewsInfo>(list);
         }
 
         private void OnOpenDetail()
