@@ -17,6 +17,7 @@ using Allemex.Core.Extension;
 using Velritor.Plugin.Bond.View;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Allemex.Communication.VO.P8.A0541H051;
 using GalaSoft.MvvmLight.Command;
 using Allemex.Common.UIFrame.Flow;
@@ -424,7 +425,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public BidResultConfirmViewMode(string bondBidInvIssuInfID, string cstEntrstOrdrRcrdID, string winBidCfmStInd, string dstrEpsRetMtdCd)
         {
             this.FlowType = FlowType.VM_BidResultConfirm;
-            this.SubFlowType = "BidResultConfirm";
+            this.SubFlowType = PageSubFlowType.BidResultConfirm;
             this.WinBidCfmStInd = winBidCfmStInd;       //承销商确认标志
             this.dstrEpsRetMtdCd = dstrEpsRetMtdCd;     //反款方式
             this.bondBidInvIssuInfID = bondBidInvIssuInfID;

@@ -1,6 +1,7 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
 using Allemex.Common.UIFrame.Flow;
@@ -64,7 +65,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public BondIssueDetailViewModel(string code, string bondcode)
         {
             FlowType = FlowType.BondIssue;
-            SubFlowType = "BondIssueDetail";
+            SubFlowType = PageSubFlowType.BondIssueDetail;
             bondIssueBllService = new BondIssueBllService();
             this.Code = code;
             this.BondCode = bondcode;

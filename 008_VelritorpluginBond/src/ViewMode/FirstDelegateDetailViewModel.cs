@@ -6,6 +6,7 @@ using System.Windows.Input;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.Helper;
 using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
@@ -272,7 +273,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public FirstDelegateDetailViewModel(string bondBidInvIssuInfId, string cstEntrstOrdrRcrdId, string adlFldHpnInd)
         {
             FlowType = Allemex.Common.UIFrame.Flow.FlowType.FIRSTENTRUSTDETAIL;
-            SubFlowType = "FirstEntrustDetail";
+            SubFlowType = PageSubFlowType.FirstEntrustDetail;
             BondBidInvIssuInfId = bondBidInvIssuInfId;
             CstEntrstOrdrRcrdId = cstEntrstOrdrRcrdId;
             AdlFldHpnInd = adlFldHpnInd;

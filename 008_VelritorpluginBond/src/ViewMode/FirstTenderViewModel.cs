@@ -11,6 +11,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Allemex.Common.UIFrame.Flow;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Allemex.Communication.VO.P8.A0541H003;
 using Velritor.Frame.CommonControl;
 using Allemex.Core.Ex;
@@ -511,7 +512,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public FirstTenderViewModel(string bondBidInvIssuInfID, string cstEntrstOrdrRcrdId, string adlFldHpnInd, From from)
         {
             FlowType = FlowType.OrderBidDocWindow;
-            SubFlowType = "FirstTender";
+            SubFlowType = PageSubFlowType.FirstTender;
             this.bondBidInvIssuInfID = bondBidInvIssuInfID;
             this.cstEntrstOrdrRcrdId = cstEntrstOrdrRcrdId;
             this.adlFldHpnInd = adlFldHpnInd;

@@ -1,5 +1,6 @@
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
 using Velritor.Frame.CommonControl;
@@ -377,12 +378,12 @@ namespace Velritor.Plugin.Bond.ViewMode
             if (isDetail)
             {
                 FlowType = FlowType.SubFlowDetail;
-                SubFlowType = "OneHalfPurChaseDetail";
+                SubFlowType = PageSubFlowType.OneHalfPurChaseDetail;
             }
             else
             {
                 FlowType = FlowType.SubFlowControl;
-                SubFlowType = "OneHalfPurchase";
+                SubFlowType = PageSubFlowType.OneHalfPurchase;
             }
             this.bondBidInvIssuInfID = bondBidInvIssuInfID;
             BondCd = str[0];

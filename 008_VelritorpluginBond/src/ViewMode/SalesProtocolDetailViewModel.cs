@@ -1,3 +1,4 @@
+using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.Helper;
 using Allemex.Common.Env;
 using Allemex.Communication.Msg;
@@ -77,7 +78,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public SalesProtocolDetailViewModel(DstrAgrmGrpVO vo, ResponseA0541H037 response)
         {
             base.FlowType = FlowType.Bond;
-            base.SubFlowType = "SalesProtocol";
+            base.SubFlowType = PageSubFlowType.SalesProtocolDetail;
             model = vo;
             responseData = response;
             // The template choice in InitData depends on this code taken from the selected row.

@@ -12,6 +12,7 @@ using GalaSoft.MvvmLight.Command;
 using Allemex.Communication.VO.P8.A0541H003;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Allemex.Core.Extension;
 using Allemex.Common.StaticData;
 using Velritor.Plugin.Bond.Model;
@@ -258,7 +259,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public SecondDelegateDetailViewModel(string bondBidInvIssuInfId,string cstEntrstOrdrRcrdId,string adlFldHpnInd)
         {
             this.FlowType = FlowType.SecondDelegate;
-            this.SubFlowType = "SecondEntrustDetail";
+            this.SubFlowType = PageSubFlowType.SecondEntrustDetail;
             this.BondBidInvIssuInfId = bondBidInvIssuInfId;
             this.CstEntrstOrdrRcrdId = cstEntrstOrdrRcrdId;
             this.AdlFldHpnInd = adlFldHpnInd;

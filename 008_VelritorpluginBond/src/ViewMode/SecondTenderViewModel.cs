@@ -1,6 +1,7 @@
 using Velritor.Plugin.Bond.Model;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Flow;
 using Allemex.Common.Env;
 using Allemex.Common.UIFrame.Flow;
 using Allemex.Common.UIFrame.View;
@@ -519,7 +520,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         public SecondTenderViewModel(string bondBidInvIssuInfID, string cstEntrstOrdrRcrdId, string adlFldHpnInd, From from)
         {
             FlowType = FlowType.Bond_SecondTender;
-            SubFlowType = "SecondTender";
+            SubFlowType = PageSubFlowType.SecondTender;
             this.cstEntrstOrdrRcrdId = cstEntrstOrdrRcrdId;
             this.adlFldHpnInd = adlFldHpnInd;
             this.bondBidInvIssuInfID = bondBidInvIssuInfID;

@@ -1,6 +1,7 @@
 using Allemex.Common.UIFrame.View;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
+using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.View;
 using Velritor.Frame.CommonControl;
 using Allemex.Communication.VO.P8.A0541H044;
@@ -85,12 +86,12 @@ namespace Velritor.Plugin.Bond.ViewMode
             if (type == TypeEnum.Create)
             {
                 Title = "新增";
-                SubFlowType = "AddBankAccount";
+                SubFlowType = PageSubFlowType.AddSettleAccount;
             }
             else
             {
                 Title = "修改";
-                SubFlowType = "UpdateBankAccount";
+                SubFlowType = PageSubFlowType.UpdateSettleAccount;
             }
 
         }

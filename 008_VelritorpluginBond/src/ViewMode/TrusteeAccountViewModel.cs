@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.View;
 using Allemex.Common.UIFrame.View;
 using GalaSoft.MvvmLight.Command;
@@ -28,12 +29,12 @@ namespace Velritor.Plugin.Bond.ViewMode
             if (type == TypeEnum.Create)
             {
                 Title = "新增";
-                SubFlowType = "AddTrusteeAccount";
+                SubFlowType = PageSubFlowType.AddTrusteeAccount;
             }
             else
             {
                 Title = "修改";
-                SubFlowType = "UpdateTrusteeAccount";
+                SubFlowType = PageSubFlowType.UpdateTrusteeAccount;
             }
         }
 
