@@ -52,13 +52,10 @@ namespace Allemex.Common.Cache
         /// id that appears under two types ends up pointing at the type that was added last.
         /// </summary>
         private void AddData(string code, List<IssueIns> issueins) {
-            List<IssueIns> model = issueins;
-            string code1= code;
-
             #region 债项简称
             // A blank bond type code is skipped, so its issues are indexed under neither
             // dictionary.
-            if (string.IsNullOrWhiteSpace(code1))
+            if (string.IsNullOrWhiteSpace(code))
             {
                 return;
             }
@@ -66,9 +63,9 @@ namespace Allemex.Common.Cache
             {
                 BondCacheDict = new ConcurrentDictionary<string, List<IssueIns>>();
             }
-            BondCacheDict.AddOrUpdate(code1, model, (k, v) =>
+            BondCacheDict.AddOrUpdate(code, issueins, (k, v) =>
             {
-                return model;
+                return issueins;
             });
 
             #endregion
@@ -76,11 +73,11 @@ namespace Allemex.Common.Cache
             {
                 BondCodeCacheDict = new ConcurrentDictionary<string, string>();
             }
-            foreach (var item in model)
+            foreach (var item in issueins)
             {
-                BondCodeCacheDict.AddOrUpdate(item.IssuInsId, code1, (k, v) =>
+                BondCodeCacheDict.AddOrUpdate(item.IssuInsId, code, (k, v) =>
                 {
-                    return code1;
+                    return code;
                 });
             }
         }

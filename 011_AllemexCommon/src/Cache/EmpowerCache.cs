@@ -203,8 +203,7 @@ namespace Allemex.Common.Cache
                 CstID = companyId,
                 EntpOprID = Environments.Instance.CurUser.EntpOprId
             };
-            ResponseA0541ET62 response = CommonService.Request<ResponseA0541ET62>(request, CommonService.GetFMFEUseId("A0541ET62"));
-            return response;
+            return CommonService.Request<ResponseA0541ET62>(request, CommonService.GetFMFEUseId("A0541ET62"));
         }
     }
 }

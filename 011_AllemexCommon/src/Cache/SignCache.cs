@@ -172,9 +172,7 @@ namespace Allemex.Common.Cache
 
             var companyId = Environments.Instance.CurCompany.CompanyId;
 
-            var list = _signProducts[companyId];
-
-            return list;
+            return _signProducts[companyId];
         }
 
         /// <summary>
@@ -184,9 +182,7 @@ namespace Allemex.Common.Cache
         {
             LoadDataIfNull(companyId);
 
-            var products = _signProducts[companyId];
-
-            return products;
+            return _signProducts[companyId];
         }
 
         public bool IsSignBond(string companyId)
@@ -570,8 +566,7 @@ namespace Allemex.Common.Cache
         private ResponseA0541ET04 ReadFromServer(string companyId)
         {
             var request = new RequestA0541ET04() { CstID = companyId };
-            var resp = CommonService.Request<ResponseA0541ET04>(request, "A0541ET04");
-            return resp;
+            return CommonService.Request<ResponseA0541ET04>(request, "A0541ET04");
         }
 
         /// <summary>

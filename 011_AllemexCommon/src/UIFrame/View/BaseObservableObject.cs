@@ -267,8 +267,7 @@ namespace Allemex.Common.UIFrame.View
         {
             if (_dicRlueResult.TryGetValue(p, out string strErrorMessage) && !string.IsNullOrWhiteSpace(strErrorMessage))
             {
-                var ret = new List<string>() { strErrorMessage };
-                return ret;
+                return new List<string>() { strErrorMessage };
             }
 
             return null;
