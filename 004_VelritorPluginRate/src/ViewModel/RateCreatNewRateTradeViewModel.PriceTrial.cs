@@ -167,32 +167,31 @@ namespace Velritor.Plugin.Rate.ViewModel
             aam.NmlPnpCcyCd = this.NmlPnpCcyCd.ParVal;
             aam.BOPNmlPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(BOPNmlPnAmt, 0), "");
             aam.AmrzInd = this.AmrzInd.ParVal;
-            RequestA0541MR22 amo = aam;
 
             // AmrzInd "0" means no amortisation: the type is forced to "01" and both amortisation
             // amounts are cleared.
             if (this.AmrzInd.ParVal == "0")
             {
-                amo.AmrzTpCd = "01";
-                amo.AmrzPnAmt = "";
-                amo.AmrzPnpPctg = "";
+                aam.AmrzTpCd = "01";
+                aam.AmrzPnAmt = "";
+                aam.AmrzPnpPctg = "";
             }
             else
             {
-                amo.AmrzTpCd = this.AmrzTpCd.ParVal;
+                aam.AmrzTpCd = this.AmrzTpCd.ParVal;
                 if ("02" == this.AmrzTpCd.ParVal)
                 {
-                    amo.AmrzPnAmt = "";
+                    aam.AmrzPnAmt = "";
                     //摊还比例，前端算出来是10，减去计息方式1，新的框架传值由原来的10改为0.1
-                    amo.AmrzPnpPctg = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnpPctg, 0) / 100, "");
+                    aam.AmrzPnpPctg = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnpPctg, 0) / 100, "");
                 }
                 else if ("03" == this.AmrzTpCd.ParVal)
                 {
                     if (IsAutoCFGenMtd)
-                        amo.AmrzPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnAmt, 0), "");
+                        aam.AmrzPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnAmt, 0), "");
                     else
-                        amo.AmrzPnAmt = "";
-                    amo.AmrzPnpPctg = "";
+                        aam.AmrzPnAmt = "";
+                    aam.AmrzPnpPctg = "";
                 }
             }
             if (this.TradeDirectLeft.ParVal == "PySd")//如果我是付
@@ -202,78 +201,78 @@ namespace Velritor.Plugin.Rate.ViewModel
                 // follow the floating side.
                 int num;
                 num = 1;
-                amo.DrwSdIntRtTpCd = num.ToString("00");
+                aam.DrwSdIntRtTpCd = num.ToString("00");
                 num = 2;
-                amo.PySdIntRtTpCd = num.ToString("00");
-                amo.PySdFtIRFctrCeft = "1";
-                amo.PySdFtIRNm = this.FtIRNm.ParmNm;
+                aam.PySdIntRtTpCd = num.ToString("00");
+                aam.PySdFtIRFctrCeft = "1";
+                aam.PySdFtIRNm = this.FtIRNm.ParmNm;
                 // AcMns is entered in basis points and sent as a rate, so 25 becomes 0.0025.
-                amo.PySdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
-                amo.DrwSdIntArRlCd = this.IntArRlCdLeft.ParVal;
-                amo.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
-                amo.DrwSdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
-                amo.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
-                amo.PySdIntArRlCd = this.IntArRlCdRight.ParVal;
-                amo.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
-                amo.PySdIntClMtdCd = this.IntClMtdCdRight.ParVal;
-                amo.PySdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
-                amo.DrwSdRsetFrqCd = "";
-                amo.PySdRsetDrcCd = "1";
-                amo.DrwSdRsetDrcCd = "";
-                amo.PySdRsetDlayDys = this.RsetDlayDys;
-                amo.DrwSdRsetDlayDys = "";
-                amo.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
+                aam.PySdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
+                aam.DrwSdIntArRlCd = this.IntArRlCdLeft.ParVal;
+                aam.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
+                aam.DrwSdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
+                aam.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
+                aam.PySdIntArRlCd = this.IntArRlCdRight.ParVal;
+                aam.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
+                aam.PySdIntClMtdCd = this.IntClMtdCdRight.ParVal;
+                aam.PySdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
+                aam.DrwSdRsetFrqCd = "";
+                aam.PySdRsetDrcCd = "1";
+                aam.DrwSdRsetDrcCd = "";
+                aam.PySdRsetDlayDys = this.RsetDlayDys;
+                aam.DrwSdRsetDlayDys = "";
+                aam.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
                 //人行询价关联定盘价试算传空
                 if (this.FnMkTnEnqyMtdCd.ParVal == "01")
-                    amo.DrwSdFixIR = "";
+                    aam.DrwSdFixIR = "";
                 else
                 {//试算屏幕修改，FixIR除以100
                     // FixIR is entered as a percentage and sent as a fraction, so 2.5 becomes
                     // 0.025.
-                    amo.DrwSdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
+                    aam.DrwSdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
                 }
-                amo.PySdFixIR = "";
+                aam.PySdFixIR = "";
             }
             else//如果我是收
             {
                 int num;
                 num = 2;
-                amo.DrwSdIntRtTpCd = num.ToString("00");
+                aam.DrwSdIntRtTpCd = num.ToString("00");
                 num = 1;
-                amo.PySdIntRtTpCd = num.ToString("00");
+                aam.PySdIntRtTpCd = num.ToString("00");
                 // This value is overwritten just below, where the "01" enquiry method clears it.
-                amo.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
-                amo.DrwSdFtIRFctrCeft = "1";
-                amo.DrwSdFtIRNm = this.FtIRNm.ParmNm;
-                amo.DrwSdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
-                amo.DrwSdIntArRlCd = this.IntArRlCdRight.ParVal;
-                amo.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
-                amo.DrwSdIntClMtdCd = this.IntClMtdCdRight.ParVal;
-                amo.DrwSdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
-                amo.PySdRsetFrqCd = "";
-                amo.DrwSdRsetDrcCd = "1";
-                amo.PySdRsetDrcCd = "";
-                amo.DrwSdRsetDlayDys = this.RsetDlayDys;
-                amo.PySdRsetDlayDys = "";
-                amo.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
-                amo.PySdIntArRlCd = this.IntArRlCdLeft.ParVal;
-                amo.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
-                amo.PySdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
-                amo.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
+                aam.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
+                aam.DrwSdFtIRFctrCeft = "1";
+                aam.DrwSdFtIRNm = this.FtIRNm.ParmNm;
+                aam.DrwSdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
+                aam.DrwSdIntArRlCd = this.IntArRlCdRight.ParVal;
+                aam.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
+                aam.DrwSdIntClMtdCd = this.IntClMtdCdRight.ParVal;
+                aam.DrwSdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
+                aam.PySdRsetFrqCd = "";
+                aam.DrwSdRsetDrcCd = "1";
+                aam.PySdRsetDrcCd = "";
+                aam.DrwSdRsetDlayDys = this.RsetDlayDys;
+                aam.PySdRsetDlayDys = "";
+                aam.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
+                aam.PySdIntArRlCd = this.IntArRlCdLeft.ParVal;
+                aam.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
+                aam.PySdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
+                aam.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
                 //人行询价关联定盘价试算传空
                 if (this.FnMkTnEnqyMtdCd.ParVal == "01")
-                    amo.PySdFixIR = "";
+                    aam.PySdFixIR = "";
                 else
                 {//试算屏幕修改，FixIR除以100
-                    amo.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
+                    aam.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
                 }
-                amo.DrwSdFixIR = "";
+                aam.DrwSdFixIR = "";
 
             }
 
             // Both legs share one payment holiday rule.
-            amo.DrwSdPyHolRlCd = this.PyHolRlCd.ParVal;
-            amo.PySdPyHolRlCd = this.PyHolRlCd.ParVal;
+            aam.DrwSdPyHolRlCd = this.PyHolRlCd.ParVal;
+            aam.PySdPyHolRlCd = this.PyHolRlCd.ParVal;
             List<FrCltIntRtWkCldInsnGRP> source = new List<FrCltIntRtWkCldInsnGRP>();
             // Floating-rate calendars go out once, with use type "01", on the side taken from
             // TradeDirectRight.
@@ -309,7 +308,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 source.Add(row2);
             }
 
-            amo.FrCltIntRtWkCldInsnGRP = source;
+            aam.FrCltIntRtWkCldInsnGRP = source;
             List<FrCltIntRtEpsInsnGRP> source1 = new List<FrCltIntRtEpsInsnGRP>();
             // Only one fee row goes out, dated the current business date in the notional currency,
             // with fee type "24".
@@ -322,7 +321,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 CostTpCd = "24"
             };
             source1.Add(epsins);
-            amo.FrCltIntRtEpsInsnGRP = source1;
+            aam.FrCltIntRtEpsInsnGRP = source1;
 
             // For IsSmBsn, the counterparty comes from the first cached group entry and no spreads
             // are sent; otherwise the counterparty stays empty and the spreads come from the tier
@@ -330,25 +329,25 @@ namespace Velritor.Plugin.Rate.ViewModel
             if (IsSmBsn)
             {
                 if (SignCache.Instance.GetRtGrpInfo() != null && SignCache.Instance.GetRtGrpInfo().Count > 0)
-                    amo.CntprID = SignCache.Instance.GetRtGrpInfo().FirstOrDefault().CntPrID;
+                    aam.CntprID = SignCache.Instance.GetRtGrpInfo().FirstOrDefault().CntPrID;
             }
             else
             {
                 if (CstPntDifLst == null || CstPntDifLst.Count != 4)
                 {
-                    amo.BuyPrcPntDif = "";
-                    amo.SellPrcPntDif = "";
+                    aam.BuyPrcPntDif = "";
+                    aam.SellPrcPntDif = "";
                 }
                 else
                 {
                     // A spread list of any length other than four sends empty buy and sell
                     // spreads, because the tier lookup indexes up to position 3.
                     ToCstPntDifDtl dtl = this.GetToCstPntDifDtl();
-                    amo.BuyPrcPntDif = dtl.BuyPntDif;
-                    amo.SellPrcPntDif = dtl.SellPntDif;
+                    aam.BuyPrcPntDif = dtl.BuyPntDif;
+                    aam.SellPrcPntDif = dtl.SellPntDif;
                 }
 
-                amo.CntprID = "";
+                aam.CntprID = "";
             }
 
             if (!IsAutoCFGenMtd)
@@ -358,12 +357,10 @@ namespace Velritor.Plugin.Rate.ViewModel
                 List<CashFlowGroup> source2 = new List<CashFlowGroup>();
                 foreach (var item in CashFlowLst)
                 {
-                    int num;
                     // Both rows of a period use the same amount type code, rendered as "0001".
-                    num = 0x1;
                     CashFlowGroup group2 = new CashFlowGroup
                     {
-                        CFAmtTpCd = num.ToString("0000"),
+                        CFAmtTpCd = "0001",
                         PrdNum = item.PrdNum.ToString(),
                         IntArStDt =
                         item.ValDate.ToString("yyyyMMdd"),
@@ -385,7 +382,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                     source2.Add(group2);
                     CashFlowGroup row = new CashFlowGroup
                     {
-                        CFAmtTpCd = num.ToString("0000"),
+                        CFAmtTpCd = "0001",
                         PrdNum = item.PrdNum.ToString(),
                         IntArStDt = item.ValDate.ToString("yyyyMMdd"),
                         IntArEdDt = item.ExDate.ToString("yyyyMMdd"),
@@ -404,7 +401,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                     source2.Add(row);
                 }
 
-                amo.CashFlowGroup = source2;
+                aam.CashFlowGroup = source2;
             }
 
             // Only new benchmark indices get a calculation config. When the float setting is
@@ -413,7 +410,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             // request is still sent without the config.
             if (Velritor.Plugin.Rate.Model.Constants.NewIndexRateList.Contains(FtIRNm.ParmNm))
             {
-                amo.IntRtClcCfgGroup = new List<IntRtClcCfgVO>();
+                aam.IntRtClcCfgGroup = new List<IntRtClcCfgVO>();
 
                 if (this.FloatRateSettingMdl != null)
                 {
@@ -432,13 +429,13 @@ namespace Velritor.Plugin.Rate.ViewModel
                         FltEdPyDlayNval = this.FloatRateSettingMdl.PyDayDlayDys//支付日顺延天数
                     };
 
-                    amo.IntRtClcCfgGroup.Add(floatRateSettings);
+                    aam.IntRtClcCfgGroup.Add(floatRateSettings);
 
                     IntRtClcCfgVO fixedRateSettings = new IntRtClcCfgVO()
                     {
                         FltEdPyDlayNval = this.FixedRateSettingMdl?.PyDayDlayDys ?? string.Empty
                     };
-                    amo.IntRtClcCfgGroup.Add(fixedRateSettings);
+                    aam.IntRtClcCfgGroup.Add(fixedRateSettings);
                 }
                 else
                 {
@@ -446,12 +443,11 @@ namespace Velritor.Plugin.Rate.ViewModel
                 }
             }
 
-            RequestA0541MR22 uprequest = amo;
             try
             {
                 // The call runs outside SafeLoadOperation, so a service failure lands in the catch
                 // below and no result fields are updated.
-                ResponseA0541MR22 response = ExposureCalculateBiz.GetA0541MR22(uprequest);
+                ResponseA0541MR22 response = ExposureCalculateBiz.GetA0541MR22(aam);
                 this.SafeLoadOperation(() =>
                 {
                     this.CalculateDateTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -477,8 +473,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                             else {
                                 FeeShowTip = "(本方收取)   ";  //负数，本方收取
                             }
-                            decimal finalResult1 = Math.Abs(result1);
-                            this.CalculateFixIR = finalResult1.ToString();
+                            this.CalculateFixIR = Math.Abs(result1).ToString();
                         }
                         else if (response.IntRtCPrcCntntCd == "02")
                         {

@@ -933,10 +933,9 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 int matchBlockSeq = matchItem.BlockSeq;
                 RateQuotationBlocks.Remove(matchItem);
-                var tmpBlockSeq = matchBlockSeq;
                 foreach (RateQuotationBlockViewModel item in RateQuotationBlocks)
                 {
-                    if (item.BlockSeq > tmpBlockSeq)
+                    if (item.BlockSeq > matchBlockSeq)
                     {
                         item.BlockSeq--;
                     }
