@@ -155,7 +155,7 @@ namespace Allemex.Common.UIFrame.Behavior
                 //计算该TextBox的文本是否溢出
                 if (this.AutoShowTooltipWhenEllipsed && this.AssociatedObject.TextTrimming != TextTrimming.None)
                 {
-                    TextBlock tb = this.AssociatedObject as TextBlock;
+                    TextBlock tb = this.AssociatedObject;
 
                     // With empty text, or before layout gives a width, the current tooltip is left
                     // as it is.

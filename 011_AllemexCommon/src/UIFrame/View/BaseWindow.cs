@@ -25,7 +25,7 @@ namespace Allemex.Common.UIFrame.View
         {
             get
             {
-                return (object)GetValue(TitleContentProperty); 
+                return GetValue(TitleContentProperty); 
             }
 
             set
@@ -44,7 +44,7 @@ namespace Allemex.Common.UIFrame.View
         {
             get
             {
-                return (object)GetValue(SubTitleContentProperty);
+                return GetValue(SubTitleContentProperty);
             }
 
             set
