@@ -146,7 +146,7 @@ namespace Velritor.Plugin.Bond.Model
             {
                 // When the lookup returns an empty string the raw code is shown instead; a null
                 // result is passed through unchanged.
-                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("116876", IssuInsID);
+                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Issu_Inst_Nm, IssuInsID);
                 if (str == string.Empty)
                 {
                     str = IssuInsID;
@@ -172,7 +172,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", DstrMtdCd);
+                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, DstrMtdCd);
                 if (str == string.Empty)
                 {
                     str = DstrMtdCd;
@@ -225,7 +225,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", DstrEpsRetMtdCd);
+                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, DstrEpsRetMtdCd);
                 if (str == string.Empty)
                 {
                     str = DstrEpsRetMtdCd;
@@ -241,7 +241,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", TsInstCd);
+                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, TsInstCd);
                 if (str == string.Empty)
                 {
                     str = TsInstCd;
@@ -257,7 +257,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321898", WinBidCfmStInd);
+                string str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.WinBidCfmStInd, WinBidCfmStInd);
                 if (str == string.Empty)
                 {
                     str = WinBidCfmStInd;

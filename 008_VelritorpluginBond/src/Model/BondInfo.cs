@@ -502,7 +502,7 @@ namespace Velritor.Plugin.Bond.Model
                    
                     // Lookup table "117199" is filtered by the raw code; when nothing matches, the
                     // raw code itself is shown.
-                    List<Param> p = ParamHandler.Instance.GetParamBySrcEntId("117199").Where((a)=>{return a.ParVal == A0541H003.FnMktIntRtTpCd;}).ToList();
+                    List<Param> p = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.FnMkt_IntRt_TpCd).Where((a)=>{return a.ParVal == A0541H003.FnMktIntRtTpCd;}).ToList();
 
                     if (p.Count>0)
                     {
@@ -526,7 +526,7 @@ namespace Velritor.Plugin.Bond.Model
             {
                 // An empty lookup result falls back to the raw code, so unknown codes still show
                 // something.
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122069", A0541H003.BidInvObjMtdCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.BidInv_Obj_MtdCd, A0541H003.BidInvObjMtdCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.BidInvObjMtdCd;
@@ -542,7 +542,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("106856", A0541H003.BidInvMtdCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.BidInv_MtdCd, A0541H003.BidInvMtdCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.BidInvMtdCd;
@@ -558,7 +558,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("107925", A0541H003.MktCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Mkt_Cd, A0541H003.MktCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.MktCd;
@@ -579,7 +579,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103120", A0541H003.BondTpCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bond_TpCd, A0541H003.BondTpCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.BondTpCd;
@@ -614,7 +614,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321868", A0541H003.BidInvBsIRtShrtNmCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.BidInvBsIRt_ShrtNm_Cd, A0541H003.BidInvBsIRtShrtNmCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.BidInvBsIRtShrtNmCd;
@@ -630,7 +630,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117013", A0541H003.YrIntPymtCnt);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.YrIntPymtCnt, A0541H003.YrIntPymtCnt);
                 if (res == string.Empty)
                 {
                     res = A0541H003.YrIntPymtCnt;
@@ -643,7 +643,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("301313", A0541H003.CrsMktInd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.CrsMktInd, A0541H003.CrsMktInd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.CrsMktInd;
@@ -660,7 +660,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321831", A0541H003.BondInIsuIssuRcrdInd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.BondInIsuIssuRcrd_Ind, A0541H003.BondInIsuIssuRcrdInd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.BondInIsuIssuRcrdInd;
@@ -680,7 +680,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("105236", A0541H003.TxnNumUnCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Txn_Num_UnCd, A0541H003.TxnNumUnCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.TxnNumUnCd;
@@ -701,7 +701,7 @@ namespace Velritor.Plugin.Bond.Model
             {
                 // Same lookup and fallback as YrIntPymtCntDesc, so both properties return the same
                 // text.
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117013", A0541H003.YrIntPymtCnt);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.YrIntPymtCnt, A0541H003.YrIntPymtCnt);
                 if (res == string.Empty)
                 {
                     res = A0541H003.YrIntPymtCnt;
@@ -735,7 +735,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321865", A0541H003.BidUnCd);
+                string res = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bid_UnCd, A0541H003.BidUnCd);
                 if (res == string.Empty)
                 {
                     res = A0541H003.BidUnCd;

@@ -185,7 +185,7 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                string desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("107925", this.MktCd);
+                string desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Mkt_Cd, this.MktCd);
                 // When the lookup returns an empty name, the raw market code is shown instead; a
                 // null lookup result is returned as is.
                 if (desc == string.Empty)
@@ -205,7 +205,7 @@ namespace Velritor.Plugin.Bond.Model
             {
                 // Unlike MktCdDesc, there is no fallback here, so an unknown type code shows
                 // whatever the lookup returns.
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103120", this.BondTpCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bond_TpCd, this.BondTpCd);
             }
         }
 

@@ -95,9 +95,8 @@ namespace Velritor.Plugin.Bond.Model
         {
             get
             {
-                // "117230" is the same group id as ParamKeys.TsInstCd; looks up the display name
-                // of the custody code.
-                var name = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", TsInstCd);
+                // Looks up the display name of the custody code.
+                var name = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, TsInstCd);
                 // When the lookup finds no name it returns an empty string, and the raw code is
                 // shown instead.
                 if (name == string.Empty)

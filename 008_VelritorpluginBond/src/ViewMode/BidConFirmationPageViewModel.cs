@@ -7,6 +7,7 @@ using Allemex.Common.UIFrame;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Model;
  
 namespace Velritor.Plugin.Bond.ViewMode
 {
@@ -221,9 +222,9 @@ namespace Velritor.Plugin.Bond.ViewMode
             // The parameter lists must be loaded before InitParameter and Refresh run, because the
             // filters and the request use their ParVal values.
             BondTpCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(
-                Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("103120"));
+                Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Bond_TpCd));
             MktCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(
-                Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("107925"));
+                Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Mkt_Cd));
 
             InitParameter();
             Refresh();

@@ -180,7 +180,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         {
             var index = 1;
             var margin = 10000;
-            List<Param> ps = handler.GetParamBySrcEntId("103120");
+            List<Param> ps = handler.GetParamBySrcEntId(ParamKeys.Bond_TpCd);
             DeptFullName = responseA0541H003.BondFullNm;
             DeptShortName = responseA0541H003.BondShrtNm;
             // FirstOrDefault returns null when no parameter matches the type code, and reading

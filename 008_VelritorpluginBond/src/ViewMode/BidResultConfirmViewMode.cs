@@ -481,7 +481,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         {
             #region 标准资金成本名称列表
 
-            DstrMtdCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("321866"));
+            DstrMtdCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.DstrMtdCd));
 
             //当分销款返还方式为末端配订单
             if (this.dstrEpsRetMtdCd == "3")
@@ -498,7 +498,7 @@ namespace Velritor.Plugin.Bond.ViewMode
 
             #region 资金成本参考
 
-            List<Param> listCptlCtRtList = ParamHandler.Instance.GetParamBySrcEntId("121535");
+            List<Param> listCptlCtRtList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.FnMkTnVrtyCd);
             CptlCtRtList = new ObservableCollection<Param>();
             foreach (Param p in listCptlCtRtList)
             {
@@ -551,7 +551,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             #region 分销地点
 
             //查询字段
-            List<Param> listTsInstCdList = new List<Param>(ParamHandler.Instance.GetParamBySrcEntId("117230"));
+            List<Param> listTsInstCdList = new List<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd));
 
             List<Param> sstlAccNoList = new List<Param>();
             if (listTsInstCdList != null && listTsInstCdList.Count > 0 &&
@@ -1279,7 +1279,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 if (this.ConfirmInfoList[0].SpltInd == "0" && !string.IsNullOrEmpty(this.ConfirmInfoList[0].TsInstValue) &&
                     this.ConfirmInfoList[0].TsInstValue != responseA0541H003.ParmDfaltVal)
                 {
-                    if (ConfirmMessageBox.ShowConfirm("", "您是否选择将中标债券托管在" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", this.ConfirmInfoList[0].TsInstValue))
+                    if (ConfirmMessageBox.ShowConfirm("", "您是否选择将中标债券托管在" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, this.ConfirmInfoList[0].TsInstValue))
                         != MessageBoxResult.OK)
                     {
                         return false;
@@ -1288,7 +1288,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             }
             else
             {
-                if (ConfirmMessageBox.ShowConfirm("", "您的中标债券托管地点非默认托管地点" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", responseA0541H003.ParmDfaltVal))
+                if (ConfirmMessageBox.ShowConfirm("", "您的中标债券托管地点非默认托管地点" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, responseA0541H003.ParmDfaltVal))
                     != MessageBoxResult.OK)
                 {
                     return false;

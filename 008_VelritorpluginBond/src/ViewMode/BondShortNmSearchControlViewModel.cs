@@ -1,6 +1,7 @@
 using Velritor.Frame.ViewModel.CommonControl;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Model;
 using Allemex.Communication.VO.P8.A0541H004;
 using Allemex.Core.Ex;
 using System;
@@ -60,7 +61,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                             item.KeyWord = zq.MktCd;
                             // The market code is looked up under parameter source "107925"; a
                             // missing name still yields the "." prefix.
-                            item.Suffix = "." + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("107925", zq.MktCd);
+                            item.Suffix = "." + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Mkt_Cd, zq.MktCd);
                             res.Add(item);
                         }
                     }

@@ -306,7 +306,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 if (bondInfo != null)
                 {
                     BondFullNm = bondInfo.BondFullNm;
-                    BondTpVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103120", bondInfo.BondTpCd);
+                    BondTpVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bond_TpCd, bondInfo.BondTpCd);
                     BondShrtNm = bondInfo.BondShrtNm;
                     Title = bondInfo.BondShrtNm + "首场委托详情";
                     var trmYr = bondInfo.TrmYr.ToNullableDecimal();
@@ -395,7 +395,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 OvrlsttnTrckNo = response.OvrlsttnTrckNo;
                 //当前分销商的类型
                 CstBidOrdrStCd = response.CstBidOrdrStCd;
-                FnMkTnVrtyVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", response.FnMkTnVrtyCd);
+                FnMkTnVrtyVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, response.FnMkTnVrtyCd);
                 TrdrNm = response.EmpeCtcPsnNm;
                 PstcrptRmrk = response.PstcrptRmrk;
                 if (response.FxGroup != null && response.FxGroup.Count > 0)
@@ -404,9 +404,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                     var list = response.FxGroup.FirstOrDefault();
                     // Only the first distribution entry is displayed. OnCommitAction also submits
                     // only FxGroup[0].
-                    DstrMtdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", list.DstrMtdCd);
-                    TsInstCdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", list.TsInstCd);
-                    DstrEpsRetMtdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", list.DstrEpsRetMtdCd);
+                    DstrMtdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, list.DstrMtdCd);
+                    TsInstCdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, list.TsInstCd);
+                    DstrEpsRetMtdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, list.DstrEpsRetMtdCd);
                 }
                 try
                 {

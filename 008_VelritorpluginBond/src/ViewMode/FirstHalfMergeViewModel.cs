@@ -189,12 +189,12 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // This must run before DstrMtdCd is translated two lines below, because it
                     // tests the raw code "0". Swapping the order would compare against a label and
                     // always give "--".
-                    item.FnMkTnVrtyCd = item.DstrMtdCd == "0" ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", item.FnMkTnVrtyCd) : "--";
+                    item.FnMkTnVrtyCd = item.DstrMtdCd == "0" ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, item.FnMkTnVrtyCd) : "--";
                     item.DstrShowTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", item.DstrShowTpCd);
-                    item.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", item.DstrMtdCd); //分销方式
-                    item.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", item.DstrEpsRetMtdCd); //手续费返还方式
+                    item.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, item.DstrMtdCd); //分销方式
+                    item.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, item.DstrEpsRetMtdCd); //手续费返还方式
                     item.MtSlReHpnInd = item.MtSlReHpnInd == "1" ? "多路径" : "单路径";
-                    item.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", item.TsInstCd);
+                    item.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, item.TsInstCd);
                     decimal coe;
                     // The rate arrives as a fraction and is shown in percent, for example 0.015
                     // becomes 1.5. A value that does not parse is left as it came.

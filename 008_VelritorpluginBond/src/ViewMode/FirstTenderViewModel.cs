@@ -540,7 +540,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             }
             //加载需要的参数项
             LoadParam();
-            var deptTypeList = handler.GetParamBySrcEntId("103120");
+            var deptTypeList = handler.GetParamBySrcEntId(ParamKeys.Bond_TpCd);
             bool isSuccessLoadTrenderTime = false;
             if (responseA0541H003 != null)
             {
@@ -766,7 +766,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         private void LoadParam()
         {
             //其他托管机构
-            var others = handler.GetParamBySrcEntId("117230");
+            var others = handler.GetParamBySrcEntId(ParamKeys.TsInstCd);
             var mkts = new List<Param>();
             if (others != null && others.Count > 0)
             {
@@ -787,11 +787,11 @@ namespace Velritor.Plugin.Bond.ViewMode
                 }
             }
             //返费方式
-            var returnfeemodes = handler.GetParamBySrcEntId("321869");
+            var returnfeemodes = handler.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
             //资金成本
-            var assets = handler.GetParamBySrcEntId("121535");
+            var assets = handler.GetParamBySrcEntId(ParamKeys.FnMkTnVrtyCd);
             //分销模式
-            var saleModes = handler.GetParamBySrcEntId("321866");
+            var saleModes = handler.GetParamBySrcEntId(ParamKeys.DstrMtdCd);
 
             SaleModes.Clear();
             foreach (var s in saleModes)
@@ -915,7 +915,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void LoadMMarket()
         {
-            var others = new List<Param>(ParamHandler.Instance.GetParamBySrcEntId("117230"));
+            var others = new List<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd));
             var mkts = new List<Param>();
             if (others != null && others.Count > 0)
             {
@@ -950,7 +950,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void loadReturnFeeModes(string saleMode)
         {
-            var returnfeemodes = handler.GetParamBySrcEntId("321869");
+            var returnfeemodes = handler.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
             ReturnFeeModes.Clear();
 
             //判断需要加载哪些返费类型
@@ -1078,7 +1078,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // tender's default.
                     if (MMarket!= responseA0541H003?.ParmDfaltVal)
                     {
-                        if (ConfirmMessageBox.ShowConfirm("", "您是否选择将中标债券托管在" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", this.MMarket)) != MessageBoxResult.OK)
+                        if (ConfirmMessageBox.ShowConfirm("", "您是否选择将中标债券托管在" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, this.MMarket)) != MessageBoxResult.OK)
                         {
                             return;
                         }

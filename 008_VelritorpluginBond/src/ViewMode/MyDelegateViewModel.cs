@@ -1,5 +1,6 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Bll.Interface;
+using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame;
@@ -379,13 +380,13 @@ namespace Velritor.Plugin.Bond.ViewMode
         {
             // Market choices come from the parameter source with this ID, and bond types from the
             // next one.
-            var marketList = ParamHandler.Instance.GetParamBySrcEntId("107925");
+            var marketList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Mkt_Cd);
             this.MktCdDataSource = new ObservableCollection<Param>(marketList);
         }
 
         private void InitBondTpCdInfo()
         {
-            var bondTypeList = ParamHandler.Instance.GetParamBySrcEntId("103120");
+            var bondTypeList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Bond_TpCd);
             this.BondTpCdDataSource = new ObservableCollection<Param>(bondTypeList);
         }
 

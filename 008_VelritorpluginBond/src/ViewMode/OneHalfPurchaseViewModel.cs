@@ -504,11 +504,11 @@ namespace Velritor.Plugin.Bond.ViewMode
                         // replaced by its display name on the next lines.
                         mergeInfo.FnMkTnVrtyCd = mergeInfo.DstrMtdCd == "0"? mergeInfo.FnMkTnVrtyCd: "--";
                         mergeInfo.DstrShowTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", mergeInfo.DstrShowTpCd);
-                        mergeInfo.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", mergeInfo.DstrMtdCd);
-                        mergeInfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", mergeInfo.DstrEpsRetMtdCd);
+                        mergeInfo.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, mergeInfo.DstrMtdCd);
+                        mergeInfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, mergeInfo.DstrEpsRetMtdCd);
                         // Any value other than "1", including empty, shows as single path.
                         mergeInfo.MtSlReHpnInd = mergeInfo.MtSlReHpnInd == "1" ? "多路径" : "单路径";
-                        mergeInfo.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", mergeInfo.TsInstCd);
+                        mergeInfo.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, mergeInfo.TsInstCd);
                     }
                     // Mutates the response objects in place. The early return stops at the first
                     // type "3" row, so any later ones are ignored.
@@ -518,10 +518,10 @@ namespace Velritor.Plugin.Bond.ViewMode
                         {//普通分销
                             temp.FnMkTnVrtyCd = temp.DstrMtdCd == "0" ? temp.FnMkTnVrtyCd : "--";
                             temp.DstrShowTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", temp.DstrShowTpCd);
-                            temp.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", temp.DstrMtdCd);
-                            temp.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", temp.DstrEpsRetMtdCd);
+                            temp.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, temp.DstrMtdCd);
+                            temp.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, temp.DstrEpsRetMtdCd);
                             temp.MtSlReHpnInd = temp.MtSlReHpnInd == "1" ? "多路径" : "单路径";
-                            temp.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", temp.TsInstCd);
+                            temp.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, temp.TsInstCd);
                             Megerinfo = Mapper.Map<MegerVO, MegerInfo>(temp);
                             return true;
                         }
@@ -596,7 +596,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
                 RetailList = new ObservableCollection<Param>();
-                RetailList.AddRange(ParamHandler.Instance.GetParamBySrcEntId("321866"));
+                RetailList.AddRange(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.DstrMtdCd));
                 SettleList = new ObservableCollection<Param>();
                 SettleList.Add(new Param() { ParVal = "0", ParmNm = "单路径" });
                 SettleList.Add(new Param() { ParVal = "1", ParmNm = "多路径" });
@@ -848,16 +848,16 @@ namespace Velritor.Plugin.Bond.ViewMode
                 MegerList = new ObservableCollection<MegerInfo>(Mapper.Map<MegerVO, MegerInfo>(resp.Grp.Where(p => p.DstrShowTpCd != "3").ToList()));
                 foreach (MegerInfo mergeInfo in MegerList)
                 {
-                    mergeInfo.FnMkTnVrtyCd = mergeInfo.DstrMtdCd == "0" ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", mergeInfo.FnMkTnVrtyCd) : "--";
+                    mergeInfo.FnMkTnVrtyCd = mergeInfo.DstrMtdCd == "0" ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, mergeInfo.FnMkTnVrtyCd) : "--";
                     mergeInfo.DstrShowTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", mergeInfo.DstrShowTpCd);
-                    mergeInfo.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", mergeInfo.DstrMtdCd);
-                    mergeInfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", mergeInfo.DstrEpsRetMtdCd);
+                    mergeInfo.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, mergeInfo.DstrMtdCd);
+                    mergeInfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, mergeInfo.DstrEpsRetMtdCd);
                     if (!string.IsNullOrEmpty(mergeInfo.MtSlReHpnInd))
                     {
                         mergeInfo.MtSlReHpnInd = mergeInfo.MtSlReHpnInd == "1" ? "多路径" : "单路径";
                     }
                    
-                    mergeInfo.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", mergeInfo.TsInstCd);
+                    mergeInfo.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, mergeInfo.TsInstCd);
                     decimal temp;
                     // The rate comes as a fraction. For example, 0.0325 displays as 3.25.
                     if (decimal.TryParse(mergeInfo.CostRetPct, out temp))
@@ -871,15 +871,15 @@ namespace Velritor.Plugin.Bond.ViewMode
                 {
                     if ("3" == temp.DstrShowTpCd)
                     {//普通分销
-                        temp.FnMkTnVrtyCd = temp.DstrMtdCd == "0" ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", temp.FnMkTnVrtyCd) : "--";
+                        temp.FnMkTnVrtyCd = temp.DstrMtdCd == "0" ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, temp.FnMkTnVrtyCd) : "--";
                         temp.DstrShowTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", temp.DstrShowTpCd);
-                        temp.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", temp.DstrMtdCd);
-                        temp.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", temp.DstrEpsRetMtdCd);
+                        temp.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, temp.DstrMtdCd);
+                        temp.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, temp.DstrEpsRetMtdCd);
                         if (!string.IsNullOrEmpty(temp.MtSlReHpnInd))
                         {
                             temp.MtSlReHpnInd = temp.MtSlReHpnInd == "1" ? "多路径" : "单路径";
                         }
-                        temp.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", temp.TsInstCd);
+                        temp.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, temp.TsInstCd);
                         decimal temp1;
                         if (decimal.TryParse(temp.CostRetPct, out temp1))
                         {
@@ -907,10 +907,10 @@ namespace Velritor.Plugin.Bond.ViewMode
             // The fraction becomes a percent with four decimals, e.g. 0.0123 gives 1.2300. If it
             // doesn't parse, the raw text is kept.
             firstHalfinfo.CostRetPct = cost.HasValue ? (cost.Value * 100).ToString("N4") : response.CostRetPct;
-            firstHalfinfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", response.DstrEpsRetMtdCd);
+            firstHalfinfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, response.DstrEpsRetMtdCd);
             firstHalfinfo.FullPrc = response.FullPrc;
             firstHalfinfo.TsInstCd = response.TsInstCd;
-            firstHalfinfo.TsInstShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", response.TsInstCd);
+            firstHalfinfo.TsInstShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, response.TsInstCd);
             firstHalfinfo.DstrMtdCd = response.DstrMtdCd;
             firstHalfinfo.SettlementPath = response.MtSlReHpnInd;
             decimal? val = StringExtension.ToNullableDecimal(response.BuyNum);
@@ -920,7 +920,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             firstHalfinfo.InsnFullPrc = response.InsnFullPrc;
             firstHalfinfo.InsnNetPrc = response.InsnNetPrc;
             firstHalfinfo.FnMkTnVrtyCd = response.FnMkTnVrtyCd;
-            firstHalfinfo.CapitalCost = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", response.FnMkTnVrtyCd);
+            firstHalfinfo.CapitalCost = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, response.FnMkTnVrtyCd);
             firstHalfinfo.CapitalCostShow = response.DstrMtdCd == "0" ? firstHalfinfo.CapitalCost : "--";
             FirstHalfList.Add(firstHalfinfo);
             //从1按钮为保存的，从2进来的是提交或者保存的
@@ -939,7 +939,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             // rely on the code, but detail doesn't save.
             if (IsDetail)
             {
-                firstHalfinfo.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", response.DstrMtdCd);
+                firstHalfinfo.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, response.DstrMtdCd);
                 firstHalfinfo.CapitalCostShow = response.DstrMtdCd == "0" ? firstHalfinfo.CapitalCost : "--";
                 if (!string.IsNullOrEmpty(firstHalfinfo.SettlementPath))
                 {
@@ -973,7 +973,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             if (!string.IsNullOrEmpty(response.TsInstCd))
             {
                 firstHalfinfo.TsInstCd = response.TsInstCd;
-                firstHalfinfo.TsInstShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", response.TsInstCd);
+                firstHalfinfo.TsInstShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, response.TsInstCd);
             } 
             if (!string.IsNullOrEmpty(response.CostRetPct))
             {
@@ -982,7 +982,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             } 
             if (!string.IsNullOrEmpty(response.DstrEpsRetMtdCd))
             {
-                firstHalfinfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", response.DstrEpsRetMtdCd);
+                firstHalfinfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, response.DstrEpsRetMtdCd);
             }
             if (!string.IsNullOrEmpty(response.SrpsNum))
             {
@@ -996,7 +996,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             if (!string.IsNullOrEmpty(response.FnMkTnVrtyCd))
             {
                 firstHalfinfo.FnMkTnVrtyCd = response.FnMkTnVrtyCd;
-                firstHalfinfo.CapitalCost = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", response.FnMkTnVrtyCd);
+                firstHalfinfo.CapitalCost = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, response.FnMkTnVrtyCd);
                 // Reads DstrMtdCd from the row, which in the operation view still holds the code
                 // rather than the display name.
                 firstHalfinfo.CapitalCostShow = firstHalfinfo.DstrMtdCd == "0" ? firstHalfinfo.CapitalCost : "--";
@@ -1270,12 +1270,12 @@ namespace Velritor.Plugin.Bond.ViewMode
                     ConfirmInfo confirmInfo = new ConfirmInfo()
                     {
                         SN = (ConfirmInfoList.Count + 1).ToString(),
-                        DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", temp.DstrMtdCd),
+                        DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, temp.DstrMtdCd),
                         OrdrTotWinBidNum = StringExtension.ToNullableMillion(temp.OrdrTotWinBidNum)?.ToString("N4"),
                         TsInstCd = temp.TsInstCd,
-                        TsInstValue = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", temp.TsInstCd),
+                        TsInstValue = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, temp.TsInstCd),
                         MtSlReHpnInd = !string.IsNullOrEmpty(temp.MtSlReHpnInd) ? ((temp.MtSlReHpnInd == "0" ? "单路径" : "多路径")) : null,
-                        FnMkTnVrtyCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", temp.FnMkTnVrtyCd) ?? "- -",
+                        FnMkTnVrtyCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, temp.FnMkTnVrtyCd) ?? "- -",
                         CptlCtRt = StringExtension.ToNullableDecimal(temp.CptlCtRt) != null ? ((decimal)StringExtension.ToNullableDecimal(temp.CptlCtRt) * 100).ToString("N4") : "",
                         BuyFullPrc = Trans11(temp.BuyFullPrc),
                         BuyNetPrc = Trans11(temp.BuyNetPrc),
@@ -1522,7 +1522,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     req.SrpsNum = ("0808" == txnNumUnCd ? ((temp.LastAmount.ToDouble()) * 10000).ToString() : temp.LastAmount.Replace(",", ""));
                     req.CostRetPct = temp.CostRetPct;
                     // The display name is mapped back to its code for the request.
-                    req.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamVarBySrcEntIdAndNm("321869", temp.DstrEpsRetMtdCd);
+                    req.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamVarBySrcEntIdAndNm(ParamKeys.DstrEpsRetMtdCd, temp.DstrEpsRetMtdCd);
                     req.TsInstCd = temp.TsInstCd;
                     req.FnMkTnVrtyCd = temp.DstrMtdCd == "0" ? temp.FnMkTnVrtyCd : null;
                     req.FullPrc = temp.FullPrc;
@@ -1717,7 +1717,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 if (!string.IsNullOrEmpty(response.tsInstCd))
                 {
                     firstHalfinfo.TsInstCd = response.tsInstCd;
-                    firstHalfinfo.TsInstShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", response.tsInstCd);
+                    firstHalfinfo.TsInstShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, response.tsInstCd);
                 }
                 if (!string.IsNullOrEmpty(response.costRetPct))
                 {
@@ -1726,7 +1726,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 }
                 if (!string.IsNullOrEmpty(response.dstrEpsRetMtdCd))
                 {
-                    firstHalfinfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", response.dstrEpsRetMtdCd);
+                    firstHalfinfo.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, response.dstrEpsRetMtdCd);
                 }
                 if (!string.IsNullOrEmpty(response.srpsNum))
                 {
@@ -1740,7 +1740,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 if (!string.IsNullOrEmpty(response.fnMkTnVrtyCd))
                 {
                     firstHalfinfo.FnMkTnVrtyCd = response.fnMkTnVrtyCd;
-                    firstHalfinfo.CapitalCost = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", response.fnMkTnVrtyCd);
+                    firstHalfinfo.CapitalCost = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, response.fnMkTnVrtyCd);
                     firstHalfinfo.CapitalCostShow = firstHalfinfo.DstrMtdCd == "0" ? firstHalfinfo.CapitalCost : "--";
                 }
                 if (!string.IsNullOrEmpty(response.edDtTm) && !string.IsNullOrEmpty(response.stDtTm))

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Model;
 using Allemex.Common.Env;
 using Allemex.Common.FnmktParam;
 using Allemex.Common.StaticData;
@@ -195,7 +196,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         private void Init()
         {
             //债券类型
-            List<Param> bs = ParamHandler.Instance.GetParamBySrcEntId("103120");
+            List<Param> bs = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Bond_TpCd);
             BondTpCdDataSource = new ObservableCollection<Param>(bs);
 
             //发行人
@@ -208,7 +209,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             RetailDataSource = new ObservableCollection<Param>(listRetail);
 
             //交易市场
-            List<Param> stockExchangeLst = ParamHandler.Instance.GetParamBySrcEntId("117230");
+            List<Param> stockExchangeLst = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd);
             TrusteeMarketDataSource = new ObservableCollection<Param>(stockExchangeLst);
         }
 
@@ -376,14 +377,14 @@ namespace Velritor.Plugin.Bond.ViewMode
                             SetPageInfo(pageParam);
                             foreach (var item in RetailList)
                             {
-                                item.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", item.TsInstCd);
+                                item.TsInstCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, item.TsInstCd);
 
-                                item.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", item.DstrEpsRetMtdCd);
-                                item.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", item.DstrMtdCd);
+                                item.DstrEpsRetMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, item.DstrEpsRetMtdCd);
+                                item.DstrMtdCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, item.DstrMtdCd);
                                 item.DstrShowTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", item.DstrShowTpCd);
                                 item.BidInvDt = item.BidInvDt.ParseExactValueToStr("yyyyMMdd", "yyyy/MM/dd");
                                 item.DstrMrgStCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324369", item.DstrMrgStCd);
-                                item.BondTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103120", item.BondTpCd);
+                                item.BondTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bond_TpCd, item.BondTpCd);
 
                             }
                         }

@@ -1,5 +1,6 @@
 using Velritor.Plugin.Bond.Flow;
 using Velritor.Plugin.Bond.Helper;
+using Velritor.Plugin.Bond.Model;
 using Allemex.Common.Env;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541H021;
@@ -433,8 +434,8 @@ namespace Velritor.Plugin.Bond.ViewMode
                     fr = "账号：" + responseData.SecPtTsAccID;
                     break;
                 case "PtTsInstCd":
-                    key = "开户地点：" + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", responseData.FrPtTsInstCd);
-                    fr = "开户地点：" + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", responseData.SecPtTsInstCd);
+                    key = "开户地点：" + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, responseData.FrPtTsInstCd);
+                    fr = "开户地点：" + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, responseData.SecPtTsInstCd);
                     break;
                 case "PtZipECD":
                     key = "邮  编：" + responseData.FrPtZipECD;
@@ -503,7 +504,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     n = DataChange(responseData.TrmYr);
                     break;
                 case "FnMktIntRtTpCd":
-                    n = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117199", responseData.FnMktIntRtTpCd);
+                    n = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkt_IntRt_TpCd, responseData.FnMktIntRtTpCd);
                     break;
                 case "Commission":
                     string n2 = "";
@@ -538,7 +539,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     n = responseData.IssuNum.ToNullableMillion() + "亿元";
                     break;
                 case "YrIntPymtCnt":
-                    n = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117013", responseData.YrIntPymtCnt);
+                    n = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.YrIntPymtCnt, responseData.YrIntPymtCnt);
                     break;
                 case "BdEpcPtRate":
                     n = responseData.BdEpcPtRate.ToPercent(4);

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
 using Velritor.Plugin.Bond.Bll.Interface;
+using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
 using Velritor.Plugin.Bond.ViewModel;
 using Allemex.Common.Env;
@@ -273,7 +274,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void LoadBondType()
         {
-            List<Param> bondTypes = ParamHandler.Instance.GetParamBySrcEntId("103120");
+            List<Param> bondTypes = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Bond_TpCd);
             BondTypeDataSource = ParamHelper.ToObservableCollectionWithClone(bondTypes, true);
         }
 
@@ -283,7 +284,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         private void LoadProtocolStatus()
         {
             var protocol =
-                Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("321898");
+                Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.WinBidCfmStInd);
             protocolStateDataSource.Clear();
             foreach (var param in protocol)
             {
@@ -301,7 +302,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void LoadTrusteeMarket()
         {
-            List<Param> trusteeMarket = ParamHandler.Instance.GetParamBySrcEntId("117230");
+            List<Param> trusteeMarket = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd);
             TrusteeMarketDataSource = ParamHelper.ToObservableCollectionWithClone(trusteeMarket, true);
         }
 
@@ -479,7 +480,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                         foreach (var vo in dataSource)
                         {
                             vo.WinBidCfmStInd = vo.WinBidCfmStInd;
-                            var statusName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321898",
+                            var statusName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.WinBidCfmStInd,
                                 vo.WinBidCfmStInd);
                             // Falls back to the raw code when the state has no display name, so
                             // the column is never blank for an unknown code.
@@ -493,9 +494,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                             // "2020/01/05", and null stays null.
                             vo.BidInvDt = vo.BidInvDt?.Replace("-", "/");
                             vo.BondTpCd = vo.BondTpCd;
-                            vo.BondTpVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103120", vo.BondTpCd);
+                            vo.BondTpVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bond_TpCd, vo.BondTpCd);
                             vo.TsInstCd = vo.TsInstCd;
-                            vo.TsInstCdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", vo.TsInstCd);
+                            vo.TsInstCdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, vo.TsInstCd);
                             vo.IssuNum = (vo.IssuNum.ToNullableMillion()) + "";
                             vo.RetailSource = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324278", vo.DstrShowTpCd);
                             vo.MergeStatus = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("324369", vo.DstrMrgStCd);

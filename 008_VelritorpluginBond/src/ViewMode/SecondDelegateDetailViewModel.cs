@@ -289,7 +289,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 if (reg != null)
                 {
                     BondFullNm = reg.BondFullNm;
-                    BondTpVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103120", reg.BondTpCd);
+                    BondTpVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Bond_TpCd, reg.BondTpCd);
                     this.BondShrtNm = reg.BondShrtNm;
                     this.Title = reg.BondShrtNm + "追加场委托详情";
                     this.BondDdlnYr = reg.TrmYr;
@@ -346,7 +346,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 this.CstBidOrdrSrcCd = response.CstBidOrdrSrcCd;
                 OvrlsttnTrckNo = response.OvrlsttnTrckNo;
                 CstBidOrdrStCd = response.CstBidOrdrStCd;
-                FnMkTnVrtyVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121535", response.FnMkTnVrtyCd);
+                FnMkTnVrtyVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.FnMkTnVrtyCd, response.FnMkTnVrtyCd);
                 TrdrNm = response.TrdrNm;
                 PstcrptRmrk = response.PstcrptRmrk;
                 if (response.FxGroup != null && response.FxGroup.Count > 0)
@@ -354,9 +354,9 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // Only the first distribution entry is shown. OnCommitAction likewise submits
                     // only FxGroup[0].
                     FX fx = response.FxGroup.FirstOrDefault();
-                    DstrMtdVal= ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321866", fx.DstrMtdCd);
-                    TsInstCdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", fx.TsInstCd);
-                    DstrEpsRetMtdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("321869", fx.DstrEpsRetMtdCd);
+                    DstrMtdVal= ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrMtdCd, fx.DstrMtdCd);
+                    TsInstCdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, fx.TsInstCd);
+                    DstrEpsRetMtdVal = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.DstrEpsRetMtdCd, fx.DstrEpsRetMtdCd);
                     
                 }
 

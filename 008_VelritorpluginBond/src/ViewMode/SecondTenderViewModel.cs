@@ -540,7 +540,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             // LoadParam runs before responseA0541H003 is fetched, so its custody-market filter
             // sees null and leaves MMarkets empty; loadMMarket fills it after the fetch.
             LoadParam();
-            var bondTpCdParam = handler.GetParamBySrcEntId("103120");
+            var bondTpCdParam = handler.GetParamBySrcEntId(ParamKeys.Bond_TpCd);
 
             try
             {
@@ -912,7 +912,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void LoadParam()
         {
-            List<Param> MMarketList = handler.GetParamBySrcEntId("117230");
+            List<Param> MMarketList = handler.GetParamBySrcEntId(ParamKeys.TsInstCd);
 
             List<Param> MMarketResultlist = new List<Param>();
             if (MMarketList != null && MMarketList.Count > 0)
@@ -936,10 +936,10 @@ namespace Velritor.Plugin.Bond.ViewMode
                 }
             }
 
-            List<Param> FixRateTypeList = handler.GetParamBySrcEntId("321869");
-            List<Param> DmstcInd = handler.GetParamBySrcEntId("121535");
+            List<Param> FixRateTypeList = handler.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
+            List<Param> DmstcInd = handler.GetParamBySrcEntId(ParamKeys.FnMkTnVrtyCd);
 
-            List<Param> dillingModeList = handler.GetParamBySrcEntId("321866");
+            List<Param> dillingModeList = handler.GetParamBySrcEntId(ParamKeys.DstrMtdCd);
             SaleModes.Clear();
             foreach (Param item in dillingModeList)
             {
@@ -977,7 +977,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // the market; cancelling stops the save.
                     if (MMarket != responseA0541H003?.ParmDfaltVal)
                     {
-                        if (MessageBoxResult.OK != ConfirmMessageBox.ShowConfirm("", "您是否选择将中标债券托管在" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("117230", MMarket)))
+                        if (MessageBoxResult.OK != ConfirmMessageBox.ShowConfirm("", "您是否选择将中标债券托管在" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.TsInstCd, MMarket)))
                         {
                             return;
                         }
@@ -1187,7 +1187,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void loadMMarket()
         {
-            List<Param> MMarketList = new List<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("117230"));
+            List<Param> MMarketList = new List<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd));
 
             List<Param> MMarketResultlist = new List<Param>();
             if (MMarketList != null && MMarketList.Count > 0)
@@ -1224,7 +1224,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void loadReturnFeeModes(string saleMode1)
         {
-            List<Param> FixRateTypeList = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("321869");
+            List<Param> FixRateTypeList = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
 
             ReturnFeeModes.Clear();
             if (responseA0541H003 != null && "10007" == responseA0541H003.BondTpCd)

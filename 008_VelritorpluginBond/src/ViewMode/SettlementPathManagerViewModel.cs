@@ -1,6 +1,7 @@
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Bond.Bll;
 using Velritor.Plugin.Bond.Bll.Interface;
+using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
 using Allemex.Common;
 using Allemex.Common.Env;
@@ -66,7 +67,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         private void LoadAddress()
         {
             mapAddress.Clear();
-            List<Param> list = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("117230");
+            List<Param> list = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd);
             foreach (Param param in list)
             {
                 // Dictionary.Add throws if two parameters share a ParVal. A duplicate code in the

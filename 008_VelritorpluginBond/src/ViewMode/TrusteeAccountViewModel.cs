@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Velritor.Plugin.Bond.Flow;
+using Velritor.Plugin.Bond.Model;
 using Velritor.Plugin.Bond.View;
 using Allemex.Common.UIFrame.View;
 using GalaSoft.MvvmLight.Command;
@@ -147,7 +148,7 @@ namespace Velritor.Plugin.Bond.ViewMode
         {
             base.ViewLoaded();
             // The parameter list is loaded when the view opens, not in the constructor.
-            ParamList = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("117230");
+            ParamList = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.TsInstCd);
         }
     }
 }

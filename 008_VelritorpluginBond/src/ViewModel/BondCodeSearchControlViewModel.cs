@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Velritor.Plugin.Bond.Bll.Interface;
 using Velritor.Plugin.Bond.Bll.Service;
+using Velritor.Plugin.Bond.Model;
 using Velritor.Frame.ViewModel.CommonControl;
 using Velritor.Frame.CommonControl;
 using Allemex.Core.Logger;
@@ -66,7 +67,7 @@ namespace Velritor.Plugin.Bond.ViewModel
                                 item.KeyWord = x.MktCd;
                                 // The suffix is the parameter name looked up for the market code,
                                 // so "." plus that name follows the bond code.
-                                item.Suffix = "." + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("107925", x.MktCd);
+                                item.Suffix = "." + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.Mkt_Cd, x.MktCd);
                                 dataSource.Add(item);
                             }
                         }

@@ -427,8 +427,8 @@ namespace Velritor.Plugin.Bond.ViewModel
         {
             // The parameter codes select which dictionary feeds each list. Issuers load fully at
             // first and are narrowed later by bond type.
-            BondTpCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("103120"));
-            MktCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("107925"));
+            BondTpCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Bond_TpCd));
+            MktCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.Mkt_Cd));
             IssuInstNmList = new ObservableCollection<IssueIns>(BondParam.Instance.GetAllIssueIns());
         }
         /// <summary>
