@@ -2138,7 +2138,7 @@ namespace Velritor.Plugin.Cmdty
             // the null-conditional passes null to Parse.
             minWghtUnit = int.Parse(contract?.MinTxnWght);
             MinPrcChangeUnit = decimal.Parse(contract?.MinPrcChgUt);
-            WightUnit = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103287", contract?.WghtUnCd);//吨
+            WightUnit = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.WghtUnCd, contract?.WghtUnCd);//吨
             if (contract?.BIOInd == "1")
             {
                 // PrcUnCd holds two unit codes separated by ';'. When the first names a yuan unit

@@ -63,7 +63,7 @@ namespace Velritor.Plugin.Cmdty
                     // This branch covers every BIOInd other than "1", including values that are
                     // not "0", while line 34 shows "USD-USD" for anything other than "0". The two
                     // lines therefore disagree for such values.
-                    string unit = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103287", con.WghtUnCd);
+                    string unit = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.WghtUnCd, con.WghtUnCd);
                     WightUnit = "元/" + unit;
                 }
             }

@@ -326,7 +326,7 @@ namespace Velritor.Plugin.Cmdty
 
                     if (obj.WghtUnCd != null)
                     {
-                        check.WghtUnCd = handler.GetParamNmBySrcEntIdAndVal("103287", obj.WghtUnCd);
+                        check.WghtUnCd = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.WghtUnCd, obj.WghtUnCd);
                     }
 
                     // Fires only for the first row while nothing is selected, so the detail panel

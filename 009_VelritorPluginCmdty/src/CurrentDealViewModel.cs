@@ -283,7 +283,7 @@ namespace Velritor.Plugin.Cmdty
                 if (item.TxnPpsCd != null)
                 {
                     bondDeal.TxnPpsCd = item.TxnPpsCd;
-                    bondDeal.TxnPpsCdDisplay = handler.GetParamNmBySrcEntIdAndVal("106647", item.TxnPpsCd);
+                    bondDeal.TxnPpsCdDisplay = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.TxnPpsCd, item.TxnPpsCd);
                 }
                 if (item.FnMkTnDrcCd != null)
                 {

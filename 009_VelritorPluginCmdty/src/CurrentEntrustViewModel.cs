@@ -1125,7 +1125,7 @@ namespace Velritor.Plugin.Cmdty
                 currentEntrust.CmdtyArID = data.CmdtyArID;//合约代码
                 currentEntrust.AspdTpCd = handler.GetParamNmBySrcEntIdAndVal("128472", data.AspdTpCd);//买卖方向
                 currentEntrust.TxnPpsCd = data.TxnPpsCd;//交易目的码
-                currentEntrust.TxnPpsCdValue = handler.GetParamNmBySrcEntIdAndVal("106647", data.TxnPpsCd);//交易目的
+                currentEntrust.TxnPpsCdValue = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.TxnPpsCd, data.TxnPpsCd);//交易目的
                 currentEntrust.FnMkTnDrcCd = handler.GetParamNmBySrcEntIdAndVal("112938", data.FnMkTnDrcCd);//交易类型
                 currentEntrust.BulkCmdtyCstPdOrdPrc = data.BulkCmdtyCstPdOrdPrc;//交易价格
                 currentEntrust.BulkCmdtyEtrsTxNum = data.BulkCmdtyEtrsTxNum;//交易数量

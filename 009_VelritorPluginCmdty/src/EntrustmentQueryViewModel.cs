@@ -311,7 +311,7 @@ namespace Velritor.Plugin.Cmdty
             // The three parameter ids used here are the same ones BindingEntrustInfo uses to turn
             // codes back into names, so the dropdowns and the grid text come from one source.
             var tradeType = handler.GetParamBySrcEntId("128472");
-            var tradePurpose = handler.GetParamBySrcEntId("106647");
+            var tradePurpose = handler.GetParamBySrcEntId(ParamKeys.TxnPpsCd);
             var tradeDirection = handler.GetParamBySrcEntId("112938");
             TradeTypeMap.Clear();
             // Each dropdown keeps only the codes whitelisted here; other codes from the parameter
@@ -626,7 +626,7 @@ namespace Velritor.Plugin.Cmdty
                     }
                     if (item.TxnPpsCd != null)
                     {
-                        newItem.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal("106647", item.TxnPpsCd);
+                        newItem.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.TxnPpsCd, item.TxnPpsCd);
                     }
                     if (item.FnMkTnDrcCd != null)
                     {

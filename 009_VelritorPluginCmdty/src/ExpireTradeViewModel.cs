@@ -474,7 +474,7 @@ namespace Velritor.Plugin.Cmdty
                 // The first argument selects the parameter table that maps a code to its display
                 // name; each field uses its own table.
                 model.ASPDTpCd = handler.GetParamNmBySrcEntIdAndVal("128472", data.ASPDTpCd);
-                model.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal("106647", data.TxnPpsCd);
+                model.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.TxnPpsCd, data.TxnPpsCd);
                 model.FnMkTnDrcCd = data.FnMkTnDrcCd;
                 model.FnMkTnDrcCdVal = handler.GetParamNmBySrcEntIdAndVal("112938", data.FnMkTnDrcCd);
                 if (!string.IsNullOrWhiteSpace(data.BulkCmdtyCstMDlPrc))

@@ -90,7 +90,7 @@ namespace Velritor.Plugin.Cmdty
                 {
                     // 加快计算速度，减少使用时去Cache中拿数据
                     string weightName = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                        "103287", contract?.WghtUnCd);
+                        ParamKeys.WghtUnCd, contract?.WghtUnCd);
                     if (contract?.BIOInd == "1")
                     {
                         string[] onePriceArry = contract?.PrcUnCd.Split(';');

@@ -330,7 +330,7 @@ namespace Velritor.Plugin.Cmdty
                 {
                     // Other contracts always show yuan per weight unit, with the unit name looked
                     // up in code table 103287.
-                    model.MinWeightUnit = item.MinPrcChgUt + "元/" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("103287", item.WghtUnCd);
+                    model.MinWeightUnit = item.MinPrcChgUt + "元/" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.WghtUnCd, item.WghtUnCd);
                 }
 
                 VGRP regionItem = null;

@@ -657,7 +657,7 @@ namespace Velritor.Plugin.Cmdty
         {
             //交易业务
             List<Allemex.Communication.VO.P1.P1030C005.Param> tradeTypeParam = handler.GetParamBySrcEntId("128472"); //交易类型参数服务
-            List<Allemex.Communication.VO.P1.P1030C005.Param> tradePurposeParam = handler.GetParamBySrcEntId("106647"); //交易用途参数服务
+            List<Allemex.Communication.VO.P1.P1030C005.Param> tradePurposeParam = handler.GetParamBySrcEntId(ParamKeys.TxnPpsCd); //交易用途参数服务
             List<Allemex.Communication.VO.P1.P1030C005.Param> tradeDirectionParam = handler.GetParamBySrcEntId("112938"); //交易方向参数
 
             //客户端关联三个参数，只保留需要的参数
@@ -1032,7 +1032,7 @@ namespace Velritor.Plugin.Cmdty
             if (item.TxnPpsCd != null)
             {
                 model.TxnPpsCode = item.TxnPpsCd;
-                model.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal("106647", item.TxnPpsCd); //交易用途
+                model.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.TxnPpsCd, item.TxnPpsCd); //交易用途
             }
 
             if (item.FnMkTnDrcCd != null)
@@ -1220,7 +1220,7 @@ namespace Velritor.Plugin.Cmdty
                 if (item.TxnPpsCd != null)
                 {
                     model.TxnPpsCode = item.TxnPpsCd;
-                    model.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal("106647", item.TxnPpsCd); //交易用途
+                    model.TxnPpsCd = handler.GetParamNmBySrcEntIdAndVal(ParamKeys.TxnPpsCd, item.TxnPpsCd); //交易用途
                 }
 
                 if (item.FnMkTnDrcCd != null)
@@ -1610,7 +1610,7 @@ namespace Velritor.Plugin.Cmdty
             {
                 // The row stores the display name of the purpose, so the purpose code is looked up
                 // again from that name before it is compared with "29".
-                txnPpsCd = handler.GetParamVarBySrcEntIdAndNm("106647", selectItem.TxnPpsCd);
+                txnPpsCd = handler.GetParamVarBySrcEntIdAndNm(ParamKeys.TxnPpsCd, selectItem.TxnPpsCd);
             }
 
             //BIOInd, FlrOTCIndCd同时为1时子记录还需交割日期相同
