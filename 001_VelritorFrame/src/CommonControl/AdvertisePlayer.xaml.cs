@@ -217,9 +217,9 @@ namespace Velritor.Frame.CommonControl
 		{
 			if (this.PicturePathItemSource != null && PicturePathItemSource.Any())
 			{
-				var num = PicturePathItemSource.Count;
+				var pictureCount = PicturePathItemSource.Count;
 				ObservableCollection<PageModel> obserPicPages = new ObservableCollection<PageModel>();
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < pictureCount; i++)
 				{
 					var page = new PageModel()
 					{

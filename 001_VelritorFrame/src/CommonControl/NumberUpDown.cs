@@ -422,14 +422,14 @@ namespace Velritor.Frame.CommonControl
                 if (command != null)
                 {
                     IInputElement target = commandSource.CommandTarget;
-                    RoutedCommand command1 = command as RoutedCommand;
-                    if (command1 != null)
+                    RoutedCommand routed = command as RoutedCommand;
+                    if (routed != null)
                     {
                         if (target == null)
                             target = commandSource as IInputElement;
 
-                        if (command1.CanExecute(val, target))
-                            command1.Execute(val, target);
+                        if (routed.CanExecute(val, target))
+                            routed.Execute(val, target);
                     }
                     else if (command.CanExecute(val))
                         command.Execute(val);

@@ -74,7 +74,7 @@ namespace Velritor.Frame.CommonControl
             }
         }
 
-        private void Command_Execute(ICommandSource commandSource,object kk)
+        private void Command_Execute(ICommandSource commandSource,object parameter)
         {
             try
             {
@@ -91,14 +91,14 @@ namespace Velritor.Frame.CommonControl
                         {
                             target = commandSource as IInputElement;
                         }
-                        if (routed.CanExecute(kk, target))
+                        if (routed.CanExecute(parameter, target))
                         {
-                            routed.Execute(kk, target);
+                            routed.Execute(parameter, target);
                         }
                     }
-                    else if (command.CanExecute(kk))
+                    else if (command.CanExecute(parameter))
                     {
-                        command.Execute(kk);
+                        command.Execute(parameter);
                     }
                 }
             }
@@ -130,7 +130,7 @@ namespace Velritor.Frame.CommonControl
             var pageControl = d as PageControl;
             var Value = (Int32)e.NewValue;
             // A change made by the user's own selection skips this, because supportLoaded is false
-            // then. An external change rebuilds the strip with e false, so it does not run the
+            // then. An external change rebuilds the strip with runCommand false, so it does not run the
             // command again.
             if (pageControl != null && pageControl.supportLoaded)
             {
@@ -286,10 +286,10 @@ namespace Velritor.Frame.CommonControl
         /// <summary>
         /// 跳转页面
         /// </summary>
-        /// <param name="b"></param>
-        private void ChangePage(int b)
+        /// <param name="page"></param>
+        private void ChangePage(int page)
         {
-            int finalPage = b;
+            int finalPage = page;
             // Out-of-range pages and the current page are ignored, so no command runs for them.
             if (finalPage < 1 || finalPage > TotalPage || TotalPage < 0 || finalPage == CurrentPage)
             {
@@ -307,7 +307,7 @@ namespace Velritor.Frame.CommonControl
             }
             else
             {
-                // If the target is outside the strip, the strip is rebuilt with e true, so the
+                // If the target is outside the strip, the strip is rebuilt with runCommand true, so the
                 // selection it makes runs the command.
                 LoadPageList(finalPage, true);
             }
@@ -316,13 +316,13 @@ namespace Velritor.Frame.CommonControl
         /// <summary>
         /// 根据提供的页数展示对应的显示列表
         /// </summary>
-        /// <param name="b"></param>
-        /// <param name="e">是否更改选择项引起列表的变化</param>
-        private void LoadPageList(int b, bool e = true)
+        /// <param name="page"></param>
+        /// <param name="runCommand">是否更改选择项引起列表的变化</param>
+        private void LoadPageList(int page, bool runCommand = true)
         {
 
             int start = 1, end = 1;
-            var nowPage = b;
+            var nowPage = page;
             // Page 0 (the default) and page 1 both show the first block, for example 1 to 7,
             // clipped to TotalPage.
             if (nowPage == 1 || nowPage == 0)
@@ -364,9 +364,9 @@ namespace Velritor.Frame.CommonControl
                 list.Add(pageModel);
             }
             pageListBox.ItemsSource = list;
-            // When e is false, the selection below only marks the page and does not run the
+            // When runCommand is false, the selection below only marks the page and does not run the
             // command. The flag is restored straight after.
-            isChangeSelectionChange = e;
+            isChangeSelectionChange = runCommand;
             // If nowPage is not in the list, for example page 0, nothing is selected.
             pageListBox.SelectedItem = list.FirstOrDefault(p => p.PageIndex == nowPage);
             isChangeSelectionChange = true;
@@ -376,9 +376,9 @@ namespace Velritor.Frame.CommonControl
         /// <summary>
         /// 检查列表是否存在该值
         /// </summary>
-        /// <param name="b"></param>
+        /// <param name="page"></param>
         /// <returns></returns>
-        private bool CheckPageExistInNowListBox(int b)
+        private bool CheckPageExistInNowListBox(int page)
         {
             var itemSource = pageListBox.ItemsSource as ObservableCollection<PageModel>;
             if (itemSource == null || itemSource.Count == 0)
@@ -389,7 +389,7 @@ namespace Velritor.Frame.CommonControl
             // items bound the strip.
             var firstFlag = itemSource.First();
             var lastFlag = itemSource.Last();
-            if (b < firstFlag.PageIndex || b > lastFlag.PageIndex)
+            if (page < firstFlag.PageIndex || page > lastFlag.PageIndex)
             {
                 return false;
             }

@@ -35,9 +35,9 @@ namespace Velritor.Frame.Helper
 
 		private SystemConfigHandler()
 		{
-			double? num = LocalResManager.Instance.ResolutionFactor.ToNullableDouble();
+			double? storedFactor = LocalResManager.Instance.ResolutionFactor.ToNullableDouble();
 			// A missing or unparsable stored value falls back to 100, i.e. a factor of 1.0.
-			double factorValue = ((num.HasValue) ? num.Value : 100.0);
+			double factorValue = ((storedFactor.HasValue) ? storedFactor.Value : 100.0);
 			SetFactor(factorValue, saveLocal: false);
 		}
 

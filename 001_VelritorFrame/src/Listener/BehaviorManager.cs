@@ -222,14 +222,14 @@ namespace Velritor.Frame.Listener
                 return;
             }
             // 初始化一个定时器，并开启计时器。
-            TimeSpan ts1 = TimeSpan.FromMinutes(this._uploadIntervalTime);
-            TimeSpan ts2 = TimeSpan.FromMinutes(this._uploadIntervalTime);
+            TimeSpan dueTime = TimeSpan.FromMinutes(this._uploadIntervalTime);
+            TimeSpan period = TimeSpan.FromMinutes(this._uploadIntervalTime);
 
             // 保存该定时器开始统计的时间。  
             LastedInternalTime = GetCurrentTime();
             // Both the first delay and the period equal the interval, 60 minutes by default, so
             // the first send comes one full interval after start.
-            this._uploadTimer = new System.Threading.Timer(uploadTimer, null, ts1, ts2);
+            this._uploadTimer = new System.Threading.Timer(uploadTimer, null, dueTime, period);
             // 将定时器状态设置为已开启。  
             IsUploadTimerStart = true;
         }
@@ -297,9 +297,9 @@ namespace Velritor.Frame.Listener
                 {
                     // 如果本统计周期跨天，则按日期分为两次统计。  
                     DateTime finishTime = tempTime.AddMinutes(this._uploadIntervalTime);
-                    string tempTime1 = tempTime.ToString("yyyyMMdd");
-                    string tempTime2 = finishTime.ToString("yyyyMMdd");
-                    if (tempTime1 == tempTime2)
+                    string startDay = tempTime.ToString("yyyyMMdd");
+                    string finishDay = finishTime.ToString("yyyyMMdd");
+                    if (startDay == finishDay)
                     {
                         // 同一天的统计，直接分批上报。  
                         SaveByDateTime(models, tempTime.ToString("HH:mm:ss"), finishTime.ToString("HH:mm:ss"));
@@ -318,14 +318,14 @@ namespace Velritor.Frame.Listener
                             // Records from the day the period ends are reported from midnight to
                             // the period end; every other day, including any older one, is
                             // reported from the period start to 24:00:00.
-                            if (tempTime2 == value.Key)
+                            if (finishDay == value.Key)
                             {
-                                string bt = tempTime2 + "-" + "00:00:00";
+                                string bt = finishDay + "-" + "00:00:00";
                                 SaveByDateTime(value.Values, bt, finishTime.ToString("HH:mm:ss"));
                             }
                             else
                             {
-                                string ed = tempTime1 + "-" + "24:00:00";
+                                string ed = startDay + "-" + "24:00:00";
                                 SaveByDateTime(value.Values, tempTime.ToString("HH:mm:ss"), ed);
                             }
                         }

@@ -293,7 +293,7 @@ namespace Velritor.Frame.Listener
         /// <returns></returns>
         private bool IsCustomizedName(string name, out string shortName)
         {
-            bool flag = false;
+            bool isCustomized = false;
             shortName = string.Empty;
             // A null or whitespace name returns false, with shortName left empty.
             if (!string.IsNullOrWhiteSpace(name))
@@ -307,12 +307,12 @@ namespace Velritor.Frame.Listener
                     // Exactly one field must follow the prefix, and it becomes the short name.
                     if (fields.Length == 1)
                     {
-                        flag = true;
+                        isCustomized = true;
                         shortName = fields[0];
                     }
                 }
             }
-            return flag;
+            return isCustomized;
         }
     }
 }

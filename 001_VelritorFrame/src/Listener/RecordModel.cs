@@ -47,14 +47,14 @@ namespace Velritor.Frame.Listener
         /// <returns></returns>
         public bool Equals(RecordModel other)
         {
-            bool flag = false;
+            bool isEqual = false;
             if (other != null)
             {
                 // Identity is the pair MenuId and Lvl2MenuId joined with "&"; a null id
                 // concatenates as an empty string.
-                flag = (this.MenuId + "&" + this.Lvl2MenuId).Equals(other.MenuId + "&" + other.Lvl2MenuId);
+                isEqual = (this.MenuId + "&" + this.Lvl2MenuId).Equals(other.MenuId + "&" + other.Lvl2MenuId);
             }
-            return flag;
+            return isEqual;
         }
 
         /// <summary>

@@ -106,8 +106,8 @@ namespace Velritor.Frame.Model
                 XmlUtil xmlUtil = new XmlUtil(initGlobalMessage[0], initGlobalMessage[1]);
                 string servicePhone = xmlUtil.GetNodeInnerText("SERVICE_PHONE");
                 // The TEL^ prefix is stripped before the number is put into the DianHao format.
-                string servicePhone1 = ReplaceString(servicePhone);
-                disclaimerDetail = String.Format(Properties.Settings.Default.DianHao, servicePhone1);
+                string phoneNumber = ReplaceString(servicePhone);
+                disclaimerDetail = String.Format(Properties.Settings.Default.DianHao, phoneNumber);
 
                 XmlNodeList emailNodeList = xmlUtil.GetNodeList("EMail_INFO");
                 StringBuilder emailSb = new StringBuilder();
@@ -121,10 +121,10 @@ namespace Velritor.Frame.Model
                         continue;
                     }
                     string emailTxt = item.InnerText;
-                    string emailTxt1 = ReplaceString(emailTxt);
+                    string emailAddress = ReplaceString(emailTxt);
                     // Each address is formatted with the Email setting and appended with no
                     // separator, so any line break has to come from that format.
-                    emailSb.AppendFormat(Properties.Settings.Default.Email, emailTxt1);
+                    emailSb.AppendFormat(Properties.Settings.Default.Email, emailAddress);
                 }
                 principalDetail = emailSb.ToString();
             }

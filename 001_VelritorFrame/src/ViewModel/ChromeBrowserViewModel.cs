@@ -105,7 +105,7 @@ namespace Velritor.Frame.ViewModel
 
         #endregion
         #region 方法
-        private void RemoveNavigation(ChromeBrowserTabModel obj)
+        private void RemoveNavigation(ChromeBrowserTabModel tabModel)
         {
             FreshChromiumWebBrowser();
         }

@@ -833,17 +833,17 @@ namespace Velritor.Frame.ViewModel
                 string itf = Allemex.Res.Common.Message.M00025;
                 List<string> itfs = new List<string> { itf };
 
-                string itf11 = Allemex.Res.Common.Message.M00026;
-                string itf12 = Allemex.Res.Common.Message.M00027;
-                string itf13 = Allemex.Res.Common.Message.M00028;
-                string itf14 = Allemex.Res.Common.Message.M00029;
-                string itf15 = Allemex.Res.Common.Message.M00030;
-                string itf16 = Allemex.Res.Common.Message.M00031;
-                string itf17 = Allemex.Res.Common.Message.M00032;
-                string itf18 = Allemex.Res.Common.Message.M00033;
+                string foreignDir = Allemex.Res.Common.Message.M00026;
+                string rateDir = Allemex.Res.Common.Message.M00027;
+                string infoDir = Allemex.Res.Common.Message.M00028;
+                string bondDir = Allemex.Res.Common.Message.M00029;
+                string cmdtyDir = Allemex.Res.Common.Message.M00030;
+                string manageDir = Allemex.Res.Common.Message.M00031;
+                string currencyMarketDir = Allemex.Res.Common.Message.M00032;
+                string smbsncdDir = Allemex.Res.Common.Message.M00033;
                 // These eight names go to the resolver as a second list, apart from the menu
                 // interface list in itfs.
-                List<string> itfslist = new List<string> { itf11, itf12, itf13, itf14, itf15, itf16, itf17, itf18 };
+                List<string> itfslist = new List<string> { foreignDir, rateDir, infoDir, bondDir, cmdtyDir, manageDir, currencyMarketDir, smbsncdDir };
 
 
                 //执行目录
@@ -889,8 +889,8 @@ namespace Velritor.Frame.ViewModel
         /// <summary>
         /// 成功后执行事件
         /// </summary>
-        /// <param name="t1">t1</param>
-        private void LoggingAndNavigaToLoginSuccessOk(Task t1)
+        /// <param name="task">task</param>
+        private void LoggingAndNavigaToLoginSuccessOk(Task task)
         {
             DispatcherHelper.CheckBeginInvokeOnUI(LoggingAndNavigaToLoginSuccessOkUI);
         }

@@ -1193,10 +1193,10 @@ namespace Velritor.Frame.ViewModel
 
         private void OnOpenBondInfodMore()
         {
-            ModuleItem moduleItem2 = ModuleItemHandler.Instance.GetModuleItem(CurrentCompanyInfo?.CompanyId, FlowType.BondIssue);
-            if (moduleItem2 != null)
+            ModuleItem moduleItem = ModuleItemHandler.Instance.GetModuleItem(CurrentCompanyInfo?.CompanyId, FlowType.BondIssue);
+            if (moduleItem != null)
             {
-                OnAddNavigation(moduleItem2);
+                OnAddNavigation(moduleItem);
             }
         }
 
@@ -1441,12 +1441,12 @@ namespace Velritor.Frame.ViewModel
                     // .jpg or .png, but only when both a download id and a file name exist.
                     if (!string.IsNullOrEmpty(model.P9DownloadId) && !string.IsNullOrEmpty(model.AttachFileName))
                     {
-                        string t = model.AttachFileName.ToLower();
-                        if (t.EndsWith(".pdf"))
+                        string lowerFileName = model.AttachFileName.ToLower();
+                        if (lowerFileName.EndsWith(".pdf"))
                         {
                             model.FileType = "FX1770"; //PDF
                         }
-                        else if (t.EndsWith(".jpg") || t.EndsWith(".png"))
+                        else if (lowerFileName.EndsWith(".jpg") || lowerFileName.EndsWith(".png"))
                         {
                             model.FileType = "FX1773";//图片
                         }
@@ -1804,21 +1804,21 @@ namespace Velritor.Frame.ViewModel
             // If the icon cannot be loaded, the home menu falls back to the text header.
             string imageUrl = "/Resource/Images/HomeM.png";
             System.Windows.Controls.Image Img = ImageControl(imageUrl, Stretch.None);
-            MenuItem CharVisualizationMenuItem = new MenuItem();
+            MenuItem homeMenuItem = new MenuItem();
             if (Img != null)
             {
-                CharVisualizationMenuItem.Header = Img;
+                homeMenuItem.Header = Img;
             }
             else
             {
-                CharVisualizationMenuItem.Header = "首页";
+                homeMenuItem.Header = "首页";
             }
             // HomeItem must run before CommandParameter is read, because it creates
             // HomePageParameter.
             this.HomeItem();
-            CharVisualizationMenuItem.Command = AddNavigationCommand;
-            CharVisualizationMenuItem.CommandParameter = this.HomePageParameter;
-            HomePgeMenuItem = CharVisualizationMenuItem;
+            homeMenuItem.Command = AddNavigationCommand;
+            homeMenuItem.CommandParameter = this.HomePageParameter;
+            HomePgeMenuItem = homeMenuItem;
         }
 
         private Image ImageControl(string path, Stretch stretch)
@@ -1951,9 +1951,9 @@ namespace Velritor.Frame.ViewModel
         /// GetFilePath.
         /// </summary>
         /// <param name="msg"></param>
-        /// <param name="etfFundTradeDataModel"></param>
+        /// <param name="newsMessageModel"></param>
         /// <returns></returns>
-        private string GetFilePath(string msg, NewsMessageModel etfFundTradeDataModel)
+        private string GetFilePath(string msg, NewsMessageModel newsMessageModel)
         {
             string filePath = "";
             try
@@ -1979,12 +1979,12 @@ namespace Velritor.Frame.ViewModel
 
                 var skin = Allemex.Core.Skin.ThemeManager.Instance.CurrentSkin == Allemex.Core.Skin.SkinEnum.DarkBlue.ToString() ? "animate" : "animate blue";
                 contentHtml = contentHtml.Replace("#skin", skin);
-                contentHtml = contentHtml.Replace("#title", etfFundTradeDataModel.Content);
+                contentHtml = contentHtml.Replace("#title", newsMessageModel.Content);
                 // Time must be at least 12 characters: year at 0–3, month at 4–5, day at 6–7, hour
                 // at 8–9 and minute at 10–11.
-                contentHtml = contentHtml.Replace("#day", etfFundTradeDataModel.Time.Substring(0, 4) + '-' + etfFundTradeDataModel.Time.Substring(4, 2) + '-' + etfFundTradeDataModel.Time.Substring(6, 2));
-                contentHtml = contentHtml.Replace("#time", etfFundTradeDataModel.Time.Substring(8, 2) + ':' + etfFundTradeDataModel.Time.Substring(10, 2));
-                contentHtml = contentHtml.Replace("#keyWords", etfFundTradeDataModel.KeyWords);
+                contentHtml = contentHtml.Replace("#day", newsMessageModel.Time.Substring(0, 4) + '-' + newsMessageModel.Time.Substring(4, 2) + '-' + newsMessageModel.Time.Substring(6, 2));
+                contentHtml = contentHtml.Replace("#time", newsMessageModel.Time.Substring(8, 2) + ':' + newsMessageModel.Time.Substring(10, 2));
+                contentHtml = contentHtml.Replace("#keyWords", newsMessageModel.KeyWords);
                 // Only the body tags are stripped. The rest of the response HTML goes into the
                 // template as is.
                 contentHtml = contentHtml.Replace("#content", msg.Replace("<body>", "").Replace("</body>", ""));
@@ -2669,7 +2669,7 @@ namespace Velritor.Frame.ViewModel
             {
                 TradingMQMessage mqmsg = (TradingMQMessage)param;
                 TradingMessageSysRmndr trdMsgModel = mqmsg.Msg;
-                TradingMessageModel temp = new TradingMessageModel()
+                TradingMessageModel newMsg = new TradingMessageModel()
                 {
                     Sn = mqmsg.MsgTraceId,
                     PdId = trdMsgModel.PdId,
@@ -2681,7 +2681,7 @@ namespace Velritor.Frame.ViewModel
                     Time = trdMsgModel.SndTm.ParseDateNullValue()
                 };
 
-                temp.Source = AlertMsgHelper.GetAlertSource(trdMsgModel.PdId, trdMsgModel.RmndrTpId);
+                newMsg.Source = AlertMsgHelper.GetAlertSource(trdMsgModel.PdId, trdMsgModel.RmndrTpId);
 
                 GalaSoft.MvvmLight.Threading.DispatcherHelper.UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ContextIdle, new Action(() =>
                 {
@@ -2690,25 +2690,25 @@ namespace Velritor.Frame.ViewModel
                     {
                         // A message whose Sn is already listed updates that entry in place. Any
                         // other message goes to the top of the list.
-                        return p.Sn == temp.Sn && !string.IsNullOrWhiteSpace(temp.Sn);
+                        return p.Sn == newMsg.Sn && !string.IsNullOrWhiteSpace(newMsg.Sn);
                     });
                     lock (objLock)
                     {
                         if (oldMsg != null)
                         {
-                            oldMsg.PdId = temp.PdId;
-                            oldMsg.RmndrTpId = temp.RmndrTpId;
-                            oldMsg.RmndrTp = temp.RmndrTp;
-                            oldMsg.CstWarnGrd = temp.CstWarnGrd;
-                            oldMsg.MsgTtl = temp.MsgTtl;
-                            oldMsg.RmndrCntDsc = temp.RmndrCntDsc;
-                            oldMsg.Time = temp.Time;
-                            oldMsg.Source = temp.Source;
+                            oldMsg.PdId = newMsg.PdId;
+                            oldMsg.RmndrTpId = newMsg.RmndrTpId;
+                            oldMsg.RmndrTp = newMsg.RmndrTp;
+                            oldMsg.CstWarnGrd = newMsg.CstWarnGrd;
+                            oldMsg.MsgTtl = newMsg.MsgTtl;
+                            oldMsg.RmndrCntDsc = newMsg.RmndrCntDsc;
+                            oldMsg.Time = newMsg.Time;
+                            oldMsg.Source = newMsg.Source;
                         }
                         else
                         {
                             //添加至高优先级
-                            this.TradingMessageDataSource.Insert(0, temp);
+                            this.TradingMessageDataSource.Insert(0, newMsg);
                         }
                     }
                     this.CalculateUnReadMsg();

@@ -257,17 +257,17 @@ namespace Velritor.Frame.CommonControl.Date
             {
                 return;
             }
-            var b = sender as CheckBox;
-            var t = (DateTime)b.Tag;
+            var checkBox = sender as CheckBox;
+            var day = (DateTime)checkBox.Tag;
 
-            if (t < DateStart || t > DateEnd)
+            if (day < DateStart || day > DateEnd)
             {
                 _isInChecked = true;
-                b.IsChecked = false;
+                checkBox.IsChecked = false;
                 _isInChecked = false;
             }
 
-            this.DateChanged?.Invoke(b, t);
+            this.DateChanged?.Invoke(checkBox, day);
         }
 
         /// <summary>

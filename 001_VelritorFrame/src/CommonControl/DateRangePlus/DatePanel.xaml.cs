@@ -49,11 +49,11 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
         {
             _DisplayDate = DateTime.Now;
             InitializeComponent();
-            // The grid built by main() has no dates in its Tag until DisplayDate is set.
-            // main(DateTime) is what fills them.
+            // The grid built by BuildGrid() has no dates in its Tag until DisplayDate is set.
+            // SetDates(DateTime) is what fills them.
             ResetSelection();
 
-            main();
+            BuildGrid();
         }
         public void ResetSelection()
         {
@@ -63,7 +63,7 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
         }
         /// <summary>
         /// Redraws every cell from the current selection and Flag without changing which days are
-        /// shown. Tag must already hold a date, which main(DateTime) sets.
+        /// shown. Tag must already hold a date, which SetDates(DateTime) sets.
         /// </summary>
         public void RefreshSelection(bool hasEnd)
         {
@@ -129,10 +129,10 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
                 case DateRangeInputUI.Enums.left:
                     ThemeManager.Instance.SetDynamicResourceKey(chks[i][j], CheckBox.ForegroundProperty, "CommonTitleText22");
                     chks[i][j].IsChecked = (day == SeletedStart);
-                    DateTime elt = SeletedStart;
+                    DateTime start = SeletedStart;
                     // In this mode only the start is known, so every later day in the month is
                     // filled.
-                    if (day > elt)
+                    if (day > start)
                     {
                         ThemeManager.Instance.SetDynamicResourceKey(chks[i][j], CheckBox.BackgroundProperty, "CommonDateTimeSelect1");
                         ThemeManager.Instance.SetDynamicResourceKey(chks[i][j], CheckBox.BorderBrushProperty, "CommonDateTimeSelect1");
@@ -151,10 +151,10 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
                 case DateRangeInputUI.Enums.right:
                      ThemeManager.Instance.SetDynamicResourceKey(chks[i][j], CheckBox.ForegroundProperty, "CommonTitleText22");
                     chks[i][j].IsChecked = (day == SeletedEnd);
-                    DateTime e2 = SeletedEnd;
+                    DateTime end = SeletedEnd;
                     // In this mode only the end is known, so every earlier day in the month is
                     // filled.
-                    if (day < e2)
+                    if (day < end)
                     {
                         ThemeManager.Instance.SetDynamicResourceKey(chks[i][j], CheckBox.BackgroundProperty, "CommonDateTimeSelect1");
                         ThemeManager.Instance.SetDynamicResourceKey(chks[i][j], CheckBox.BorderBrushProperty, "CommonDateTimeSelect1");
@@ -223,7 +223,7 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
                 _DisplayDate = value;
                 // Setting the display date rebuilds all 42 cells before listeners are told about
                 // the new month.
-                main(_DisplayDate);
+                SetDates(_DisplayDate);
                 if (DisplayDateChanged != null)
                 {
                     DisplayDateChanged(this, _DisplayDate);
@@ -254,7 +254,7 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
                 _DateEnd = value;
             }
         }
-        private void main(DateTime dt)
+        private void SetDates(DateTime dt)
         {
             // Freshview sets IsChecked while the grid is filled, and the flag keeps those changes
             // away from the Checked handler.
@@ -271,7 +271,7 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
             first = DateStart;
             k = 0;
             // The offset counts from Monday so that column 0 matches the "Mon" header built in
-            // main(). Monday gives 0 and Sunday gives 6.
+            // BuildGrid(). Monday gives 0 and Sunday gives 6.
             k = ConvertInt(first.DayOfWeek);
             first = DateStart; 
             first = first.AddDays(-k);
@@ -325,7 +325,7 @@ namespace Velritor.Frame.CommonControl.DateRangePlus
             }
             return k;
         }
-        void main()
+        void BuildGrid()
         {
             string[] array = new string[] {
                 "Mon",

@@ -52,9 +52,9 @@ namespace Velritor.Frame.CommonControl.TradingView
 
                 // Throws on a non-ComboBoxItem selection; the catch logs it instead of
                 // propagating.
-                var index = (e.Source as ComboBox).SelectedItem as ComboBoxItem;
+                var item = (e.Source as ComboBox).SelectedItem as ComboBoxItem;
 
-                var tag = index.Tag as string;
+                var tag = item.Tag as string;
                 if (tag != null)
                 {
                     ComboBoxClick?.Invoke(sender, tag);
@@ -142,8 +142,8 @@ namespace Velritor.Frame.CommonControl.TradingView
         private void CheckBox_Checked(object sender, RoutedEventArgs e)
         {
             var check = sender as CheckBox;
-            var flag = check.IsChecked.HasValue ? check.IsChecked.Value : false;
-            CheckBoxClick?.Invoke(flag);
+            var isChecked = check.IsChecked.HasValue ? check.IsChecked.Value : false;
+            CheckBoxClick?.Invoke(isChecked);
         }
     }
 

@@ -56,45 +56,45 @@ namespace Velritor.Frame.CommonControl.TradingView
         }
 
         /// <summary>
-        /// b is the resolution tag and e asks to restore candle type 1 after leaving intraday view.
+        /// tag is the resolution tag and resetResolution asks to restore candle type 1 after leaving intraday view.
         /// </summary>
-        private void Chart_RadioButtonClick(string b, bool e)
+        private void Chart_RadioButtonClick(string tag, bool resetResolution)
         {
             if (string.IsNullOrWhiteSpace(Term))
                 Term = "SPOT";
             if ((tradingview != null && Symbol!=null))
             {
                 // "1d" shows the intraday line view rather than daily bars.
-                if (b == "1d")
+                if (tag == "1d")
                 {
                     tradingview.TimeSharingChart(Symbol, Term);
                 }
                 else
                 {
-                    tradingview.ChangeResolution(Symbol,b, Term);
-                    if(e)
+                    tradingview.ChangeResolution(Symbol,tag, Term);
+                    if(resetResolution)
                         tradingview.SetChartType(1);
                 }
             }
         }
 
-        private void Chart_ComboBoxClick(object b, string e)
+        private void Chart_ComboBoxClick(object sender, string tag)
         {
             if(tradingview!=null)
             {
                 // The tag is a chart style number from the combo, for example "9" for hollow
                 // candles; a non-numeric tag would throw here.
-                tradingview.SetChartType(int.Parse(e));
+                tradingview.SetChartType(int.Parse(tag));
             }
             
         }
 
 
-        private void Studies_ButtonClick(object b, string e)
+        private void Studies_ButtonClick(object sender, string study)
         {
             if(tradingview!=null)
             {
-                tradingview.SetStudy(e);
+                tradingview.SetStudy(study);
             }
         }
 

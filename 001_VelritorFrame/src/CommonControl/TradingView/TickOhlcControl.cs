@@ -74,16 +74,16 @@ namespace Velritor.Frame.CommonControl.TradingView
         /// <summary>
         /// 监听来自分时的Tick
         /// </summary>
-        /// <param name="b"></param>
-        /// <param name="e"></param>
-        /// <param name="o"></param>
-        void _msgHandler_OnMsg(string b, string e, string o)
+        /// <param name="msgId"></param>
+        /// <param name="msgTopic"></param>
+        /// <param name="msgContent"></param>
+        void _msgHandler_OnMsg(string msgId, string msgTopic, string msgContent)
         {
-            if (string.IsNullOrWhiteSpace(o)) return;
+            if (string.IsNullOrWhiteSpace(msgContent)) return;
             try
             {
                 //得到实时数据
-                TickVo info = JsonConvert.DeserializeObject<TickVo>(o);
+                TickVo info = JsonConvert.DeserializeObject<TickVo>(msgContent);
 
                 //设置最高价 最低价
                 if (_ohlc.Low > info.MDLRATE || _ohlc.Low == 0)
