@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using Velritor.Plugin.Rate.Model;
+using Velritor.Plugin.Rate.Enums;
 using Allemex.Common.UIFrame.TabPanel;
 using GalaSoft.MvvmLight.Command;
 using Allemex.Communication.VO.P1.P1030C005;
@@ -199,11 +200,8 @@ namespace Velritor.Plugin.Rate.ViewModel
                 // When this side pays, the receive side is fixed (type "01") and the pay side
                 // floats (type "02"). The else branch swaps these, so the float fields always
                 // follow the floating side.
-                int num;
-                num = 1;
-                aam.DrwSdIntRtTpCd = num.ToString("00");
-                num = 2;
-                aam.PySdIntRtTpCd = num.ToString("00");
+                aam.DrwSdIntRtTpCd = ((int)RateTypeEnums.Fixed).ToString("00");
+                aam.PySdIntRtTpCd = ((int)RateTypeEnums.Float).ToString("00");
                 aam.PySdFtIRFctrCeft = "1";
                 aam.PySdFtIRNm = this.FtIRNm.ParmNm;
                 // AcMns is entered in basis points and sent as a rate, so 25 becomes 0.0025.
@@ -235,11 +233,8 @@ namespace Velritor.Plugin.Rate.ViewModel
             }
             else//如果我是收
             {
-                int num;
-                num = 2;
-                aam.DrwSdIntRtTpCd = num.ToString("00");
-                num = 1;
-                aam.PySdIntRtTpCd = num.ToString("00");
+                aam.DrwSdIntRtTpCd = ((int)RateTypeEnums.Float).ToString("00");
+                aam.PySdIntRtTpCd = ((int)RateTypeEnums.Fixed).ToString("00");
                 // This value is overwritten just below, where the "01" enquiry method clears it.
                 aam.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
                 aam.DrwSdFtIRFctrCeft = "1";
