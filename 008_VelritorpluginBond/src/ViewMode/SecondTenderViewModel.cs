@@ -533,8 +533,6 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         public override void ViewLoaded()
         {
-            var ddM10k = new decimal(1);
-            var mInW10k = new decimal(10000);
             base.ViewLoaded();
 
             // LoadParam runs before responseA0541H003 is fetched, so its custody-market filter
@@ -558,7 +556,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     var bondTrmYr = responseA0541H003.TrmYr.ToNullableDecimal();
                     // A whole number of years is shown without decimals, e.g. 5 gives "5Y", while
                     // 2.5 is formatted "N2" as "2.50Y"; a missing term gives an empty string.
-                    DeptDeadline = bondTrmYr % ddM10k == 0 ? bondTrmYr + "Y" : (bondTrmYr.HasValue ? bondTrmYr.Value.ToString("N2") + "Y" : "");
+                    DeptDeadline = bondTrmYr % 1 == 0 ? bondTrmYr + "Y" : (bondTrmYr.HasValue ? bondTrmYr.Value.ToString("N2") + "Y" : "");
 
                     var ntsIssuSize = responseA0541H003.AdlFldHgstVldBidNum.ToNullableMillion();
                     // The "亿元" suffix added here is stripped again wherever Amount is parsed back
@@ -572,14 +570,13 @@ namespace Velritor.Plugin.Bond.ViewMode
                     AmountUnit = responseA0541H003.TxnNumUnCd;
                     // When the amount unit is "0806" the per-bid limits are used as received; for
                     // any other unit they are divided by 10000, so 50000 becomes 5.
-                    min = "0806" == AmountUnit ? NtBidMinNum : NtBidMinNum / mInW10k;
-                    max = "0806" == AmountUnit ? NtBidMaxNum : NtBidMaxNum / mInW10k;
+                    min = "0806" == AmountUnit ? NtBidMinNum : NtBidMinNum / 10000;
+                    max = "0806" == AmountUnit ? NtBidMaxNum : NtBidMaxNum / 10000;
                     MinValue = min.ToString();
                     MaxValue = max.ToString();
                     Unit = responseA0541H003.BidUnCd;
-                    // The input step follows the same unit split: 1000 for "0806", otherwise 0.1,
-                    // built from scale 1 with value 1.
-                    units = "0806" == AmountUnit ? new decimal(1000) : new decimal(1, 0, 0, false, 1);
+                    // The input step follows the same unit split: 1000 for "0806", otherwise 0.1.
+                    units = "0806" == AmountUnit ? 1000m : 0.1m;
 
                     if ("0806" == AmountUnit)
                     {
@@ -892,11 +889,11 @@ namespace Velritor.Plugin.Bond.ViewMode
                     decimal occ = 0;
                     if ("0806" == AmountUnit)   //万份
                     {
-                        occ = wantBuy / new decimal(10000) / decimal.Parse(Amount.Replace("亿元", "")) * new decimal(100);
+                        occ = wantBuy / 10000 / decimal.Parse(Amount.Replace("亿元", "")) * 100;
                     }
                     else
                     {
-                        occ = wantBuy / decimal.Parse(Amount.Replace("亿元", "")) * new decimal(100);
+                        occ = wantBuy / decimal.Parse(Amount.Replace("亿元", "")) * 100;
                     }
 
                     string rate = occ.ToString("N2") + "%";
@@ -1013,7 +1010,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             request.AdlFldOrdrStCd = "";
             request.BondBidInvIssuInfID = bondBidInvIssuInfID;
             request.BWGROUP = new List<Allemex.Communication.VO.P8.A0541H022.BW>();
-            decimal bwValue = new decimal(0);
+            decimal bwValue = 0;
             foreach (BWInfo item in bwscList)
             {
                 // Valid() returning true stops the save with nothing sent, so a true result is
@@ -1032,12 +1029,12 @@ namespace Velritor.Plugin.Bond.ViewMode
                         // the total-limit check.
                         if ("0808" == AmountUnit)
                         {
-                            bw.BdBidNum = (decimal.Parse(item.BwValue) * new decimal(10000)) + "";
+                            bw.BdBidNum = (decimal.Parse(item.BwValue) * 10000) + "";
                         }
                         else
                         {
                             bw.BdBidNum = item.BwValue;
-                            bwValue = bwValue / new decimal(10000);
+                            bwValue = bwValue / 10000;
                         }
                         if (!string.IsNullOrEmpty(TotalMaxValue))
                         {
