@@ -310,9 +310,9 @@ namespace Allemex.Common.Cache
                         // their settings differ.
                         if (!DicCcycdInfo.ContainsKey(key))
                         {
-                            CcycdInfo ccycdCcycdCcycdCcycdCcycdCcycdInfo = new CcycdInfo();
-                            ccycdCcycdCcycdCcycdCcycdCcycdInfo.CcyCd = key;
-                            ccycdCcycdCcycdCcycdCcycdCcycdInfo.CcyEnDesc = ccydescs[0];
+                            CcycdInfo ccycdInfo = new CcycdInfo();
+                            ccycdInfo.CcyCd = key;
+                            ccycdInfo.CcyEnDesc = ccydescs[0];
                             int floatnum = 2;
                             // A missing or non-numeric CashSnBit falls back to 2 decimal places.
                             // For example, "3" gives 3, while "" or "x" gives 2.
@@ -320,9 +320,9 @@ namespace Allemex.Common.Cache
                             {
                                 floatnum = 2;
                             }
-                            ccycdCcycdCcycdCcycdCcycdCcycdInfo.FloatNum = floatnum;
-                            ccycdCcycdCcycdCcycdCcycdCcycdInfo.FloatType = item.CrBtModCd;
-                            DicCcycdInfo.Add(key, ccycdCcycdCcycdCcycdCcycdCcycdInfo);
+                            ccycdInfo.FloatNum = floatnum;
+                            ccycdInfo.FloatType = item.CrBtModCd;
+                            DicCcycdInfo.Add(key, ccycdInfo);
                         }
 
                         //バリュー通貨CD

@@ -27,9 +27,9 @@ namespace Allemex.Common.Cache
 
         public static SmbsncdBusinessDateCache Instance => _instance;
 
-        private DateTime key;
+        private DateTime _currentDate;
 
-        BusinessDateInfo item;
+        BusinessDateInfo _businessDateInfo;
 
         private SmbsncdBusinessDateCache()
         {
@@ -40,18 +40,18 @@ namespace Allemex.Common.Cache
             _timer.Interval = new System.TimeSpan(1, 0, 0);
             _timer.Start();
 
-            key = DateTime.Now.Date;
+            _currentDate = DateTime.Now.Date;
         }
 
         private void TimerTick(object d, EventArgs e)
         {
-            // Reloads only once the calendar date moves past the stored key. The key is advanced
+            // Reloads only once the calendar date moves past _currentDate, which is advanced
             // even when LoadData swallows a failure, so no retry happens until the next day.
-            if (DateTime.Now.Date > key)
+            if (DateTime.Now.Date > _currentDate)
             {
                 LoadData();
 
-                key = DateTime.Now.Date;
+                _currentDate = DateTime.Now.Date;
             }
         }
 
@@ -65,7 +65,7 @@ namespace Allemex.Common.Cache
         {
             LoadDataIfNull();
 
-            return item?.BUSNDATE;
+            return _businessDateInfo?.BUSNDATE;
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Allemex.Common.Cache
         {
             LoadDataIfNull();
 
-            return item?.Bfr1OprgDayPrd;
+            return _businessDateInfo?.Bfr1OprgDayPrd;
         }
         #endregion
 
@@ -88,7 +88,7 @@ namespace Allemex.Common.Cache
             {
                 // A blank BUSNDATE counts as not loaded, so a server reply with an empty date is
                 // requested again on the next call.
-                if (item == null || string.IsNullOrWhiteSpace(item.BUSNDATE))
+                if (_businessDateInfo == null || string.IsNullOrWhiteSpace(_businessDateInfo.BUSNDATE))
                 {
                     try
                     {
@@ -134,10 +134,10 @@ namespace Allemex.Common.Cache
 
             // A new object is built and then assigned, so a Set that throws during the request
             // leaves the old item in place.
-            item = new BusinessDateInfo();
-            item.Bfr1OprgDayPrd = result.Bfr1OprgDayPrd;
-            item.BUSNDATE = result.BUSNDATE;
-            item.PrmtInd = result.PrmtInd;
+            _businessDateInfo = new BusinessDateInfo();
+            _businessDateInfo.Bfr1OprgDayPrd = result.Bfr1OprgDayPrd;
+            _businessDateInfo.BUSNDATE = result.BUSNDATE;
+            _businessDateInfo.PrmtInd = result.PrmtInd;
         }
         #endregion
     }

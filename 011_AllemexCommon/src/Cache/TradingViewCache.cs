@@ -181,22 +181,22 @@ namespace Allemex.Common.Cache
                     {
                         // Each record is Type-Key-Resolution-StTm-EdTm-TermCn. For example,
                         // "Symbol-USDKRW-1-a-b-1D" gives the key "USDKRW_1_1D".
-                        var dumy = sr.ReadLine().Split('-');
+                        var parts = sr.ReadLine().Split('-');
                         // Split never returns an empty array, so this never skips. A line with
-                        // fewer than three parts throws on dumy[2], and the catch then stops
+                        // fewer than three parts throws on parts[2], and the catch then stops
                         // reading the rest of the file.
-                        if (dumy.Length <= 0) { continue; }
+                        if (parts.Length <= 0) { continue; }
 
-                        if (TradingEnum.Symbol.ToString() == dumy[0])
+                        if (TradingEnum.Symbol.ToString() == parts[0])
                         {
                             var configInfo = new CacheConfig()
                             {
                                 Type = TradingEnum.Symbol,
-                                Key = dumy[1],
-                                Resolution = dumy[2],
-                                StTm = dumy.Length >= 4 ? dumy[3] : null,
-                                EdTm = dumy.Length >= 5 ? dumy[4] : null,
-                                TermCn = dumy.Length >= 6 ? dumy[5] : "1D"
+                                Key = parts[1],
+                                Resolution = parts[2],
+                                StTm = parts.Length >= 4 ? parts[3] : null,
+                                EdTm = parts.Length >= 5 ? parts[4] : null,
+                                TermCn = parts.Length >= 6 ? parts[5] : "1D"
                             };
 
                             if (string.IsNullOrWhiteSpace(configInfo.TermCn))
@@ -204,7 +204,7 @@ namespace Allemex.Common.Cache
                                 configInfo.TermCn = "1D";
                             }
 
-                            var key = dumy[1] + "_" + dumy[2] + "_" + configInfo.TermCn;
+                            var key = parts[1] + "_" + parts[2] + "_" + configInfo.TermCn;
                             // A later line with the same key replaces the earlier one.
                             this.cacheConfigList.AddOrUpdate(key, configInfo, (o, n) => { return configInfo; });
                         }
@@ -221,7 +221,7 @@ namespace Allemex.Common.Cache
         private void __Write()
         {
             // This suffix follows TermCn on every record. "C-28800;" also contains '-', so on
-            // reload it gives more than six parts, and dumy[5] picks up only the TermCn before it.
+            // reload it gives more than six parts, and parts[5] picks up only the TermCn before it.
             string readLine = "C" + "-" + "28800;";
             string dataLine = "";
             foreach (var item in cacheConfigList.Keys)

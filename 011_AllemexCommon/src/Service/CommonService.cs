@@ -180,8 +180,8 @@ namespace Allemex.Common.Service
         {
             // Compares only the first five characters. For example, "R4032.01" counts as
             // third-party, and a code shorter than five characters does not. A null code throws.
-            var flags = new List<string> { "R4032", "R4004", "R1010", "R1012", "R1017", "R1907", "P9001", "C9514", "R5520", "R4070" };
-            return sysTxCode.Length >= 5 && flags.Contains(sysTxCode.Substring(0, 5));
+            var thirdPartyCodes = new List<string> { "R4032", "R4004", "R1010", "R1012", "R1017", "R1907", "P9001", "C9514", "R5520", "R4070" };
+            return sysTxCode.Length >= 5 && thirdPartyCodes.Contains(sysTxCode.Substring(0, 5));
         }
 
         private static Allemex.Core.Encrypt.CryptType GetCryptType(string sysTxCode)

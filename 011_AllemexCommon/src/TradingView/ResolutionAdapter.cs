@@ -44,31 +44,31 @@ namespace Allemex.Common.TradingView
         /// <summary>
         /// 根据开始、结束时间按分钟数据进行汇总，返回最后一条整点数据
         /// </summary>
-        /// <param name="d">获取到的数据</param>
-        /// <param name="e">时间级别</param>
-        /// <param name="o">最后一条整点数据</param>
-        private static ArrayList ExchangeMinute(ArrayList d,string e, ref Ohlc o)
+        /// <param name="list">获取到的数据</param>
+        /// <param name="resolution">时间级别</param>
+        /// <param name="remnant">最后一条整点数据</param>
+        private static ArrayList ExchangeMinute(ArrayList list,string resolution, ref Ohlc remnant)
         {
             var result = new ArrayList();
-            if (d == null || d.Count == 0)
+            if (list == null || list.Count == 0)
                 return result;
 
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
             // Each row is laid out as [time ms, high, open, low, close], with high before open.
-            decimal[] first = (decimal[])(d[0]);
+            decimal[] first = (decimal[])(list[0]);
             DateTime start = TimeHelper.UnixToDateTime((long)first[0]);
 
             // The first bar runs from the boundary at or before the first row to the next
             // boundary; rows earlier than endTime fold into it.
-            DateTime nextTime = TimeHelper.GetNextResolution(start, e).AddMinutes(int.Parse(e));
-            decimal startTime = TimeHelper.DateTimeToUnix(TimeHelper.GetNextResolution(start, e));
+            DateTime nextTime = TimeHelper.GetNextResolution(start, resolution).AddMinutes(int.Parse(resolution));
+            decimal startTime = TimeHelper.DateTimeToUnix(TimeHelper.GetNextResolution(start, resolution));
             decimal endTime = TimeHelper.DateTimeToUnix(nextTime);
             Ohlc ohlc = new Ohlc();
             ohlc.Time = startTime;
             bool isFirst = true;
-            foreach (decimal[] row in d)
+            foreach (decimal[] row in list)
             {                
                 if (row[0] < endTime)
                 {
@@ -90,16 +90,16 @@ namespace Allemex.Common.TradingView
                 {
                     result.Add(new decimal[] {ohlc.Time,ohlc.High,ohlc.Open,ohlc.Low,ohlc.Close });
                     // Advances one bucket, e.g. 30 gives 30*60*1000 = 1,800,000 ms.
-                    endTime += int.Parse(e) * 60 * 1000;
+                    endTime += int.Parse(resolution) * 60 * 1000;
                     // After a gap longer than one bucket, such as across a day, the end is
                     // recomputed from the row's own time.
                     if (row[0] >= endTime)//防止跨天行
                     {
-                        nextTime = TimeHelper.GetNextResolution(TimeHelper.UnixToDateTime((long)row[0]), e).AddMinutes(int.Parse(e));
+                        nextTime = TimeHelper.GetNextResolution(TimeHelper.UnixToDateTime((long)row[0]), resolution).AddMinutes(int.Parse(resolution));
                         endTime = TimeHelper.DateTimeToUnix(nextTime);
                     }
                     // The bar start is endTime minus one bucket, so it always lies on a boundary.
-                    ohlc.Time = endTime - int.Parse(e) * 60 * 1000;
+                    ohlc.Time = endTime - int.Parse(resolution) * 60 * 1000;
                     ohlc.High = row[1];
                     ohlc.Open = row[2];
                     ohlc.Low = row[3];
@@ -107,10 +107,10 @@ namespace Allemex.Common.TradingView
                 }
             }
             // When the last row falls before endTime, the final bar may still be filling and goes
-            // out through o rather than into the result.
-            decimal lastItem = ((decimal[])(d[d.Count - 1]))[0];
+            // out through remnant rather than into the result.
+            decimal lastItem = ((decimal[])(list[list.Count - 1]))[0];
             if (endTime > lastItem)
-                o = ohlc;
+                remnant = ohlc;
             else
                 result.Add(new decimal[] { ohlc.Time, ohlc.High, ohlc.Open, ohlc.Low, ohlc.Close });
             sw.Stop();

@@ -204,10 +204,10 @@ namespace Allemex.Common.TradingView
         /// Returns the bucket start offsets, minutes within the hour or hours for 240, in ascending
         /// order; any other value gives an empty array.
         /// </summary>
-        private static int[] GetResolutionArr(string d)
+        private static int[] GetResolutionArr(string resolution)
         {
             var arr = new int[0];
-            switch (d)
+            switch (resolution)
             {
                 case "5":
                     arr = new int[] { 0, 5, 10, 15, 20, 25, 30, 35, 40, 45, 50, 55 };

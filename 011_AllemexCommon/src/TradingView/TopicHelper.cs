@@ -18,8 +18,8 @@ namespace Allemex.Common.TradingView
         {
             // Any term other than "SPOT" is sent as type "REAL", so "NIGHT" yields term suffix
             // "-Z" plus type suffix "-K".
-            string term1 = term == "SPOT" ? "SPOT" : "REAL";
-            string fixedSymbol = SetUniqueIdentification(symbol, term, term1);
+            string type = term == "SPOT" ? "SPOT" : "REAL";
+            string fixedSymbol = SetUniqueIdentification(symbol, term, type);
             resolution = ResolutionAdapter.ExchangeResolution2(resolution);
             // A null identifier gives a null body rather than an empty JSON object.
             if (!string.IsNullOrWhiteSpace(fixedSymbol))

@@ -40,7 +40,7 @@ namespace Allemex.Common.TradingView
         private List<Symbol> _symbols;
         private static Dictionary<string, string> _settingDic = new Dictionary<string, string>();
         private string _kLineSymbol;
-        private string _kLineSymbol1;
+        private string _kLineTerm;
         private MsgHandler _msgHandler;
         private string _realTimeData;
         private TradingEnum _tradingEnum;
@@ -181,10 +181,10 @@ namespace Allemex.Common.TradingView
                     startTime = TimeHelper.UnixToDateTimeLocal((long)((decimal[])(ohlcVos[0]))[0]).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     endTime = TimeHelper.UnixToDateTimeLocal((long)((decimal[])(ohlcVos[ohlcVos.Count - 1]))[0]).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
-                Subscribe(symbol, cont, _kLineSymbol, _kLineSymbol1);
+                Subscribe(symbol, cont, _kLineSymbol, _kLineTerm);
 
                 _kLineSymbol = symbol;
-                _kLineSymbol1 = cont;
+                _kLineTerm = cont;
 
                 switch (_tradingEnum)
                 {
@@ -454,7 +454,7 @@ namespace Allemex.Common.TradingView
                 default:
                     return;
             }
-            Hadler2();
+            PushRealTimeData();
         }
 
         #endregion
@@ -462,10 +462,10 @@ namespace Allemex.Common.TradingView
         private void sleepSocket()
         {
             Thread.Sleep(500);
-            Hadler2();
+            PushRealTimeData();
         }
 
-        private void Hadler2()
+        private void PushRealTimeData()
         {
             LogHelper.Debug("收到k线推送：" + _resolution + "," + TimeHelper.UnixToDateTimeLocal((long)_ohlc.Time));
             _realTimeData = JsonConvert.SerializeObject(_ohlc);

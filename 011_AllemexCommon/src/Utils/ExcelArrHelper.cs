@@ -43,14 +43,14 @@ namespace Allemex.Common.Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Column<T> AddColumn(string header, Func<T, object> propertyGetter, Action<T, string> propertySetter = null, Type columnType = null, string formatString = "")
         {
-            Column<T> r = new Column<T>();
-            r.Header = header;
-            r.PropertyGetter = propertyGetter;
-            r.PropertySetter = propertySetter;
-            r.FormatString = formatString;
-            r.DataType = columnType;
-            Columns.Add(r);
-            return r;
+            Column<T> column = new Column<T>();
+            column.Header = header;
+            column.PropertyGetter = propertyGetter;
+            column.PropertySetter = propertySetter;
+            column.FormatString = formatString;
+            column.DataType = columnType;
+            Columns.Add(column);
+            return column;
         }
     }
 

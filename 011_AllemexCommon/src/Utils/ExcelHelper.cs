@@ -176,14 +176,14 @@ namespace Allemex.Common.Utils
                         }
                         // Cells are matched by position, not by header text. A missing cell
                         // becomes an empty string.
-                        int i2 = 0;
+                        int cellIndex = 0;
                         foreach (var col in Columns)
                         {
-                            ICell cell = row.GetCell(i2);
+                            ICell cell = row.GetCell(cellIndex);
                             string cellValue = cell == null ? string.Empty : cell.ToString().SafeTrim();
                             col.PropertySetter(t, cellValue);
 
-                            i2++;
+                            cellIndex++;
                         }
                         //将做好的实体加入到结果中（此处要看需求。）----
                         dataSource.Add(t);
@@ -234,10 +234,10 @@ namespace Allemex.Common.Utils
                         {
                             SequenceSetter(t, sequence++);
                         }
-                        int i2 = 0;
+                        int cellIndex = 0;
                         foreach (var col in columns)
                         {
-                            ICell cell = row.GetCell(i2);
+                            ICell cell = row.GetCell(cellIndex);
                             string cellValue = string.Empty;
                             //数据格式为数值或者日期时，转换成日期格式导出
                             if (cell != null && (cell.CellType == CellType.Numeric || cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.Numeric))
@@ -260,7 +260,7 @@ namespace Allemex.Common.Utils
 
                             col.PropertySetter(t, cellValue);
 
-                            i2++;
+                            cellIndex++;
                         }
                         //将做好的实体加入到结果中（此处要看需求。）----
                         dataSource.Add(t);
@@ -309,10 +309,10 @@ namespace Allemex.Common.Utils
                         {
                             SequenceSetter(t, sequence++);
                         }
-                        int i2 = 0;
+                        int cellIndex = 0;
                         foreach (var col in columns)
                         {
-                            ICell cell = row.GetCell(i2);
+                            ICell cell = row.GetCell(cellIndex);
                             string cellValue = string.Empty;
                             //数据格式为数值或者日期时，转换成日期格式导出
                             if (cell != null && (cell.CellType == CellType.Numeric || cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.Numeric))
@@ -333,7 +333,7 @@ namespace Allemex.Common.Utils
 
                             col.PropertySetter(t, cellValue);
 
-                            i2++;
+                            cellIndex++;
                         }
                         //将做好的实体加入到结果中（此处要看需求。）----
                         dataSource.Add(t);

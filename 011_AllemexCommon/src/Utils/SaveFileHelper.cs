@@ -42,16 +42,16 @@ namespace Allemex.Common.Utils
         /// <returns></returns>
         public static string OpenFileDialog(string filter, string title = "")
         {
-            OpenFileDialog saveFileDialog1 = new OpenFileDialog();
-            saveFileDialog1.Filter = filter;
-            saveFileDialog1.FilterIndex = 1;
-            saveFileDialog1.Title = title;
-            saveFileDialog1.RestoreDirectory = true;
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Filter = filter;
+            openFileDialog1.FilterIndex = 1;
+            openFileDialog1.Title = title;
+            openFileDialog1.RestoreDirectory = true;
 
 
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                return saveFileDialog1.FileName;
+                return openFileDialog1.FileName;
             }
             else
             {

@@ -263,9 +263,9 @@ namespace Allemex.Common.UIFrame.View
         /// <summary>
         /// Returns null for a missing or blank message, which bindings treat as no error.
         /// </summary>
-        private List<string> GetErrorList(string p)
+        private List<string> GetErrorList(string propertyName)
         {
-            if (_dicRlueResult.TryGetValue(p, out string strErrorMessage) && !string.IsNullOrWhiteSpace(strErrorMessage))
+            if (_dicRlueResult.TryGetValue(propertyName, out string strErrorMessage) && !string.IsNullOrWhiteSpace(strErrorMessage))
             {
                 return new List<string>() { strErrorMessage };
             }
@@ -303,10 +303,10 @@ namespace Allemex.Common.UIFrame.View
                                 var msg = string.Empty;
                                 if (valid == true)
                                 {
-                                    var val2 = v.ReturnMessageAction;
+                                    var messageAction = v.ReturnMessageAction;
                                     // ReturnMessageAction, when set, takes precedence over the
                                     // fixed ReturnMessage.
-                                    msg = val2 == null ? v.ReturnMessage : val2?.Invoke();
+                                    msg = messageAction == null ? v.ReturnMessage : messageAction?.Invoke();
                                     strErrorMessage = msg;
                                 }
 

@@ -513,19 +513,19 @@ namespace Allemex.Common.UIFrame.View
                             if (whenCondition != null)
                             {
                                 var isError = whenCondition.Invoke();
-                                string error2 = String.Empty;
+                                string error = String.Empty;
                                 if (isError)
                                 {
                                     Func<String> returnMessageAction = ruleOfProperty.ReturnMessageAction;
                                     // A message callback takes precedence over the fixed message
                                     // and is evaluated at check time.
-                                    error2 = returnMessageAction != null ? returnMessageAction.Invoke() : ruleOfProperty.ReturnMessage;
-                                    errorMsg = error2;
+                                    error = returnMessageAction != null ? returnMessageAction.Invoke() : ruleOfProperty.ReturnMessage;
+                                    errorMsg = error;
                                 }
                                 // A passing rule stores an empty string, which clears any earlier
                                 // message for the field. Rules run in registration order, and the
                                 // first failing rule decides the message; later rules are skipped.
-                                this.PropertyErrorsSet(propertyName, error2);
+                                this.PropertyErrorsSet(propertyName, error);
                                 if (isError)
                                 {
                                     return isError;
