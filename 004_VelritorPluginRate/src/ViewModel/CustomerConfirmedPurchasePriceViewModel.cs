@@ -1250,7 +1250,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                         curCurrencyInfo = rateTradeBiz.GetSelectedCurrencyInfo(CostCurrency);
                     }
                     this.CostCurrencyDisplay = ccpModel.CostCurrencyDisplay;
-                    CostDrcCd = (Param)(ParamHandler.Instance.GetParamBySrcEntIdAndVal("114296", ccpModel.CostDrcCd));
+                    CostDrcCd = ParamHandler.Instance.GetParamBySrcEntIdAndVal("114296", ccpModel.CostDrcCd);
                     CostCd = ccpModel.CostDrcCd;
                     this.Expenses = ccpModel.Expenses;
                     this.DeliveryDate = ccpModel.DeliveryDate;
