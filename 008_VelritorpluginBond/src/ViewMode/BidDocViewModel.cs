@@ -317,7 +317,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             }
         }
 
-        private bool flag = false;
+        private bool isOverMaxAmount = false;
 
         /// <summary>
         /// This runs after every BwValue edit. It sums the parsable amounts, skipping blank or
@@ -362,22 +362,22 @@ namespace Velritor.Plugin.Bond.ViewMode
                         {
                             if (val / 10000 > MaxAmount.ToNullableMillion())
                             {
-                                flag = true;
+                                isOverMaxAmount = true;
                             }
                             else
                             {
-                                flag = false;
+                                isOverMaxAmount = false;
                             }
                         }
                         else
                         {
                             if (val > MaxAmount.ToNullableMillion())
                             {
-                                flag = true;
+                                isOverMaxAmount = true;
                             }
                             else
                             {
-                                flag = false;
+                                isOverMaxAmount = false;
                             }
                         }
 
@@ -386,7 +386,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // amounts are entered.
                     Total = val + "/" + rratio;
                 }
-                // This must run after flag is updated, since the BidDocRule rule reads flag to
+                // This must run after isOverMaxAmount is updated, since the BidDocRule rule reads it to
                 // decide whether Total shows the over-limit message.
                 Validate(BidDocRule);
             }
@@ -426,9 +426,9 @@ namespace Velritor.Plugin.Bond.ViewMode
         }
         private void OnSureAction(Window window)
         {
-            // flag holds the outcome of the last SetTotal run, so the confirm is blocked while the
+            // isOverMaxAmount holds the outcome of the last SetTotal run, so the confirm is blocked while the
             // summed amount exceeds MaxAmount.
-            if (flag)
+            if (isOverMaxAmount)
             {
                 return;
             }
@@ -481,12 +481,12 @@ namespace Velritor.Plugin.Bond.ViewMode
 
         protected override void SetValidtionRule()
         {
-            // The rule fails only while flag is set, that is, while the summed amount exceeds
+            // The rule fails only while isOverMaxAmount is set, that is, while the summed amount exceeds
             // MaxAmount.
             RuleSet(BidDocRule, () =>
             {
                 RuleFor(() => Total)
-                .When(() => flag)
+                .When(() => isOverMaxAmount)
                 .WithMessge("投标面值超限，请重新输入");
             });
         }

@@ -543,7 +543,7 @@ namespace Velritor.Plugin.Bond.ViewMode
             try
             {
                 responseA0541H003 = trenderService.GetBoodTrender(bondBidInvIssuInfID, null, null);
-                bool f = false;
+                bool isSuccessLoadTrenderTime = false;
                 if (responseA0541H003 != null)
                 {
                     BidTypes = responseA0541H003.BidInvObjMtdCd;
@@ -587,7 +587,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                         TranderBwValue = "投标面值（亿元）";
                     }
 
-                    f = SetTrenderTime(responseA0541H003.BidInvDt, responseA0541H003.AddtIssuBidInvStTm, responseA0541H003.AddtIssuBidInvEdTm);
+                    isSuccessLoadTrenderTime = SetTrenderTime(responseA0541H003.BidInvDt, responseA0541H003.AddtIssuBidInvStTm, responseA0541H003.AddtIssuBidInvEdTm);
                     // loadMMarket also sets MMarket to the default value, which fires the MMarket
                     // check in PropertyChangedEx.
                     loadMMarket();
@@ -603,7 +603,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                     Title = "追加场投标";
                 }
 
-                if (f)
+                if (isSuccessLoadTrenderTime)
                 {
                     // The timer is only started when the deadline could be parsed; TimeCycle reads
                     // responseA0541H003 and would need it to be non-null.
@@ -788,15 +788,15 @@ namespace Velritor.Plugin.Bond.ViewMode
                     // string is parsed as date plus end time, and the start time is only shown in
                     // the label.
                     dTrenderTime = Convert.ToDateTime(BidDte + " " + BidEndTm, dateTimeFormat);//投标截止时间
-                    double? CoupnDacRt = null;
+                    double? waitTime = null;
                     if (!string.IsNullOrEmpty(responseA0541H003.BidInvCtOfWaitTm))
                     {
                         // The wait offset is in minutes and is added to the current time, so a
                         // positive value ends the countdown that many minutes before the printed
                         // end time.
-                        CoupnDacRt = responseA0541H003.BidInvCtOfWaitTm.ToNullableDouble();
+                        waitTime = responseA0541H003.BidInvCtOfWaitTm.ToNullableDouble();
                     }
-                    TimeSpan ts = dTrenderTime - TimeUtil.GetCurrentTime().AddMinutes(CoupnDacRt.HasValue ? CoupnDacRt.Value : 0);//投标截至时间-现在时间
+                    TimeSpan ts = dTrenderTime - TimeUtil.GetCurrentTime().AddMinutes(waitTime.HasValue ? waitTime.Value : 0);//投标截至时间-现在时间
                     // Only positive components are printed, so once the deadline has passed every
                     // part is empty and the text is exactly "剩余"; the check below depends on this
                     // exact string.
@@ -933,8 +933,8 @@ namespace Velritor.Plugin.Bond.ViewMode
                 }
             }
 
-            List<Param> FixRateTypeList = handler.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
-            List<Param> DmstcInd = handler.GetParamBySrcEntId(ParamKeys.FnMkTnVrtyCd);
+            List<Param> returnFeeModeList = handler.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
+            List<Param> assetList = handler.GetParamBySrcEntId(ParamKeys.FnMkTnVrtyCd);
 
             List<Param> dillingModeList = handler.GetParamBySrcEntId(ParamKeys.DstrMtdCd);
             SaleModes.Clear();
@@ -948,12 +948,12 @@ namespace Velritor.Plugin.Bond.ViewMode
                 MMarkets.Add(item);
             }
             Assets.Clear();
-            foreach (Param item in DmstcInd)
+            foreach (Param item in assetList)
             {
                 Assets.Add(item);
             }
             ReturnFeeModes.Clear();
-            foreach (Param item in FixRateTypeList)
+            foreach (Param item in returnFeeModeList)
             {
                 ReturnFeeModes.Add(item);
             }
@@ -1221,12 +1221,12 @@ namespace Velritor.Plugin.Bond.ViewMode
         /// </summary>
         private void loadReturnFeeModes(string saleMode1)
         {
-            List<Param> FixRateTypeList = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
+            List<Param> returnFeeModeList = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.DstrEpsRetMtdCd);
 
             ReturnFeeModes.Clear();
             if (responseA0541H003 != null && "10007" == responseA0541H003.BondTpCd)
             {
-                foreach (Param item in FixRateTypeList)
+                foreach (Param item in returnFeeModeList)
                 {
                     if (item.ParVal == "0")
                     {
@@ -1244,7 +1244,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                 // option; any other mode offers every option unless the bond type is "10007".
                 if ("0" == saleMode1)
                 {
-                    foreach (Param item in FixRateTypeList)
+                    foreach (Param item in returnFeeModeList)
                     {
                         if (item.ParVal == "0" || item.ParVal == "1")
                         {
@@ -1256,13 +1256,13 @@ namespace Velritor.Plugin.Bond.ViewMode
                 {
                     if ("1" == saleMode1)
                     {
-                        FixRateTypeList.ForEach(po => { ReturnFeeModes.Add(po); });
+                        returnFeeModeList.ForEach(po => { ReturnFeeModes.Add(po); });
                     }
                     else
                     {
                         if (responseA0541H003 != null && "10007" == responseA0541H003.BondTpCd)
                         {
-                            foreach (Param item in FixRateTypeList)
+                            foreach (Param item in returnFeeModeList)
                             {
                                 if (item.ParVal == "0")
                                 {
@@ -1274,7 +1274,7 @@ namespace Velritor.Plugin.Bond.ViewMode
                         }
                         else
                         {
-                            FixRateTypeList.ForEach(po => { ReturnFeeModes.Add(po); });
+                            returnFeeModeList.ForEach(po => { ReturnFeeModes.Add(po); });
                         }
                     }
                 }
