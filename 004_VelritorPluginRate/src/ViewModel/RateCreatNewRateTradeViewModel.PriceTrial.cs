@@ -154,7 +154,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             string ValDt = this.ValDt.ToString("yyyyMMdd"),
                 CptlTxnExDat = this.ExDat.ToString("yyyyMMdd");
 
-            RequestA0541MR22 aam = new RequestA0541MR22
+            RequestA0541MR22 request = new RequestA0541MR22
             {
                 QtnIttDt = this.CurBusinessDate.ToString("yyyyMMdd"),
                 IntRtCPrcCntntCd = this.FnMkTnEnqyMtdCd.ParVal,
@@ -162,37 +162,37 @@ namespace Velritor.Plugin.Rate.ViewModel
 
             // The stub, frequency and reset fields only matter when cash flows are generated
             // automatically; with manual cash flows they are sent empty.
-            aam.StubLoCd = this.IsAutoCFGenMtd ? this.StubLoCd.ParVal : "";
-            aam.ValDt = ValDt;
-            aam.CptlTxnExDat = CptlTxnExDat;
-            aam.NmlPnpCcyCd = this.NmlPnpCcyCd.ParVal;
-            aam.BOPNmlPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(BOPNmlPnAmt, 0), "");
-            aam.AmrzInd = this.AmrzInd.ParVal;
+            request.StubLoCd = this.IsAutoCFGenMtd ? this.StubLoCd.ParVal : "";
+            request.ValDt = ValDt;
+            request.CptlTxnExDat = CptlTxnExDat;
+            request.NmlPnpCcyCd = this.NmlPnpCcyCd.ParVal;
+            request.BOPNmlPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(BOPNmlPnAmt, 0), "");
+            request.AmrzInd = this.AmrzInd.ParVal;
 
             // AmrzInd "0" means no amortisation: the type is forced to "01" and both amortisation
             // amounts are cleared.
             if (this.AmrzInd.ParVal == "0")
             {
-                aam.AmrzTpCd = "01";
-                aam.AmrzPnAmt = "";
-                aam.AmrzPnpPctg = "";
+                request.AmrzTpCd = "01";
+                request.AmrzPnAmt = "";
+                request.AmrzPnpPctg = "";
             }
             else
             {
-                aam.AmrzTpCd = this.AmrzTpCd.ParVal;
+                request.AmrzTpCd = this.AmrzTpCd.ParVal;
                 if ("02" == this.AmrzTpCd.ParVal)
                 {
-                    aam.AmrzPnAmt = "";
+                    request.AmrzPnAmt = "";
                     //摊还比例，前端算出来是10，减去计息方式1，新的框架传值由原来的10改为0.1
-                    aam.AmrzPnpPctg = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnpPctg, 0) / 100, "");
+                    request.AmrzPnpPctg = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnpPctg, 0) / 100, "");
                 }
                 else if ("03" == this.AmrzTpCd.ParVal)
                 {
                     if (IsAutoCFGenMtd)
-                        aam.AmrzPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnAmt, 0), "");
+                        request.AmrzPnAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AmrzPnAmt, 0), "");
                     else
-                        aam.AmrzPnAmt = "";
-                    aam.AmrzPnpPctg = "";
+                        request.AmrzPnAmt = "";
+                    request.AmrzPnpPctg = "";
                 }
             }
             if (this.TradeDirectLeft.ParVal == "PySd")//如果我是付
@@ -200,87 +200,87 @@ namespace Velritor.Plugin.Rate.ViewModel
                 // When this side pays, the receive side is fixed (type "01") and the pay side
                 // floats (type "02"). The else branch swaps these, so the float fields always
                 // follow the floating side.
-                aam.DrwSdIntRtTpCd = ((int)RateTypeEnums.Fixed).ToString("00");
-                aam.PySdIntRtTpCd = ((int)RateTypeEnums.Float).ToString("00");
-                aam.PySdFtIRFctrCeft = "1";
-                aam.PySdFtIRNm = this.FtIRNm.ParmNm;
+                request.DrwSdIntRtTpCd = ((int)RateTypeEnums.Fixed).ToString("00");
+                request.PySdIntRtTpCd = ((int)RateTypeEnums.Float).ToString("00");
+                request.PySdFtIRFctrCeft = "1";
+                request.PySdFtIRNm = this.FtIRNm.ParmNm;
                 // AcMns is entered in basis points and sent as a rate, so 25 becomes 0.0025.
-                aam.PySdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
-                aam.DrwSdIntArRlCd = this.IntArRlCdLeft.ParVal;
-                aam.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
-                aam.DrwSdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
-                aam.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
-                aam.PySdIntArRlCd = this.IntArRlCdRight.ParVal;
-                aam.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
-                aam.PySdIntClMtdCd = this.IntClMtdCdRight.ParVal;
-                aam.PySdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
-                aam.DrwSdRsetFrqCd = "";
-                aam.PySdRsetDrcCd = "1";
-                aam.DrwSdRsetDrcCd = "";
-                aam.PySdRsetDlayDys = this.RsetDlayDys;
-                aam.DrwSdRsetDlayDys = "";
-                aam.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
+                request.PySdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
+                request.DrwSdIntArRlCd = this.IntArRlCdLeft.ParVal;
+                request.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
+                request.DrwSdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
+                request.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
+                request.PySdIntArRlCd = this.IntArRlCdRight.ParVal;
+                request.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
+                request.PySdIntClMtdCd = this.IntClMtdCdRight.ParVal;
+                request.PySdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
+                request.DrwSdRsetFrqCd = "";
+                request.PySdRsetDrcCd = "1";
+                request.DrwSdRsetDrcCd = "";
+                request.PySdRsetDlayDys = this.RsetDlayDys;
+                request.DrwSdRsetDlayDys = "";
+                request.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
                 //人行询价关联定盘价试算传空
                 if (this.FnMkTnEnqyMtdCd.ParVal == "01")
-                    aam.DrwSdFixIR = "";
+                    request.DrwSdFixIR = "";
                 else
                 {//试算屏幕修改，FixIR除以100
                     // FixIR is entered as a percentage and sent as a fraction, so 2.5 becomes
                     // 0.025.
-                    aam.DrwSdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
+                    request.DrwSdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
                 }
-                aam.PySdFixIR = "";
+                request.PySdFixIR = "";
             }
             else//如果我是收
             {
-                aam.DrwSdIntRtTpCd = ((int)RateTypeEnums.Float).ToString("00");
-                aam.PySdIntRtTpCd = ((int)RateTypeEnums.Fixed).ToString("00");
+                request.DrwSdIntRtTpCd = ((int)RateTypeEnums.Float).ToString("00");
+                request.PySdIntRtTpCd = ((int)RateTypeEnums.Fixed).ToString("00");
                 // This value is overwritten just below, where the "01" enquiry method clears it.
-                aam.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
-                aam.DrwSdFtIRFctrCeft = "1";
-                aam.DrwSdFtIRNm = this.FtIRNm.ParmNm;
-                aam.DrwSdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
-                aam.DrwSdIntArRlCd = this.IntArRlCdRight.ParVal;
-                aam.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
-                aam.DrwSdIntClMtdCd = this.IntClMtdCdRight.ParVal;
-                aam.DrwSdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
-                aam.PySdRsetFrqCd = "";
-                aam.DrwSdRsetDrcCd = "1";
-                aam.PySdRsetDrcCd = "";
-                aam.DrwSdRsetDlayDys = this.RsetDlayDys;
-                aam.PySdRsetDlayDys = "";
-                aam.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
-                aam.PySdIntArRlCd = this.IntArRlCdLeft.ParVal;
-                aam.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
-                aam.PySdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
-                aam.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
+                request.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
+                request.DrwSdFtIRFctrCeft = "1";
+                request.DrwSdFtIRNm = this.FtIRNm.ParmNm;
+                request.DrwSdAcMns = DataConvert.Convert2String(DataConvert.Object2Decimal(this.AcMns, 0) / 10000, "");
+                request.DrwSdIntArRlCd = this.IntArRlCdRight.ParVal;
+                request.DrwSdIntArDyExDyAdjIn = this.IntArDyExDyAdjInRight.ParVal;
+                request.DrwSdIntClMtdCd = this.IntClMtdCdRight.ParVal;
+                request.DrwSdRsetFrqCd = this.IsAutoCFGenMtd ? this.RsetFrqCd.ParVal : "";
+                request.PySdRsetFrqCd = "";
+                request.DrwSdRsetDrcCd = "1";
+                request.PySdRsetDrcCd = "";
+                request.DrwSdRsetDlayDys = this.RsetDlayDys;
+                request.PySdRsetDlayDys = "";
+                request.DrwSdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdRight.ParVal : "";
+                request.PySdIntArRlCd = this.IntArRlCdLeft.ParVal;
+                request.PySdIntArDyExDyAdjIn = this.IntArDyExDyAdjInLeft.ParVal;
+                request.PySdIntClMtdCd = this.IntClMtdCdLeft.ParVal;
+                request.PySdIntPyFrqCd = this.IsAutoCFGenMtd ? this.PyFrqCdLeft.ParVal : "";
                 //人行询价关联定盘价试算传空
                 if (this.FnMkTnEnqyMtdCd.ParVal == "01")
-                    aam.PySdFixIR = "";
+                    request.PySdFixIR = "";
                 else
                 {//试算屏幕修改，FixIR除以100
-                    aam.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
+                    request.PySdFixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "");
                 }
-                aam.DrwSdFixIR = "";
+                request.DrwSdFixIR = "";
 
             }
 
             // Both legs share one payment holiday rule.
-            aam.DrwSdPyHolRlCd = this.PyHolRlCd.ParVal;
-            aam.PySdPyHolRlCd = this.PyHolRlCd.ParVal;
-            List<FrCltIntRtWkCldInsnGRP> source = new List<FrCltIntRtWkCldInsnGRP>();
+            request.DrwSdPyHolRlCd = this.PyHolRlCd.ParVal;
+            request.PySdPyHolRlCd = this.PyHolRlCd.ParVal;
+            List<FrCltIntRtWkCldInsnGRP> wkCldGroups = new List<FrCltIntRtWkCldInsnGRP>();
             // Floating-rate calendars go out once, with use type "01", on the side taken from
             // TradeDirectRight.
             foreach (var item in SelFtIRDrvtWkCldIDLst)
             {
                 Param p = item as Param;
-                FrCltIntRtWkCldInsnGRP aq = new FrCltIntRtWkCldInsnGRP
+                FrCltIntRtWkCldInsnGRP ftIRWkCld = new FrCltIntRtWkCldInsnGRP
                 {
                     PySdDrwSdInd = this.TradeDirectRight.ParVal == "DrwSd" ? "0" : "1",
                     DrvtWkCldID = p.ParVal,
                     DrvtWkCldUseTpCd = "01"
                 };
-                source.Add(aq);
+                wkCldGroups.Add(ftIRWkCld);
             }
             // Each selected business calendar is sent twice with use type "02", once for each
             // side, so both legs share it.
@@ -293,18 +293,18 @@ namespace Velritor.Plugin.Rate.ViewModel
                     DrvtWkCldID = p.ParVal,
                     DrvtWkCldUseTpCd = "02"
                 };
-                source.Add(row1);
+                wkCldGroups.Add(row1);
                 FrCltIntRtWkCldInsnGRP row2 = new FrCltIntRtWkCldInsnGRP
                 {
                     PySdDrwSdInd = this.TradeDirectLeft.ParVal == "DrwSd" ? "0" : "1",
                     DrvtWkCldID = p.ParVal,
                     DrvtWkCldUseTpCd = "02"
                 };
-                source.Add(row2);
+                wkCldGroups.Add(row2);
             }
 
-            aam.FrCltIntRtWkCldInsnGRP = source;
-            List<FrCltIntRtEpsInsnGRP> source1 = new List<FrCltIntRtEpsInsnGRP>();
+            request.FrCltIntRtWkCldInsnGRP = wkCldGroups;
+            List<FrCltIntRtEpsInsnGRP> epsGroups = new List<FrCltIntRtEpsInsnGRP>();
             // Only one fee row goes out, dated the current business date in the notional currency,
             // with fee type "24".
             var epsins = new FrCltIntRtEpsInsnGRP
@@ -315,8 +315,8 @@ namespace Velritor.Plugin.Rate.ViewModel
                 EpnsAmt = DataConvert.Convert2String(DataConvert.Object2Decimal(this.EpnsAmt, 0), ""),
                 CostTpCd = "24"
             };
-            source1.Add(epsins);
-            aam.FrCltIntRtEpsInsnGRP = source1;
+            epsGroups.Add(epsins);
+            request.FrCltIntRtEpsInsnGRP = epsGroups;
 
             // For IsSmBsn, the counterparty comes from the first cached group entry and no spreads
             // are sent; otherwise the counterparty stays empty and the spreads come from the tier
@@ -324,36 +324,36 @@ namespace Velritor.Plugin.Rate.ViewModel
             if (IsSmBsn)
             {
                 if (SignCache.Instance.GetRtGrpInfo() != null && SignCache.Instance.GetRtGrpInfo().Count > 0)
-                    aam.CntprID = SignCache.Instance.GetRtGrpInfo().FirstOrDefault().CntPrID;
+                    request.CntprID = SignCache.Instance.GetRtGrpInfo().FirstOrDefault().CntPrID;
             }
             else
             {
                 if (CstPntDifLst == null || CstPntDifLst.Count != 4)
                 {
-                    aam.BuyPrcPntDif = "";
-                    aam.SellPrcPntDif = "";
+                    request.BuyPrcPntDif = "";
+                    request.SellPrcPntDif = "";
                 }
                 else
                 {
                     // A spread list of any length other than four sends empty buy and sell
                     // spreads, because the tier lookup indexes up to position 3.
                     ToCstPntDifDtl dtl = this.GetToCstPntDifDtl();
-                    aam.BuyPrcPntDif = dtl.BuyPntDif;
-                    aam.SellPrcPntDif = dtl.SellPntDif;
+                    request.BuyPrcPntDif = dtl.BuyPntDif;
+                    request.SellPrcPntDif = dtl.SellPntDif;
                 }
 
-                aam.CntprID = "";
+                request.CntprID = "";
             }
 
             if (!IsAutoCFGenMtd)
             {
                 // With manual cash flows, each entered period becomes two rows: the floating leg
                 // on the pay date and the fixed leg on the draw date.
-                List<CashFlowGroup> source2 = new List<CashFlowGroup>();
+                List<CashFlowGroup> cashFlowGroups = new List<CashFlowGroup>();
                 foreach (var item in CashFlowLst)
                 {
                     // Both rows of a period use the same amount type code, rendered as "0001".
-                    CashFlowGroup group2 = new CashFlowGroup
+                    CashFlowGroup floatRow = new CashFlowGroup
                     {
                         CFAmtTpCd = "0001",
                         PrdNum = item.PrdNum.ToString(),
@@ -373,9 +373,9 @@ namespace Velritor.Plugin.Rate.ViewModel
                     // The two rows per period mirror each other: the pay-date row gets "04" when
                     // the receive side rate type is "01", and the draw-date row gets the other
                     // code, so each period always carries one "03" and one "04".
-                    group2.ZonGrdTpCd = aam.DrwSdIntRtTpCd == "01" ? "04" : "03";
-                    source2.Add(group2);
-                    CashFlowGroup row = new CashFlowGroup
+                    floatRow.ZonGrdTpCd = request.DrwSdIntRtTpCd == "01" ? "04" : "03";
+                    cashFlowGroups.Add(floatRow);
+                    CashFlowGroup fixedRow = new CashFlowGroup
                     {
                         CFAmtTpCd = "0001",
                         PrdNum = item.PrdNum.ToString(),
@@ -392,11 +392,11 @@ namespace Velritor.Plugin.Rate.ViewModel
                         InRtRstDt = "",
                         FixIR = DataConvert.Convert2String(DataConvert.Object2Decimal(this.FixIR, 0) / 100, "")
                     };
-                    row.ZonGrdTpCd = aam.DrwSdIntRtTpCd == "01" ? "03" : "04";
-                    source2.Add(row);
+                    fixedRow.ZonGrdTpCd = request.DrwSdIntRtTpCd == "01" ? "03" : "04";
+                    cashFlowGroups.Add(fixedRow);
                 }
 
-                aam.CashFlowGroup = source2;
+                request.CashFlowGroup = cashFlowGroups;
             }
 
             // Only new benchmark indices get a calculation config. When the float setting is
@@ -405,7 +405,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             // request is still sent without the config.
             if (Velritor.Plugin.Rate.Model.Constants.NewIndexRateList.Contains(FtIRNm.ParmNm))
             {
-                aam.IntRtClcCfgGroup = new List<IntRtClcCfgVO>();
+                request.IntRtClcCfgGroup = new List<IntRtClcCfgVO>();
 
                 if (this.FloatRateSettingMdl != null)
                 {
@@ -424,13 +424,13 @@ namespace Velritor.Plugin.Rate.ViewModel
                         FltEdPyDlayNval = this.FloatRateSettingMdl.PyDayDlayDys//支付日顺延天数
                     };
 
-                    aam.IntRtClcCfgGroup.Add(floatRateSettings);
+                    request.IntRtClcCfgGroup.Add(floatRateSettings);
 
                     IntRtClcCfgVO fixedRateSettings = new IntRtClcCfgVO()
                     {
                         FltEdPyDlayNval = this.FixedRateSettingMdl?.PyDayDlayDys ?? string.Empty
                     };
-                    aam.IntRtClcCfgGroup.Add(fixedRateSettings);
+                    request.IntRtClcCfgGroup.Add(fixedRateSettings);
                 }
                 else
                 {
@@ -442,7 +442,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             {
                 // The call runs outside SafeLoadOperation, so a service failure lands in the catch
                 // below and no result fields are updated.
-                ResponseA0541MR22 response = ExposureCalculateBiz.GetA0541MR22(aam);
+                ResponseA0541MR22 response = ExposureCalculateBiz.GetA0541MR22(request);
                 this.SafeLoadOperation(() =>
                 {
                     this.CalculateDateTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -461,27 +461,27 @@ namespace Velritor.Plugin.Rate.ViewModel
                             // The fee sign gives the direction: a positive amount is paid by this
                             // side, and zero or negative is received. The absolute value is what
                             // is shown.
-                            decimal result1 = Convert.ToDecimal(response.EpnsAmt);
-                            if (result1 > 0) {
+                            decimal fee = Convert.ToDecimal(response.EpnsAmt);
+                            if (fee > 0) {
                                 FeeShowTip = "(本方支付)   ";  //正数，本方支付
                             }
                             else {
                                 FeeShowTip = "(本方收取)   ";  //负数，本方收取
                             }
-                            this.CalculateFixIR = Math.Abs(result1).ToString();
+                            this.CalculateFixIR = Math.Abs(fee).ToString();
                         }
                         else if (response.IntRtCPrcCntntCd == "02")
                         {
                             //平台侧未返回真实数据，所以不需要再次除以100
-                            decimal result2 = Convert.ToDecimal(response.FnMktFixIR) * 100;
-                            this.CalculateFixIR = result2.ToString().TrimEnd('0');
+                            decimal fixedRate = Convert.ToDecimal(response.FnMktFixIR) * 100;
+                            this.CalculateFixIR = fixedRate.ToString().TrimEnd('0');
                         }
                         else if (response.IntRtCPrcCntntCd == "03" && !string.IsNullOrEmpty(response.AcMns))
                         {
                             // The spread goes back from a rate to basis points, so 0.0025 shows as
                             // 25. An empty AcMns under "03" leaves the previous result shown.
-                            double result3 = Convert.ToDouble(response.AcMns) * 10000;
-                            this.CalculateFixIR = result3.ToString();
+                            double spread = Convert.ToDouble(response.AcMns) * 10000;
+                            this.CalculateFixIR = spread.ToString();
                         }
                     }
                     //任意浮动时界面传过来的是20160912，报文需要传“”

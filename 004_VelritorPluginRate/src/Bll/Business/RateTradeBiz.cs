@@ -1270,7 +1270,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                 CashFlowLst.RemoveAll((CashFlowModel n) => string.IsNullOrEmpty(n.PrdNumStr));
                 if (CashFlowLst != null && CashFlowLst.Count > 0)
                 {
-                    bool flag = true;
+                    bool allDatesParsed = true;
                     foreach (CashFlowModel item in CashFlowLst)
                     {
                         item.PrdNum = item.PrdNumStr.Object2Int();
@@ -1280,7 +1280,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                         }
                         else
                         {
-                            flag = false;
+                            allDatesParsed = false;
                         }
                         if (DataConvert.ParseDateTime(item.ExDateStr) is DateTime dtItemExDateStr)
                         {
@@ -1288,7 +1288,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                         }
                         else
                         {
-                            flag = false;
+                            allDatesParsed = false;
                         }
                         item.Amount = item.AmountStr.Object2Decimal();
                         // AmountStr is replaced with the formatted money string, so the original
@@ -1300,7 +1300,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                         }
                         else
                         {
-                            flag = false;
+                            allDatesParsed = false;
                         }
                         if (DataConvert.ParseDateTime(item.PyDateStr) is DateTime dtItemPyDateStr)
                         {
@@ -1308,7 +1308,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                         }
                         else
                         {
-                            flag = false;
+                            allDatesParsed = false;
                         }
                         // For the index names in NewIndexRateList, the reset date is not read and
                         // is null. For any other name, including a null floatNm unless the list
@@ -1325,11 +1325,11 @@ namespace Velritor.Plugin.Rate.Bll.Business
                             }
                             else
                             {
-                                flag = false;
+                                allDatesParsed = false;
                             }
                         }
                     }
-                    if (flag)
+                    if (allDatesParsed)
                     {
                         return CashFlowLst;
                     }
