@@ -1819,7 +1819,7 @@ namespace Velritor.Plugin.Cmdty
                             // latest data and older ticks are dropped.
                             string data = (string)stack.Pop();
                             stack.Clear();
-                            MarketModel tempTradeMarketData = (MarketModel)Newtonsoft.Json.JsonConvert.DeserializeObject<MarketModel>(data);//最新成交价
+                            MarketModel tempTradeMarketData = Newtonsoft.Json.JsonConvert.DeserializeObject<MarketModel>(data);//最新成交价
                             // All state changes from a quote run on the UI thread because they
                             // update bound properties; the deserialization above runs on the
                             // background task.

@@ -41,8 +41,8 @@ namespace Velritor.Plugin.Cmdty
         public void LoadTradingView()
         {
             // Both charts start with no symbol and no symbol list.
-            TradingView1 = new TradingViewControl((string)null, (List<Symbol>)null, TradingEnum.Cmdty);
-            TradingView2 = new TradingViewControl((string)null, (List<Symbol>)null, TradingEnum.Cmdty);
+            TradingView1 = new TradingViewControl(null, null, TradingEnum.Cmdty);
+            TradingView2 = new TradingViewControl(null, null, TradingEnum.Cmdty);
             Grid.SetColumn(TradingView2, 1);
             Grid.SetRowSpan(TradingView2, 2);
 
