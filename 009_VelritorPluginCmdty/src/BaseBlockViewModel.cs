@@ -1123,8 +1123,7 @@ namespace Velritor.Plugin.Cmdty
             // Sunday becomes two days earlier. It runs once per InitDataSource, and because the
             // result is a weekday it does not shift again if called a second time.
             var tempTime = maxPricingEndDate;
-            // A DayOfWeek value of 0 is Sunday.
-            if ((int)tempTime.DayOfWeek == 0)
+            if (tempTime.DayOfWeek == DayOfWeek.Sunday)
             {
                 maxPricingEndDate = maxPricingEndDate.AddDays(-2);
             }
@@ -1545,7 +1544,7 @@ namespace Velritor.Plugin.Cmdty
             }
             else
             {
-                if ((int)PricingDate.Value.DayOfWeek == 0 || PricingDate.Value.DayOfWeek == DayOfWeek.Saturday)
+                if (PricingDate.Value.DayOfWeek == DayOfWeek.Sunday || PricingDate.Value.DayOfWeek == DayOfWeek.Saturday)
                 {
                     return false;
                 }
@@ -1562,14 +1561,14 @@ namespace Velritor.Plugin.Cmdty
                 {
                     // Pricing dates may not fall on Saturday or Sunday, and validity dates may not
                     // fall on Sunday. A null date passes.
-                    if ((int)dt.Value.DayOfWeek == 0 || dt.Value.DayOfWeek == DayOfWeek.Saturday)
+                    if (dt.Value.DayOfWeek == DayOfWeek.Sunday || dt.Value.DayOfWeek == DayOfWeek.Saturday)
                     {
                         tmp = false;
                     }
                 }
                 else
                 {
-                    if ((int)dt.Value.DayOfWeek == 0)
+                    if (dt.Value.DayOfWeek == DayOfWeek.Sunday)
                     {
                         tmp = false;
                     }

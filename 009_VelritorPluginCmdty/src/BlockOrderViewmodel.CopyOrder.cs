@@ -275,7 +275,7 @@ namespace Velritor.Plugin.Cmdty
                                 pdOrdVldDtTm = DateTime.Now.Date;
                                 TermValidityCd = "03";//指定日
                             }
-                            if (((int)pdOrdVldDtTm.Value.DayOfWeek) == 0)
+                            if (pdOrdVldDtTm.Value.DayOfWeek == DayOfWeek.Sunday)
                             {
                                 pdOrdVldDtTm = pdOrdVldDtTm.Value.AddDays(1);
                             }

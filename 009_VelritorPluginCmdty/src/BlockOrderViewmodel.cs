@@ -546,7 +546,7 @@ namespace Velritor.Plugin.Cmdty
             {
                 // DayOfWeek value 0 is Sunday, so a same-day validity is refused on Sundays and
                 // the date is cleared.
-                if(((int)DateTime.Now.DayOfWeek) == 0)
+                if(DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
                 {
                     ConfirmMessageBox.Show("选中的有效期不能是周日！");
                     TermValidityDate = null;
@@ -584,7 +584,7 @@ namespace Velritor.Plugin.Cmdty
                 }
                 else
                 {
-                    if (((int)DateTime.Now.DayOfWeek) == 0)
+                    if (DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
                     {
                         // When a custom date is opened on a Sunday, it is pre-filled with Monday;
                         // on other days TermValidityDate is left as it was.
@@ -1098,7 +1098,7 @@ namespace Velritor.Plugin.Cmdty
                     }
                     else
                     {
-                        if (((int)DateTime.Now.DayOfWeek) == 0)
+                        if (DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
                         {
                             TermValidityDate = DateTime.Now.AddDays(1);
                             TermValidityCd = "03";

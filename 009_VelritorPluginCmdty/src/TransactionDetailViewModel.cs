@@ -716,7 +716,7 @@ namespace Velritor.Plugin.Cmdty
                     // DayOfWeek runs from Sunday = 0 to Saturday = 6, and the week starts on
                     // Monday. On Wednesday (3) the offset is 1 − 3 = −2, which lands on Monday. On
                     // Sunday the offset is 1 − 0 − 7 = −6, which gives the previous Monday.
-                    transStartDate = now.DayOfWeek != 0 ?
+                    transStartDate = now.DayOfWeek != DayOfWeek.Sunday ?
                         now.AddDays((1 - Convert.ToInt32(now.DayOfWeek)))
                             .ToString("yyyyMMdd")
                         : //需要注意的是System.DateTime中DayOfWeek属性的默认开始日期是星期天，数值为0。
