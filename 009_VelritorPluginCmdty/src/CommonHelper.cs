@@ -103,7 +103,7 @@ namespace Velritor.Plugin.Cmdty
         /// </summary>
         public static bool ValidDateInArea(DateTime firstDate, DateTime? secondDate, DateTime? selectDate)
         {
-            bool flag = false;
+            bool inArea = false;
             // A missing end or selected date always yields false.
             if (secondDate.HasValue && selectDate.HasValue)
             {
@@ -115,7 +115,7 @@ namespace Velritor.Plugin.Cmdty
                     {
                         if (selectDate.Value.Date >= firstDate.Date)
                         {
-                            flag = true;
+                            inArea = true;
                         }
                     }
                 }
@@ -125,18 +125,18 @@ namespace Velritor.Plugin.Cmdty
                     // selected date on or after the start passes.
                     if (selectDate.Value.Date >= firstDate.Date)
                     {
-                        flag = true;
+                        inArea = true;
                     }
                 }
             }
-            return flag;
+            return inArea;
         }
         /// <summary>
         /// 数字整除
         /// </summary>
         public static bool ValidNumberDivisible(decimal tick, string number)
         {
-            bool flag = false;
+            bool divisible = false;
             decimal price = 0.0M;
             // Unparseable text reports false before any division happens.
             decimal? tempPrice = DataConvert.ToNullableDecimal(number);
@@ -149,9 +149,9 @@ namespace Velritor.Plugin.Cmdty
             // passes while 12.33 does not. A zero tick makes this division throw.
             if (price / tick == Math.Floor(price / tick))
             {
-                flag = true;
+                divisible = true;
             }
-            return flag;
+            return divisible;
         }
         /// <summary>
         /// 有效非负数字且整除
@@ -712,8 +712,8 @@ namespace Velritor.Plugin.Cmdty
         {
             // Integers get a "00" fraction, values with a point are split at it, and anything else
             // becomes "00" and "00"; both parts are padded to at least two characters.
-            bool flag = ValidIntegerNumber(number);
-            if (flag)
+            bool isInteger = ValidIntegerNumber(number);
+            if (isInteger)
             {
                 integerPart = number.PadLeft(2, '0');
                 decimalPart = "00";
@@ -729,7 +729,7 @@ namespace Velritor.Plugin.Cmdty
                 integerPart = "00";
                 decimalPart = "00";
             }
-            return flag;
+            return isInteger;
         }
         /// <summary>
         /// 按最小变动价位的小数位数对价格取整
@@ -1069,7 +1069,7 @@ namespace Velritor.Plugin.Cmdty
         /// <returns></returns>
         public static bool CheckPeroperties(object obj, string checkVal = "-1")
         {
-            bool flag = false;
+            bool found = false;
             Dictionary<string, object> keyValuePairs = GetPeroperties(obj);
             foreach (var item in keyValuePairs)
             {
@@ -1077,15 +1077,15 @@ namespace Velritor.Plugin.Cmdty
                 {
                     // Values are compared by their ToString text, so any property whose text
                     // equals checkVal, for example int -1 or the string "-1", makes this true.
-                    flag = item.Value.ToString().Equals(checkVal) ? true : false;
-                    if (flag)
+                    found = item.Value.ToString().Equals(checkVal) ? true : false;
+                    if (found)
                     {
                         break;
                     }
 
                 }
             }
-            return flag;
+            return found;
         }
 
         /// <summary>

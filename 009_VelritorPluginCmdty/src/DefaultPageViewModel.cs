@@ -2748,11 +2748,11 @@ namespace Velritor.Plugin.Cmdty
         /// </summary>
         private void LcscdChangedAction()
         {
-            // Flag is "1" only when there is search text. The current-order view model and a
+            // enqrInd is "1" only when there is search text. The current-order view model and a
             // selected alert line are required; otherwise this throws.
-            var flag = string.IsNullOrEmpty(this.TextFuzzySearch) ? "0" : "1";
+            var enqrInd = string.IsNullOrEmpty(this.TextFuzzySearch) ? "0" : "1";
             (viewModelObject as CurrentEntrustViewModel).QueryByLcscd(this.SelectedLcscd.ParVal,
-                this.TextFuzzySearch, flag);
+                this.TextFuzzySearch, enqrInd);
         }
         #endregion
 
