@@ -1122,8 +1122,7 @@ namespace Velritor.Plugin.Cmdty
             // Pulls a limit that falls on a weekend back to the Friday before, for example a
             // Sunday becomes two days earlier. It runs once per InitDataSource, and because the
             // result is a weekday it does not shift again if called a second time.
-            var tempTime = maxPricingEndDate;
-            if (tempTime.DayOfWeek == DayOfWeek.Sunday)
+            if (maxPricingEndDate.DayOfWeek == DayOfWeek.Sunday)
             {
                 maxPricingEndDate = maxPricingEndDate.AddDays(-2);
             }

@@ -1797,8 +1797,7 @@ namespace Velritor.Plugin.Cmdty
                 RequestA0551C502 request = GetA0551C502Request(list);
                 // The list is refreshed only when the service reports success. On false nothing is
                 // shown and the old rows stay.
-                bool bl = mService.RequestCarryOver(request);
-                if (bl)
+                if (mService.RequestCarryOver(request))
                 {
                     RequestEntrustmentQuery();
                 }
