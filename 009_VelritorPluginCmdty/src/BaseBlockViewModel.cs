@@ -1553,7 +1553,7 @@ namespace Velritor.Plugin.Cmdty
 
         private bool ValidPricingDateDayOfWeek(DateTime? dt, bool isPricingDate)
         {
-            bool tmp = true;
+            bool valid = true;
             if (dt.HasValue)
             {
                 if (isPricingDate)
@@ -1562,18 +1562,18 @@ namespace Velritor.Plugin.Cmdty
                     // fall on Sunday. A null date passes.
                     if (dt.Value.DayOfWeek == DayOfWeek.Sunday || dt.Value.DayOfWeek == DayOfWeek.Saturday)
                     {
-                        tmp = false;
+                        valid = false;
                     }
                 }
                 else
                 {
                     if (dt.Value.DayOfWeek == DayOfWeek.Sunday)
                     {
-                        tmp = false;
+                        valid = false;
                     }
                 }
             }
-            return tmp;
+            return valid;
         }
 
         private bool ValidPricingDateNextDay(DateTime? dt)
