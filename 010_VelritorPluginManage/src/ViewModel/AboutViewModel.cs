@@ -97,7 +97,7 @@ namespace Velritor.Plugin.Manage.ViewModel
         /// </summary>
         private string GetVersionNumer()
         {
-            string num = "Unknown";
+            string version = "Unknown";
             try
             {
                 // The path is resolved from the entry assembly, not from this plug-in, so the
@@ -110,7 +110,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                     XmlUtil xmlUtil = new XmlUtil(File.ReadAllText(configFilePath), false, "");
                     // The text of the Config/Version node is returned as it stands, with no check
                     // of its format.
-                    num = xmlUtil.GetNodeInnerText(@"//Config/Version");
+                    version = xmlUtil.GetNodeInnerText(@"//Config/Version");
                 }
             }
             catch (Exception ex)
@@ -118,7 +118,7 @@ namespace Velritor.Plugin.Manage.ViewModel
                 LogHelper.Error(ex);
             }
 
-            return num;
+            return version;
         }
 
         #endregion 检测程序版本
