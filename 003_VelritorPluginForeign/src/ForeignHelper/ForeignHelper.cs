@@ -86,7 +86,7 @@ namespace Velritor.Plugin.Foreign.ForeignHelper
         public List<Param> GetOneDayTo3YTremParams()
         {
             // Returns the full parameter list for "126341" with the standard codes removed.
-            List<Param> resultParamList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+            List<Param> resultParamList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
             resultParamList.RemoveAll(n => StandTremCodes.Contains(n.ParVal));
             return resultParamList;
         }
@@ -97,7 +97,7 @@ namespace Velritor.Plugin.Foreign.ForeignHelper
         /// <returns></returns>
         public List<Param> GetOneDayTo1YTermParams()
         {
-            List<Param> resultParamList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+            List<Param> resultParamList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
             resultParamList.RemoveAll(n => StandTermAndOneYTo3YTremCodes.Contains(n.ParVal));
             return resultParamList;
         }
@@ -108,7 +108,7 @@ namespace Velritor.Plugin.Foreign.ForeignHelper
         /// <returns></returns>
         public List<Param> GetTODTo1YTermParams()
         {
-            List<Param> resultParamList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+            List<Param> resultParamList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
             resultParamList.RemoveAll(n => OneYAnd3YTremCodes.Contains(n.ParVal));
             return resultParamList;
         }
@@ -793,7 +793,7 @@ namespace Velritor.Plugin.Foreign.ForeignHelper
             }
             else
             {
-                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121033", chnlLrgClssCd);
+                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyChnlLrgClssCd, chnlLrgClssCd);
             }
             return result;
         }

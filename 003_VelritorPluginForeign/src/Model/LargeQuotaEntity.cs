@@ -59,8 +59,8 @@ namespace Velritor.Plugin.Foreign.Model
 
         #region Show
         /// <summary>
-        /// Status label from parameter set 126307, which is the same key as
-        /// ParamKeys.KeyFrCltFxTnPcsgStCd. It is empty when Status is empty. The Show getters raise
+        /// Status label from parameter set ParamKeys.KeyFrCltFxTnPcsgStCd.
+        /// It is empty when Status is empty. The Show getters raise
         /// no change notification of their own, so the view reads them again only when it rebinds.
         /// </summary>
         public string StatusShow
@@ -70,7 +70,7 @@ namespace Velritor.Plugin.Foreign.Model
                 string statusdisplay = string.Empty;
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    statusdisplay = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126307", Status);//额度状态
+                    statusdisplay = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnPcsgStCd, Status);//额度状态
                     if (string.IsNullOrEmpty(statusdisplay))
                     {
                         statusdisplay = Status;
@@ -142,7 +142,7 @@ namespace Velritor.Plugin.Foreign.Model
                 {
                     if (BusinessType == "03")
                     {
-                        ccy1directiondisplay = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", Currency1Direction);
+                        ccy1directiondisplay = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, Currency1Direction);
                         if (string.IsNullOrEmpty(ccy1directiondisplay))
                         {
                             ccy1directiondisplay = Currency1Direction;

@@ -141,8 +141,8 @@ namespace Velritor.Plugin.Foreign.Model
             }
         }
         /// <summary>
-        /// Label from set 126340, which is the spot cutoff key ParamKeys.KeyDstlTxnDdlnCd, not the
-        /// forward key 126341. Returns the raw code if no name is found.
+        /// Label from the spot cutoff set ParamKeys.KeyDstlTxnDdlnCd, not the
+        /// forward set ParamKeys.KeyDstlTxnDdlnCdForward. Returns the raw code if no name is found.
         /// </summary>
         public string DstlTxnDdlnCdDes
         {
@@ -151,7 +151,7 @@ namespace Velritor.Plugin.Foreign.Model
                 string desstr = string.Empty;
                 if (!string.IsNullOrEmpty(DstlTxnDdlnCd))
                 {
-                    desstr = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", DstlTxnDdlnCd);
+                    desstr = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, DstlTxnDdlnCd);
                     if (string.IsNullOrEmpty(desstr))
                     {
                         desstr = DstlTxnDdlnCd;

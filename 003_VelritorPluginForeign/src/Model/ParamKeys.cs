@@ -19,8 +19,8 @@ namespace Velritor.Plugin.Foreign.Model
         public const string KeyFXPrcDetrModCd       = "122681";//定价方式参数
 
         /// <summary>
-        /// KeyFnMkTnDrcCd, KeyItemCategory and KeyFrCltFxTnPcsgStCd match the literal IDs that
-        /// LargeQuotaEntity hard-codes. Changing the values here does not change LargeQuotaEntity.
+        /// KeyItemCategory matches the literal ID that LargeQuotaEntity hard-codes. Changing its
+        /// value here does not change LargeQuotaEntity.
         /// </summary>
         public const string KeyFnMkTnDrcCd          = "112938";//外汇交易方向
         public const string KeyItemCategory         = "132437";//品种

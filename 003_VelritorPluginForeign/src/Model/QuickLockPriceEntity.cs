@@ -135,7 +135,7 @@ namespace Velritor.Plugin.Foreign.Model
                 {
                     //订单状态
                     showInfo = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                          "126307", Status);
+                          ParamKeys.KeyFrCltFxTnPcsgStCd, Status);
                     // When the lookup in table 126307 finds no name, the raw code is shown rather
                     // than a blank cell.
                     if (string.IsNullOrEmpty(showInfo))
@@ -245,7 +245,7 @@ namespace Velritor.Plugin.Foreign.Model
 
                     //交易方向 01买入  02卖出
                     tradingDirectionShow = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                        "112938", TradingDirection);
+                        ParamKeys.KeyFnMkTnDrcCd, TradingDirection);
                     // Unmapped direction codes are shown as they are.
                     if (string.IsNullOrEmpty(tradingDirectionShow))
                     {
@@ -285,7 +285,7 @@ namespace Velritor.Plugin.Foreign.Model
                 {
                     //报价时间
                     dscInfo = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                        "126341", DstlTxnDdlnCd);
+                        ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
                     if (string.IsNullOrEmpty(dscInfo))
                     {
                         dscInfo = DstlTxnDdlnCd;
@@ -490,7 +490,7 @@ namespace Velritor.Plugin.Foreign.Model
                 {
                     //报价时间
                     dscInfo = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                        "126341", NrEndTxnDdlnCd);
+                        ParamKeys.KeyDstlTxnDdlnCdForward, NrEndTxnDdlnCd);
                     if (string.IsNullOrEmpty(dscInfo))
                     {
                         dscInfo = NrEndTxnDdlnCd;
@@ -542,7 +542,7 @@ namespace Velritor.Plugin.Foreign.Model
                 {
                     //交易方式
                     dscInfo = Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                        "132405", TransactionMode);
+                        ParamKeys.KeyFxFwdTxnModCd, TransactionMode);
                     if (string.IsNullOrEmpty(dscInfo))
                     {
                         dscInfo = TransactionMode;

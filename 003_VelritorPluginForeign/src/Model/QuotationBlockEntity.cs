@@ -157,7 +157,7 @@ namespace Velritor.Plugin.Foreign.Model
                 {
                     //报价时间
                     dscInfo = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                        "126341", DstlTxnDdlnCd);
+                        ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
                     if (string.IsNullOrEmpty(dscInfo))
                     {
                         dscInfo = DstlTxnDdlnCd;

@@ -55,7 +55,7 @@ namespace Velritor.Plugin.Foreign.Model
             {
                 // The value is not cached. It is looked up again whenever the binding reads it and
                 // follows the current FrCltFxTnPcsgStCd.
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126307", FrCltFxTnPcsgStCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnPcsgStCd, FrCltFxTnPcsgStCd);
             }
         }
 
@@ -95,7 +95,7 @@ namespace Velritor.Plugin.Foreign.Model
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", FXPrcDetrModCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, FXPrcDetrModCd);
             }
         }
 
@@ -144,7 +144,7 @@ namespace Velritor.Plugin.Foreign.Model
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd);
             }
         }
 
@@ -174,7 +174,7 @@ namespace Velritor.Plugin.Foreign.Model
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("129552", AprvStCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyAprvStCd, AprvStCd);
             }
         }
 
@@ -427,7 +427,7 @@ namespace Velritor.Plugin.Foreign.Model
                 // lookup result.
                 if (!string.IsNullOrWhiteSpace(this.TradingPurposeCd))
                 {
-                    return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121455", TradingPurposeCd);
+                    return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxTnPpsCd, TradingPurposeCd);
                 }
                 else
                 {

@@ -81,7 +81,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 this.Set(() => PdOrdTpCd, ref pdordtpcd, value);
                 if (!string.IsNullOrEmpty(PdOrdTpCd))
                 {
-                    PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", PdOrdTpCd);
+                    PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, PdOrdTpCd);
                 }
             }
         }

@@ -353,7 +353,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 		{
 			// Initial pair list uses empty filters for all three arguments.
 			LoadCurrencyPairList(PairCache.Instance.GetListCCYPAIR("", "", ""));
-			List<Param> lst = ParamHandler.Instance.GetParamBySrcEntId("112938");
+			List<Param> lst = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd);
 			// Only the first two parameters become direction choices; this throws if the parameter
 			// source returns fewer than two.
 			for (int i = 0; i < 2; i++)
@@ -371,9 +371,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
 			};
 
 			//产品模式
-			FXPrcDetrModCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("122681"));
+			FXPrcDetrModCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFXPrcDetrModCd));
 			//交易状态
-			IEnumerable<Param> queryStatus = ParamHandler.Instance.GetParamBySrcEntId("126307").Where(p => (p.ParVal == "091027" || p.ParVal == "091028" || p.ParVal == "091029" || p.ParVal == "091030" || p.ParVal == "091004" || p.ParVal == "091032" || p.ParVal == "091012"));
+			IEnumerable<Param> queryStatus = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFrCltFxTnPcsgStCd).Where(p => (p.ParVal == "091027" || p.ParVal == "091028" || p.ParVal == "091029" || p.ParVal == "091030" || p.ParVal == "091004" || p.ParVal == "091032" || p.ParVal == "091012"));
 			FrCltFxTnPcsgStCdList = ParamHelper.ToObservableCollectionWithClone(queryStatus, true);
 
 			// 成交流水查询业务渠道

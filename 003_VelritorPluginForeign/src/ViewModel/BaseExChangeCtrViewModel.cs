@@ -262,7 +262,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 if (!string.IsNullOrEmpty(UnitType))
                 {
                     // When no parameter name is found, the raw code is shown.
-                    str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", UnitType);//这个参数ID只有外汇用。。。
+                    str = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, UnitType);//这个参数ID只有外汇用。。。
                     if (string.IsNullOrEmpty(str))
                     {
                         str = UnitType;
@@ -519,7 +519,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 RaisePropertyChanged(() => PdOrdTpCd);
                 if (!string.IsNullOrEmpty(PdOrdTpCd))
                 {
-                    var comval = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", PdOrdTpCd);
+                    var comval = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, PdOrdTpCd);
                     if (string.IsNullOrEmpty(comval))
                     {
                         comval = PdOrdTpCd;
@@ -872,7 +872,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     RaisePropertyChanged(() => DstlTxnDdlnCd);
                     if (!string.IsNullOrEmpty(DstlTxnDdlnCd))
                     {
-                        var comval = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", DstlTxnDdlnCd);
+                        var comval = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, DstlTxnDdlnCd);
                         if (string.IsNullOrEmpty(comval))
                         {
                             comval = DstlTxnDdlnCd;
@@ -1562,8 +1562,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void IntializeCtrl()
         {
             CurrencyPairList = new ObservableCollection<CCYPAIRVo>(PairCache.Instance.GetListCCYPAIR(FnMkTnTpCd, UnitType));
-            PdOrdTpCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId("122853"));
-            DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+            PdOrdTpCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyPdOrdTpCd));
+            DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
             FnMkTnDt = BusinessDateCache.Instance.GetBusnDate();
             // The earliest selectable settlement date is the business date.
             MinSetlDt = Convert.ToDateTime(FnMkTnDt.ParseDateTime());
@@ -2099,7 +2099,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 EntrstPrcRedStarVisibility = Visibility.Visible;
                 StplsEntrstPrcIsEnabled = false;
                 StplsEntrstPrcRedStarVisibility = Visibility.Hidden;
-                DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+                DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
             }
             else if (PdOrdTpCd == "06")
             {
@@ -2230,7 +2230,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // empty order type leaves the list unchanged.
             if (UnitType == "01" || UnitType == "06")
             {
-                DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+                DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
             }
             else
             {
@@ -2238,11 +2238,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     if (pdOrdTpCd == "05")
                     {
-                        DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId("126340").Where(a => a.ParVal == "39" || a.ParVal == "00").ToList());
+                        DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd).Where(a => a.ParVal == "39" || a.ParVal == "00").ToList());
                     }
                     else
                     {
-                        DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId("126340").Where(a => a.ParVal == "39").ToList());
+                        DstlTxnDdlnCdList = new ObservableCollection<Allemex.Communication.VO.P1.P1030C005.Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd).Where(a => a.ParVal == "39").ToList());
                     }
                 }
             }

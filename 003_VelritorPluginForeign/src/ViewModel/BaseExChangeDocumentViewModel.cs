@@ -112,7 +112,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         IAuthenticityQuotaBllService authenticityQuotaBllService = new AuthenticityQuotaBllService();
         IQuickLockPriceBllService iQuickLockPriceBllService = new QuickLockPriceBllService();
         string balanceFrom = "01";
-        List<Param> dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId("126340");
+        List<Param> dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
         string dstlTxnDdlnCd;
         string dstlTxnDdDes = string.Empty;
         string accountBalance;

@@ -66,7 +66,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             OrderType = OrderInfoEntity.OrderType;
             // Looks up the display name in parameter set "122853". When no name is found, the raw
             // code is shown instead, so the label is never blank.
-            OrderTypeDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", OrderType);
+            OrderTypeDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, OrderType);
             if (string.IsNullOrEmpty(OrderTypeDes))
             {
                 OrderTypeDes = OrderType;
@@ -814,7 +814,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 AccNO2Amount = response.FrCltFxTnCcy2DstlAmt;
                 // The direction description is filled only in this branch. For business types "01"
                 // and "02" it stays unset.
-                Currenty1Direction = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", response.FnMkTnDrcCd);
+                Currenty1Direction = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, response.FnMkTnDrcCd);
             }
             InfactAmount = response.SetAmt;
             // The price-trigger description is set only for these two order states. Otherwise it
@@ -837,7 +837,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (!string.IsNullOrEmpty(response.DstlTxnDdlnCd))
             {
                 
-                TransTerm = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", response.DstlTxnDdlnCd);
+                TransTerm = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, response.DstlTxnDdlnCd);
                 if(string.IsNullOrEmpty(TransTerm))
                 {
                     TransTerm = response.DstlTxnDdlnCd;

@@ -191,7 +191,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             SafeLoadOperation(() =>
             {
                 #region 订单类型，订单状态
-                OrderTypeList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("122853"));
+                OrderTypeList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyPdOrdTpCd));
                 OrderState = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("129934"));
 
                 #region 业务类型
@@ -452,7 +452,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // otherwise DstlTxnDdlnCd stays unset.
             if (!string.IsNullOrEmpty(data.DstlTxnDdlnCd))
             {
-                string dstlTxnDdlnCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", data.DstlTxnDdlnCd);
+                string dstlTxnDdlnCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, data.DstlTxnDdlnCd);
                 entity.DstlTxnDdlnCd = dstlTxnDdlnCd;
             }
             #endregion

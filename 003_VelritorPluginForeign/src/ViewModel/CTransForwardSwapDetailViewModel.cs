@@ -98,7 +98,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // An empty code leaves the previous description unchanged, not blank.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    FXPrcDetrModCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", FXPrcDetrModCd);
+                    FXPrcDetrModCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, FXPrcDetrModCd);
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // An empty status leaves the previous status description displayed.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    FrCltFxTnPcsgStCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126307", FrCltFxTnPcsgStCd);
+                    FrCltFxTnPcsgStCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnPcsgStCd, FrCltFxTnPcsgStCd);
                 }
             }
         }
@@ -181,7 +181,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             // An empty purpose code displays the literal "新签交易" and does not look up parameter
             // table "106647". The TxnPpsCd setter announces a change for this property.
-            get { return string.IsNullOrEmpty(TxnPpsCd) ? "新签交易" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("106647", TxnPpsCd); }
+            get { return string.IsNullOrEmpty(TxnPpsCd) ? "新签交易" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyTxnPpsCd, TxnPpsCd); }
         }
         string chnlLrgClssCd;
         /// <summary>
@@ -210,7 +210,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // back to the raw code.
                 if (!string.IsNullOrEmpty(ChnlLrgClssCd))
                 {
-                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121033", ChnlLrgClssCd);
+                    result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyChnlLrgClssCd, ChnlLrgClssCd);
                     if (string.IsNullOrEmpty(result))
                     {
                         result = ChnlLrgClssCd;
@@ -339,7 +339,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get
             {
                 string result = string.Empty;
-                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", dstlTxnDdlnCd);
+                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, dstlTxnDdlnCd);
                 if (string.IsNullOrEmpty(result))
                 {
                     result = dstlTxnDdlnCd;
@@ -637,7 +637,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 Set(ref fnMkTnDrcCd, value);
                 if (!string.IsNullOrEmpty(value))
                 {
-                    FnMkTnDrcCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd);
+                    FnMkTnDrcCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd);
                 }
                 // FnMkTnDstlDrcCdDesc is derived from this code, so a change is announced for it
                 // even when the value is empty.
@@ -662,7 +662,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 // Shows the opposite direction. "01" maps to "02", and any other value, including
                 // null, maps to "01".
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd == "01" ? "02" : "01");
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd == "01" ? "02" : "01");
             }
         }
         public string FxTnARID { get; set; }

@@ -344,7 +344,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             base.ViewLoaded();
             // The "121033" parameter list feeds the SelectDstlSDCODt filter, which is sent as
             // ChnlLrgClssCd.
-            DstlSDCODtList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("121033"));
+            DstlSDCODtList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyChnlLrgClssCd));
 
             // IsUsed is set before the first search starts.
             IsUsed = true;
@@ -447,9 +447,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                                    tran.TxnDt = transaction.TxnDt;
                                    tran.DstlDlvDt = transaction.DstlDlvDt;
                                    tran.TxnPpsCd = transaction.TxnPpsCd;
-                                   tran.TxnPpsCdDesc = string.IsNullOrEmpty(transaction.TxnPpsCd) ? "新签" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("106647", transaction.TxnPpsCd);
+                                   tran.TxnPpsCdDesc = string.IsNullOrEmpty(transaction.TxnPpsCd) ? "新签" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyTxnPpsCd, transaction.TxnPpsCd);
                                    tran.ChnlLrgClssCd = transaction.ChnlLrgClssCd;
-                                   tran.ChnlLrgClssCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121033", transaction.ChnlLrgClssCd);
+                                   tran.ChnlLrgClssCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyChnlLrgClssCd, transaction.ChnlLrgClssCd);
                                    tran.ChnlTpCd = transaction.ChnlTpCd;
                                    tran.ChnlTpCdDesc = ForeignHelper.ForeignHelper.Instance.GetEX3732(transaction.ChnlTpCd, transaction.ChnlLrgClssCd);
                                    tran.ProximalSetlDt = transaction.NrEndDlvDt;

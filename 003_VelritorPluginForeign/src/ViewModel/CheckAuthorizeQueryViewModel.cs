@@ -966,11 +966,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void InitDataSource()
         {
             //单据状态
-            var documentList = ParamHandler.Instance.GetParamBySrcEntId("129552");
+            var documentList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyAprvStCd);
             DocumentDataSource = new ObservableCollection<Param>(documentList);
 
             //方向
-            var drcList = ParamHandler.Instance.GetParamBySrcEntId("112938");
+            var drcList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd);
             // Only the first two direction entries are offered.
             FnMkTnDrcCdDataSource = new ObservableCollection<Param>(drcList.Take(2));
 
@@ -979,7 +979,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             BusinessTypeDataSource = new ObservableCollection<Param>(BusinessTypeList);
 
             //指令类型
-            var orderList = ParamHandler.Instance.GetParamBySrcEntId("122681");
+            var orderList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFXPrcDetrModCd);
             OrderDataSource = new ObservableCollection<Param>(orderList);
 
             //产品
@@ -990,7 +990,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             ProductDataSource = new ObservableCollection<Param>(productList);
 
             //交易目的
-            var tradingPurposeList = ParamHandler.Instance.GetParamBySrcEntId("318534");
+            var tradingPurposeList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyMnpltIdr);
             TradingPurposeDataSource = new ObservableCollection<Param>(tradingPurposeList);
         }
         /// <summary>

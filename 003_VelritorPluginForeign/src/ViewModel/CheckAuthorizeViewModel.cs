@@ -949,10 +949,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 responseEA04 = service.LoadA0551EA04(requestA0551EA04);
 
-                UnitType = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", responseEA04.FXPrcDetrModCd);
+                UnitType = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, responseEA04.FXPrcDetrModCd);
                 UnitTypeID = responseEA04.FXPrcDetrModCd;
                 PdOrdTpCd = responseEA04.PdOrdTpCd;
-                PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", responseEA04.PdOrdTpCd);
+                PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, responseEA04.PdOrdTpCd);
                 CurrencyPair = responseEA04.CcyPairEngShtNm;
                 SetCurrencyAccountAmount(responseEA04);
                 FnMktBsnTpCd = responseEA04.FnMktBsnTpCd;
@@ -962,14 +962,14 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // only for "01". For "03" the visibility keeps its earlier value.
                 if (responseEA04.FnMktBsnTpCd == "03")
                 {
-                    FnMkTnDrcCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", responseEA04.FnMkTnDrcCd);
+                    FnMkTnDrcCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, responseEA04.FnMkTnDrcCd);
                 }
                 else
                 {
                     FnMkTnDrcCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("114551", responseEA04.FnMktBsnTpCd);
                     FnmktndrVisibility = responseEA04.FnMktBsnTpCd == "01" ? Visibility.Visible : Visibility.Collapsed;
                 }
-                DstlTxnDdlnCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", responseEA04.DstlTxnDdlnCd);
+                DstlTxnDdlnCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, responseEA04.DstlTxnDdlnCd);
                 StopLossPice = responseEA04.StplsEntrstPrc;
                 StopEarningsPice = responseEA04.EntrstPrc;
                 InsufficientBalance = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("149696", responseEA04.BalshrtPcsgTpCd);
@@ -999,35 +999,35 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 AuthorizationCd = responseEA04.AhnPsnNm;
                 ItemCategory = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("132437", responseEA04.FrCltFxTnDlFndsCharCd);
-                DocumentStatus = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("129552", responseEA04.AprvStCd);
+                DocumentStatus = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyAprvStCd, responseEA04.AprvStCd);
                 ImpenetrablyReason = responseEA04.AdtNPsRsn;
                 PdId = responseEA04.PDID;
                 FxTnPpsCd = responseEA04.FxTnPpsCd;
                 // A blank purpose code is shown as a new trade.
-                TxnPpsCd = string.IsNullOrWhiteSpace(responseEA04.FxTnPpsCd) ? "新签交易" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121455", responseEA04.FxTnPpsCd);
+                TxnPpsCd = string.IsNullOrWhiteSpace(responseEA04.FxTnPpsCd) ? "新签交易" : ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxTnPpsCd, responseEA04.FxTnPpsCd);
 				// The intended price is hidden for price mode "01" and shown for every other mode,
 				// including a null mode.
 				IsIntentionalPriceVisibility = UnitTypeID == "01" ? Visibility.Collapsed : Visibility.Visible;
 
                 FwdDstlDlvDt = DateTimeExtension.ParseExactValueToStr(responseEA04.DstlDlvDt, "yyyyMMdd", "yyyy/MM/dd");
-                NrEndTxnDdlnCdStr = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", responseEA04.NrEndTxnDdlnCd);
+                NrEndTxnDdlnCdStr = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, responseEA04.NrEndTxnDdlnCd);
                 NrEndDlvDt = DateTimeExtension.ParseExactValueToStr(responseEA04.NrEndDlvDt, "yyyyMMdd", "yyyy/MM/dd");
                 FwdEndDlvDt = DateTimeExtension.ParseExactValueToStr(responseEA04.DstlDlvDt, "yyyyMMdd", "yyyy/MM/dd");
-                FwdEndTxnDdlnCdStr = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", responseEA04.DstlTxnDdlnCd);
+                FwdEndTxnDdlnCdStr = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, responseEA04.DstlTxnDdlnCd);
                 OriginalTransactionPrice = responseEA04.SrcTxCstPrc;
-                ExhibitionPeriodTerm = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", responseEA04.ExnDdlnCd);
+                ExhibitionPeriodTerm = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, responseEA04.ExnDdlnCd);
                 ExhibitionPeriodReason = responseEA04.FrCltFxTnExnRsn;
                 OriginalSetlDt = DateTimeExtension.ParseExactValueToStr(responseEA04.SetlDt, "yyyyMMdd", "yyyy/MM/dd");
                 OriginalTransactionCode = responseEA04.SrcTxnID;
                 ExhibitionPeriodExpireDt = DateTimeExtension.ParseExactValueToStr(responseEA04.DstlDlvDt, "yyyyMMdd", "yyyy/MM/dd");
-                TransactionMode = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("132405", responseEA04.FxFwdTxnModCd);
+                TransactionMode = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxFwdTxnModCd, responseEA04.FxFwdTxnModCd);
 
 				// This runs after the FnMktBsnTpCd branch above, so for product type "03" it
 				// overrides the direction and the transaction code set there. Keep it after that
 				// branch.
 				if ( FrCltFxTnPDTpCd == "03")
 				{
-					FnMkTnDrcCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", responseEA04.FnMkTnDrcCd);
+					FnMkTnDrcCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, responseEA04.FnMkTnDrcCd);
 					TransactionCode = responseEA04.SrcTxnID;
 				}
                 //判断展期交易是否可以授权 
@@ -1402,7 +1402,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         vm.FxTnARID = rltvARID;
                         // FnMkTnDrcCd holds the display name at this point, so it is mapped back
                         // to its code through the same parameter source "112938".
-                        vm.FnMkTnDrcCd = ParamHandler.Instance.GetParamVarBySrcEntIdAndNm("112938", FnMkTnDrcCd);
+                        vm.FnMkTnDrcCd = ParamHandler.Instance.GetParamVarBySrcEntIdAndNm(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd);
                         // These use the unformatted amounts saved in SetCurrencyAccountAmount.
                         // Using the formatted display strings would not convert cleanly.
                         vm.FrCltFxTnCcy1Amt = Currency1Amout.ToDecimal();//币种1金额

@@ -228,7 +228,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 		private void InitDataSource()
 		{
 			this.ApplyStatusDataSource = ParamHelper.ToObservableCollectionWithClone(ParamHandler.Instance.GetParamBySrcEntId("709601"), true);
-			List<Param> tradeDirectionList = ParamHandler.Instance.GetParamBySrcEntId("112938");
+			List<Param> tradeDirectionList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd);
 			// Only directions "01" and "02" are offered. A null parameter list gives null here,
 			// which goes on to ToObservableCollectionWithClone.
 			IEnumerable<Param> tradeDirectionParams = (tradeDirectionList == null) ? null : tradeDirectionList.Where(p => p.ParVal == "01" || p.ParVal == "02");
@@ -401,7 +401,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 						exhibitionApplyModel.FrCltFxTnAplyID = item.FrCltFxTnAplyID;
 						exhibitionApplyModel.CcyPair = item.CcyPairEngShtNm;
 						exhibitionApplyModel.FnMkTnDrcCd = item.FnMkTnDrcCd;
-						exhibitionApplyModel.FnMkTnDrcValue = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", item.FnMkTnDrcCd);
+						exhibitionApplyModel.FnMkTnDrcValue = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, item.FnMkTnDrcCd);
 						exhibitionApplyModel.ExhibitionCcy = PairCache.Instance.GetCcycdInfoCcyEnDesc(item.DfltCcyCd, true);
 						exhibitionApplyModel.ExhibitionAmount = item.FrCltFxTnDfltPnyAmt;
 						// Server dates in yyyyMMdd are shown as yyyy/MM/dd, e.g. "20240315"

@@ -467,7 +467,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             #endregion
 
             //取得展期期限
-            var paramList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+            var paramList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
             //展期期限中移除00和非标准期限
             paramList.RemoveAll(n => n.ParVal == "39" || n.ParVal == "40" || n.ParVal == "00");
             ExhibitionPeriodTermList = new ObservableCollection<Param>(paramList);

@@ -199,7 +199,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // If that lookup throws, the error is shown and an empty list is returned.
             if (!ForwardCcyPairList.Any(n => n.CcyPairEngShtNm == currencyPair))
             {
-                var param = ParamHandler.Instance.GetParamBySrcEntId("126340");
+                var param = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
                 param.RemoveAll(n => n.ParVal == "99");//期限代码为99的交易，做马上交易的，不在远期中出现
                 DstlTxnDdlnCdListObj = new ObservableCollection<Param>(param);
             }

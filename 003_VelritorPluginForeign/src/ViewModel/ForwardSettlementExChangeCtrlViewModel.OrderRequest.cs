@@ -440,9 +440,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 FnMkTnTpCd = FnMkTnTpCd,
                 UnitType = UnitType,
-                UnitTypeDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", UnitType),
+                UnitTypeDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, UnitType),
                 PdOrdTpCd = PdOrdTpCd,
-                PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", PdOrdTpCd),
+                PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, PdOrdTpCd),
                 ItemCategory = ItemCategory,
                 ItemCategoryDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("132437", ItemCategory),
                 CurrencyPair = CurrencyPair,
@@ -469,12 +469,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 IsQuickSkip = IsQuickSkip,
                 IntentionalPrice = IntentionalPrice,
                 TransactionMode = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(
-                    "132405", TransactionMode),
+                    ParamKeys.KeyFxFwdTxnModCd, TransactionMode),
                 ProximalTermCd =
                     TransactionMode == "2"
-                        ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", ProximalTermCd)
+                        ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, ProximalTermCd)
                         : "",
-                RemoteTermCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", RemoteTermCd),
+                RemoteTermCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, RemoteTermCd),
                 WrntOflnAgrmBTLNNUM = wrntOflnAgrmBTLNNUM, //线下协议
                 FrCltFxTnCstTlrnNVal = FrCltFxTnCstTlrnNVal//最大亏损承受度	
             };

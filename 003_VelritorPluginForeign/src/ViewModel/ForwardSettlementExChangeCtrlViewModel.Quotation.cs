@@ -37,11 +37,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void IntializeCtrl()
         {
             CurrencyPairList = new ObservableCollection<CCYPAIRVo>(Allemex.Common.Cache.PairCache.Instance.GetListCCYPAIR(FnMkTnTpCd, UnitType, ""));
-            PdOrdTpCdList = new ObservableCollection<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("122853"));
+            PdOrdTpCdList = new ObservableCollection<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyPdOrdTpCd));
             FnMkTnDt = BusinessDateCache.Instance.GetBusnDate();
 
             TenorList = new ObservableCollection<Param>(ForeignHelper.ForeignHelper.Instance.GetOneDayTo1YTermParams());
-            TransactionModeList = new ObservableCollection<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("132405"));
+            TransactionModeList = new ObservableCollection<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFxFwdTxnModCd));
 
             if (this.UnitType == "10")
             {
@@ -83,12 +83,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     // The one code on record for the company is shown as "code-name" and is the
                     // only choice.
-                    this.StatisticalCode = ttstat + "-" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("128953", ttstat);
+                    this.StatisticalCode = ttstat + "-" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyStatisticalCode, ttstat);
                     StatisticalCodeDataSource.Add(StatisticalCode);
                 }
                 else
                 {
-                    var modelList = ParamHandler.Instance.GetParamBySrcEntId("128953");
+                    var modelList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyStatisticalCode);
                     foreach (Param item in modelList)
                     {
                         // With no code on record, every code except "01" is offered.

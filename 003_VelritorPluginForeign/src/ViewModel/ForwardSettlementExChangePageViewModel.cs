@@ -56,7 +56,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
         private IQuickLockPriceBllService iQuickLockPriceBllService = new QuickLockPriceBllService();
 
-        private List<Param> dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+        private List<Param> dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
 
         private string dstlTxnDdDes = "1D";
 
@@ -831,7 +831,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 Set(() => DstlTxnDdlnCd, ref dstlTxnDdlnCd, value);
                 // Keeps the term description in step with the code for the chart and the pair
                 // label. The list stored in the field is not used here.
-                this.dstlTxnDdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", DstlTxnDdlnCd);
+                this.dstlTxnDdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
             }
         }
 

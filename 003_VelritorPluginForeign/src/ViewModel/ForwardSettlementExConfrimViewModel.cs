@@ -94,7 +94,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 this.Set(() => this.PdOrdTpCd, ref pdOrdTpCd, value);
                 if (!string.IsNullOrEmpty(PdOrdTpCd))
                 {
-                    PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", PdOrdTpCd);
+                    PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, PdOrdTpCd);
                 }
             }
         }

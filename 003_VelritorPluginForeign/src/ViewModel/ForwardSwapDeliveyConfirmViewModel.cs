@@ -17,6 +17,7 @@ using System.Linq;
 using System.Windows.Input;
 using System.Windows;
 using System.Globalization;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -118,7 +119,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd);
             }
         }
 

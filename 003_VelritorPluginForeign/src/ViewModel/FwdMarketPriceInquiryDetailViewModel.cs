@@ -81,7 +81,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     return "新签交易";
                 }
-                return Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121455", this.TxnPpsCd);
+                return Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxTnPpsCd, this.TxnPpsCd);
             }
         }
         public string FXPrcDetrModCd
@@ -103,7 +103,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             get
             {
-                return Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", this.FXPrcDetrModCd);
+                return Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, this.FXPrcDetrModCd);
             }
         }
         public string FnMktBsnTpCd
@@ -189,7 +189,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             get
             {
-                return Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", this.FnMkTnDrcCd);
+                return Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, this.FnMkTnDrcCd);
             }
         }
         /// <summary>

@@ -122,7 +122,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // turn codes into display names.
             CuryDataSource = new ObservableCollection<CCYVo>(foreignExChangeBllService.GetCurrencyPairInfo("1").CCYGUP);
             PTypeDataSource = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("132437"));
-            foreach (var param in ParamHandler.Instance.GetParamBySrcEntId("128953"))
+            foreach (var param in ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyStatisticalCode))
             {
                 // The statistics code list leaves out the "01" entry and shows each code as
                 // "value-name".

@@ -456,7 +456,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     }
                 }
 
-                List<Param> Status = paramhandler.GetParamBySrcEntId("126307");
+                List<Param> Status = paramhandler.GetParamBySrcEntId(ParamKeys.KeyFrCltFxTnPcsgStCd);
 
                 ApplicationStatusList = new ObservableCollection<Param>();
                 // This assumes the status parameter list has at least six entries. A shorter or
@@ -469,7 +469,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 // The full direction list is kept so PropertyChangedEx can rebuild the two-item
                 // list whenever the business type changes.
-                AllCcy1Directionlist = paramhandler.GetParamBySrcEntId("112938");
+                AllCcy1Directionlist = paramhandler.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd);
 
                 // The same two-entry assumption appears in PropertyChangedEx. A list with fewer
                 // than two entries throws here.

@@ -769,7 +769,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void Currency1DirectionChange()
         {
 
-            Ccy1DirectionShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", Currency1Direction);
+            Ccy1DirectionShow = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, Currency1Direction);
             if (string.IsNullOrEmpty(Ccy1DirectionShow))
             {
                 Ccy1DirectionShow = Currency1Direction;

@@ -16,6 +16,7 @@ using System.Windows;
 using System.Windows.Input;
 using Velritor.Frame.CommonControl;
 using Velritor.Plugin.Foreign.ForeignHelper;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -91,7 +92,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // When no name is found, the raw code is shown instead. This description has no
                 // change notification of its own, so it is only refreshed when the view re-reads
                 // it.
-                desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", FXPrcDetrModCd);
+                desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, FXPrcDetrModCd);
                 if (string.IsNullOrEmpty(desc))
                 {
                     desc = FXPrcDetrModCd;
@@ -117,7 +118,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get
             {
                 string desc = string.Empty;
-                desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126307", FrCltFxTnPcsgStCd);
+                desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnPcsgStCd, FrCltFxTnPcsgStCd);
                 if (string.IsNullOrEmpty(desc))
                 {
                     desc = FrCltFxTnPcsgStCd;
@@ -190,7 +191,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // than the raw code.
                 if (!string.IsNullOrEmpty(ChnlLrgClssCd))
                 {
-                    desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121033", ChnlLrgClssCd);
+                    desc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyChnlLrgClssCd, ChnlLrgClssCd);
                     if (string.IsNullOrEmpty(desc))
                     {
                         desc = ChnlLrgClssCd;
@@ -248,7 +249,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get
             {
                 string result = string.Empty;
-                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("142248", FrCltFxTnDlFndsCharCd);
+                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnDlFndsCharCd, FrCltFxTnDlFndsCharCd);
                 if (string.IsNullOrEmpty(result))
                 {
                     result = FrCltFxTnDlFndsCharCd;
@@ -334,7 +335,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get
             {
                 string result = string.Empty;
-                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", _dstltxnddlncd);
+                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, _dstltxnddlncd);
                 if (string.IsNullOrEmpty(result))
                 {
                     result = _dstltxnddlncd;
@@ -779,7 +780,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get
             {
                 string result = string.Empty;
-                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd);
+                result = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd);
                 if (string.IsNullOrEmpty(result))
                 {
                     result = FnMkTnDrcCd;

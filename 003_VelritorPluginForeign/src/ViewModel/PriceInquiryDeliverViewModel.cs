@@ -98,7 +98,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         public string FnMktBsnTpCd { get => fnMktBsnTpCd; set { Set(() => FnMktBsnTpCd, ref fnMktBsnTpCd, value); RaisePropertyChanged("FnMktBsnTpCdDesc"); } } //市场业务类型代码
         public string FnMktBsnTpCdDesc { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("114551", FnMktBsnTpCd); } } //市场业务类型代码
         public string FnMkTnDrcCd { get => fnMkTnDrcCd; set { Set(() => FnMkTnDrcCd, ref fnMkTnDrcCd, value); RaisePropertyChanged("FnMkTnDrcCdDesc"); } } //市场交易方向标识
-        public string FnMkTnDrcCdDesc { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd); } } //市场交易方向标识
+        public string FnMkTnDrcCdDesc { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd); } } //市场交易方向标识
         /// <summary>
         /// Zero, negative and null amounts show as empty, because a lifted comparison with null is
         /// false. Positive ones are shown money-formatted.

@@ -349,12 +349,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // Each entry has the form "code-name".
                 if (StatisticalCode!=null && StatisticalCode!="")
                 {
-                    StatisticalCode = StatisticalCode + "-" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("128953", StatisticalCode);
+                    StatisticalCode = StatisticalCode + "-" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyStatisticalCode, StatisticalCode);
                     StatisticalCodeDataSource.Add(StatisticalCode);
                 }
                 else
                 {
-                    List<Param> paramList = ParamHandler.Instance.GetParamBySrcEntId("128953");
+                    List<Param> paramList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyStatisticalCode);
                     foreach (Param param in paramList)
                     {
                         if (param.ParVal != "01")
@@ -400,7 +400,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             TransactionCode = authenTempEntity.SAFETxnID;
             // This rebuilds the "code-name" display string from the stored code, the same way
             // InitStatisticalCode does, so the "-" split on submit and save still works.
-            StatisticalCode = authenTempEntity.StatCdNmSbjCharCd + "-" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("128953", authenTempEntity.StatCdNmSbjCharCd);
+            StatisticalCode = authenTempEntity.StatCdNmSbjCharCd + "-" + ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyStatisticalCode, authenTempEntity.StatCdNmSbjCharCd);
             // The sub-code list is replaced with the single saved entry, so the restored
             // CorporateName has a matching item.
             CorporateNameDataSource = new ObservableCollection<Param>();

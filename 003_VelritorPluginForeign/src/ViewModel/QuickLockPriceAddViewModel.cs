@@ -19,6 +19,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Velritor.Frame.CommonControl;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -253,7 +254,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     // cache instead.
                     if (!forwardCcyPairList.Any(n => n.CcyPairEngShtNm == CurrencyPair))
                     {
-                        var list = paramhandler.GetParamBySrcEntId("126340");
+                        var list = paramhandler.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
                         list.RemoveAll(n => n.ParVal == "99");
                         this.DstlTxnDdlnCdList = new ObservableCollection<Param>(list);
                     }

@@ -143,7 +143,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             TradingBalace = qickLockPriceEntity.TradingBalace;
             QuotaOccuPancy = qickLockPriceEntity.QuotaOccuPancyDes;
             BranchName = qickLockPriceEntity.BranchNameShow;
-            NrEndTxnDdlnCd = paramhandler.GetParamNmBySrcEntIdAndVal("126341", qickLockPriceEntity.NrEndTxnDdlnCd);
+            NrEndTxnDdlnCd = paramhandler.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, qickLockPriceEntity.NrEndTxnDdlnCd);
 
             NrEndDlvDt = qickLockPriceEntity.NrEndDlvDt;
             TransactionMode = qickLockPriceEntity.TransactionModeDes;

@@ -404,7 +404,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // spot on behalf of client, forward proprietary, forward on behalf of client.
                 IEnumerable<Param> tpPrdouctTypelist = paramhandler.GetParamBySrcEntId("109606").Where(o => o.ParVal == "00000998" || o.ParVal == "00000999" || o.ParVal == "00001000" || o.ParVal == "00001001");
                 PrductTypelist = new ObservableCollection<Param>(tpPrdouctTypelist);
-                var tpTradingDirectionList = paramhandler.GetParamBySrcEntId("112938");
+                var tpTradingDirectionList = paramhandler.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd);
                 TradingDirectionList = new ObservableCollection<Param>();
                 // Only the first two entries of parameter set 112938 are offered as directions.
                 // Fewer than two entries would throw inside SafeLoadOperation and stop the rest of
@@ -413,7 +413,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     TradingDirectionList.Add(tpTradingDirectionList[i]);
                 }
-                TransactionModeList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("132405"));
+                TransactionModeList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFxFwdTxnModCd));
                 QuotaOccuPancylist = new ObservableCollection<Param>(){
                 new Param(){ ParmNm="授信", ParVal="1"}
                 };
@@ -453,7 +453,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         }
                         // Spot tenors come from parameter set 126340. Forward tenors come from the
                         // one-day-to-1Y helper list.
-                        DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+                        DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
                     }
                     else
                     {
@@ -483,7 +483,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 }
                 else
                 {
-                    DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+                    DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
                     GetCurrencyPairList();
                     if (CurrencyPairList != null && CurrencyPairList.Count > 0)
                     {
@@ -657,7 +657,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     IsSpotVisibility = Visibility.Visible;
                     fnMktBsnTpCd = "01";
-                    DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+                    DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
                     DstlTxnDdlnCd = "39";
                 }
                 else

@@ -409,7 +409,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // compares the two as plain strings.
                 FnMkTnDt = DateTimeExtension.ParseExactValueToStr(BusinessDateCache.Instance.GetBusnDate(), "yyyyMMdd", "yyyy/MM/dd");
                 GetCurrencyPairList();
-                var list = paramhandler.GetParamBySrcEntId("112938");
+                var list = paramhandler.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd);
                 // This takes only the first two entries of the direction parameter list. The list
                 // must hold at least two entries, or indexing throws inside SafeLoadOperation.
                 for (int i = 0; i < 2; i++)
@@ -417,7 +417,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     TradingDirectionList.Add(list[i]);
                 }
 
-                var list2 = paramhandler.GetParamBySrcEntId("126307");
+                var list2 = paramhandler.GetParamBySrcEntId(ParamKeys.KeyFrCltFxTnPcsgStCd);
                 // StatusList is replaced rather than appended to, so reloading the view does not
                 // duplicate statuses. TradingDirectionList is appended to and would grow on each
                 // load.

@@ -356,7 +356,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // removed; forward pairs use the term cache, and on an exception the list stays empty.
             if (!forwardCcyPairList.Any(n => n.CcyPairEngShtNm == currencyPair))
             {
-                var spotPairList = ParamHandler.Instance.GetParamBySrcEntId("126340");
+                var spotPairList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
                 spotPairList.RemoveAll(n => n.ParVal == "99");
                 dstlTxnDdlnCdList = new ObservableCollection<Param>(spotPairList);
             }

@@ -158,7 +158,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 // Setting the tenor code also refreshes its description from parameter set
                 // "126341". Code that sets the description afterwards overwrites this value.
-                DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", DstlTxnDdlnCd);
+                DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
             }
         }
         /// <summary>
@@ -409,7 +409,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             if (FrCltFxTnPDTpCd == "01")
             {
-                List<Param> paramList = ParamHandler.Instance.GetParamBySrcEntId("126340");
+                List<Param> paramList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
                 // The swap tenor "99" is removed, so spot tiles never offer it.
                 paramList.RemoveAll(n => n.ParVal == "99");//删除期限为掉期的代码
                 DstlTxnDdlnCdList = new ObservableCollection<Param>(paramList);
@@ -887,7 +887,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     var isForward = forwardCcyPairList.Any(n => n.CcyPairEngShtNm == CurrencyPair);
                     if (!isForward)//如果是即期货币对，从参数缓存中获取即期货币对期限
                     {
-                        List<Param> tempParam = ParamHandler.Instance.GetParamBySrcEntId("126340");
+                        List<Param> tempParam = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
                         tempParam.RemoveAll(n => n.ParVal == "99");//删除期限为掉期的代码
                         DstlTxnDdlnCdList = new ObservableCollection<Param>(tempParam);
                     }

@@ -229,7 +229,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // Replaces the list rather than filling it, so the Clear above only affects the old
             // instance. Only the buy and sell entries of parameter set 112938 are kept, matched by
             // their display name.
-            FnMkTnDrcCdList = paramHandler.GetParamBySrcEntId("112938").ToList().Where(item => item.ParmNm == "买入" || item.ParmNm == "卖出").ToList();
+            FnMkTnDrcCdList = paramHandler.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd).ToList().Where(item => item.ParmNm == "买入" || item.ParmNm == "卖出").ToList();
 
             RmndrFrqCdList.Clear();
             // The reminder frequency codes are 07 for daily and 08 for first time only.

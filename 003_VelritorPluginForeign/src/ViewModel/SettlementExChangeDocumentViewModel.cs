@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -138,14 +139,14 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 if (!string.IsNullOrWhiteSpace(statisticalCode))
                 {
-                    statisticalCode = statisticalCode + "-" + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("128953", statisticalCode);
+                    statisticalCode = statisticalCode + "-" + Allemex.Common.StaticData.ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyStatisticalCode, statisticalCode);
                     statisticalCodeDataUse.Add(statisticalCode);
                 }
                 else
                 {
                     // With no company value, every code in parameter group 128953 is offered
                     // except "01". The default reason then stays empty.
-                    List<Param> param = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("128953");
+                    List<Param> param = Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyStatisticalCode);
                     foreach (var item in param)
                     {
                         if (item.ParVal != "01")

@@ -1084,7 +1084,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void InitPdOrdTpCdInfo()
         {
 
-            var list = ParamHandler.Instance.GetParamBySrcEntId("122853");
+            var list = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyPdOrdTpCd);
                this.PdOrdTpCdList= new ObservableCollection<Param>(list);
          
         }
@@ -1092,7 +1092,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         private void InitDstlTxnDdlnCdInfo()
         {
 
-            var list = ParamHandler.Instance.GetParamBySrcEntId("126340");
+            var list = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);
                this.DstlTxnDdlnCdList= new ObservableCollection<Param>(list);
          
         }
@@ -1144,11 +1144,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
             this.DstlTxnDdlnCd = "39";
             if (this.UnitType == "01" || this.UnitType == "06")
             {
-                this.DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("126340"));
+                this.DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd));
             }
             else if (this.UnitType == "10")
             {
-                this.DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("126340").Where(a=>a.ParVal=="39"||a.ParVal=="00").ToList());
+                this.DstlTxnDdlnCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd).Where(a=>a.ParVal=="39"||a.ParVal=="00").ToList());
             }
             this.MaxSetlDt = DateTime.MinValue;
 

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -54,7 +55,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             set { Set(() => TxnPpsCd, ref txnPpsCd, value); RaisePropertyChanged(() => TradingPurpose); }
         }
         //null值界面显示为新签交易
-        public string TradingPurpose { get { return !string.IsNullOrWhiteSpace(TxnPpsCd) ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121455", TxnPpsCd) : "新签交易"; } }
+        public string TradingPurpose { get { return !string.IsNullOrWhiteSpace(TxnPpsCd) ? ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxTnPpsCd, TxnPpsCd) : "新签交易"; } }
 
         /// <summary>
         /// 单价类型
@@ -65,7 +66,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             get { return fXPrcDetrModCd; }
             set { Set(() => FXPrcDetrModCd, ref fXPrcDetrModCd, value); RaisePropertyChanged(() => UnitType); }
         }
-        public string UnitType { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", FXPrcDetrModCd); } }
+        public string UnitType { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, FXPrcDetrModCd); } }
 
         /// <summary>
         /// 交易类型
@@ -114,7 +115,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // the code changes.
             set { Set(() => FnMkTnDrcCd, ref fnMkTnDrcCd, value); RaisePropertyChanged(() => Currency1NearDirection); }
         }
-        public string Currency1NearDirection { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd); } }
+        public string Currency1NearDirection { get { return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd); } }
 
         /// <summary>
         /// 近端交割日

@@ -22,6 +22,7 @@ using Allemex.Core.Global;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using StringResources = Velritor.Plugin.Foreign;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -300,7 +301,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                 // Only the two direction values "01" and "02" from this parameter set are offered
                 // for selection.
-                var dataSource = ParamHandler.Instance.GetParamBySrcEntId("112938")?.Where(x => x.ParVal == "01" || x.ParVal == "02");
+                var dataSource = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFnMkTnDrcCd)?.Where(x => x.ParVal == "01" || x.ParVal == "02");
                 Ccy1DirectionDataSource = ParamHelper.ToObservableCollectionWithClone(dataSource, true);
 
                 // Currency pairs and the first page are loaded on a worker thread; IsBusy is reset

@@ -14,6 +14,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel
 {
@@ -383,7 +384,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             base.ViewLoaded();
             //交易到期时间下拉列表
-            TxnDdlnDataSource = new ObservableCollection<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId("126341"));
+            TxnDdlnDataSource = new ObservableCollection<Param>(Allemex.Common.StaticData.ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward));
             UnitType = Request.FXPrcDetrModCd;
             CcyPairEngShtNm = Request.CcyPairEngShtNm;
             FnMkTnDrcCd = Request.FnMkTnDrcCd;

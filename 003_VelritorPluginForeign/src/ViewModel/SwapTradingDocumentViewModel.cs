@@ -897,7 +897,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
         #region 币种对描述
         //期限参数表
-        private List<Param> dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+        private List<Param> dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
         /// <summary>
         /// 货币对列表
         /// </summary>

@@ -663,7 +663,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
             if (SaveBlockBl())
             {
                 PropertyChangeEx("DstlTxnDdlnCd");
-                DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", DstlTxnDdlnCd);
+                DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
             }
             else
             {
@@ -736,7 +736,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             if (FrCltFxTnPDTpCd == "01")
             {
-                var dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId("126340");//取交割时点类型列表
+                var dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCd);//取交割时点类型列表
                 // Parameter value "99" is excluded from the selectable terms for both product
                 // types.
                 dstlTxnDdlnCdList.RemoveAll(n => n.ParVal == "99");
@@ -1177,7 +1177,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     if (!string.IsNullOrEmpty(DstlTxnDdlnCd))
                     {
-                        DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", DstlTxnDdlnCd);
+                        DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
                         if (string.IsNullOrEmpty(DstlTxnDdlnCdDes))
                         {
                             DstlTxnDdlnCdDes = DstlTxnDdlnCd;
@@ -1187,7 +1187,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 else if (propertyName.Equals("ALL"))
                 {
                     SplitCurrencyPair();
-                    DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", DstlTxnDdlnCd);
+                    DstlTxnDdlnCdDes = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, DstlTxnDdlnCd);
                     if (string.IsNullOrEmpty(DstlTxnDdlnCdDes))
                     {
                         DstlTxnDdlnCdDes = DstlTxnDdlnCd;

@@ -287,7 +287,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 {
                     // These three fields store the looked-up display name rather than the code, so
                     // they cannot be sent back as codes.
-                    UnitType = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", detail.UnitType);
+                    UnitType = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, detail.UnitType);
                     ItemCategory = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("132437", detail.ItemCategory);
                     CurrencyPair = detail.CurrencyPair;
                     FnMktBsnTpCd = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("114551", detail.FnMktBsnTpCd);

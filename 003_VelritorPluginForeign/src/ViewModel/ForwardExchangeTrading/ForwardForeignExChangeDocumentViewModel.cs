@@ -195,7 +195,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
 
             // The term list is filled once at construction. ViewLoaded later strips codes "39",
             // "40" and "00" from it, so those codes fall back to "1D" in SetCcyPairDstlDes.
-            dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId("126341");
+            dstlTxnDdlnCdList = ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyDstlTxnDdlnCdForward);
             LoadForeignTransactionCtrVMFactory();
             // Product "30011007" grants market and order trading, which are controls 0 and 1.
             // "30011008" grants lock-price trading, which is control 2. Without either, submission

@@ -3153,12 +3153,12 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
             {
                 FnMkTnTpCd = _fnMkTnTpCd,
                 UnitType = UnitType,
-                UnitTypeDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", UnitType),
+                UnitTypeDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, UnitType),
                 PdOrdTpCd = SelectedPdOrdTpCd,
-                PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", SelectedPdOrdTpCd),
+                PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, SelectedPdOrdTpCd),
                 CurrencyPair = CurrencyPair,
                 FnMkTnDrcCd = FnMkTnDrcCd,
-                FnMkTnDrcCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd),
+                FnMkTnDrcCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd),
                 CurrencyAccount1 = CurrencyAccount1,
                 CurrencyAccount2 = CurrencyAccount2,
                 AccountBalance1 = AccountBalance1,
@@ -3172,11 +3172,11 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                 IsQuickSkip = IsQuickSkip, //快捷跳转标识
                 IntentionalPrice = IntentionalPrice,
                 TransactionMode = TransactionMode,
-                TransactionModeDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("132405", TransactionMode),
+                TransactionModeDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxFwdTxnModCd, TransactionMode),
                 ProximalTermCd = ProximalTermCd,
-                ProximalTermCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", ProximalTermCd),
+                ProximalTermCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, ProximalTermCd),
                 RemoteTermCd = RemoteTermCd,
-                RemoteTermCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126341", RemoteTermCd),
+                RemoteTermCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCdForward, RemoteTermCd),
                 WrntOflnAgrmBTLNNUM = wrntOflnAgrmBTLNNUM,
                 FrCltFxTnCstTlrnNVal = FrCltFxTnCstTlrnNVal
             };
@@ -3563,11 +3563,11 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
 
             var pairlist = PairCache.Instance.GetListCCYPAIR(_fnMkTnTpCd, UnitType, "");
             CurrencyPairList = new ObservableCollection<CCYPAIRVo>(pairlist);
-            PdOrdTpCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("122853"));
+            PdOrdTpCdList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyPdOrdTpCd));
             _fnMkTnDt = BusinessDateCache.Instance.GetBusnDate();
             MinSetlDt = _fnMkTnDt.Convert2DateTime();
             TenorList = new ObservableCollection<Param>(ForeignHelper.ForeignHelper.Instance.GetOneDayTo1YTermParams());
-            TransactionModeList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId("132405"));
+            TransactionModeList = new ObservableCollection<Param>(ParamHandler.Instance.GetParamBySrcEntId(ParamKeys.KeyFxFwdTxnModCd));
 
             if (UnitType == "10")
             {

@@ -101,7 +101,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.ForwardExchangeTrading
                 // with the description the document supplied.
                 if (!string.IsNullOrEmpty(PdOrdTpCd))
                 {
-                    PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122853", PdOrdTpCd);
+                    PdOrdTpCdDesc = ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyPdOrdTpCd, PdOrdTpCd);
                 }
             }
         }

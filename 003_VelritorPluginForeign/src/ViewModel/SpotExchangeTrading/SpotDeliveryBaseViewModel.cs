@@ -12,6 +12,7 @@ using Allemex.Communication.VO.P8.A0551E512;
 using Allemex.Core.Ex;
 using Allemex.Core.Extension;
 using GalaSoft.MvvmLight.Command;
+using Velritor.Plugin.Foreign.Model;
 
 namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
 {
@@ -56,7 +57,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
             {
                 // Code properties whose descriptions come from ParamHandler follow this pattern,
                 // each reading from a fixed parameter source entity id.
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("122681", FXPrcDetrModCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFXPrcDetrModCd, FXPrcDetrModCd);
             }
         }
 
@@ -76,7 +77,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126307", FrCltFxTnPcsgStCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnPcsgStCd, FrCltFxTnPcsgStCd);
             }
         }
 
@@ -113,7 +114,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
             {
                 if (!string.IsNullOrWhiteSpace(TxnPpsCd))
                 {
-                    return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121455", TxnPpsCd);
+                    return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFxTnPpsCd, TxnPpsCd);
                 }
                 return "新签交易";
             }
@@ -135,7 +136,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("121033", ChnlLrgClssCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyChnlLrgClssCd, ChnlLrgClssCd);
             }
         }
 
@@ -182,7 +183,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("142248", FrCltFxTnDlFndsCharCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFrCltFxTnDlFndsCharCd, FrCltFxTnDlFndsCharCd);
             }
         }
 
@@ -253,7 +254,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("126340", DstlTxnDdlnCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyDstlTxnDdlnCd, DstlTxnDdlnCd);
             }
         }
 
@@ -603,7 +604,7 @@ namespace Velritor.Plugin.Foreign.ViewModel.SpotExchangeTrading
         {
             get
             {
-                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("112938", FnMkTnDrcCd);
+                return ParamHandler.Instance.GetParamNmBySrcEntIdAndVal(ParamKeys.KeyFnMkTnDrcCd, FnMkTnDrcCd);
             }
         }
 
