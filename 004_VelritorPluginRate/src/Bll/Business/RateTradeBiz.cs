@@ -23,6 +23,7 @@ using Allemex.Communication.VO.P8.A0551R418;
 using Allemex.Communication.VO.P8.A0551R419;
 using Allemex.Communication.VO.P8.P1551PC03;
 using Allemex.Core.Ex;
+using Allemex.Core.Global;
 using Allemex.Core.Extension;
 using Allemex.Core.Logger;
 using Allemex.Core.Utils;
@@ -638,7 +639,7 @@ namespace Velritor.Plugin.Rate.Bll.Business
                 RequestA0541ET68 request = new RequestA0541ET68()
                 {
                     CstID = Environments.Instance.CurCompany.CompanyId,
-                    PDID = "10012001",
+                    PDID = ApplicationContext.RateFirstPdId,
                     AccTpList = accTp
                 };
 
