@@ -130,15 +130,15 @@ namespace Velritor.Frame.CommonControl.DateRange
             int endValue = (_end.DateStart.Year * 12 + _end.DateStart.Month);
 
             bool prev = true, next = true;
-            // The panels are one month apart; moving the later one forward is hidden. Panels on
-            // the same month hide neither pair.
+            // The panels are one month apart; moving the later one back or the earlier one forward
+            // is hidden. Panels on the same month hide neither pair.
             if (startValue > endValue && startValue - endValue <= 1)
             {
-                next = false;
+                prev = false;
             }
             if (startValue < endValue && endValue - startValue <= 1)
             {
-                prev = false;
+                next = false;
             }
             SetPrevNextVisible(prev, next);
         }
