@@ -87,8 +87,8 @@ namespace Velritor.Plugin.Cmdty
                             Paragraph pp = new Paragraph();
                             foreach(string str in item.ContentsList)
                             {
-                                // The same paragraph is added to the document once per line, so
-                                // each line after the first adds it again.
+                                // Each line is appended to the same paragraph, which is added to
+                                // the document with the first line only.
                                 CreateParagraphContent(str, ref pp);
                             }
                         }
@@ -140,7 +140,7 @@ namespace Velritor.Plugin.Cmdty
             contentTextBlock.FontWeight = FontWeights.SemiBold;
             contentTextBlock.Text = content;
             pg.Inlines.Add(contentTextBlock);
-            if(_flow != null)
+            if(_flow != null && !_flow.Blocks.Contains(pg))
                 _flow.Blocks.Add(pg);
         }
 
