@@ -271,6 +271,7 @@ namespace Velritor.Plugin.Cmdty
                             // For an opening order, the standard-3M flag is copied from the
                             // prompt-date contract; with no match it becomes "0", which changes
                             // both the subscription here and the unsubscribe path in ViewUnLoaded.
+                            lmeContractInfo = lineContracts.FirstOrDefault(item => selectedCurrentEntrust.SDDt?.Replace("/", "") == item.DrtArPrcgDay.Replace("-", ""));
                             Contract.WthrStd3MARInd = lmeContractInfo == null ? "0" : lmeContractInfo.WthrStd3MARInd;
                             SubscribeMarketMsg(Contract.FutrsExgARID, MinPrcChangeUnit, lmeContractInfo?.WthrStd3MARInd == "1");
                         }
