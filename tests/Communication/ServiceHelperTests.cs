@@ -1,6 +1,10 @@
 using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using Allemex.Communication.Helper;
+using Allemex.Communication.Http;
 using Allemex.Communication.Msg;
 using Allemex.Communication.VO.P8.A0541ET13;
 using Allemex.Communication.VO.P8.A0541H034;
@@ -76,6 +80,19 @@ namespace Velritor.Tests.Communication
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
+        }
+
+        [Fact]
+        public void DownloadedJsonReadInSeveralPartsIsDecodedWhole()
+        {
+            // The first read fills only the start of the 1024-byte buffer; the rest comes later.
+            byte[] json = Encoding.UTF8.GetBytes("{\"Note\":true}");
+            byte[] first = new byte[1024];
+            System.Array.Copy(json, first, 10);
+            var rest = new MemoryStream(json, 10, json.Length - 10);
+            MethodInfo downloadString = typeof(HttpServiceWrapper).GetMethod("DownloadString", BindingFlags.NonPublic | BindingFlags.Static);
+
+            downloadString.Invoke(null, new object[] { rest, first, 10, new JsonSerializerSettings() });
         }
     }
 }

@@ -316,16 +316,16 @@ namespace Allemex.Communication.Http
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void DownloadString(Stream stream, byte[] byt, int length, JsonSerializerSettings jsonSettings)
         {
-            StringBuilder content = new StringBuilder();
+            MemoryStream content = new MemoryStream();
             byte[] temp = byt;
             int tempLength = length;
             while (tempLength > 0)
             {
-                content.Append(Encoding.UTF8.GetString(temp));
+                content.Write(temp, 0, tempLength);
                 temp = new byte[1024];
                 tempLength = stream.Read(temp, 0, temp.Length);
             }
-            var responseMsg = JsonConvert.DeserializeObject<ResponseMsg<ResponseMsgBodyEntity>>(content.ToString(), jsonSettings);
+            var responseMsg = JsonConvert.DeserializeObject<ResponseMsg<ResponseMsgBodyEntity>>(Encoding.UTF8.GetString(content.ToArray()), jsonSettings);
             if (responseMsg.ResponseMsgProtocalHeader != null && !responseMsg.ResponseMsgProtocalHeader.SysTxStatus.Equals(EasyEncryptStringHelper.GetStringFromBytes(new byte[] { 102, 201 })))
             {
                 throw new ExternalException(responseMsg.ResponseMsgProtocalHeader.SysRespCode, responseMsg.ResponseMsgProtocalHeader.SysRespDesc, responseMsg.ResponseMsgProtocalHeader.SysEvtTraceId);
