@@ -48,12 +48,15 @@ namespace Velritor.Plugin.Foreign.Bll.Service
         /// <returns></returns>
         List<Allemex.Communication.VO.P8.A0551EA26.TXNTPLVo> ITemplateBllService.LoadA0551EA26(Allemex.Communication.VO.P8.A0551EA26.RequestA0551EA26 request)
         {
-            // A new, non-null paging body is passed by reference, and whatever it holds after the
-            // call is thrown away.
+            // The paging body returned by each call gives the total page count; pages of 20 are
+            // fetched until all templates are in the list. The result is dereferenced directly.
             var ackMsgBody = new Allemex.Communication.Msg.ResponseMsgBodyComb();
-            // Fixed at page 1 with 20 records, so at most the first 20 templates come back. The
-            // result is dereferenced directly.
-            return Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0551EA26.ResponseA0551EA26>(request, "A0551EA26", 1, 20, ref ackMsgBody).TXNTPLGUP;
+            var list = Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0551EA26.ResponseA0551EA26>(request, "A0551EA26", 1, 20, ref ackMsgBody).TXNTPLGUP;
+            for (int page = 2; ackMsgBody != null && page <= ackMsgBody.TotalPage; page++)
+            {
+                list.AddRange(Allemex.Common.Service.CommonService.Request<Allemex.Communication.VO.P8.A0551EA26.ResponseA0551EA26>(request, "A0551EA26", page, 20, ref ackMsgBody).TXNTPLGUP);
+            }
+            return list;
         }
         /// <summary>
         /// 加载模板详情
