@@ -195,9 +195,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
             ApplyInfo.UsdLmt = data.FrCltFxTnAvlAEgUSDLmt;
             ApplyInfo.Balance = data.FrCltFxTnBuyExgBal;
             ApplyInfo.TxnID = data.SAFETxnID;
-            // The subject and body codes are joined into one string here; GetRequestA0551E564
-            // sends this combined value back as the subject code.
-            ApplyInfo.SbjCharCd = data.StatCdNmSbjCharCd + data.StatCdNmSBdyCharCd;
+            // The subject and body codes are kept apart; GetRequestA0551E564 sends each back in
+            // its own field.
+            ApplyInfo.SbjCharCd = data.StatCdNmSbjCharCd;
+            ApplyInfo.SBdyCharCd = data.StatCdNmSBdyCharCd;
             ApplyInfo.Ccy1AccNo = data.FrCltFxTnCcy1AccNo;
             ApplyInfo.CtrNo = data.ChnlRsrvtnCtrNo;
             ApplyInfo.BsnID = data.EBnkgSetlBsnID;
@@ -344,10 +345,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     {
                         RequestA0551E564 reqData = GetRequestA0551E564();
                         reqData.FxTnRsrvtnBsnID = applyId;
-                        // This replaces the filtered list from GetRequestA0551E564 with FileList
-                        // itself, so any null placeholder from an earlier failed load is sent
-                        // along with the real entries.
-                        reqData.FileNmList = FileList;
+                        // Null placeholders from an earlier failed load are left out, as in
+                        // GetRequestA0551E564; only the real entries are sent.
+                        reqData.FileNmList = FileList.Where(n => n != null).ToList();
 
                         try
                         {
