@@ -253,8 +253,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
 				GetFnMkTnTpCd();
 				BusinessTypeChange();
 				// Order matters: the code is recomputed from product and business type, then
-				// BusinessTypeChange overwrites it for "01", "02" and other values, so the pair
-				// lookup uses the value it leaves.
+				// BusinessTypeChange overwrites it for other values, and for "01" and "02" unless
+				// the product is forward or swap, so the pair lookup uses the value it leaves.
 				LoadCurrencyPairList(PairCache.Instance.GetListCCYPAIR(FnMkTnTpCd, SelectFXPrcDetrModCd, ""));
 			}
 			else if (propertyName.Equals("SelectFXPrcDetrModCd"))
@@ -312,7 +312,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
 			{
 				if ("01".Equals(SelectBusinessType))
 				{
-					FnMkTnTpCd = "00000998";
+					// Forward and swap keep the code GetFnMkTnTpCd mapped for them.
+					if (SelectProductType != "02" && SelectProductType != "03")
+					{
+						FnMkTnTpCd = "00000998";
+					}
 					// For "01" and "02" the direction selection is cleared and IsUsed turns off;
 					// any other value sets IsUsed.
 					SelectCurrency1Direction = "";
@@ -320,7 +324,10 @@ namespace Velritor.Plugin.Foreign.ViewModel
 				}
 				else if ("02".Equals(SelectBusinessType))
 				{
-					FnMkTnTpCd = "00000998";
+					if (SelectProductType != "02" && SelectProductType != "03")
+					{
+						FnMkTnTpCd = "00000998";
+					}
 					SelectCurrency1Direction = "";
 					this.IsUsed = false;
 				}
