@@ -82,6 +82,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // Passes the unrounded quotient while the field holds the rounded string, so the
                 // dependent fields may see a slightly different amount than the one displayed.
                 UpdateOtherDataByFrCltFxTnCcy1Amt(FrCltFxTnCcy1Amt);
+                CalByCombineFrCltFxTnCcy1Amt_2(FrCltFxTnCcy1Amt, SelectWtPrtflTxn);
             }
         }
 
@@ -151,6 +152,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             MidpointRounding.AwayFromZero);
                         SelectWtPrtflTxn.FrCltFxTnCcy1Amt = FrCltFxTnCcy1Amt.ToString();
                         UpdateOtherDataByFrCltFxTnCcy1Amt(FrCltFxTnCcy1Amt);
+                        CalByCombineFrCltFxTnCcy1Amt_2(FrCltFxTnCcy1Amt, SelectWtPrtflTxn);
                     }
                 }
             }
@@ -182,6 +184,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             MidpointRounding.AwayFromZero);
                         SelectWtPrtflTxn.FrCltFxTnCcy1Amt = FrCltFxTnCcy1Amt.ToString();
                         UpdateOtherDataByFrCltFxTnCcy1Amt(FrCltFxTnCcy1Amt);
+                        CalByCombineFrCltFxTnCcy1Amt_1(FrCltFxTnCcy1Amt, SelectWtPrtflTxn);
                     }
                 }
             }
@@ -213,6 +216,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                             MidpointRounding.AwayFromZero);
                         SelectWtPrtflTxn.FrCltFxTnCcy1Amt = FrCltFxTnCcy1Amt.ToString();
                         UpdateOtherDataByFrCltFxTnCcy1Amt(FrCltFxTnCcy1Amt);
+                        CalByCombineFrCltFxTnCcy1Amt_1(FrCltFxTnCcy1Amt, SelectWtPrtflTxn);
                     }
                 }
             }
@@ -320,10 +324,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
                         decimal? execPrcValue = DataConvert.ToNullableDecimal(SelectPdWtTxn.ExecPrc);
                         decimal? FrCltFxTnCcy1Amt = FrCltFxTnCcy2Amt / execPrcValue;
                         int decimalCount = SelectPdWtTxn.CcyPairEngShtNm.Contains("JPY") ? 0 : 2;
-                        // Unlike case 02 of the combine handler, the fee fields are not refreshed
-                        // after the first-currency amount is rederived here.
-                        SelectPdWtTxn.FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount,
-                            MidpointRounding.AwayFromZero).ToString();
+                        FrCltFxTnCcy1Amt = Math.Round(FrCltFxTnCcy1Amt.Value, decimalCount,
+                            MidpointRounding.AwayFromZero);
+                        SelectPdWtTxn.FrCltFxTnCcy1Amt = FrCltFxTnCcy1Amt.ToString();
+                        // The price and second amount are fixed, so only the fees follow the new
+                        // first amount, as in case 03.
+                        CalByOptionFrCltFxTnCcy1Amt_2(FrCltFxTnCcy1Amt);
                     }
                 }
             }
