@@ -264,9 +264,9 @@ namespace Velritor.Plugin.Rate.ViewModel
                         CashFlowLst.Add(item);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    Allemex.Core.Ex.ExManager.ProcessException(ex, "生成现金流失败", new Velritor.Frame.CommonControl.ExceptonMessageWindow());
                 }
             }
 
