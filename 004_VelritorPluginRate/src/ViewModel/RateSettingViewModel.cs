@@ -584,7 +584,7 @@ namespace Velritor.Plugin.Rate.ViewModel
             IsFloatRate = isFloatRate;
             // The snapshot is taken before the view loads and before any property is set, so it
             // reflects the data exactly as passed in.
-            OriginalInSNDRVTINTSET = InSNDRVTINTSET.Clone(InSNDRVTINTSET);
+            OriginalInSNDRVTINTSET = InSNDRVTINTSET?.Clone(InSNDRVTINTSET);
         }
 
         public override void ViewLoaded()
