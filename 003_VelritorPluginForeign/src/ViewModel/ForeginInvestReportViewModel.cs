@@ -247,10 +247,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     int index = DataConvert.Object2Int(value, 0);
                     if (index >= 0)
                     {
-                        // The lookup matches on Seq, not list position, so it depends on Seq
-                        // values that line up with StartRow + index. The export below renumbers
-                        // Seq within each batch of 12, so after an export, lookups on later pages
-                        // may find a different row.
+                        // The lookup takes the row at that list position, not by Seq, because
+                        // the export below renumbers Seq within each batch of 12 on these rows.
                         ShowSelectFXEsrAnl(StartRow + index);
                     }
                 }
@@ -1118,9 +1116,9 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 // - 180 so the newest 180 prices show. isViewInited is cleared first so the setter
                 // skips StartRowHistoryPriceValueChanged, and the loop below fills the series
                 // once. With 500 prices, StartRowHistoryPrice is 320 and rows 320..499 are drawn.
-                // With fewer than 180 prices the value goes negative and the loop below still
-                // draws every row, because every index is at least the negative start.
-                StartRowHistoryPrice = MaxStartRowHistoryPrice;
+                // With fewer than 180 prices it stays 0, so every row is drawn and the pointer
+                // index is the row's position.
+                StartRowHistoryPrice = Math.Max(MaxStartRowHistoryPrice, 0);
                 isViewInited = true;
                 YValuesHistoryPrice.Clear();
                 // 历史价格图的日子显示
@@ -1291,7 +1289,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             if (fXEsrAnlLst != null && fXEsrAnlLst.Count > 0)
             {
-                var getSelectSum = fXEsrAnlLst.FirstOrDefault(n => n.Seq == _seq);
+                var getSelectSum = fXEsrAnlLst.ElementAtOrDefault(_seq);
                 if (getSelectSum != null)
                 {
                     #region 显示数据
