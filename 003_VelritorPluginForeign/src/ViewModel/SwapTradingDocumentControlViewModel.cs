@@ -942,7 +942,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
             if (response != null)
             {
-                if (response.FwdOptOGroup != null)
+                if (response.FwdOptOGroup != null && response.FwdOptOGroup.Count > 0)
                 {
                     if (response.FwdOptOGroup[0]?.FwdOptDGroup != null)
                     {
