@@ -175,8 +175,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
             set
             {
                 Set(() => XPointerHistoryPrice, ref xPointerHistoryPrice, value);
-                // The pointer value is converted to int and compared with Seq. Seq must therefore
-                // equal the point index in the history series for the price to show.
+                // The pointer value is converted to int and used as the point index in the history
+                // series. The export passes its latest prices with Seq still counted from the first.
                 ShowSelectHistoryPrice(this.XPointerHistoryPrice.Object2Int());
             }
         }
@@ -267,8 +267,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
         {
             if (this._txnDtPrcLst != null&&this._txnDtPrcLst.Count>0)
             {
-                // If no row matches, HPrice keeps its previous text.
-                TxnDtPrc select = this._txnDtPrcLst.FirstOrDefault(n => n.Seq == _seq);
+                // If no point has this index, HPrice keeps its previous text.
+                TxnDtPrc select = this._txnDtPrcLst.ElementAtOrDefault((int)_seq);
                 if (select != null)
                 {
                     this.HPrice = String.Format("{0:N2}", select.TxnPrc);
