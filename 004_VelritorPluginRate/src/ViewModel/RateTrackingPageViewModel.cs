@@ -692,8 +692,8 @@ namespace Velritor.Plugin.Rate.ViewModel
             RequestA0551R403 reqVO = new RequestA0551R403();
             try
             {
-                DateTime endDates = QtnVldStDt;
-                DateTime startDates = QtnVldEdDt;
+                reqVO.QtnVldStDt = QtnVldStDt.ToString("yyyyMMdd");
+                reqVO.QtnVldEdDt = QtnVldEdDt.ToString("yyyyMMdd");
                 // A null MktCd asks for both products as "02,03". A value other than "02" or "03"
                 // leaves DrvtBsnTpCd unset on the request.
                 if (MktCd == null)
