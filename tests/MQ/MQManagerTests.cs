@@ -1,8 +1,10 @@
 using System;
+using System.Reflection;
 using System.Threading;
 using Allemex.Core.Ex;
 using Allemex.Core.Server;
 using Allemex.MQ.Manager;
+using Allemex.MQ.Topic;
 using Xunit;
 
 namespace Velritor.Tests.MQ
@@ -46,6 +48,25 @@ namespace Velritor.Tests.MQ
             Assert.True(_mq.PushUntilTaken("CcyMkt.Order", "2", MqServerFixture.Collect(other)));
             MQManager.Instance.UnSubscribe(new[] { "CcyMkt.Order" }, other);
             Assert.DoesNotContain("CcyMkt.Order 2", received);
+        }
+
+        [Fact]
+        public void ServiceTopicsLeaveEachStoredSubscriptionItsOwnTopics()
+        {
+            // 同一服务两次订阅：取服务的全部主题(重新订阅时)后，先订阅的主题仍只对应它自己的主题
+            Type dispatcher = typeof(MQManager).Assembly.GetType("Allemex.MQ.Manager.MsgDispatcher");
+            Func<string, object, object> call = (name, arg) => dispatcher.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { arg });
+            string[] topics = { "T35.A", "T35.B" };
+            foreach (string topic in topics)
+            {
+                call("CreateMsgHandler", new MQTopic { TopicName = "T35", TopicRealName = new[] { topic }, SvcName = "Svc35", Protocol = "p", ServiceName = "s" });
+            }
+
+            Assert.Equal(2, ((MQTopic)call("GetDispatcherKeys", "Svc35")).TopicRealName.Length);
+            foreach (string topic in topics)
+            {
+                Assert.Equal(new[] { topic }, ((MQTopic)call("GetMQTopicByKey", topic)).TopicRealName);
+            }
         }
 
         [Fact]

@@ -173,9 +173,16 @@ namespace Allemex.MQ.Manager
                 return null;
             }
 
-            // This writes into the MQTopic stored in dispatcherKeys, so the stored entry is
-            // changed as well. Example: with topics A and B for the service, it becomes {A, B}.
-            realMqTopic.TopicRealName = realMqTopicNames.ToArray();
+            // A fresh copy is returned, so the MQTopic stored in dispatcherKeys keeps its own
+            // topics. Example: with topics A and B for the service, the copy holds {A, B}.
+            realMqTopic = new Allemex.MQ.Topic.MQTopic
+            {
+                TopicName = realMqTopic.TopicName,
+                TopicRealName = realMqTopicNames.ToArray(),
+                Protocol = realMqTopic.Protocol,
+                ServiceName = realMqTopic.ServiceName,
+                SvcName = realMqTopic.SvcName,
+            };
 
             return realMqTopic;
         }
