@@ -199,21 +199,20 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
         /// </summary>
         private void CopyAction(OrderListModel order)
         {
-            // The copy goes directly after its source. Its sequence number is the source's plus
-            // one, for example source 3 gives copy 4.
+            // The copy goes directly after its source. Its sequence number is the source's list
+            // position (from 1) plus one, for example the third row gives copy 4.
             OrderListModel copyModel = order.Map<OrderListModel, OrderListModel>();
-            copyModel.RECORDSEQNO = (Convert.ToInt32(copyModel.RECORDSEQNO) + 1).ToString();
+            int position = orderList.IndexOf(order) + 1;
+            copyModel.RECORDSEQNO = (position + 1).ToString();
             int index = 0;
-            // Rows past the source's position are shifted up by one. With rows 1 to 5 and source
-            // 3, rows 4 and 5 become 5 and 6, leaving 4 free for the copy. This assumes sequence
-            // numbers match list positions starting at 1.
+            // Every row is renumbered by its list position, and rows past the source are shifted
+            // up by one. With five rows and the third as source, rows 4 and 5 become 5 and 6,
+            // leaving 4 free for the copy. Gaps left by deleted or accepted rows are closed, so
+            // no two rows share a number.
             foreach (OrderListModel model in orderList)
             {
                 index++;
-                if (index > Convert.ToInt32(order.RECORDSEQNO))
-                {
-                   model.RECORDSEQNO = (index + 1).ToString();
-                }
+                model.RECORDSEQNO = (index > position ? index + 1 : index).ToString();
             }
             List<OrderListModel> orders = new List<OrderListModel>();
             orders.AddRange(orderList);
