@@ -354,10 +354,10 @@ namespace Velritor.Plugin.CurrencyMarket.ViewModel
                         // The amount is left blank for the trader to fill in the edit window.
                         order.FndsTxnDcAmt = "";
                         order.FndsTxnDcAmtDisplay = "";
-                        // The confirmed amount and the confirmed price are both seeded from the
-                        // offer price. Note that this also puts the price into the amount field.
-                        order.FndsTxnCfmAmt = item.FndsTxnOfrPrcDsc;
-                        order.FndsTxnCfmAmtDisplay = item.FndsTxnOfrPrcDscDisplay;
+                        // The confirmed price is seeded from the offer price. No amount is
+                        // confirmed yet, so the confirmed amount starts blank.
+                        order.FndsTxnCfmAmt = "";
+                        order.FndsTxnCfmAmtDisplay = "";
                         order.FndsTxnCfmPrcDsc = item.FndsTxnOfrPrcDsc;
                         order.FndsTxnOfrDtlID = item.FndsTxnOfrDtlID;
                         order.CcyCd = item.CcyCd;
