@@ -1299,6 +1299,7 @@ namespace Velritor.Plugin.Cmdty
             }
             try
             {
+                bool sent = false;
                 if (Contract.BIOInd == "0")
                 {
                     if (OffsetFlagBool)
@@ -1306,6 +1307,7 @@ namespace Velritor.Plugin.Cmdty
                         RequestA0551C402 request = CreateA0551C402Request();
                         var response = OrderTransactionBllService.ApplyOrder(request);
                         ConfirmMessageBox.Show("确认", "下单指令已发送");
+                        sent = true;
                         // The order-sent message is shown before the response is checked; the
                         // refresh only runs when an instruction id comes back.
                         if (response.BulkCmdtyTxnInsnID != null)
@@ -1324,6 +1326,7 @@ namespace Velritor.Plugin.Cmdty
                             RequestA0551C404 requestout = CreateA0551C404Request();
                             var response = OrderTransactionBllService.ApplyOrder(requestout);
                             ConfirmMessageBox.Show("确认", "下单指令已发送");
+                            sent = true;
                             if (response.TninsGRP != null)
                             {
                                 CommonOperator.AfterEntrustRefreshData();
@@ -1342,6 +1345,7 @@ namespace Velritor.Plugin.Cmdty
                         if (response != null)
                         {
                             ConfirmMessageBox.Show("确认", "下单指令已发送");
+                            sent = true;
                             if (response.BulkCmdtyTxnInsnID != null)
                             {
                                 if (!isCopyWindow)
@@ -1359,6 +1363,7 @@ namespace Velritor.Plugin.Cmdty
                             if (response != null)
                             {
                                 ConfirmMessageBox.Show("确认", "下单指令已发送");
+                                sent = true;
                                 if (response.BulkCmdtyTxnInsnID != null)
                                 {
                                     if (!isCopyWindow)
@@ -1370,10 +1375,10 @@ namespace Velritor.Plugin.Cmdty
                     }
                 }
                 //如果是复制挂单的，指定下单成功
-                if (isCopyWindow)
+                if (isCopyWindow && sent)
                 {
-                    // A copy window reports success to its caller through DialogResult, even on
-                    // paths where no order was sent.
+                    // A copy window reports success to its caller through DialogResult only when
+                    // an order was sent; otherwise it stays open.
                     this.Window.DialogResult = true;
                 }
             }
