@@ -224,12 +224,12 @@ namespace Velritor.Plugin.Foreign.ViewModel
             // Closing the browse window with no files selected sends no request.
             if (upLoadModel.FileList != null && upLoadModel.FileList.Count > 0)
             {
-                RequestA0551E564 reqData = GetRequestA0551E564();
-                reqData.FxTnRsrvtnBsnID = applyId;
-                reqData.FileNmList = upLoadModel.FileList;
-
                 try
                 {
+                    RequestA0551E564 reqData = GetRequestA0551E564();
+                    reqData.FxTnRsrvtnBsnID = applyId;
+                    reqData.FileNmList = upLoadModel.FileList;
+
                     ResponseA0551E564 response = authenticityQuotaBllService.AuthenticityApply(reqData);
                     // Success is shown only when the response carries a business ID; a null ID
                     // shows nothing.
@@ -343,14 +343,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
                     if (FileList != null && FileList.Count>0)
                     {
-                        RequestA0551E564 reqData = GetRequestA0551E564();
-                        reqData.FxTnRsrvtnBsnID = applyId;
-                        // Null placeholders from an earlier failed load are left out, as in
-                        // GetRequestA0551E564; only the real entries are sent.
-                        reqData.FileNmList = FileList.Where(n => n != null).ToList();
-
                         try
                         {
+                            // Inside the try, so a detail query that failed on load (ApplyInfo
+                            // null) is reported as a failed submit.
+                            RequestA0551E564 reqData = GetRequestA0551E564();
+                            reqData.FxTnRsrvtnBsnID = applyId;
+                            // Null placeholders from an earlier failed load are left out, as in
+                            // GetRequestA0551E564; only the real entries are sent.
+                            reqData.FileNmList = FileList.Where(n => n != null).ToList();
+
                             ResponseA0551E564 response = authenticityQuotaBllService.AuthenticityApply(reqData);
                             if (response.FxTnRsrvtnBsnID != null)
                             {
