@@ -935,6 +935,11 @@ namespace Velritor.Plugin.Foreign.ViewModel
             MaxStartRowHistoryPrice = 0;
             // 建议
             InvestConsultantDsc = "";
+            // 汇总数据（新货币缺少某类汇总行时不保留上一货币的值）
+            sumCFAmt = sumAlrdyLockCFAmt = sumIntlgIvsCnsltPlAddAmt = sumIntlgIvsCnsltPlAddAmtFmtBsnTp = "";
+            sumCFBuyAmt = sumAlrdyLockCFBuyAmt = sumIntlgIvsCnsltPlAddBuyAmt = sumIvsCnsltPlAddBuyAmtFmtBsnTp = "";
+            CFAmt = AlrdyLockCFAmt = IntlgIvsCnsltPlAddAmt = IntlgIvsCnsltPlAddAmtFmtBsnTp = "";
+            CFBuyAmt = AlrdyLockCFBuyAmt = IntlgIvsCnsltPlAddBuyAmt = IvsCnsltPlAddBuyAmtFmtBsnTp = "";
             #endregion
             if (SelectedCcy != null)
             {
