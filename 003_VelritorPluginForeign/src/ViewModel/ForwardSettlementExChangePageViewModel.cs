@@ -615,8 +615,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
 
         /// <summary>
         /// The chart needs a valid symbol. When the current pair is empty or not in the "00001000"
-        /// pair list, it falls back to the first listed symbol. If that list is empty, a non-empty
-        /// pair not in it makes temp[0] throw.
+        /// pair list, it falls back to the first listed symbol. If that list is empty, the pair
+        /// becomes empty and the "pair data" message is shown instead of a chart.
         /// </summary>
         private void FindTabControl()
         {
@@ -636,7 +636,7 @@ namespace Velritor.Plugin.Foreign.ViewModel
                 var tempLis = temp.Where(n => (n.symbol.Equals(pair))).ToList();
                 if (tempLis == null || tempLis.Count == 0)
                 {
-                    pair = temp[0].symbol;
+                    pair = temp.Count > 0 ? temp[0].symbol : null;
                 }
             }
 
