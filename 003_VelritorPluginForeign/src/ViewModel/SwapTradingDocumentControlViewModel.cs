@@ -565,7 +565,8 @@ namespace Velritor.Plugin.Foreign.ViewModel
             {
                 // While this flag is set, OnSubmitAction waits on autoReset. Set() is therefore
                 // called only after the totals are rebuilt, so a submit never reads half-converted
-                // amounts.
+                // amounts. Reset() first drops a signal left by an earlier run that nobody waited on.
+                autoReset.Reset();
                 isFnMktFrzAmtChanged = true;
                 foreach (MrgnInfModel mrgnInfItem in MrgnInf)
                 {
