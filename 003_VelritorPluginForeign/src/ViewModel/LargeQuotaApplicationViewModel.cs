@@ -147,12 +147,16 @@ namespace Velritor.Plugin.Foreign.ViewModel
                     else   //网银渠道
                     {
                         // For status "091068", only channel "0142" gets "03". Any other channel
-                        // keeps the ButtonEnable value from the previous selection.
+                        // gets "01".
                         if (SelectedLargeQuota.Status.Equals("091068"))
                         {
                             if (channeltype == "0142")
                             {
                                 ButtonEnable = "03";
+                            }
+                            else
+                            {
+                                ButtonEnable = "01";
                             }
                         }
                         else if (SelectedLargeQuota.Status.Equals("084024") || SelectedLargeQuota.Status.Equals("061005"))
