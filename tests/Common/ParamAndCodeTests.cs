@@ -7,6 +7,8 @@ using Allemex.Common.Cache.Model;
 using Allemex.Common.Service;
 using Allemex.Common.StaticData;
 using Allemex.Common.UIFrame.Flow;
+using Allemex.Common.Utils;
+using Allemex.Communication.VO.P1.P1030C005;
 using Allemex.Core.Encrypt;
 using Xunit;
 
@@ -45,6 +47,41 @@ namespace Velritor.Tests.Common
             Assert.Equal("乙", ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", "02"));
             Assert.Equal("99", ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", "99"));
             Assert.Null(ParamHandler.Instance.GetParamNmBySrcEntIdAndVal("T01", FlowType.UnKnown, "99"));
+        }
+
+        [Fact]
+        public void FlowLocalParamGoesToTheMapperOfItsEntityId()
+        {
+            ParamHandler.ParamDictMap = null;
+            ParamHandler.InitInitDatas(FlowType.AlterSetting, "E1");
+            ParamHandler.InitInitDatas(FlowType.AlterSetting, "E2");
+
+            ParamHandler.SetInitDatas(FlowType.AlterSetting, "E2", new Param { ParVal = "7" });
+
+            Assert.Empty(ParamHandler.GetParams(FlowType.AlterSetting, "E1", null));
+            Assert.Equal("7", ParamHandler.GetParams(FlowType.AlterSetting, "E2", null).Single().ParVal);
+            ParamHandler.ParamDictMap = null;
+        }
+
+        [Fact]
+        public void OneSheetExportPastTheXlsRowLimitWritesEveryRow()
+        {
+            var helper = new ExcelHelper<Param>();
+            helper.AddColumn("Val", p => p.ParVal, (p, v) => p.ParVal = v);
+            var rows = Enumerable.Range(0, 70000).Select(i => new Param { ParVal = i.ToString() }).ToList();
+            string file = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                helper.ExportOneSheet(file, rows, "List");
+
+                var back = helper.Import(file);
+                Assert.Equal(70000, back.Count);
+                Assert.Equal("69999", back[69999].ParVal);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         private static object Rule(string name, string code)

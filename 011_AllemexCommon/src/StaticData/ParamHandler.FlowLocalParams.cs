@@ -9,8 +9,8 @@ namespace Allemex.Common.StaticData
     {
         /// <summary>
         /// Registers an empty parameter list for a flow and entity. Nothing checks for an existing
-        /// entry, so calling twice for the same flow adds a second mapper, and the lookups below
-        /// that use Find only ever see the first one.
+        /// entry, so calling twice for the same flow and entity adds a second mapper, and the
+        /// lookups below that use Find only ever see the first one.
         /// </summary>
         public static void InitInitDatas(UIFrame.Flow.FlowType flowType, string srcEntId)
         {
@@ -39,9 +39,10 @@ namespace Allemex.Common.StaticData
             {
                 return;
             }
-            // Matches on flow type alone, then overwrites the stored SrcEntId with the one passed
-            // in.
-            var mapper = ParamDictMap.Find(d => d.FlowType == flowType);
+            // Prefers the mapper for both flow type and entity id; otherwise takes the first for the
+            // flow type and overwrites its stored SrcEntId with the one passed in.
+            var mapper = ParamDictMap.Find(d => d.FlowType == flowType && d.SrcEntId == srcEntId)
+                ?? ParamDictMap.Find(d => d.FlowType == flowType);
             if (mapper == null)
             {
                 return;

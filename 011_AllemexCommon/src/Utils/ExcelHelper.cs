@@ -80,7 +80,8 @@ namespace Allemex.Common.Utils
         }
 
         /// <summary>
-        /// Writes every row to one sheet with no row limit, and replaces any existing file.
+        /// Writes every row to one sheet, going on to further sheets past the 65536 rows an .xls
+        /// sheet holds, and replaces any existing file.
         /// </summary>
         public void ExportOneSheet(string fileName, List<T> dataSource, string sheetName, List<Column<T>> columns)
         {
@@ -449,10 +450,20 @@ namespace Allemex.Common.Utils
             style.DataFormat = dataFormat.GetFormat("yyyy-MM-dd HH:mm:ss");
 
             var propertyInfos = typeof(T).GetProperties();
+            string sheetName = sheet.SheetName;
+            int sheetNo = 1;
             if (dataSource != null)
             {
                 foreach (var item in dataSource)
                 {
+                    // An .xls sheet holds 65536 rows; past that the rows go on to a new sheet named
+                    // "<name>(2)", "<name>(3)" and so on, which repeats the title and header.
+                    if (rowIndex > NPOI.SS.SpreadsheetVersion.EXCEL97.LastRowIndex)
+                    {
+                        sheet = workbook.CreateSheet(string.Format("{0}({1})", sheetName, ++sheetNo));
+                        SetColumnWith(workbook, sheet, columns);
+                        rowIndex = CreateHeader(workbook, sheet, CreateTitle(workbook, sheet, columns), columns);
+                    }
                     IRow dataRow = sheet.CreateRow(rowIndex);
 
                     int i = 0;
