@@ -30,6 +30,10 @@ namespace Velritor.Frame.ViewModel
         private ICommand _readAllCommand;
         private ICommand _readMsgCommand;
         private ICommand _msgFilterCommand;
+        /// <summary>
+        /// The filter key last chosen, which paging keeps sending.
+        /// </summary>
+        private string _filterKey;
         #endregion
 
         #region 属性
@@ -82,7 +86,7 @@ namespace Velritor.Frame.ViewModel
         }
         protected override void OnCurrentPageAction(int currentPage)
         {
-            RefreshPart();
+            RefreshPart(_filterKey);
         }
         #endregion
 
@@ -128,6 +132,7 @@ namespace Velritor.Frame.ViewModel
             // Read-all is turned off only when the filter key is exactly "ALL". Any other key,
             // including null, turns it back on.
             this.IsReadAllEnable = filterKey != "ALL";
+            _filterKey = filterKey;
 
             // A new filter starts again from the first page. The check avoids setting the property
             // when it already holds 1.
@@ -142,8 +147,8 @@ namespace Velritor.Frame.ViewModel
         #region 实现方法
         /// <summary>
         /// Loads one page of messages on a background query task and applies the result on the UI
-        /// thread. A null filterKey is sent unchanged as SwtcCdVal, and paging and ViewLoaded
-        /// always pass null.
+        /// thread. A null filterKey is sent unchanged as SwtcCdVal; ViewLoaded passes null and
+        /// paging passes the filter key last chosen.
         /// </summary>
         private void RefreshPart(string filterKey = null)
         {
