@@ -723,7 +723,7 @@ namespace Velritor.Plugin.Rate.ViewModel
                 // Trims the trailing comma, so "A,B," becomes "A,B". No limits gives an empty
                 // string.
                 reqVO.WFEXTRPID = dutyIDstr.TrimEnd(new char[] { ',' });
-                reqVO.WFEXTRPSTNM = dutynamestr.TrimEnd(new char[] { ',' });
+                dutynamestr = dutynamestr.TrimEnd(new char[] { ',' });
                 reqVO.WFEXTRPSTNM = dutynamestr;
 
             }
